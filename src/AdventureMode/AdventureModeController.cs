@@ -1,0 +1,13 @@
+namespace PrilaTro.AdventureMode
+{
+    /// <summary>
+    /// Empty placeholder with no state or behaviour.
+    /// </summary>
+    class AdventureModeController
+    {
+        public AdventureModeController()
+        {
+        }
+     
+    }
+}

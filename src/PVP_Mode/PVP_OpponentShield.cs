@@ -1,0 +1,17 @@
+using PrilaTro.PVP_Mode;
+using PrilaTro.PVP_Mode.Attacks;
+
+namespace PrilaTro.PVP_Mode {
+class PVP_OpponentShield {
+
+	/// <summary>
+	/// The shield is active only when the opponent has exactly zero vulnerable dice.
+	/// </summary>
+	internal static void CheckShieldActiveOnOpponent() {
+		PVP_GameManager.OppoenentShieldActive = false;
+		if (PVP_GameManager.OponentVulnerableDice == 0) {
+			PVP_GameManager.OppoenentShieldActive = true;
+		}
+	}
+} // End Class
+} // NameSpace

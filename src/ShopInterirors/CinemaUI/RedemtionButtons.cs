@@ -1,0 +1,12 @@
+namespace PrilaTro.ShopInterirors.CinemaUI
+{
+    /// <summary>
+    /// Has no state and only an empty constructor.
+    /// </summary>
+    class RedemtionButtons
+    {
+    public RedemtionButtons()
+    {
+    }
+    }
+}

@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace PrilaTro.ShopInterirors
+{
+    /// <summary>
+    /// Holds no state or behavior.
+    /// </summary>
+    class ShopButtons
+    {
+
+        public ShopButtons()
+        {
+
+        }
+
+    }
+}

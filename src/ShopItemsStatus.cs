@@ -1,0 +1,16 @@
+#if WINDOWS_PHONE
+using PrilaTro.PhoneHelpers;
+#endif
+
+namespace PrilaTro
+{
+    class ShopItemsStatus
+    {
+
+        public ShopItemsStatus()
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.Xna.Framework;
+
+
+
+namespace PrilaTro.StickerBattle
+{
+
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    internal class StickerBattleManager
+    {
+    }
+}

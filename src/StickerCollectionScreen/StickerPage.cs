@@ -1,0 +1,9 @@
+namespace PrilaTro.StickerCollectionScreen
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	internal class StickerPage
+	{
+	}
+}

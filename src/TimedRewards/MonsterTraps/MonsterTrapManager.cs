@@ -1,0 +1,32 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Net;
+using Microsoft.Xna.Framework.Storage;
+using Microsoft.Xna.Framework.GamerServices;
+using PrilaTro.RiskyTower;
+using PrilaTro.AutoHint;
+using PrilaTro.TutorialHintSystem;
+using PrilaTro.TimedRewards.MonsterTraps;
+using PrilaTro.DailyCheckInSystem;
+
+namespace PrilaTro.TimedRewards.MonsterTraps
+{
+    /// <summary>
+    /// Constructor sets nothing up, so an instance carries no trap state.
+    /// </summary>
+    class MonsterTrapManager
+    {
+       
+        
+        public MonsterTrapManager()
+        { 
+        
+        
+        
+        }
+         
+
+    }
+}
