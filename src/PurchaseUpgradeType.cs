@@ -1,0 +1,14 @@
+namespace PrilaTro
+{
+    /// <summary>
+    /// What a purchase screen sells.
+    /// </summary>
+    public enum PurchaseUpgradeType
+    {
+        DiceSlot,
+        Dice,
+        MonsterDice,
+        MonsterDiceSlot,
+        MonsterSlot
+    }
+}

@@ -1,0 +1,10 @@
+namespace PrilaTro
+{
+    /// <summary>
+    /// Kind of shop interior.
+    /// </summary>
+    public enum ShopType
+    {
+        RacoonsHouse
+    }
+}
