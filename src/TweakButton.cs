@@ -60,7 +60,7 @@ namespace PrilaTro
 
         public BUTTON_TYPE UpdateOption(float _deltaTime, Vector2[] _multiTouchTapArray, Vector2 _offset)
         {
-            if (_multiTouchTapArray == null || !mLerper.IsLerpAlmostComplete())
+            if (_multiTouchTapArray == null || !IsResting())
             {
                 return BUTTON_TYPE.NONE;
             }

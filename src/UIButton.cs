@@ -18,7 +18,7 @@ namespace PrilaTro
         protected Vector2 mScale;
         protected float mTextScale;
         protected string mTitle = string.Empty;
-        protected Lerp_OffsetManager mLerper = new Lerp_OffsetManager();
+        private Lerp_OffsetManager mLerper = new Lerp_OffsetManager();
 
         public UIButton(Vector2 _pos, Vector2 _scale)
             : this(_pos, _scale, 2f)
@@ -113,6 +113,14 @@ namespace PrilaTro
             get { return mUIObject[1].DrawRect.Height * mScale.Y; }
         }
 
+        /// <summary>
+        /// True once the button has (almost) finished sliding, so it can take taps.
+        /// </summary>
+        protected bool IsResting()
+        {
+            return mLerper.IsLerpAlmostComplete();
+        }
+
         public bool IsButtonClicked(float _deltaTime, Vector2[] _multiTouchTapArray)
         {
             return IsButtonClicked(_deltaTime, _multiTouchTapArray, Vector2.Zero);
@@ -125,7 +133,7 @@ namespace PrilaTro
         /// </summary>
         public bool IsButtonClicked(float _deltaTime, Vector2[] _multiTouchTapArray, Vector2 _offset)
         {
-            if (_multiTouchTapArray == null || !mLerper.IsLerpAlmostComplete())
+            if (_multiTouchTapArray == null || !IsResting())
             {
                 return false;
             }
