@@ -1,0 +1,8 @@
+namespace Microsoft.Xna.Framework.Graphics
+{
+    public enum SpriteEffects
+    {
+        None = 0,
+        FlipHorizontally = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Microsoft.Xna.Framework.Graphics
+{
+    public enum SpriteSortMode
+    {
+        Deferred = 0,
+    }
+}
