@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine's renderer: a record of what a frame draws, text kept as text.
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+    /// <summary>Host.RunFrame empties it at the start of every frame; a host may also call Clear.</summary>
+    public static class FrameRecord
+    {
+        public static readonly List<DrawCall> Draws = new List<DrawCall>();
+
+        public static void Clear()
+        {
+            Draws.Clear();
+        }
+
+        internal static void Add(DrawCall call)
+        {
+            Draws.Add(call);
+        }
+
+        /// <summary>The frame's text draws, one a line: the dest rectangle then the text.</summary>
+        public static string Texts()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (DrawCall d in Draws)
+            {
+                if (d.Text != null)
+                {
+                    sb.Append(d.ToString()).Append('\n');
+                }
+            }
+            return sb.ToString();
+        }
+    }
+
+    /// <summary>
+    /// One draw. Dest is in screen pixels from the top-left corner (the GUI convention). Source
+    /// is the part of the texture used: for Graphics.DrawTexture and
+    /// GUI.DrawTextureWithTexCoords in 0..1 texture coordinates as given, else the whole
+    /// texture (0, 0, 1, 1).
+    /// </summary>
+    public sealed class DrawCall
+    {
+        /// <summary>"texture", "label" or "button".</summary>
+        public string Kind;
+        public Texture Texture;
+        public string TextureName;
+        public Rect Dest;
+        public Rect Source;
+        public Color Color;
+        public string Text;
+        public int FontSize;
+        /// <summary>The GUI.matrix in force when the draw was made.</summary>
+        public Matrix4x4 Matrix;
+
+        public override string ToString()
+        {
+            string where = "(" + Dest.x.ToString("0.#") + ", " + Dest.y.ToString("0.#") + ", " + Dest.width.ToString("0.#") + "x" + Dest.height.ToString("0.#") + ")";
+            return Text != null ? Kind + " " + where + " \"" + Text + "\"" : Kind + " " + where + " " + TextureName;
+        }
+    }
+}

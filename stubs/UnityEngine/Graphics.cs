@@ -1,0 +1,38 @@
+// Stand-in for the Unity engine's Graphics class: texture draws go into the frame record.
+namespace UnityEngine
+{
+    public static class Graphics
+    {
+        static readonly Rect whole = new Rect(0f, 0f, 1f, 1f);
+
+        public static void DrawTexture(Rect screenRect, Texture texture)
+        {
+            DrawTexture(screenRect, texture, whole, 0, 0, 0, 0, new Color(0.5f, 0.5f, 0.5f, 0.5f));
+        }
+
+        public static void DrawTexture(Rect screenRect, Texture texture, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
+        {
+            DrawTexture(screenRect, texture, whole, leftBorder, rightBorder, topBorder, bottomBorder, new Color(0.5f, 0.5f, 0.5f, 0.5f));
+        }
+
+        public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
+        {
+            DrawTexture(screenRect, texture, sourceRect, leftBorder, rightBorder, topBorder, bottomBorder, new Color(0.5f, 0.5f, 0.5f, 0.5f));
+        }
+
+        /// <summary>Records the draw; sourceRect is in 0..1 texture coordinates, color as given (0.5 grey draws the texture unchanged).</summary>
+        public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color)
+        {
+            FrameRecord.Add(new DrawCall
+            {
+                Kind = "texture",
+                Texture = texture,
+                TextureName = texture == null ? null : texture.name,
+                Dest = screenRect,
+                Source = sourceRect,
+                Color = color,
+                Matrix = GUI.matrix
+            });
+        }
+    }
+}

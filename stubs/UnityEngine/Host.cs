@@ -1,0 +1,58 @@
+// Stand-in for the Unity engine's player loop: the host calls these to run frames of the one scene.
+using System;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// The engine's main loop, driven by the host. A frame: the clock moves on, input edges from
+    /// what the host fed since the last frame become visible, the draw record is emptied, pending
+    /// Start calls run, then due Invoke calls, Update, coroutines, LateUpdate, audio time, OnGUI,
+    /// end-of-frame coroutines, and finally the Destroy calls that are due.
+    /// </summary>
+    public static class Host
+    {
+        /// <summary>Runs one frame of dt seconds (unscaled).</summary>
+        public static void RunFrame(float dt)
+        {
+            Time.Advance(dt);
+            Input.BeginFrame();
+            FrameRecord.Clear();
+            RunPendingStarts();
+            MonoBehaviour.RunInvokes();
+            MonoBehaviour.CallOnLive("Update");
+            MonoBehaviour.StepCoroutines(false);
+            MonoBehaviour.CallOnLive("LateUpdate");
+            AudioSource.AdvanceAll(Time.deltaTime);
+            MonoBehaviour.CallOnLive("OnGUI");
+            MonoBehaviour.StepCoroutines(true);
+            Object.ProcessDestroys();
+        }
+
+        /// <summary>Runs Start on every behaviour that is live and has not started (Awake ran when it was added).</summary>
+        public static void RunPendingStarts()
+        {
+            while (MonoBehaviour.RunPendingStarts())
+            {
+            }
+        }
+
+        /// <summary>Tells every behaviour the window gained or lost focus (OnApplicationFocus).</summary>
+        public static void Focus(bool hasFocus)
+        {
+            MonoBehaviour.CallOnAll("OnApplicationFocus", hasFocus, true);
+        }
+
+        /// <summary>Ends the run as the engine does: OnApplicationQuit on every behaviour, then PlayerPrefs are saved.</summary>
+        public static void Quit()
+        {
+            MonoBehaviour.CallOnAll("OnApplicationQuit", null, false);
+            PlayerPrefs.Save();
+        }
+
+        /// <summary>Blocks until every WWW request in flight has finished, or the timeout passes; true if none is left.</summary>
+        public static bool WaitForDownloads(TimeSpan timeout)
+        {
+            return WWW.WaitAll(timeout);
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for the Unity engine's Screen class: the window size the host chose.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        static Resolution[] modes = new Resolution[]
+        {
+            new Resolution(640, 480), new Resolution(800, 600), new Resolution(1024, 768),
+            new Resolution(1280, 720), new Resolution(1920, 1080)
+        };
+
+        /// <summary>Window width in pixels (1024 unless the host sets another).</summary>
+        public static int width { get; set; } = 1024;
+
+        public static int height { get; set; } = 768;
+
+        public static bool fullScreen { get; set; }
+
+        public static bool showCursor { get; set; } = true;
+
+        public static float dpi { get; set; } = 96f;
+
+        /// <summary>The display's full-screen modes, smallest first; the host may replace them.</summary>
+        public static Resolution[] resolutions
+        {
+            get { return (Resolution[])modes.Clone(); }
+            set { modes = value == null ? new Resolution[0] : (Resolution[])value.Clone(); }
+        }
+
+        public static Resolution currentResolution
+        {
+            get { return new Resolution(width, height); }
+        }
+
+        public static void SetResolution(int newWidth, int newHeight, bool newFullScreen)
+        {
+            width = newWidth;
+            height = newHeight;
+            fullScreen = newFullScreen;
+        }
+
+        public static void SetResolution(int newWidth, int newHeight, bool newFullScreen, int preferredRefreshRate)
+        {
+            SetResolution(newWidth, newHeight, newFullScreen);
+        }
+    }
+
+    public struct Resolution
+    {
+        public Resolution(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+            this.refreshRate = 60;
+        }
+
+        public int width { get; set; }
+
+        public int height { get; set; }
+
+        public int refreshRate { get; set; }
+
+        public override string ToString()
+        {
+            return width + " x " + height + " @ " + refreshRate + "Hz";
+        }
+    }
+}
