@@ -4,7 +4,6 @@ namespace PrilaTro
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
 
-    using PrilaTro.SpriteSheetLocations;
 
     /// <summary>
     /// Menu button drawn as a stretched centre tile between two end tiles, with an optional drop

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.GamerServices;
-using PrilaTro.SatusEffect;
 using PrilaTro.AutoHint;
 using PrilaTro.Overworld;
 

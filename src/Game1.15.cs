@@ -3,11 +3,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
-using MyMobileKit;
 using PrilaTro.WorldMapNewAreaReveal;
 using Ionic.Zlib;
-using PrilaTro.WorldMapSmart;
-using PrilaTro.MapObjectAssets;
 using PrilaTro.Overworld;
 
 namespace PrilaTro

@@ -16,24 +16,9 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Storage;
-using PrilaTro.PVP_WaitingForOpponentGameOverlay;
 using PrilaTro.PVP_BattleIntro;
-using PathfindingStuff;
-using PrilaTro.Tutorial;
-using PrilaTro.PVP_WifiServices;
-using PrilaTro.ITunesStuff;
-using PrilaTro.PVPBattle;
-using PrilaTro.PVPBattleAnimation;
 using PrilaTro.RiskyTower;
-using PrilaTro.PowerUps;
-using PrilaTro.PVP_GetReportHostPost;
-using PrilaTro.PVP_RankingsManager;
-using PrilaTro.PVP_BattleRecords;
 using PrilaTro.PVP_UpgradeTree;
-using PrilaTro.PVP_LoadingAnimation;
-using PrilaTro.PVP_PointsPopUp;
-using PrilaTro.TeleTypingClasses;
-using PrilaTro.Menu;
 
 namespace PrilaTro
 {

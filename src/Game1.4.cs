@@ -7,12 +7,9 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using PrilaTro.PVP_Criticals;
-using Tutorials;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using System.Xml.Serialization;
-using PrilaTro.PVP_Critica;
-using PrilaTro.ChatThreadSystem;
 
 namespace PrilaTro
 {

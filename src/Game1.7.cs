@@ -14,13 +14,8 @@ using Microsoft.Xna.Framework.GamerServices;
 
 using PrilaTro.SaveSystem;
 using PrilaTro.RiskyTower;
-using PrilaTro.Behavior;
 using PrilaTro.Overworld;
-using PrilaTro.CustomizeHero;
 
-using KampaignEvents;
-using KampaignEvents.Upgrades;
-using PrilaTro.Victory;
 
 
 

@@ -1,27 +1,12 @@
 using System;
-using AttackInfo;
-using Backgrounds;
-using CageFunctions;
-using CaptureManagement;
-using CharacterSelect;
-using ClothesAndShader_Management;
+using static PrilaTro.CharacterSelect;
 using GameBalancing;
-using ItemEffects;
-using LoadingFunctions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using MonstersNameSpace;
-using NetworkFunctions;
-using OptionSelect;
-using PowerScreen;
-using SideBarLib;
-using Leaderboard_XboxGamerScore;
 using ZlibBindings;
 using PrilaTro.attack;
-using PrilaTro.ZAttacks.RiskyTower;
-using PrilaTro.DragNEat.Squad;
 using PrilaTro.PVP_UpgradeTree;
 
 namespace PrilaTro
@@ -251,7 +236,7 @@ namespace PrilaTro
 
                         for (int i = 0; i < monsters.Length; i++)
                         {
-                            monsters[i] = new Monster(this.Rnd, 0, i, false,
+                            monsters[i] = new Monster(Rnd, 0, i, false,
                                 localplayer.heroes[SelectedLocalPlayerID].battledata.CurrentXPLevel);
 
                             if (!Feature_HypperMonstersDisabled)
@@ -277,7 +262,7 @@ namespace PrilaTro
             {
                 // The boss is always alone; the alive count is forced to 1 to match.
                 monsters = new Monster[1];
-                monsters[0] = new Monster(this.Rnd, -1, ActiveLevel, false, 0);
+                monsters[0] = new Monster(Rnd, -1, ActiveLevel, false, 0);
                 // SetBossData also returns the zoom the dungeon should use for this boss.
                 Dungeon.DefaultDungeonZoom = (monsters[0] as Monster).SetBossData(ActiveLevel, Rnd, this);
                 this.NewEnemiesEncounteredThisRound += monsters.Length;

@@ -9,7 +9,6 @@ using PrilaTro.MissionsInterface;
 using PrilaTro.GuildRaces;
 using PrilaTro.ShopInterirors.QuestsUI;
 using PrilaTro.ShopInterirors.DyeRoomManager;
-using PrilaTro.Tutorials;
 using Microsoft.Xna.Framework;
 using PrilaTro.Metrics;
 

@@ -3,8 +3,6 @@ namespace PrilaTro.SoldeTix
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
 
-    using PrilaTro.SoldeTix.SpriteSheetLocations;
-    using PrilaTro.SpriteSheetLocations;
 
     /// <summary>
     /// A cancel button on the left and a confirm button on the right. The device back button counts
