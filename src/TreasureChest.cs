@@ -39,7 +39,7 @@ namespace PrilaTro
         {
             containsCoins = contents.ContainsCoins;
             CoinValue_OR_ItemID = contents.CoinValue_OR_ItemID;
-            Rarity = MathHelper.Clamp(contents.Rarity, 0, 4);
+            Rarity = Math.Max(0, Math.Min(4, contents.Rarity));
             vLocation = new Vector2(Game1.ReferenceScreenRes.X * 0.3f + Index * 220f, 0f);
             scale = Game1.PixelScale;
             DrawRect = GetClosedRect();
@@ -105,7 +105,7 @@ namespace PrilaTro
                     MultiTouchTapArray[i] = new Vector2(-2000f, -2000f);
                     Opening = true;
                     OpenTimer = 0;
-                    Game1.PlaySpecificSoundEffect(SoundEffectType.TreasureChestOpen);
+                    Game1.PlaySpecificSoundEffect(SoundEffectType.TreasureRoom_ChestOpen);
                     return true;
                 }
             }
