@@ -1,7 +1,8 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// Achievement entries; the value is the index into the validator's target table and the icon cell on the HUD sheet.
+    /// Achievement entries, numbered as their texts (Achievement001 is 0). The value indexes the
+    /// validator's target table and picks the icon cell on the HUD sheet.
     /// </summary>
     public enum AchievementType
     {
@@ -9,19 +10,19 @@ namespace PrilaTro
         Level_AnyHeroToLevel10 = 1,
         Level_AnyHeroToLevel30 = 2,
         Level_AnyHeroToLevel50 = 3,
-        Unlock_Wizard = 4,
-        Unlock_Ninja = 5,
-        Unlock_Hunter = 6,
-        Capture_your1stmonster = 7,
-        Capture_30monsters = 8,
-        Capture_100monsters = 9,
-        Capture_20UniqueMonsters = 10,
-        Capture_40UniqueMonsters = 11,
-        Capture_100UniqueMonsters = 12,
-        Release_1Monster = 13,
-        Build_your1stDice = 14,
-        Build_10Dice = 15,
-        Build_50Dice = 16,
+        Capture_your1stmonster = 4,
+        Capture_30monsters = 5,
+        Capture_100monsters = 6,
+        Capture_20UniqueMonsters = 7,
+        Capture_40UniqueMonsters = 8,
+        Capture_100UniqueMonsters = 9,
+        Release_1Monster = 10,
+        Build_your1stDice = 11,
+        Build_10Dice = 12,
+        Build_50Dice = 13,
+        Unlock_Wizard = 14,
+        Unlock_Ninja = 15,
+        Unlock_Hunter = 16,
         ObtainItem_AttackAPull = 17,
         Smash_1Dice = 18,
         Smash_10Dice = 19,
