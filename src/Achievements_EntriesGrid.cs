@@ -35,20 +35,19 @@ namespace PrilaTro
                 mEntries[i].scale = EntryScale;
             }
 
-            mPreviousArrow = CreateArrow(1, new Vector2(110f, 350f), new Rectangle(216, 117, 9, 8), MathHelper.PiOver2);
-            mNextArrow = CreateArrow(2, new Vector2(Game1.ReferenceScreenRes.X - 110f, 350f), new Rectangle(216, 117, 9, 8), -MathHelper.PiOver2);
+            mPreviousArrow = CreateArrow(1, new Vector2(110f, 350f), new Rectangle(216, 117, 9, 8));
+            mNextArrow = CreateArrow(2, new Vector2(Game1.ReferenceScreenRes.X - 110f, 350f), new Rectangle(216, 117, 9, 8));
             mPage = 0;
             mOutgoingPage = 0;
             mSelected = null;
         }
 
-        static Achievement_Entry CreateArrow(int directional, Vector2 location, Rectangle drawRect, float rotation)
+        static Achievement_Entry CreateArrow(int directional, Vector2 location, Rectangle drawRect)
         {
             Achievement_Entry arrow = new Achievement_Entry(default(AchievementType), location);
             arrow.mDirectional = directional;
             arrow.DrawRect = drawRect;
             arrow.SetDrawOriginToCentre();
-            arrow.Rotation = rotation;
             arrow.scale = EntryScale * 2f;
             return arrow;
         }

@@ -105,7 +105,7 @@ namespace PrilaTro
             {
                 return;
             }
-            float step = MathHelper.TwoPi / RadialObjects.Length;
+            float step = (float)(Math.PI * 2) / RadialObjects.Length;
             for (int i = 0; i < RadialObjects.Length; i++)
             {
                 float a = Angle + step * i;
