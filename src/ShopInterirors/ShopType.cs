@@ -1,4 +1,4 @@
-namespace PrilaTro
+namespace PrilaTro.ShopInterirors
 {
     /// <summary>
     /// Kind of shop interior.
