@@ -10,12 +10,14 @@ namespace UnityEngine
     /// to the running program. A path names a file there without its extension. Text files
     /// (.txt, .bytes, .json, .xml, .csv...) load as TextAsset. A texture is blank: sized from a
     /// PNG file at the path if there is one, else DefaultTextureSize square. A sound is a silent
-    /// AudioClip, as long as a WAV file at the path says, else one second. The same path and type
-    /// give back the same object.
+    /// AudioClip, as long as a WAV file at the path says, else one second. Without a type, the
+    /// file present decides (text, sound file .wav/.ogg/.mp3, else a texture), so a sound with no
+    /// file needs the AudioClip type. The same path and type give back the same object.
     /// </summary>
     public static class Resources
     {
         static readonly string[] textExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".html", ".htm", ".yaml", ".fnt" };
+        static readonly string[] soundExtensions = { ".wav", ".ogg", ".mp3" };
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
         /// <summary>Side of the square blank texture given when no image file says otherwise.</summary>
@@ -70,7 +72,8 @@ namespace UnityEngine
             {
                 return new TextAsset(File.ReadAllBytes(textFile));
             }
-            if (type.IsAssignableFrom(typeof(Texture2D)) && (textFile == null || type != typeof(Object)))
+            bool soundFile = FindFile(path, soundExtensions) != null;
+            if (type.IsAssignableFrom(typeof(Texture2D)) && !(type == typeof(Object) && soundFile))
             {
                 int w = DefaultTextureSize, h = DefaultTextureSize;
                 string image = FindFile(path, new[] { ".png" });
@@ -85,7 +88,7 @@ namespace UnityEngine
                 }
                 return new Texture2D(w, h);
             }
-            if (type == typeof(AudioClip))
+            if (type.IsAssignableFrom(typeof(AudioClip)))
             {
                 float seconds = 1f;
                 string wav = FindFile(path, new[] { ".wav" });
