@@ -5,36 +5,18 @@ namespace UnityEngine
 {
     public sealed class AudioClip : Object
     {
-        AudioClip()
-        {
-        }
-
         /// <summary>Length in seconds.</summary>
         public float length { get; private set; }
 
-        public int frequency { get; private set; }
-
-        public int channels { get; private set; }
-
-        public int samples
-        {
-            get { return (int)(length * frequency); }
-        }
-
         internal static AudioClip CreateBlank(string name, float seconds)
         {
-            return new AudioClip { name = name, length = seconds, frequency = 44100, channels = 2 };
-        }
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            return new AudioClip { name = name, length = frequency > 0 ? lengthSamples / (float)frequency : 0f, frequency = frequency, channels = channels };
+            return new AudioClip { name = name, length = seconds };
         }
     }
 
     /// <summary>
-    /// Play starts the clock at time (or from where Pause left it); each frame moves time on by
-    /// the frame's seconds times pitch; a clip that is not looping stops at its end.
+    /// Play runs the clock on from time (where Pause left it, or 0 after Stop); each frame moves
+    /// time on by the frame's seconds times pitch; a clip that is not looping stops at its end.
     /// </summary>
     public sealed class AudioSource : Behaviour
     {
@@ -50,6 +32,7 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
 
+        /// <summary>0 to 1.</summary>
         public float volume
         {
             get { return volumeLevel; }
@@ -59,12 +42,6 @@ namespace UnityEngine
         public float pitch { get; set; } = 1f;
 
         public bool loop { get; set; }
-
-        public bool mute { get; set; }
-
-        public bool playOnAwake { get; set; } = true;
-
-        public float panStereo { get; set; }
 
         /// <summary>Seconds into the clip.</summary>
         public float time { get; set; }
@@ -76,29 +53,7 @@ namespace UnityEngine
 
         public void Play()
         {
-            if (clip == null)
-            {
-                return;
-            }
-            playing = true;
-        }
-
-        public void Play(ulong delay)
-        {
-            Play();
-        }
-
-        public void PlayDelayed(float delay)
-        {
-            Play();
-        }
-
-        public void PlayOneShot(AudioClip oneShotClip)
-        {
-        }
-
-        public void PlayOneShot(AudioClip oneShotClip, float volumeScale)
-        {
+            playing = clip != null;
         }
 
         public void Stop()
@@ -112,19 +67,11 @@ namespace UnityEngine
             playing = false;
         }
 
-        public void UnPause()
-        {
-            if (clip != null)
-            {
-                playing = true;
-            }
-        }
-
         internal static void AdvanceAll(float dt)
         {
             foreach (AudioSource source in all.ToArray())
             {
-                if (!source.playing || source.clip == null || AudioListener.pause)
+                if (!source.playing || source.clip == null)
                 {
                     continue;
                 }
@@ -151,17 +98,8 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Hears the scene's sound; switching it off is all the game does with it.</summary>
     public sealed class AudioListener : Behaviour
     {
-        static float masterVolume = 1f;
-
-        public static float volume
-        {
-            get { return masterVolume; }
-            set { masterVolume = Mathf.Clamp01(value); }
-        }
-
-        /// <summary>While true, sources keep their place and time does not move for them.</summary>
-        public static bool pause { get; set; }
     }
 }

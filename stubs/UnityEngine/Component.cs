@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Component and Behaviour.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -19,70 +17,19 @@ namespace UnityEngine
 
         public Transform transform
         {
-            get { return owner == null ? null : owner.transform; }
+            get { return owner.transform; }
         }
 
+        /// <summary>A component is named after its GameObject.</summary>
         internal override string NameCore
         {
             get { return owner == null ? base.NameCore : owner.name; }
             set { if (owner == null) base.NameCore = value; else owner.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
-        /// <summary>The object's AudioSource, the engine's old shortcut for GetComponent.</summary>
-        public AudioSource audio
-        {
-            get { return owner.GetComponent<AudioSource>(); }
-        }
-
-        public bool CompareTag(string otherTag)
-        {
-            return owner.CompareTag(otherTag);
-        }
-
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
-        }
-
-        public Component GetComponent(string type)
-        {
-            return owner.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return owner.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return owner.GetComponentInChildren<T>();
-        }
-
-        public void SendMessage(string methodName)
-        {
-            owner.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            owner.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            owner.SendMessage(methodName, value, options);
         }
 
         internal override void DestroyNow()
@@ -91,39 +38,14 @@ namespace UnityEngine
             {
                 return;
             }
-            if (owner != null)
-            {
-                owner.RemoveComponent(this);
-            }
+            owner.RemoveComponent(this);
             base.DestroyNow();
         }
     }
 
+    /// <summary>A component that can be switched off; a MonoBehaviour switched off gets no Update or OnGUI.</summary>
     public class Behaviour : Component
     {
-        bool enabledFlag = true;
-
-        public bool enabled
-        {
-            get { return enabledFlag; }
-            set
-            {
-                if (value == enabledFlag)
-                {
-                    return;
-                }
-                enabledFlag = value;
-                EnabledChanged();
-            }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return enabledFlag && gameObject != null && gameObject.activeInHierarchy; }
-        }
-
-        internal virtual void EnabledChanged()
-        {
-        }
+        public bool enabled { get; set; } = true;
     }
 }

@@ -3,10 +3,12 @@ using System;
 
 namespace UnityEngine
 {
+    /// <summary>Log writes to standard output, LogWarning and LogError to standard error.</summary>
     public static class Debug
     {
         static readonly Logger logger = new Logger();
 
+        /// <summary>The engine's logger; setting its logEnabled to false silences Debug.</summary>
         public static Logger unityLogger
         {
             get { return logger; }
@@ -17,19 +19,9 @@ namespace UnityEngine
             Write(Console.Out, "", message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
         public static void LogWarning(object message)
         {
             Write(Console.Error, "Warning: ", message);
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
         }
 
         public static void LogError(object message)
@@ -37,27 +29,15 @@ namespace UnityEngine
             Write(Console.Error, "Error: ", message);
         }
 
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
-        }
-
-        public static void LogException(Exception exception)
-        {
-            Write(Console.Error, "Exception: ", exception);
-        }
-
         static void Write(System.IO.TextWriter writer, string prefix, object message)
         {
-            if (!logger.logEnabled)
+            if (logger.logEnabled)
             {
-                return;
+                writer.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
             }
-            writer.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
         }
     }
 
-    /// <summary>The engine's logger; logEnabled switches all Debug output on or off.</summary>
     public class Logger
     {
         public bool logEnabled = true;

@@ -36,13 +36,12 @@ namespace UnityEngine
 
     /// <summary>
     /// One draw. Dest is in screen pixels from the top-left corner (the GUI convention). Source
-    /// is the part of the texture used: for Graphics.DrawTexture and
-    /// GUI.DrawTextureWithTexCoords in 0..1 texture coordinates as given, else the whole
-    /// texture (0, 0, 1, 1).
+    /// is the part of the texture used, in 0..1 texture coordinates from the bottom left, as
+    /// given to Graphics.DrawTexture (the whole texture otherwise).
     /// </summary>
     public sealed class DrawCall
     {
-        /// <summary>"texture", "label" or "button".</summary>
+        /// <summary>"texture", "label", "button" or "clear".</summary>
         public string Kind;
         public Texture Texture;
         public string TextureName;
@@ -51,8 +50,6 @@ namespace UnityEngine
         public Color Color;
         public string Text;
         public int FontSize;
-        /// <summary>The GUI.matrix in force when the draw was made.</summary>
-        public Matrix4x4 Matrix;
 
         public override string ToString()
         {

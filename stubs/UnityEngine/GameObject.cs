@@ -10,7 +10,6 @@ namespace UnityEngine
 
         readonly List<Component> components = new List<Component>();
         readonly Transform ownTransform;
-        bool activeSelfFlag = true;
 
         public GameObject()
             : this("New Game Object")
@@ -26,58 +25,9 @@ namespace UnityEngine
             live.Add(this);
         }
 
-        public GameObject(string name, params Type[] components)
-            : this(name)
-        {
-            foreach (Type type in components)
-            {
-                AddComponent(type);
-            }
-        }
-
-        /// <summary>Every GameObject not yet destroyed, in creation order.</summary>
-        internal static List<GameObject> Live
-        {
-            get { return live; }
-        }
-
-        internal List<Component> Components
-        {
-            get { return components; }
-        }
-
         public Transform transform
         {
             get { return ownTransform; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
-        public string tag { get; set; } = "Untagged";
-
-        public int layer { get; set; }
-
-        public bool activeSelf
-        {
-            get { return activeSelfFlag; }
-        }
-
-        public bool activeInHierarchy
-        {
-            get
-            {
-                for (Transform t = ownTransform; t != null; t = t.parent)
-                {
-                    if (!t.gameObject.activeSelfFlag)
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
         }
 
         /// <summary>The object's AudioSource, the engine's old shortcut for GetComponent.</summary>
@@ -86,34 +36,12 @@ namespace UnityEngine
             get { return GetComponent<AudioSource>(); }
         }
 
-        public void SetActive(bool value)
-        {
-            if (value == activeSelfFlag)
-            {
-                return;
-            }
-            activeSelfFlag = value;
-            foreach (Component c in components.ToArray())
-            {
-                MonoBehaviour mb = c as MonoBehaviour;
-                if (mb != null)
-                {
-                    mb.ActiveChanged();
-                }
-            }
-        }
-
-        public bool CompareTag(string otherTag)
-        {
-            return tag == otherTag;
-        }
-
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
         }
 
-        /// <summary>Adds a new component; a MonoBehaviour gets Awake (and OnEnable) at once, Start before its first Update.</summary>
+        /// <summary>Adds a new component; a MonoBehaviour gets Awake at once and Start before its first Update.</summary>
         public Component AddComponent(Type componentType)
         {
             Component c = (Component)Activator.CreateInstance(componentType, true);
@@ -127,92 +55,25 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>The first component of type T, or null.</summary>
         public T GetComponent<T>()
         {
-            return (T)(object)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-            {
-                if (c.GetType().Name == type || c.GetType().FullName == type)
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
             foreach (Component c in components)
             {
                 if (c is T)
                 {
-                    found.Add((T)(object)c);
-                }
-            }
-            return found.ToArray();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            T own = GetComponent<T>();
-            if (own != null)
-            {
-                return own;
-            }
-            for (int i = 0; i < ownTransform.childCount; i++)
-            {
-                T found = ownTransform.GetChild(i).gameObject.GetComponentInChildren<T>();
-                if (found != null)
-                {
-                    return found;
+                    return (T)(object)c;
                 }
             }
             return default(T);
         }
 
-        /// <summary>The first active GameObject with this name; a name with '/' is a path from a root object.</summary>
+        /// <summary>The first GameObject not destroyed with this name, or null.</summary>
         public static GameObject Find(string name)
         {
-            if (name.Contains("/"))
-            {
-                string[] parts = name.TrimStart('/').Split('/');
-                foreach (GameObject root in live)
-                {
-                    if (root.ownTransform.parent == null && root.name == parts[0] && root.activeInHierarchy)
-                    {
-                        Transform t = root.ownTransform.Find(string.Join("/", parts, 1, parts.Length - 1));
-                        if (parts.Length == 1)
-                        {
-                            return root;
-                        }
-                        if (t != null && t.gameObject.activeInHierarchy)
-                        {
-                            return t.gameObject;
-                        }
-                    }
-                }
-                return null;
-            }
             foreach (GameObject go in live)
             {
-                if (go.name == name && go.activeInHierarchy)
+                if (go.name == name)
                 {
                     return go;
                 }
@@ -220,39 +81,7 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in live)
-            {
-                if (go.tag == tag && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
-        }
-
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
-        }
-
-        /// <summary>Calls the named method on every MonoBehaviour of this object that has one.</summary>
+        /// <summary>Calls the named method on every MonoBehaviour of this object that has one, with value if it takes one.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -270,15 +99,6 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            for (int i = 0; i < ownTransform.childCount; i++)
-            {
-                ownTransform.GetChild(i).gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            }
-        }
-
         internal void RemoveComponent(Component c)
         {
             components.Remove(c);
@@ -290,15 +110,10 @@ namespace UnityEngine
             {
                 return;
             }
-            for (int i = ownTransform.childCount - 1; i >= 0; i--)
-            {
-                ownTransform.GetChild(i).gameObject.DestroyNow();
-            }
             foreach (Component c in components.ToArray())
             {
                 c.DestroyNow();
             }
-            ownTransform.SetParent(null);
             live.Remove(this);
             base.DestroyNow();
         }

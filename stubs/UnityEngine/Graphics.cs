@@ -3,24 +3,13 @@ namespace UnityEngine
 {
     public static class Graphics
     {
-        static readonly Rect whole = new Rect(0f, 0f, 1f, 1f);
-
+        /// <summary>Records the draw of the whole texture, untinted.</summary>
         public static void DrawTexture(Rect screenRect, Texture texture)
         {
-            DrawTexture(screenRect, texture, whole, 0, 0, 0, 0, new Color(0.5f, 0.5f, 0.5f, 0.5f));
+            DrawTexture(screenRect, texture, new Rect(0f, 0f, 1f, 1f), 0, 0, 0, 0, new Color(0.5f, 0.5f, 0.5f, 0.5f));
         }
 
-        public static void DrawTexture(Rect screenRect, Texture texture, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
-        {
-            DrawTexture(screenRect, texture, whole, leftBorder, rightBorder, topBorder, bottomBorder, new Color(0.5f, 0.5f, 0.5f, 0.5f));
-        }
-
-        public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder)
-        {
-            DrawTexture(screenRect, texture, sourceRect, leftBorder, rightBorder, topBorder, bottomBorder, new Color(0.5f, 0.5f, 0.5f, 0.5f));
-        }
-
-        /// <summary>Records the draw; sourceRect is in 0..1 texture coordinates, color as given (0.5 grey draws the texture unchanged).</summary>
+        /// <summary>Records the draw; sourceRect is in 0..1 texture coordinates, color as given (0.5 grey leaves the texture as it is).</summary>
         public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color)
         {
             FrameRecord.Add(new DrawCall
@@ -30,8 +19,7 @@ namespace UnityEngine
                 TextureName = texture == null ? null : texture.name,
                 Dest = screenRect,
                 Source = sourceRect,
-                Color = color,
-                Matrix = GUI.matrix
+                Color = color
             });
         }
     }

@@ -4,10 +4,10 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// The engine's main loop, driven by the host. A frame: the clock moves on, input edges from
-    /// what the host fed since the last frame become visible, the draw record is emptied, pending
-    /// Start calls run, then due Invoke calls, Update, coroutines, LateUpdate, audio time, OnGUI,
-    /// end-of-frame coroutines, and finally the Destroy calls that are due.
+    /// The engine's main loop, driven by the host. A frame: the clock moves on by dt, the input
+    /// fed since the last frame becomes visible, the draw record is emptied, Start runs on
+    /// behaviours added since, then Update, coroutines, audio time, OnGUI, and last the frame's
+    /// Destroy calls.
     /// </summary>
     public static class Host
     {
@@ -18,17 +18,14 @@ namespace UnityEngine
             Input.BeginFrame();
             FrameRecord.Clear();
             RunPendingStarts();
-            MonoBehaviour.RunInvokes();
-            MonoBehaviour.CallOnLive("Update");
-            MonoBehaviour.StepCoroutines(false);
-            MonoBehaviour.CallOnLive("LateUpdate");
+            MonoBehaviour.CallOnEnabled("Update");
+            MonoBehaviour.StepCoroutines();
             AudioSource.AdvanceAll(Time.deltaTime);
-            MonoBehaviour.CallOnLive("OnGUI");
-            MonoBehaviour.StepCoroutines(true);
+            MonoBehaviour.CallOnEnabled("OnGUI");
             Object.ProcessDestroys();
         }
 
-        /// <summary>Runs Start on every behaviour that is live and has not started (Awake ran when it was added).</summary>
+        /// <summary>Runs Start now on every enabled behaviour that has not started (Awake ran when it was added).</summary>
         public static void RunPendingStarts()
         {
             while (MonoBehaviour.RunPendingStarts())
@@ -49,7 +46,7 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        /// <summary>Blocks until every WWW request in flight has finished, or the timeout passes; true if none is left.</summary>
+        /// <summary>Blocks until every WWW request in flight has finished or the timeout passes; true if none is left.</summary>
         public static bool WaitForDownloads(TimeSpan timeout)
         {
             return WWW.WaitAll(timeout);

@@ -67,11 +67,6 @@ namespace UnityEngine
             get { return frameHeld.Count > 0; }
         }
 
-        public static bool anyKeyDown
-        {
-            get { return frameDown.Count > 0; }
-        }
-
         /// <summary>Characters typed since the last frame.</summary>
         public static string inputString
         {
@@ -87,15 +82,6 @@ namespace UnityEngine
         {
             get { return frameTouches.Length; }
         }
-
-        public static Touch GetTouch(int index)
-        {
-            return frameTouches[index];
-        }
-
-        public static bool multiTouchEnabled { get; set; } = true;
-
-        public static bool touchSupported { get; set; }
 
         // ---- What the host feeds ----
 
@@ -140,17 +126,6 @@ namespace UnityEngine
         public static void SetTouches(params Touch[] touches)
         {
             liveTouches = touches == null ? new Touch[0] : (Touch[])touches.Clone();
-        }
-
-        /// <summary>Releases every key and button and forgets touches and typed text.</summary>
-        public static void ResetInputAxes()
-        {
-            foreach (KeyCode key in new List<KeyCode>(liveKeys))
-            {
-                ReleaseKey(key);
-            }
-            liveTouches = new Touch[0];
-            pendingText = string.Empty;
         }
 
         /// <summary>Makes what was fed since the last frame visible to this frame.</summary>

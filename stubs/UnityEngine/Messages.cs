@@ -80,7 +80,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.LogException(e.InnerException ?? e);
+                Debug.LogError(e.InnerException ?? e);
             }
             return true;
         }

@@ -11,11 +11,6 @@ namespace UnityEngine
             source = new System.Random(seed);
         }
 
-        public static int seed
-        {
-            set { InitState(value); }
-        }
-
         /// <summary>A float from 0 to 1, both ends included.</summary>
         public static float value
         {
@@ -31,21 +26,7 @@ namespace UnityEngine
         /// <summary>An int from min (included) to max (excluded); min when they meet.</summary>
         public static int Range(int min, int max)
         {
-            if (max <= min)
-            {
-                return min;
-            }
-            return source.Next(min, max);
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float angle = value * 2f * Mathf.PI;
-                float radius = Mathf.Sqrt(value);
-                return new Vector2(Mathf.Cos(angle) * radius, Mathf.Sin(angle) * radius);
-            }
+            return max <= min ? min : source.Next(min, max);
         }
     }
 }

@@ -61,10 +61,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static void UnloadUnusedAssets()
-        {
-        }
-
         static Object Create(string path, Type type)
         {
             string textFile = FindFile(path, textExtensions);
@@ -79,11 +75,11 @@ namespace UnityEngine
                 string image = FindFile(path, new[] { ".png" });
                 if (image != null)
                 {
-                    int iw, ih;
-                    if (ImageSize.TryRead(ReadHead(image, 24), out iw, out ih))
+                    byte[] head = ReadHead(image, 24);
+                    if (head.Length == 24 && head[1] == (byte)'P' && head[2] == (byte)'N' && head[3] == (byte)'G')
                     {
-                        w = iw;
-                        h = ih;
+                        w = (head[16] << 24) | (head[17] << 16) | (head[18] << 8) | head[19];
+                        h = (head[20] << 24) | (head[21] << 16) | (head[22] << 8) | head[23];
                     }
                 }
                 return new Texture2D(w, h);

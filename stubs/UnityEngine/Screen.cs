@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public static bool showCursor { get; set; } = true;
 
-        public static float dpi { get; set; } = 96f;
-
         /// <summary>The display's full-screen modes, smallest first; the host may replace them.</summary>
         public static Resolution[] resolutions
         {
@@ -27,21 +25,11 @@ namespace UnityEngine
             set { modes = value == null ? new Resolution[0] : (Resolution[])value.Clone(); }
         }
 
-        public static Resolution currentResolution
-        {
-            get { return new Resolution(width, height); }
-        }
-
         public static void SetResolution(int newWidth, int newHeight, bool newFullScreen)
         {
             width = newWidth;
             height = newHeight;
             fullScreen = newFullScreen;
-        }
-
-        public static void SetResolution(int newWidth, int newHeight, bool newFullScreen, int preferredRefreshRate)
-        {
-            SetResolution(newWidth, newHeight, newFullScreen);
         }
     }
 
@@ -51,18 +39,15 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            this.refreshRate = 60;
         }
 
         public int width { get; set; }
 
         public int height { get; set; }
 
-        public int refreshRate { get; set; }
-
         public override string ToString()
         {
-            return width + " x " + height + " @ " + refreshRate + "Hz";
+            return width + " x " + height;
         }
     }
 }

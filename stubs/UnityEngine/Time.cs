@@ -2,7 +2,7 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// Host.RunFrame advances these; a host may also set them directly.
+    /// Host.RunFrame advances these through Advance; a host may also set them directly.
     /// </summary>
     public static class Time
     {
@@ -14,16 +14,8 @@ namespace UnityEngine
         /// <summary>Scaled seconds of the current frame.</summary>
         public static float deltaTime { get; set; }
 
-        public static float unscaledTime { get; set; }
-
-        public static float unscaledDeltaTime { get; set; }
-
         /// <summary>Unscaled seconds since start, as counted by the host's frames.</summary>
         public static float realtimeSinceStartup { get; set; }
-
-        public static float timeSinceLevelLoad { get; set; }
-
-        public static float fixedDeltaTime { get; set; } = 0.02f;
 
         public static int frameCount { get; set; }
 
@@ -36,12 +28,9 @@ namespace UnityEngine
         /// <summary>Moves the clock on by one frame of dt unscaled seconds.</summary>
         public static void Advance(float dt)
         {
-            unscaledDeltaTime = dt;
-            unscaledTime += dt;
             realtimeSinceStartup += dt;
             deltaTime = dt * scale;
             time += deltaTime;
-            timeSinceLevelLoad += deltaTime;
             frameCount++;
         }
     }

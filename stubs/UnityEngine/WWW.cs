@@ -1,10 +1,8 @@
 // Stand-in for the Unity engine's WWW: a real HTTP request made with HttpClient, yieldable until done.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
@@ -14,16 +12,14 @@ namespace UnityEngine
     /// Until isDone, text is empty, bytes empty and error null. A failed request or an answer
     /// whose status is not 2xx sets error (the status line, e.g. "404 Not Found").
     /// </summary>
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient();
         static readonly List<Task> inFlight = new List<Task>();
 
-        readonly Task task;
         volatile bool done;
         byte[] body = new byte[0];
         string errorText;
-        Dictionary<string, string> answerHeaders = new Dictionary<string, string>();
 
         public WWW(string url)
             : this(url, null, (Dictionary<string, string>)null)
@@ -40,11 +36,6 @@ namespace UnityEngine
         {
         }
 
-        public WWW(string url, byte[] postData, Hashtable headers)
-            : this(url, postData, ToDictionary(headers))
-        {
-        }
-
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -57,7 +48,6 @@ namespace UnityEngine
             {
                 errorText = e.Message;
                 done = true;
-                task = Task.CompletedTask;
                 return;
             }
             if (postData != null)
@@ -80,7 +70,7 @@ namespace UnityEngine
                     }
                 }
             }
-            task = Send(request);
+            Task task = Send(request);
             lock (inFlight)
             {
                 inFlight.Add(task);
@@ -94,18 +84,7 @@ namespace UnityEngine
                 using (HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false))
                 {
                     byte[] content = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    Dictionary<string, string> heads = new Dictionary<string, string>();
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers)
-                    {
-                        heads[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    }
-                    foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers)
-                    {
-                        heads[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    }
-                    heads["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
                     body = content;
-                    answerHeaders = heads;
                     if (!response.IsSuccessStatusCode)
                     {
                         errorText = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -130,16 +109,6 @@ namespace UnityEngine
             get { return done; }
         }
 
-        public float progress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
-        public float uploadProgress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
         /// <summary>Null while running or after success.</summary>
         public string error
         {
@@ -157,40 +126,15 @@ namespace UnityEngine
             get { return done ? body : new byte[0]; }
         }
 
-        public int bytesDownloaded
-        {
-            get { return done ? body.Length : 0; }
-        }
-
-        /// <summary>Answer headers with upper-case names; STATUS holds the status line.</summary>
-        public Dictionary<string, string> responseHeaders
-        {
-            get { return done ? answerHeaders : new Dictionary<string, string>(); }
-        }
-
         public override bool keepWaiting
         {
             get { return !done; }
         }
 
-        public void Dispose()
-        {
-        }
-
         /// <summary>Escapes for use in a URL, spaces as '+', as the engine does.</summary>
         public static string EscapeURL(string s)
         {
-            return EscapeURL(s, Encoding.UTF8);
-        }
-
-        public static string EscapeURL(string s, Encoding e)
-        {
-            return s == null ? null : System.Web.HttpUtility.UrlEncode(s, e);
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return s == null ? null : System.Web.HttpUtility.UrlDecode(s, Encoding.UTF8);
+            return s == null ? null : System.Web.HttpUtility.UrlEncode(s, Encoding.UTF8);
         }
 
         internal static bool WaitAll(TimeSpan timeout)
@@ -202,20 +146,6 @@ namespace UnityEngine
                 pending = inFlight.ToArray();
             }
             return pending.Length == 0 || Task.WaitAll(pending, timeout);
-        }
-
-        static Dictionary<string, string> ToDictionary(Hashtable headers)
-        {
-            if (headers == null)
-            {
-                return null;
-            }
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            foreach (DictionaryEntry e in headers)
-            {
-                d[e.Key.ToString()] = e.Value == null ? string.Empty : e.Value.ToString();
-            }
-            return d;
         }
     }
 }

@@ -26,27 +26,7 @@ namespace UnityEngine
 
         public void AddField(string fieldName, string value)
         {
-            AddField(fieldName, value, Encoding.UTF8);
-        }
-
-        public void AddField(string fieldName, string value, Encoding e)
-        {
-            parts.Add(new Part { name = fieldName, content = e.GetBytes(value ?? string.Empty), mimeType = "text/plain; charset=\"utf-8\"" });
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        public void AddBinaryData(string fieldName, byte[] contents)
-        {
-            AddBinaryData(fieldName, contents, null, null);
-        }
-
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName)
-        {
-            AddBinaryData(fieldName, contents, fileName, null);
+            parts.Add(new Part { name = fieldName, content = Encoding.UTF8.GetBytes(value ?? string.Empty), mimeType = "text/plain; charset=\"utf-8\"" });
         }
 
         public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)

@@ -18,16 +18,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Waits until the frame's drawing is done.</summary>
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
-    /// <summary>Waits while keepWaiting is true, checked each frame.</summary>
+    /// <summary>Waits while keepWaiting is true, checked once a frame.</summary>
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
