@@ -50,6 +50,8 @@ namespace UnityEngine
         public Color Color;
         public string Text;
         public int FontSize;
+        /// <summary>GUI.matrix when the draw was made (identity unless rotated).</summary>
+        public Matrix4x4 Matrix;
 
         public override string ToString()
         {

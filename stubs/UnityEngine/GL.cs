@@ -15,7 +15,8 @@ namespace UnityEngine
                 Kind = "clear",
                 Dest = new Rect(0f, 0f, Screen.width, Screen.height),
                 Source = new Rect(0f, 0f, 1f, 1f),
-                Color = backgroundColor
+                Color = backgroundColor,
+                Matrix = Matrix4x4.identity
             });
         }
     }

@@ -19,7 +19,8 @@ namespace UnityEngine
                 TextureName = texture == null ? null : texture.name,
                 Dest = screenRect,
                 Source = sourceRect,
-                Color = color
+                Color = color,
+                Matrix = GUI.matrix
             });
         }
     }
