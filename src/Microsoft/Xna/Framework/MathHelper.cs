@@ -32,5 +32,10 @@ namespace Microsoft.Xna.Framework
         {
             return Math.Min(value1, value2);
         }
+
+        public static float ToDegrees(float radians)
+        {
+            return (float)(radians * (180.0 / Math.PI));
+        }
     }
 }

@@ -116,6 +116,14 @@ namespace Microsoft.Xna.Framework.Graphics
             return "{R:" + R + " G:" + G + " B:" + B + " A:" + A + "}";
         }
 
+        /// <summary>
+        /// The same colour as the engine's 0..1 float colour.
+        /// </summary>
+        internal UnityEngine.Color ToUnityColor()
+        {
+            return new UnityEngine.Color(R / 255f, G / 255f, B / 255f, A / 255f);
+        }
+
         private static int ClampByte(int value)
         {
             return value < 0 ? 0 : (value > 255 ? 255 : value);
