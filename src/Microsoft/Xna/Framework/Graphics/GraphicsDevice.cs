@@ -9,7 +9,6 @@ namespace Microsoft.Xna.Framework.Graphics
     public class GraphicsDevice
     {
         private readonly List<Viewport> renderingViewports = new List<Viewport>();
-        private UnityEngine.Texture2D clearTexture;
 
         public GraphicsDevice(int backBufferWidth, int backBufferHeight)
         {
@@ -37,21 +36,9 @@ namespace Microsoft.Xna.Framework.Graphics
             get { return renderingViewports[0]; }
         }
 
-        /// <summary>
-        /// Fills the first viewport with the colour: the engine's texture draw of one white pixel
-        /// stretched over it, tinted (half of each channel leaves white unchanged).
-        /// </summary>
         public void Clear(Color color)
         {
-            if (clearTexture == null)
-            {
-                clearTexture = new UnityEngine.Texture2D(1, 1);
-                clearTexture.name = "Clear";
-                clearTexture.SetPixel(0, 0, UnityEngine.Color.white);
-                clearTexture.Apply();
-            }
-            Viewport viewport = Viewport;
-            UnityEngine.Graphics.DrawTexture(new UnityEngine.Rect(viewport.X, viewport.Y, viewport.Width, viewport.Height), clearTexture, new UnityEngine.Rect(0f, 0f, 1f, 1f), 0, 0, 0, 0, color.ToUnityColor() * 0.5f);
+            UnityEngine.GL.Clear(true, true, color.ToUnityColor());
         }
     }
 }
