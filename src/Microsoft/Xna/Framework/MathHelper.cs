@@ -7,6 +7,8 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     public static class MathHelper
     {
+        public const float TwoPi = (float)(Math.PI * 2.0);
+
         /// <summary>
         /// The upper bound is checked first, then the lower one, so with min above max the result
         /// is min.

@@ -25,19 +25,9 @@ namespace Microsoft.Xna.Framework
             get { return X; }
         }
 
-        public int Right
-        {
-            get { return X + Width; }
-        }
-
         public int Top
         {
             get { return Y; }
-        }
-
-        public int Bottom
-        {
-            get { return Y + Height; }
         }
 
         public static bool operator ==(Rectangle a, Rectangle b)

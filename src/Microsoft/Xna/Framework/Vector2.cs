@@ -37,11 +37,6 @@ namespace Microsoft.Xna.Framework
             return (float)Math.Sqrt(X * X + Y * Y);
         }
 
-        public float LengthSquared()
-        {
-            return X * X + Y * Y;
-        }
-
         /// <summary>
         /// Scales this vector to length one in place. As in XNA, a zero vector comes out as NaN.
         /// </summary>
@@ -50,12 +45,6 @@ namespace Microsoft.Xna.Framework
             float factor = 1f / Length();
             X *= factor;
             Y *= factor;
-        }
-
-        public static Vector2 Normalize(Vector2 value)
-        {
-            value.Normalize();
-            return value;
         }
 
         public static float Distance(Vector2 value1, Vector2 value2)
@@ -68,11 +57,6 @@ namespace Microsoft.Xna.Framework
         public static float Dot(Vector2 value1, Vector2 value2)
         {
             return value1.X * value2.X + value1.Y * value2.Y;
-        }
-
-        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
-        {
-            return new Vector2(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount));
         }
 
         /// <summary>

@@ -42,11 +42,6 @@ namespace Microsoft.Xna.Framework
             return (float)Math.Sqrt(X * X + Y * Y + Z * Z);
         }
 
-        public static Vector3 Lerp(Vector3 value1, Vector3 value2, float amount)
-        {
-            return new Vector3(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount), MathHelper.Lerp(value1.Z, value2.Z, amount));
-        }
-
         public static Vector3 operator +(Vector3 value1, Vector3 value2)
         {
             return new Vector3(value1.X + value2.X, value1.Y + value2.Y, value1.Z + value2.Z);
