@@ -10,12 +10,14 @@ namespace UnityEngine
     /// to the running program. A path names a file there without its extension. Text files
     /// (.txt, .bytes, .json, .xml, .csv...) load as TextAsset. A texture is blank: sized from a
     /// PNG file at the path if there is one, else DefaultTextureSize square. A sound is a silent
-    /// AudioClip, as long as a WAV file at the path says, else one second. The same path and type
-    /// give back the same object.
+    /// AudioClip, as long as a WAV file at the path says, else one second. Without a type, the
+    /// file present decides (text, sound file .wav/.ogg/.mp3, else a texture), so a sound with no
+    /// file needs the AudioClip type. The same path and type give back the same object.
     /// </summary>
     public static class Resources
     {
         static readonly string[] textExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".html", ".htm", ".yaml", ".fnt" };
+        static readonly string[] soundExtensions = { ".wav", ".ogg", ".mp3" };
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
         /// <summary>Side of the square blank texture given when no image file says otherwise.</summary>
@@ -59,10 +61,6 @@ namespace UnityEngine
             return asset;
         }
 
-        public static void UnloadUnusedAssets()
-        {
-        }
-
         static Object Create(string path, Type type)
         {
             string textFile = FindFile(path, textExtensions);
@@ -70,22 +68,23 @@ namespace UnityEngine
             {
                 return new TextAsset(File.ReadAllBytes(textFile));
             }
-            if (type.IsAssignableFrom(typeof(Texture2D)) && (textFile == null || type != typeof(Object)))
+            bool soundFile = FindFile(path, soundExtensions) != null;
+            if (type.IsAssignableFrom(typeof(Texture2D)) && !(type == typeof(Object) && soundFile))
             {
                 int w = DefaultTextureSize, h = DefaultTextureSize;
                 string image = FindFile(path, new[] { ".png" });
                 if (image != null)
                 {
-                    int iw, ih;
-                    if (ImageSize.TryRead(ReadHead(image, 24), out iw, out ih))
+                    byte[] head = ReadHead(image, 24);
+                    if (head.Length == 24 && head[1] == (byte)'P' && head[2] == (byte)'N' && head[3] == (byte)'G')
                     {
-                        w = iw;
-                        h = ih;
+                        w = (head[16] << 24) | (head[17] << 16) | (head[18] << 8) | head[19];
+                        h = (head[20] << 24) | (head[21] << 16) | (head[22] << 8) | head[23];
                     }
                 }
                 return new Texture2D(w, h);
             }
-            if (type == typeof(AudioClip))
+            if (type.IsAssignableFrom(typeof(AudioClip)))
             {
                 float seconds = 1f;
                 string wav = FindFile(path, new[] { ".wav" });
