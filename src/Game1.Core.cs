@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace PrilaTro
+{
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+        /// <summary>
+        /// Frames run so far; the first two run OnFirstLoopDoThis and OnSecondLoopDoThis.
+        /// </summary>
+        int LoopCounter;
+
+        public Game1()
+        {
+            graphics = new GraphicsDeviceManager(this);
+            Content.RootDirectory = "Content";
+            g_self = this;
+        }
+
+        /// <summary>
+        /// Per-run variables, the objects every frame draws or updates whatever the screen, and the
+        /// first screen: the splash.
+        /// </summary>
+        protected override void Initialize()
+        {
+            InitializeVariables();
+
+            ClearScreenColour = new ClsColour();
+            screenfade = new ScreenFade();
+            PDelay = new PurchasingDelay();
+            gamespeedmodifier = new GameSpeedModifier();
+            ScreenHeading = new ScreenHeadingController();
+            purchasescreen = new PurchaseScreen();
+            retrieveObserver = new InAppRetrieveObserver();
+
+            gamestate = GameState.SplashSetUp;
+            nextgamestate = GameState.SplashSetUp;
+            base.Initialize();
+        }
+
+        /// <summary>
+        /// The sprite batches, the sheets and the font, then the sound effects.
+        /// </summary>
+        protected override void LoadContent()
+        {
+            loadcontentvariables();
+
+            SpriteSheet = Content.Load<Texture2D>("SpriteSheet");
+            HUDSheet = Content.Load<Texture2D>("HUDSheet");
+            DungeonTiles = Content.Load<Texture2D>("DungeonTiles");
+            TowerSheet = Content.Load<Texture2D>("TowerSheet");
+            CharacterSheet = Content.Load<Texture2D>("CharacterSheet");
+            OverWorldSheet = Content.Load<Texture2D>("OverWorldSheet");
+            GameFont = new SpriteFont("GameFont", 16, 0, false, "Regular");
+
+            LoadSFX();
+        }
+
+        /// <summary>
+        /// One frame: input is gathered, the screen of the current state is set up (a *SetUp state
+        /// runs its set-up once and passes to its state) or updated, and a finished fade to black
+        /// moves the game to nextgamestate.
+        /// </summary>
+        protected override void Update(GameTime gameTime)
+        {
+            DeltaTime = (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            LoopCounter++;
+            if (LoopCounter == 1)
+            {
+                OnFirstLoopDoThis();
+            }
+            else if (LoopCounter == 2)
+            {
+                OnSecondLoopDoThis();
+            }
+
+            SetUpAllInputData();
+            DeltaTime = gamespeedmodifier.UpdateSpeedModifier(DeltaTime, MultiTouchTapArray, coins);
+
+            CleanSoundEffects();
+            screenfade.UpdateScreenFade(DeltaTime);
+            PDelay.UpdatePurchaseMessage(DeltaTime);
+            UpdateInAppPurchases(DeltaTime);
+            UpdateAdvert();
+
+            UpdateGameState();
+
+            // A fade to black started together with nextgamestate ends on the new screen, which
+            // then fades in.
+            if (screenfade.FadeToBlackComplete && nextgamestate != gamestate)
+            {
+                gamestate = nextgamestate;
+                screenfade.BeginFade(false);
+            }
+
+            EmptyInput_EachFrame();
+            base.Update(gameTime);
+        }
+
+        void UpdateGameState()
+        {
+            switch (gamestate)
+            {
+                case GameState.SplashSetUp:
+                    ClearScreenColour.SetColourForSplash();
+                    splashscreen = new SplashScreen(SplashMngr);
+                    PerformPriorityLoad();
+                    PerformFirstEssentialLoadDuringSplash();
+                    PerformLoadDuringSplash();
+                    gamestate = nextgamestate;
+                    break;
+
+                case GameState.Splash:
+                    if (splashscreen.UpdateSplashScreen(DeltaTime) && !screenfade.FadeActive && nextgamestate == GameState.Splash)
+                    {
+                        if (Platform_WebPlayer && !SignInController.mInstance.mIsSignInToSollenex)
+                        {
+                            websigninscreen = new WebBuild.WebSignInPopUpScreen(GameFont, localplayer);
+                            nextgamestate = GameState.WebPlayerForceSignIn;
+                        }
+                        else
+                        {
+                            nextgamestate = GameState.MenuSetUp;
+                        }
+                        screenfade.BeginFade(true);
+                    }
+                    break;
+
+                case GameState.Preview:
+                    ClearScreenColour.SetForPreviewScreen();
+                    if (preview == null)
+                    {
+                        preview = new Preview(SplashMngr);
+                    }
+                    preview.UpdatePreview(DeltaTime);
+                    if (preview.canskip && MultiTouchTapArray[0].X >= 0 && !screenfade.FadeActive)
+                    {
+                        nextgamestate = GameState.MenuSetUp;
+                        screenfade.BeginFade(true);
+                    }
+                    break;
+
+                case GameState.WebPlayerForceSignIn:
+                    websigninscreen.UpdateWebSignInPopUpScreen(DeltaTime, MultiTouchTapArray, localplayer, this);
+                    break;
+
+                case GameState.MenuSetUp:
+                    SetUpMenu();
+                    gamestate = GameState.Menu;
+                    nextgamestate = GameState.Menu;
+                    break;
+
+                case GameState.Menu:
+                    UpdateMenu();
+                    UpdateOverlays();
+                    UpdateForceMenuState();
+                    break;
+
+                case GameState.HuntingGroundsSetUp:
+                case GameState.HuntingGroundsFirstRunSetUp:
+                    if (huntinggroundsmanager == null)
+                    {
+                        huntinggroundsmanager = new HuntingGroundsManager();
+                    }
+                    SetUpPVPLobby();
+                    gamestate = GameState.HuntingGrounds;
+                    nextgamestate = GameState.HuntingGrounds;
+                    break;
+
+                case GameState.HuntingGrounds:
+                    UpdatePVP_Lobby();
+                    UpdateOverlays();
+                    break;
+
+                case GameState.MonsterRevealedSetUp:
+                case GameState.HeroRevaledSetUp:
+                    PokemansRevaelaScreen = new Pokemans_revealScreen.RevalScreenController();
+                    PokemansRevaelaScreen.SetUpPokemansRevealScreen(gamestate == GameState.MonsterRevealedSetUp);
+                    gamestate = gamestate == GameState.MonsterRevealedSetUp ? GameState.MonsterRevealed : GameState.HeroRevaled;
+                    nextgamestate = gamestate;
+                    break;
+
+                case GameState.MonsterRevealed:
+                case GameState.HeroRevaled:
+                    PokemansRevaelaScreen.UpdatePokemansScreen(MultiTouchTapArray, DeltaTime, this);
+                    break;
+
+                case GameState.RiskyTowerRewardScreenSetUp:
+                    riskytowerresultsmanager = new RiskyTowerResultsManager(character_monsterSelectScreen.characterselect, localplayer, ref SelectedLocalPlayerID, scrollingbackgroundformenu, GameFont);
+                    gamestate = GameState.RiskyTowerRewardScreen;
+                    nextgamestate = GameState.RiskyTowerRewardScreen;
+                    break;
+
+                case GameState.RiskyTowerRewardScreenSetUp_part2:
+                    riskytowerresultsmanager.SetToTowerFloorView(scrollingbackgroundformenu, localplayer);
+                    gamestate = GameState.RiskyTowerRewardScreen;
+                    nextgamestate = GameState.RiskyTowerRewardScreen;
+                    break;
+
+                case GameState.RiskyTowerRewardScreen:
+                    riskytowerresultsmanager.updateriskytowerresultsmanager(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this);
+                    break;
+
+                case GameState.WheelOfFortuneSetUp:
+                    wheeloffortune = new WheelOfFortune.WheelOfFortuneGame(localplayer, GameFont);
+                    gamestate = GameState.WheelOfFortune;
+                    nextgamestate = GameState.WheelOfFortune;
+                    break;
+
+                case GameState.WheelOfFortune:
+                    scrollingbackgroundformenu.UpdateScrollingBackGround(DeltaTime);
+                    wheeloffortune.UpdateWheelOfFortuneGame(DeltaTime, MultiTouchTapArray, this);
+                    break;
+
+                case GameState.ShopSetUp:
+                    shopcontroller = new ShopController(localplayer, SelectedLocalPlayerID, GameFont);
+                    gamestate = GameState.Shop;
+                    nextgamestate = GameState.Shop;
+                    break;
+
+                case GameState.Shop:
+                    shopcontroller.UpdateShopController(DeltaTime, MultiTouchTapArray, localplayer, SelectedLocalPlayerID, this);
+                    break;
+
+                case GameState.TipMode:
+                    if (tipscreencontroller == null)
+                    {
+                        tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
+                    }
+                    if (tipscreencontroller.UpdateTipScreenController(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this))
+                    {
+                        tipscreencontroller = null;
+                    }
+                    break;
+
+                case GameState.RiskyTowerIntro:
+                    if (riskytowerintro == null)
+                    {
+                        riskytowerintro = new RiskyTower.RiskyTowerIntroManager(localplayer.heroes[SelectedLocalPlayerID]);
+                    }
+                    riskytowerintro.UpdateRiskyTowerIntroManager(DeltaTime, localplayer.heroes[SelectedLocalPlayerID], MultiTouchTapArray, this);
+                    break;
+
+                case GameState.GameSetUp:
+                    gamestate = GameState.Game;
+                    nextgamestate = GameState.Game;
+                    if (!Dungeon.SkipResetOfDungeon)
+                    {
+                        CurrentRoom = 0;
+                    }
+                    SetUpDungeon();
+                    break;
+
+                case GameState.Game:
+                    UpdateGameLoop();
+                    break;
+
+                case GameState.QuestResultsSetUp:
+                    questresultsscreen = new Quests.QuestResultsScreen.QuestResultsScreenManager(GameFont, localplayer, SelectedLocalPlayerID);
+                    gamestate = GameState.QuestResults;
+                    nextgamestate = GameState.QuestResults;
+                    break;
+
+                case GameState.QuestResults:
+                    questresultsscreen.UpdateQuestResultsManager(DeltaTime, MultiTouchTapArray, screenfade, GameFont, localplayer, SelectedLocalPlayerID);
+                    break;
+
+                case GameState.ResultsSetUp:
+                    SetUpResults();
+                    gamestate = GameState.Results;
+                    nextgamestate = GameState.Results;
+                    break;
+
+                case GameState.Results:
+                    UpdateResults();
+                    break;
+
+                case GameState.StickerViewerSetUp:
+                    stickerviewer = new StickerCollectionScreen.StickerCollectionManager(localplayer, scrollingbackgroundformenu, GameFont);
+                    gamestate = GameState.StickerViewer;
+                    nextgamestate = GameState.StickerViewer;
+                    break;
+
+                case GameState.StickerViewer:
+                    stickerviewer.UpdateStickerCollectionManager(DeltaTime, MultiTouchTapArray, this, ReleaseTapArray, scrollingbackgroundformenu, GameFont, localplayer, MultTouchTouchLocations);
+                    break;
+
+                case GameState.forceupdate_setup:
+                    versionnumber_forceupdate = new version_number_force_update();
+                    versionnumber_forceupdate.SetUpSignforce_update(GameFont);
+                    gamestate = GameState.forceupdate;
+                    nextgamestate = GameState.forceupdate;
+                    break;
+
+                case GameState.forceupdate:
+                    versionnumber_forceupdate.Updateforce_update(DeltaTime, scrollingbackgroundformenu, MultiTouchTapArray);
+                    break;
+
+                case GameState.MonsterIslandSetUp:
+                    monsterIsland = new MonsterIsland.MonsterIslandMainPage(localplayer);
+                    monsterIsland.SetUpMonsterIslandMainPage();
+                    gamestate = GameState.MonsterIsland;
+                    nextgamestate = GameState.MonsterIsland;
+                    break;
+
+                case GameState.MonsterIsland:
+                    if (!Feature_MonsterIslandDisabled)
+                    {
+                        scrollingbackgroundformenu.UpdateScrollingBackGround(DeltaTime);
+                        monsterIsland.UpdateMonsterIslandMainPage(DeltaTime, MultiTouchTapArray, ReleaseTapArray, screenfade, worldmap, this, localplayer, partyportraits, DragActive, DragVectorThisFrame, ScrollerActive);
+                    }
+                    break;
+
+                case GameState.SignInChangeSetUp:
+                    SignInChanger = new SignInChange();
+                    SignInChanger.SetUpSignInCHange(GameFont, scrollingbackgroundformenu);
+                    gamestate = GameState.SignInChange;
+                    nextgamestate = GameState.SignInChange;
+                    break;
+
+                case GameState.SignInChange:
+                    SignInChanger.UpdateSigninChange(DeltaTime, scrollingbackgroundformenu, MultiTouchTapArray);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The battle screen, in the order DrawGameLoop draws it: camera, tutorial, the room intro,
+        /// dice, the AI's turn, monsters and the HUD.
+        /// </summary>
+        void UpdateGameLoop()
+        {
+            UpdateWorldOrigin();
+            UpdateDungeonRoomNumberGameObject();
+            UpdateTutorial();
+
+            if (gameroundstate == GameRoundState.DungeonIntro)
+            {
+                UpdateDungeonIntro();
+            }
+
+            if (Gamedice != null)
+            {
+                UpdateDice();
+            }
+
+            if (gameroundstate == GameRoundState.AIDiceRolling)
+            {
+                UpdateAI();
+            }
+
+            if (gameroundstate == GameRoundState.PlayerRoundOverFromRollingOne || gameroundstate == GameRoundState.AIRoundOverSetUp)
+            {
+                UpdatePlayerRoundOverSetUp();
+            }
+
+            if (monsters != null)
+            {
+                UpdateMonsters();
+            }
+
+            UpdateHUD(GameFont);
+        }
+    }
+}
