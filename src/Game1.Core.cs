@@ -35,6 +35,7 @@ namespace PrilaTro
             ScreenHeading = new ScreenHeadingController();
             purchasescreen = new PurchaseScreen();
             retrieveObserver = new InAppRetrieveObserver();
+            purchaseObserver = new InAppPurchaseObserver();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;
