@@ -17,10 +17,10 @@ namespace PrilaTro
         internal static Vector2 ScreenRatioUpwardsMultiplier = Vector2.One;
         internal static Vector2 ScreenRationReductionMultiplier = Vector2.One;
         internal TutorialBox tutorialbox;
-        internal static float PixelScale;
+        internal static float PixelScale = 4f;
         internal static int CurrentRoom;
         internal Character_MonsterSelectSceen character_monsterSelectScreen;
-        internal static Rectangle WhitePixelRect;
+        internal static Rectangle WhitePixelRect = new Rectangle(0, 0, 1, 1);
         internal static int ActiveLevel;
         internal static GameRoundState gameroundstate;
         internal static GameState gamestate;
@@ -33,7 +33,7 @@ namespace PrilaTro
         internal static Vector3 TargetWorldOriginandScale;
         internal static GameState nextgamestate;
         internal static bool RiskyTowerActive;
-        internal static bool g_autoSave;
+        internal static bool g_autoSave = true;
         internal List<TutorialArrow> tutorialarrows = new List<TutorialArrow>();
         internal List<FramedButton> submenubuttons = new List<FramedButton>();
         internal int MinMonstersPerRoom;
@@ -126,14 +126,14 @@ namespace PrilaTro
         internal GameObject DungeonRoomNumberGameObject;
         internal bool drawattack;
         internal static Vector2 WorldOrigin;
-        internal static bool Platform_WebPlayer;
+        internal static bool Platform_WebPlayer = true;
         internal GamePadState_PreMap[] gamepadstates_premapped;
         internal Vector2[] TouchHistory;
         internal static Quests.QuestTrackintVessel QuestTracker;
         internal static int PetMonstersIndex_toShow;
         internal GameObject Logo;
         internal GameObject MiniDiceSwapTextBox;
-        internal static float MultiPlayerVersionNumber;
+        internal static float MultiPlayerVersionNumber = 1.0f;
         internal static int CinemaStampsCollected;
         internal static Dictionary<string, float> g_kredsLookup = new Dictionary<string, float>();
         internal const float IdentifierUncutDice_Pack_hardcoded_price4 = 200f;
@@ -179,13 +179,13 @@ namespace PrilaTro
         internal const float IdentifierUncutDice_Pack_hardcoded_price1 = 10f;
         internal TreasureRoom treasureroom;
         internal int CurrentRollingPoisonDiceValue_JustDice;
-        internal static float VersionNumber;
+        internal static float VersionNumber = 1.0f;
         internal static bool Features_DiceSmashingDisabled;
         internal static bool g_isFullScreen;
         internal static bool g_isResizingToDefault;
         internal static int g_trophyDiceToUpload;
-        internal int MaxNumberOfPlayers;
-        internal int TouchLocationArrayLength;
+        internal int MaxNumberOfPlayers = 1;
+        internal int TouchLocationArrayLength = 5;
         internal static bool Feature_TownMapDisabled;
         internal PaintedCharacter paintedcharacter;
         internal int SelectedMonsterSlot;
@@ -442,7 +442,7 @@ namespace PrilaTro
         internal static bool GamePausedFromAndroidPhone;
         internal const int MonsterGridXStart = 4;
         internal const int MonsterGridYStart = 4;
-        internal bool Platform_KeyboardInputSupportsed;
+        internal bool Platform_KeyboardInputSupportsed = true;
         internal int ReRollTimer;
         internal int NumberOfDiceRolling;
         internal Vector3 OriginalHeroLocationAndScale;
@@ -527,6 +527,6 @@ namespace PrilaTro
         internal int MonsterMenuOffsetLerpTimer;
         internal bool ShopAvailable;
         internal static bool UTESTBUILDISACTIVE;
-        internal static Rectangle DungeonTilesWhitePixelRect;
+        internal static Rectangle DungeonTilesWhitePixelRect = new Rectangle(0, 0, 1, 1);
     }
 }
