@@ -370,7 +370,7 @@ namespace PrilaTro
 		}
 
 		
-		public void SetCustomizationHUD(bool MoveOnToScreen, bool Instant, bool AllowAutoReturnToScreen)
+		public void SetCustomizationHUD(bool MoveOnToScreen, bool Instant = false, bool AllowAutoReturnToScreen = false)
 		{
 			// The timer is restarted only when the target actually changes, so repeated calls with
 			// the same target do not restart a lerp already in progress.
@@ -599,7 +599,7 @@ namespace PrilaTro
 			
 			
 		}
-		public void LerpSubMenuOffScreen(bool ResetScrollToZero, bool MoveButtomsToPage1, bool Forcetozero, bool MoveRighttoPage2)
+		public void LerpSubMenuOffScreen(bool ResetScrollToZero, bool MoveButtomsToPage1 = false, bool Forcetozero = false, bool MoveRighttoPage2 = false)
 		{
 			// Only one of the three flags takes effect, in this order: ResetScrollToZero,
 			// MoveButtomsToPage1, MoveRighttoPage2. If none is set, the target is zero.

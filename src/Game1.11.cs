@@ -5,6 +5,7 @@ using PrilaTro;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
+using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 
 
 namespace PrilaTro

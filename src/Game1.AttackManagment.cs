@@ -654,7 +654,7 @@ namespace PrilaTro
             bool SpawnedGameCoin = false;
             // Coins go into free slots of the fixed coins pool; if the pool runs out while
             // CoinsFound is still positive, the remainder is silently dropped.
-            for (int i = 0; i < coins.Length; i++)
+            for (int i = 0; i < coins.Count; i++)
             {
                 if (CoinsFound > 0)
                 {
@@ -900,7 +900,7 @@ namespace PrilaTro
             }
             // Both the usage metric and the stored item count change on every revival, for hero or
             // pet alike.
-            this.AttackPowerCalculator.metrics_PhoenixUpUsed++;
+            AttackPowerCalculator.metrics_PhoenixUpUsed++;
             Player.ShopItems_PhoenixUpItemsStored--;
         }
     }

@@ -501,8 +501,8 @@ namespace PrilaTro
 					Player.stat_total_spent_in_usd += 50f;
                     PrilaTro.Metrics.economy_transactions.EconomyPurchaseRealMoneyCost = 50f;
 
-                    StaminaManager.ForceResetStamina(isHomeArea: true, player: localplayer);
-					StaminaManager.ForceResetStamina(isHomeArea: false, player: localplayer);
+                    StaminaManager.ForceResetStamina(false, localplayer);
+					StaminaManager.ForceResetStamina(true, localplayer);
 					if (PrilaTro.SaleSystem.SaleManager.CheckSaleActive() == true)
 					{
 						Player.Stat_UncutDicePurchasedWithIAP += GameBalancing_UncutDiceToGold.MonsterBargain01_UncutDice + 7;
@@ -527,8 +527,8 @@ namespace PrilaTro
 					UncutDice.AddUncutDice((int)GameBalancing_UncutDiceToGold.MonsterBargain02_UncutDice, localplayer);
 					Player.stat_total_spent_in_usd += Identifier_MonsterBargain_02_price;
                     PrilaTro.Metrics.economy_transactions.EconomyPurchaseRealMoneyCost = Identifier_MonsterBargain_02_price;
-                    StaminaManager.ForceResetStamina(isHomeArea: true, player: localplayer);
-					StaminaManager.ForceResetStamina(isHomeArea: false, player: localplayer);
+                    StaminaManager.ForceResetStamina(false, localplayer);
+					StaminaManager.ForceResetStamina(true, localplayer);
 					PrilaTro.Metrics.iap_Transactions.Set_iap_Transactions(Identifier, GameBalancing_UncutDiceToGold.MonsterBargain02_UncutDice, localplayer, AldezoServerConfirmedThisPurchase, IsSandBox);
 					break;
 

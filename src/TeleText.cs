@@ -26,7 +26,7 @@ namespace PrilaTro
         internal static bool DisplayingCursorNow;
         
 
-        public TeleText(string StringYouPlanToWrite, float TextRate, float HoldTimeAtEnd, bool DrawCursor)
+        public TeleText(string StringYouPlanToWrite, float TextRate, float HoldTimeAtEnd, bool DrawCursor = false)
         {
             // Buffers are filled with spaces and written by index, so TargetString must not be
             // longer than this padding or the indexer throws.

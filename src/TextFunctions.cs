@@ -314,7 +314,7 @@ namespace PrilaTro
 
         }
 
-        public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, bool DrawWithDropShadow, bool Uppercase)
+        public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, bool DrawWithDropShadow = true, bool Uppercase = true)
         {
             DrawJustifiedText(stringToDraw, scale, Location, clr, Alpha, BigFont, spritebatch, DrawWithDropShadow, Uppercase, stringToDraw);
         }
