@@ -7,16 +7,6 @@ namespace UnityEngine
     {
         readonly byte[] content;
 
-        public TextAsset()
-            : this(string.Empty)
-        {
-        }
-
-        public TextAsset(string text)
-        {
-            content = Encoding.UTF8.GetBytes(text ?? string.Empty);
-        }
-
         internal TextAsset(byte[] bytes)
         {
             content = bytes;
