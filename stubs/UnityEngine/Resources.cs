@@ -37,6 +37,11 @@ namespace UnityEngine
             return Load(path, typeof(Object));
         }
 
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
         /// <summary>The asset at path of the given type; null for a text asset with no file, or a type with no asset.</summary>
         public static Object Load(string path, Type systemTypeInstance)
         {
