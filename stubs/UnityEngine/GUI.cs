@@ -14,16 +14,15 @@ namespace UnityEngine
             Label(position, text, null);
         }
 
-        /// <summary>Records the text in the style's size and text colour (white when the style sets none).</summary>
+        /// <summary>Records the text in the style's size and text colour (white without a style), tinted by GUI.color.</summary>
         public static void Label(Rect position, string text, GUIStyle style)
         {
-            bool styled = style != null && (style.normal.textColor.a > 0f || style.normal.textColor.r > 0f || style.normal.textColor.g > 0f || style.normal.textColor.b > 0f);
             FrameRecord.Add(new DrawCall
             {
                 Kind = "label",
                 Dest = position,
                 Source = new Rect(0f, 0f, 1f, 1f),
-                Color = color * (styled ? style.normal.textColor : Color.white),
+                Color = color * (style != null ? style.normal.textColor : Color.white),
                 Text = text ?? string.Empty,
                 FontSize = style == null ? 0 : style.fontSize,
                 Matrix = matrix

@@ -20,6 +20,7 @@ namespace UnityEngine
 
     public class GUIStyleState
     {
-        public Color textColor { get; set; }
+        /// <summary>Opaque black unless set.</summary>
+        public Color textColor { get; set; } = new Color(0f, 0f, 0f, 1f);
     }
 }

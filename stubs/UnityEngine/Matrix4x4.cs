@@ -49,5 +49,14 @@ namespace UnityEngine
             }
             return r;
         }
+
+        /// <summary>The point moved by this matrix (its last row taken as 0 0 0 1).</summary>
+        public Vector3 MultiplyPoint3x4(Vector3 p)
+        {
+            return new Vector3(
+                m00 * p.x + m01 * p.y + m02 * p.z + m03,
+                m10 * p.x + m11 * p.y + m12 * p.z + m13,
+                m20 * p.x + m21 * p.y + m22 * p.z + m23);
+        }
     }
 }

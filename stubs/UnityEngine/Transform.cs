@@ -4,7 +4,5 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position { get; set; }
-
-        public Vector3 localScale { get; set; } = Vector3.one;
     }
 }
