@@ -9,11 +9,6 @@ namespace UnityEngine
         /// <summary>Transform of GUI drawing (Graphics.DrawTexture too); recorded with every draw.</summary>
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
-        public static void Label(Rect position, string text)
-        {
-            Label(position, text, null);
-        }
-
         /// <summary>Records the text in the style's size and text colour (white without a style), tinted by GUI.color.</summary>
         public static void Label(Rect position, string text, GUIStyle style)
         {
@@ -25,20 +20,6 @@ namespace UnityEngine
                 Color = color * (style != null ? style.normal.textColor : Color.white),
                 Text = text ?? string.Empty,
                 FontSize = style == null ? 0 : style.fontSize,
-                Matrix = matrix
-            });
-        }
-
-        public static void DrawTexture(Rect position, Texture image)
-        {
-            FrameRecord.Add(new DrawCall
-            {
-                Kind = "texture",
-                Texture = image,
-                TextureName = image == null ? null : image.name,
-                Dest = position,
-                Source = new Rect(0f, 0f, 1f, 1f),
-                Color = color,
                 Matrix = matrix
             });
         }

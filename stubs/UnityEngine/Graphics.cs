@@ -3,12 +3,6 @@ namespace UnityEngine
 {
     public static class Graphics
     {
-        /// <summary>Records the draw of the whole texture, untinted.</summary>
-        public static void DrawTexture(Rect screenRect, Texture texture)
-        {
-            DrawTexture(screenRect, texture, new Rect(0f, 0f, 1f, 1f), 0, 0, 0, 0, new Color(0.5f, 0.5f, 0.5f, 0.5f));
-        }
-
         /// <summary>Records the draw; sourceRect is in 0..1 texture coordinates, color as given (0.5 grey leaves the texture as it is).</summary>
         public static void DrawTexture(Rect screenRect, Texture texture, Rect sourceRect, int leftBorder, int rightBorder, int topBorder, int bottomBorder, Color color)
         {
