@@ -134,7 +134,8 @@ namespace Microsoft.Xna.Framework.Graphics
         /// <summary>
         /// Hands the text to the engine's label draw in a box of the font's measured size times
         /// scale, placed so origin (scaled) lands on position; the font style's size is scaled
-        /// the same way and the label takes the colour. Lines split at '\n' are stacked.
+        /// the same way and the label takes the colour. Lines split at '\n' are stacked. Text in
+        /// transparent black (a colour times zero) shows in no blend mode, so it is not handed on.
         /// </summary>
         public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
         {
@@ -145,6 +146,10 @@ namespace Microsoft.Xna.Framework.Graphics
             if (text == null)
             {
                 throw new ArgumentNullException("text");
+            }
+            if (color == Color.Transparent)
+            {
+                return;
             }
             Vector2 size = Vector2.Zero;
             foreach (string line in text.Split('\n'))
