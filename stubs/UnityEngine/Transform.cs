@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's Transform: where a GameObject stands.
+namespace UnityEngine
+{
+    public class Transform : Component
+    {
+        public Vector3 position { get; set; }
+
+        public Vector3 localScale { get; set; } = Vector3.one;
+    }
+}
