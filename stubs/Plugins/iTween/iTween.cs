@@ -30,6 +30,7 @@ public class iTween : MonoBehaviour
     private float delay;
     private float runningTime;
     private bool started;
+    private bool stopped;
     private EaseType easeType;
     private string onComplete;
     private GameObject onCompleteTarget;
@@ -49,6 +50,7 @@ public class iTween : MonoBehaviour
         iTween running = target.GetComponent<iTween>();
         if (running != null)
         {
+            running.stopped = true;
             Destroy(running);
         }
 
@@ -66,6 +68,10 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
+        if (stopped)
+        {
+            return;
+        }
         if (delay > 0f)
         {
             delay -= Time.deltaTime;
@@ -98,6 +104,7 @@ public class iTween : MonoBehaviour
 
         if (t >= 1f)
         {
+            stopped = true;
             Destroy(this);
             if (onComplete != null && onCompleteTarget != null)
             {
