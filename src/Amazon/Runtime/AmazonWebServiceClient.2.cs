@@ -2,8 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using Amazon.Util;
-using Amazon.Util.Internal;
-using Amazon.Runtime.Internal.Util;
 using Amazon.Runtime.Internal;
 
 namespace Amazon.Runtime

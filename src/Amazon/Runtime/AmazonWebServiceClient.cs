@@ -1,11 +1,7 @@
 using System;
 using System.Net;
-using Amazon.Auth;
-using Amazon.Runtime.Model;
 using Amazon.Runtime.Internal;
-using Amazon.Runtime.Internal.Util;
 using Amazon.DynamoDBv2.Model;
-using Amazon.Runtime.Internal.Transform;
 using UnityEngine;
 
 

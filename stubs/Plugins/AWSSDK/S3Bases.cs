@@ -1,0 +1,51 @@
+// Stands in for the AWS SDK's S3 base types: S3Request, S3Response, S3PutWithACLRequest and the transfer progress arguments.
+using System;
+using System.Net;
+using Amazon.Runtime;
+
+namespace Amazon.S3.Model
+{
+    public abstract class S3Request : AmazonWebServiceRequest
+    {
+    }
+
+    public abstract class S3PutWithACLRequest : S3Request
+    {
+    }
+
+    public class S3Response : AmazonWebServiceResponse, IDisposable
+    {
+        public virtual WebHeaderCollection Headers
+        {
+            set { }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class TransferProgressArgs : EventArgs
+    {
+        public TransferProgressArgs(long incrementTransferred, long transferred, long total)
+        {
+            IncrementTransferred = incrementTransferred;
+            TransferredBytes = transferred;
+            TotalBytes = total;
+        }
+
+        public long IncrementTransferred { get; private set; }
+
+        public long TransferredBytes { get; private set; }
+
+        public long TotalBytes { get; private set; }
+    }
+
+    public class WriteObjectProgressArgs : TransferProgressArgs
+    {
+        public WriteObjectProgressArgs(long incrementTransferred, long transferred, long total)
+            : base(incrementTransferred, transferred, total)
+        {
+        }
+    }
+}
