@@ -612,7 +612,7 @@ namespace PrilaTro
 		{
 			PrilaTro.DebugLabel.LogKong("Telling kong server to USE ITEM");
 			UnityWebRequest webRequest = UnityEngine.GameObject.Find("XNAEntry").GetComponent<UnityWebRequest>();
-			string url = "http://203.0.113.10/api/kong_consume_item.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/api/kong_consume_item.php";
 			foreach (var itemId in SignInController.mInstance.user_item_ids)
 			{
 				List<KeyValuePair<string, string>> formData = new List<KeyValuePair<string, string>>();
@@ -634,7 +634,7 @@ namespace PrilaTro
 		{
 			PrilaTro.DebugLabel.Log("Telling kong server to USE ITEM");
 			UnityWebRequest webRequest = UnityEngine.GameObject.Find("XNAEntry").GetComponent<UnityWebRequest>();
-			string url = "http://203.0.113.10/api/kong_consume_item.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/api/kong_consume_item.php";
 			List<KeyValuePair<string, string>> formData = new List<KeyValuePair<string, string>>();
 			formData.Add(new KeyValuePair<string, string>("tddw_auth", "YOUR_TDDW_AUTH_KEY"));
 			formData.Add(new KeyValuePair<string, string>("api_key", SignInController.mInstance.api_key));

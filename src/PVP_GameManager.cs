@@ -632,7 +632,7 @@ namespace PrilaTro {
 
     public static void GetMultiplayerDataDiceStructFromServer(string playerid) {
       // server url to handle item = GetItem
-      string url = "http://203.0.113.10/devserver/aws-php-sample/getitem.php";
+      string url = PrilaTro.ServerSettings.BaseUrl + "/devserver/aws-php-sample/getitem.php";
 
       List<KeyValuePair<string, string>> param = new List<KeyValuePair<string, string>>();
       // The "a" values name the attributes to fetch for the player; they are not data.

@@ -12,8 +12,8 @@ public class UnityCloudSave : MonoBehaviour
     public static byte[] binarySaveData;
     public UnityWebRequest uwr_;
 
-    public static string m_downloadURL = "http://203.0.113.10/TDDWebSaveData/Users/" + "~notloggedin" + ".txt";
-    public static string m_URL = "http://203.0.113.10/TDDWebSaveData/upload.php";
+    public static string m_downloadURL = PrilaTro.ServerSettings.BaseUrl + "/TDDWebSaveData/Users/" + "~notloggedin" + ".txt";
+    public static string m_URL = PrilaTro.ServerSettings.BaseUrl + "/TDDWebSaveData/upload.php";
 
     void OnPutObjectComplete(string _errorStr, string _result)
     {
@@ -81,7 +81,7 @@ public class UnityCloudSave : MonoBehaviour
     {
         DebugLabel.Log("UnityCloudSave: UploadFile has been called");
 
-        string putObjectScriptURL = "http://203.0.113.20/jdoe/aws-php-sample/putobject.php";
+        string putObjectScriptURL = PrilaTro.ServerSettings.BaseUrl + "/jdoe/aws-php-sample/putobject.php";
 
         List<KeyValuePair<string, string>> keyValueList = new List<KeyValuePair<string, string>>();
 
@@ -99,7 +99,7 @@ public class UnityCloudSave : MonoBehaviour
     {
         DebugLabel.Log("UnityCloudSave: DownloadFile has been called");
 
-        string getObjectScriptURL = "http://203.0.113.20/jdoe/aws-php-sample/getobject.php";
+        string getObjectScriptURL = PrilaTro.ServerSettings.BaseUrl + "/jdoe/aws-php-sample/getobject.php";
 		
         List<KeyValuePair<string, string>> keyValueList = new List<KeyValuePair<string, string>>();
 

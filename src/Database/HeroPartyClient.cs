@@ -140,7 +140,7 @@ namespace PrilaTro.Database
 			PVP_ResponseCallbacks.PutIntoHeroPartyTable_ration = ration;
 			DebugLabel.Log("PutIntoHeroPartyTable: Grabbing Server Time Stamp FIRST...");
 
-			string url = "http://203.0.113.10/server/aws-php-sample/gettime.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/server/aws-php-sample/gettime.php";
 			List<KeyValuePair<string,string>> parms = new List<KeyValuePair<string, string>>();
 			parms.Add(new KeyValuePair<string, string>("tddw_auth", "YOUR_AUTH_SECRET"));
 			GameObject obj = GameObject.Find("XNAEntry");
@@ -222,7 +222,7 @@ namespace PrilaTro.Database
 			PVP_ResponseCallbacks.UpdateHeroPartyTable_rationDict = rationDict;
 			DebugLabel.Log("UpdateHeroPartyTable: Grabbing Server Time Stamp FIRST...");
 			
-			string url = "http://203.0.113.10/server/aws-php-sample/gettime.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/server/aws-php-sample/gettime.php";
 			List<KeyValuePair<string,string>> parms = new List<KeyValuePair<string, string>>();
 			parms.Add(new KeyValuePair<string, string>("tddw_auth", "YOUR_AUTH_SECRET"));
 			GameObject obj = GameObject.Find("XNAEntry");

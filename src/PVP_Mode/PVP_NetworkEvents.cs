@@ -60,7 +60,7 @@ public class PVP_NetworkEvents {
 	/// </summary>
 	internal static string GetADate() {
 		DebugLabel.Log("UpdateHeroPartyTable: Grabbing Server Time Stamp FIRST...");
-		string webAdd = "http://203.0.113.10/devuser/aws-php-sample/gettime.php";
+		string webAdd = PrilaTro.ServerSettings.BaseUrl + "/devuser/aws-php-sample/gettime.php";
 		
 		System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> _postData
 			= new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();

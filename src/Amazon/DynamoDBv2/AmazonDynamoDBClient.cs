@@ -275,7 +275,7 @@ namespace Amazon.DynamoDBv2
 			Debug.Log("GetItem has been called");
 
 
-			string url = "http://203.0.113.10/aws-php-sample/getitem.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/aws-php-sample/getitem.php";
 			List<System.Collections.Generic.KeyValuePair<string,string>> post_data = new List<System.Collections.Generic.KeyValuePair<string, string>>();
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tddw_auth","YOUR_TABLE_AUTH_KEY"));
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tablename",getItemRequest.TableName));
@@ -339,7 +339,7 @@ namespace Amazon.DynamoDBv2
         public PutItemResponse PutItem(PutItemRequest putItemRequest)
         {
             Debug.Log("PutItem has been called");
-			string url = "http://203.0.113.10/aws-php-sample/putitem.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/aws-php-sample/putitem.php";
 			Debug.Log("tablename"+putItemRequest.TableName);
 			List<System.Collections.Generic.KeyValuePair<string,string>> post_data = new List<System.Collections.Generic.KeyValuePair<string, string>>();
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tddw_auth","YOUR_TABLE_AUTH_KEY"));
@@ -376,7 +376,7 @@ namespace Amazon.DynamoDBv2
         public QueryResponse Query(QueryRequest queryRequest)
         {
 			Debug.Log("Query has been called");
-			string url = "http://203.0.113.10/aws-php-sample/query.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/aws-php-sample/query.php";
 			List<System.Collections.Generic.KeyValuePair<string,string>> post_data = new List<System.Collections.Generic.KeyValuePair<string, string>>();
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tddw_auth","YOUR_TABLE_AUTH_KEY"));
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("requesterid",queryRequest.RequesterID));
@@ -418,7 +418,7 @@ namespace Amazon.DynamoDBv2
         public UpdateItemResponse UpdateItem(UpdateItemRequest updateItemRequest)
         {
 			Debug.Log("UpdateItem has been called");
-			string url = "http://203.0.113.10/aws-php-sample/updateitem.php";
+			string url = PrilaTro.ServerSettings.BaseUrl + "/aws-php-sample/updateitem.php";
 			List<System.Collections.Generic.KeyValuePair<string,string>> post_data = new List<System.Collections.Generic.KeyValuePair<string, string>>();
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tddw_auth","YOUR_TABLE_AUTH_KEY"));
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tablename",updateItemRequest.TableName));
