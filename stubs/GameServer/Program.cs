@@ -1,0 +1,33 @@
+// Stand-in for the game's web server: the console entry point.
+using System;
+using System.Threading;
+
+namespace PrilaTro.GameServer
+{
+	public static class Program
+	{
+		public const int DefaultPort = 8080;
+
+		// Port from the first argument, else PRILATRO_SERVER_PORT, else 8080.
+		public static int Main(string[] args)
+		{
+			int port = DefaultPort;
+			string portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("PRILATRO_SERVER_PORT");
+			if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
+			{
+				Console.Error.WriteLine("usage: GameServer [port]");
+				return 1;
+			}
+
+			using (GameWebServer server = new GameWebServer(port))
+			{
+				server.Start();
+				Console.WriteLine("Game server listening on " + server.BaseUrl);
+				ManualResetEvent stop = new ManualResetEvent(false);
+				Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
+				stop.WaitOne();
+			}
+			return 0;
+		}
+	}
+}
