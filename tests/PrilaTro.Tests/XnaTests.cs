@@ -189,5 +189,33 @@ namespace PrilaTro.Tests
                 GamePad.UpdateGamePad();
             }
         }
+
+        class RecordingGame : Game
+        {
+            public readonly List<string> Calls = new List<string>();
+
+            protected override void Initialize() { Calls.Add("Initialize"); }
+
+            protected override void LoadContent() { Calls.Add("LoadContent"); }
+
+            protected override void Update(GameTime gameTime) { Calls.Add("Update " + gameTime.ElapsedGameTime.TotalMilliseconds + "/" + gameTime.TotalGameTime.TotalMilliseconds); }
+
+            protected override void Draw(GameTime gameTime) { Calls.Add("Draw " + gameTime.TotalGameTime.TotalMilliseconds); }
+        }
+
+        [Fact]
+        public void GameBeginsThenTicksUpdateBeforeDrawWithRunningTime()
+        {
+            RecordingGame game = new RecordingGame();
+            GraphicsDeviceManager graphics = new GraphicsDeviceManager(game);
+            game.UnityInit();
+            game.Begin();
+            game.Tick(0.05f);
+            game.Tick(0.025f);
+
+            Assert.Equal(new[] { "Initialize", "LoadContent", "Update 50/50", "Draw 50", "Update 25/75", "Draw 75" }, game.Calls);
+            Assert.Same(game.GraphicsDevice, graphics.GraphicsDevice);
+            Assert.Equal(UnityEngine.Screen.width, game.GraphicsDevice.PresentationParameters.BackBufferWidth);
+        }
     }
 }
