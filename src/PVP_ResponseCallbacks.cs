@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using PrilaTro;
 using PrilaTro.Database;
 using PrilaTro.PVP_Mode;
-using AssemblyCSharp;
 using AldeZoUtil;
 using UnityEngine;
 using Amazon.Runtime; 

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
-using PrilaTro.AI_TurnByTurnBattle;
 using PrilaTro.PVP_Mode;
 
 namespace PrilaTro

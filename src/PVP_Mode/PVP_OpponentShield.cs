@@ -1,5 +1,4 @@
 using PrilaTro.PVP_Mode;
-using PrilaTro.PVP_Mode.Attacks;
 
 namespace PrilaTro.PVP_Mode {
 class PVP_OpponentShield {

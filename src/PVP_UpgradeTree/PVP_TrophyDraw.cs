@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 
-using PrilaTro.Map;
 
 namespace PrilaTro.PVP_UpgradeTree
 {

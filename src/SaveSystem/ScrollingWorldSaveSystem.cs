@@ -1,5 +1,4 @@
 using System;
-using PrilaTro.RiskyTowerSystem;
 
 namespace PrilaTro.SaveSystem
 {

@@ -1,7 +1,6 @@
 namespace PrilaTro.TipScreen
 {
     using PrilaTro.AutoHint;
-    using PrilaTro.TutorialHintSystem;
     using Microsoft.Xna.Framework; //for mathhelper
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.Content; //loads textures

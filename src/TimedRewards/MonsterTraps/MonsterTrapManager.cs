@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.GamerServices;
 using PrilaTro.RiskyTower;
 using PrilaTro.AutoHint;
-using PrilaTro.TutorialHintSystem;
 using PrilaTro.TimedRewards.MonsterTraps;
 using PrilaTro.DailyCheckInSystem;
 

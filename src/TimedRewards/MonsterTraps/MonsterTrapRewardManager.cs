@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using PrilaTro.RiskyTower;
 using System;
 using PrilaTro.AutoHint;
-using PrilaTro.TutorialHintSystem;
 using PrilaTro.TimedRewards.MonsterTraps;
 namespace PrilaTro.TimedRewards.MonsterTraps
 {

@@ -1,0 +1,13 @@
+namespace PrilaTro.Leaderboards
+{
+    /// <summary>
+    /// One row of a retrieved leaderboard: the player, their place and their trophy dice.
+    /// </summary>
+    class LeaderboardEntry
+    {
+        public int Rank;
+        public string PlayerID;
+        public string DisplayName;
+        public int TrophyDiceCount;
+    }
+}
