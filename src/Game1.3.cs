@@ -198,7 +198,7 @@ namespace PrilaTro
                 gameloopcoincounter.DrawGameCoins(pointspritebatchtoplayer, SpriteSheet, GameFont);
                 riskydicecontroller.DrawRiskyDice(pointspritebatchtoplayer, SpriteSheet);
 
-                if (GameOverlayController.gameloopOverLayMode == GameLoopOverlayMode.None && !SoldeTixActive
+                if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && !SoldeTixActive
                     && !TreasureRoomActiveNow && !StoryRoomActiveNow)
                 {
                     pausemanager.DrawPauseButton(pointspritebatchtoplayer, SpriteSheet);
@@ -210,7 +210,7 @@ namespace PrilaTro
             }
             else
             {
-                if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverlayMode.None
+                if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None
                     && gameroundstate != GameRoundState.GamePlayOverFromDeath
                && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive)
                 {

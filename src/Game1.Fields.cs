@@ -528,5 +528,6 @@ namespace PrilaTro
         internal bool ShopAvailable;
         internal static bool UTESTBUILDISACTIVE;
         internal static Rectangle DungeonTilesWhitePixelRect = new Rectangle(0, 0, 1, 1);
+        internal Vector2 TouchLocation;
     }
 }

@@ -56,7 +56,7 @@ namespace PrilaTro
             }
             // The button only works in the main loop overlay and not during death, poison death,
             // phoenix or shuffle purchase states.
-            if (Feature_SpeedUpButtonEnabled && GameOverlayController.gameloopOverLayMode == GameloopOverlayMode.Loop && Game1.gameroundstate != GameRoundState.GamePlayOverFromDeath && Game1.gameroundstate != GameRoundState.PlayerDeadFromPoison && Game1.gameroundstate != GameRoundState.PhoenixUp && Game1.gameroundstate != GameRoundState.ActivateShuffle_Purchase)
+            if (Feature_SpeedUpButtonEnabled && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && Game1.gameroundstate != GameRoundState.GamePlayOverFromDeath && Game1.gameroundstate != GameRoundState.PlayerDeadFromPoison && Game1.gameroundstate != GameRoundState.PhoenixUp && Game1.gameroundstate != GameRoundState.ActivateShuffle_Purchase)
             {
                 //check if any coins are active
                 bool CoinsActive = false;
