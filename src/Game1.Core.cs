@@ -331,7 +331,8 @@ namespace PrilaTro
 
         /// <summary>
         /// The battle screen, in the order DrawGameLoop draws it: camera, tutorial, the room intro,
-        /// dice, the AI's turn, monsters and the HUD.
+        /// the treasure room, dice, the AI's turn, attacks, monsters and the HUD. Each round state
+        /// runs the update methods that read it.
         /// </summary>
         void UpdateGameLoop()
         {
@@ -344,6 +345,15 @@ namespace PrilaTro
                 UpdateDungeonIntro();
             }
 
+            if (gameroundstate == GameRoundState.TreasureRoomSetUp)
+            {
+                gameroundstate = GameRoundState.TreasureRoom;
+            }
+            if (gameroundstate == GameRoundState.TreasureRoom)
+            {
+                UpdateTreasureRoomRound();
+            }
+
             if (Gamedice != null)
             {
                 UpdateDice();
@@ -352,6 +362,12 @@ namespace PrilaTro
             if (gameroundstate == GameRoundState.AIDiceRolling)
             {
                 UpdateAI();
+            }
+
+            if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
+            {
+                bool CompletedAttack;
+                UpdatePlayerAttack(out CompletedAttack);
             }
 
             if (gameroundstate == GameRoundState.PlayerRoundOverFromRollingOne || gameroundstate == GameRoundState.AIRoundOverSetUp)
@@ -364,7 +380,36 @@ namespace PrilaTro
                 UpdateMonsters();
             }
 
+            for (int i = 0; i < coins.Count; i++)
+            {
+                coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer);
+            }
+
             UpdateHUD(GameFont);
+        }
+
+        /// <summary>
+        /// The chests of a treasure room: a chest's coins are spawned where it was opened, and once
+        /// the room is complete the next room of the level is set up.
+        /// </summary>
+        void UpdateTreasureRoomRound()
+        {
+            bool ChestIsGivingReward;
+            int MoneyInChest_OrItemID;
+            Vector2 TouchedChestLocation;
+            bool MoneyInChestNotItem;
+            treasureroom.UpdateTreasureRoom(DeltaTime, MultiTouchTapArray, localplayer, SelectedLocalPlayerID, out ChestIsGivingReward, out MoneyInChest_OrItemID, out TouchedChestLocation, out MoneyInChestNotItem, GameFont, coins, CascadeCoinsWaitingToBeSpawned);
+
+            if (ChestIsGivingReward && MoneyInChestNotItem)
+            {
+                SpawnGameCoinsWithValues(MoneyInChest_OrItemID, TouchedChestLocation);
+            }
+
+            if (treasureroom.RoomComplete)
+            {
+                TreasureRoomActiveNow = false;
+                SetUpDungeon();
+            }
         }
     }
 }
