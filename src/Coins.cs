@@ -736,7 +736,7 @@ namespace PrilaTro
 
 
 
-        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins)
+        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins = false)
         {
             DrawCoins(pointspritebatch, SpriteSheet, MenuCoins, Vector2.Zero);
         }

@@ -203,7 +203,7 @@ namespace PrilaTro
                 CurentlyAvailableLevels[i] = -1;
             }
             CurentlyAvailableLevels[0] = 1;
-            CoinsColour.SetColoursToXNAColours(bidirectional: false, colour: Microsoft.Xna.Framework.Graphics.Color.Goldenrod);
+            CoinsColour.SetColoursToXNAColours(false, Microsoft.Xna.Framework.Graphics.Color.Goldenrod);
             // Creates all 16 heroes up front so that indexing heroes[0..15] never hits null.
             heroes = new Hero[16];
             for (int i = 0; i < 16; i++)

@@ -43,7 +43,7 @@ namespace PrilaTro
             DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified, true, 1.0f, 2);
         }
 
-        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified, bool ConvertToUpper, float DropShadowAlpha, int VerticalHandle_Top_Middle_Bottom)
+        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified, bool ConvertToUpper, float DropShadowAlpha = 1.0f, int VerticalHandle_Top_Middle_Bottom = 2)
         {
             // The DropShadowAlpha argument is passed on as 1.0.
             DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified, ConvertToUpper, 1.0f, VerticalHandle_Top_Middle_Bottom, true);
