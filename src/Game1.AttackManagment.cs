@@ -8,6 +8,8 @@ using Microsoft.Xna.Framework.Media;
 using ZlibBindings;
 using PrilaTro.attack;
 using PrilaTro.PVP_UpgradeTree;
+using MusicManagement = PrilaTro;
+using StringsAndLocalisation = PrilaTro;
 
 namespace PrilaTro
 {
