@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>Log writes to standard output, LogWarning and LogError to standard error.</summary>
+    /// <summary>All three write to standard error, as a player's log, leaving standard output to the host.</summary>
     public static class Debug
     {
         static readonly Logger logger = new Logger();
@@ -16,24 +16,24 @@ namespace UnityEngine
 
         public static void Log(object message)
         {
-            Write(Console.Out, "", message);
+            Write("", message);
         }
 
         public static void LogWarning(object message)
         {
-            Write(Console.Error, "Warning: ", message);
+            Write("Warning: ", message);
         }
 
         public static void LogError(object message)
         {
-            Write(Console.Error, "Error: ", message);
+            Write("Error: ", message);
         }
 
-        static void Write(System.IO.TextWriter writer, string prefix, object message)
+        static void Write(string prefix, object message)
         {
             if (logger.logEnabled)
             {
-                writer.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
+                Console.Error.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
             }
         }
     }
