@@ -3,10 +3,12 @@ using System;
 
 namespace UnityEngine
 {
+    /// <summary>All three write to standard error, as a player's log, leaving standard output to the host.</summary>
     public static class Debug
     {
         static readonly Logger logger = new Logger();
 
+        /// <summary>The engine's logger; setting its logEnabled to false silences Debug.</summary>
         public static Logger unityLogger
         {
             get { return logger; }
@@ -14,50 +16,28 @@ namespace UnityEngine
 
         public static void Log(object message)
         {
-            Write(Console.Out, "", message);
-        }
-
-        public static void Log(object message, Object context)
-        {
-            Log(message);
+            Write("", message);
         }
 
         public static void LogWarning(object message)
         {
-            Write(Console.Error, "Warning: ", message);
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
+            Write("Warning: ", message);
         }
 
         public static void LogError(object message)
         {
-            Write(Console.Error, "Error: ", message);
+            Write("Error: ", message);
         }
 
-        public static void LogError(object message, Object context)
+        static void Write(string prefix, object message)
         {
-            LogError(message);
-        }
-
-        public static void LogException(Exception exception)
-        {
-            Write(Console.Error, "Exception: ", exception);
-        }
-
-        static void Write(System.IO.TextWriter writer, string prefix, object message)
-        {
-            if (!logger.logEnabled)
+            if (logger.logEnabled)
             {
-                return;
+                Console.Error.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
             }
-            writer.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
         }
     }
 
-    /// <summary>The engine's logger; logEnabled switches all Debug output on or off.</summary>
     public class Logger
     {
         public bool logEnabled = true;
