@@ -37,6 +37,11 @@ namespace Microsoft.Xna.Framework
             get { return new Vector3(0f, 0f, 0f); }
         }
 
+        public static Vector3 One
+        {
+            get { return new Vector3(1f, 1f, 1f); }
+        }
+
         public float Length()
         {
             return (float)Math.Sqrt(X * X + Y * Y + Z * Z);
