@@ -37,14 +37,14 @@ namespace Microsoft.Xna.Framework
             get { return new Vector3(0f, 0f, 0f); }
         }
 
+        public static Vector3 One
+        {
+            get { return new Vector3(1f, 1f, 1f); }
+        }
+
         public float Length()
         {
             return (float)Math.Sqrt(X * X + Y * Y + Z * Z);
-        }
-
-        public static Vector3 Lerp(Vector3 value1, Vector3 value2, float amount)
-        {
-            return new Vector3(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount), MathHelper.Lerp(value1.Z, value2.Z, amount));
         }
 
         public static Vector3 operator +(Vector3 value1, Vector3 value2)
