@@ -8,7 +8,8 @@ using UnityEngine;
 /// The page answers through the callback message fields, which the game reads and clears.
 /// Nobody signs in by itself: only Login does, as the player's sign-in on the page would.
 /// Purchases are answered "FAILURE" and the inventory is empty unless purchasesApproved is set.
-/// Answers to calls arrive on the next Update, as the page's answers did.
+/// Answers to calls arrive on the next Update, as the page's answers did. An inventory answer is
+/// "id,identifier,metadata,remaining_uses" per item, items joined by "|".
 /// </summary>
 public class SollenexAPI : MonoBehaviour
 {
@@ -33,7 +34,7 @@ public class SollenexAPI : MonoBehaviour
     private string pendingConsumeAnswer;
 
     /// <summary>
-    /// The player signs in on the page as userName: the user id, name and game auth token callbacks
+    /// The player signs in on the page as name: the user id, name and game auth token callbacks
     /// are filled. The id is a number of eight digits worked out from the name, so the same name
     /// signs in as the same user every time.
     /// </summary>
@@ -63,7 +64,7 @@ public class SollenexAPI : MonoBehaviour
     {
         if (purchasesApproved && userId != string.Empty)
         {
-            inventory.Add(nextItemId + "," + identifier + ",," + 1);
+            inventory.Add(nextItemId + "," + identifier + ",none," + 1);
             nextItemId++;
             pendingPurchaseAnswer = identifier;
         }
