@@ -70,7 +70,11 @@ namespace HTTP
             {
                 WriteString(builder, value.ToString());
             }
-            else if (value is float || value is double || value is decimal)
+            else if (value is float)
+            {
+                builder.Append(((float)value).ToString("R", CultureInfo.InvariantCulture));
+            }
+            else if (value is double || value is decimal)
             {
                 builder.Append(Convert.ToDouble(value).ToString("R", CultureInfo.InvariantCulture));
             }
