@@ -2222,7 +2222,7 @@ namespace PrilaTro
                 // The elemental overlay applies only to attack dice with a real element. Poison,
                 // health and placeholder types never show it.
                 if (elementForDice != Element_Or_AttackType.Neutral && !IsThisAPoisonDice( dicetype)
-                    && !IsThisAHealthDice (dicetype) && elementForDice != Element_Or_AttackType.none && dicetype != DiceType.EmptySlot  && dicetype != DiceType.Locked
+                    && !IsThisAHealthDice (dicetype) && elementForDice != Element_Or_AttackType.None && dicetype != DiceType.EmptySlot  && dicetype != DiceType.Locked
                     && dicetype != DiceType.None)
                 {
                     Draw(pointspritebatch, SpriteSheet, DiceHudOffset + vLocation + ReRollOffset, scale * Game1.ScreenRationReductionMultiplier.Y,

@@ -75,7 +75,7 @@ namespace PrilaTro
 
         public static void AddDiceShard(DiceShardType diceshardType)
         {
-            if (diceshardType == DiceShardType.Normal)
+            if (diceshardType == DiceShardType.normal)
             {
                 NomalDiceShards++;
             }

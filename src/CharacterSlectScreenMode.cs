@@ -1,0 +1,11 @@
+namespace PrilaTro
+{
+    public enum CharacterSlectScreenMode
+    {
+        None,
+        HeroSelect,
+        MonsterSelect,
+        Monster,
+        LevelSelect
+    }
+}

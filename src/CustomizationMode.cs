@@ -1,0 +1,32 @@
+namespace PrilaTro
+{
+    public enum CustomizationMode
+    {
+        None,
+        MainView,
+        TownView,
+        CharacterSelect,
+        DiceSelect,
+        DiceSelectSetUp,
+        SelectColour,
+        SelectItems,
+        SelectItemsSetUp,
+        CaptureDiceView,
+        CaptureDiceViewSetUp,
+        ForceToDNAView,
+        ForceToEmptyMonsterSlot,
+        ForceToFreeMonsterEcoView,
+        ForceToHeroDiceSelect,
+        ForceToHeroSelect,
+        ForceToHuntersHouse,
+        ForceToItemSelect,
+        ForceToLevelSelect,
+        ForceToMapView,
+        ForceToMonsterDiceSelect,
+        ForceToMonsterDiceSelectForMonsterWithoutDice,
+        ForceToMonsterSelect,
+        ForceToMonsterSlot,
+        ForceToTownView,
+        ForeToCaptureDice
+    }
+}

@@ -1,0 +1,10 @@
+namespace PrilaTro
+{
+    public enum DiceBuilderMode
+    {
+        Build,
+        Enhance,
+        Repair,
+        Defrost
+    }
+}

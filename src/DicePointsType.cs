@@ -1,0 +1,15 @@
+namespace PrilaTro
+{
+    public enum DicePointsType
+    {
+        None,
+        Plain,
+        Attack,
+        Heal,
+        Poison,
+        SingleMultiplier,
+        Double,
+        Triple,
+        Quadruple
+    }
+}

@@ -1,0 +1,11 @@
+namespace PrilaTro
+{
+    public enum Element_Or_AttackType
+    {
+        Neutral,
+        Fire,
+        Water,
+        Forest,
+        None
+    }
+}

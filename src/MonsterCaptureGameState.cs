@@ -1,0 +1,14 @@
+namespace PrilaTro
+{
+    public enum MonsterCaptureGameState
+    {
+        Default,
+        IntroSetUp,
+        Intro,
+        BringOnHUDSetUp,
+        RoundsetUp,
+        Round,
+        DefenceValueRoundSetUp,
+        DefenceValueRound
+    }
+}

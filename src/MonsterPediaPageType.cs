@@ -1,0 +1,10 @@
+namespace PrilaTro
+{
+    public enum MonsterPediaPageType
+    {
+        AllMonsters,
+        SeenMonsters,
+        CapturedMonsters,
+        DNAStore
+    }
+}

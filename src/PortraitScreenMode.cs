@@ -1,0 +1,8 @@
+namespace PrilaTro
+{
+    public enum PortraitScreenMode
+    {
+        HeroSelect,
+        MonsterSelect
+    }
+}

@@ -1,0 +1,11 @@
+namespace PrilaTro
+{
+    public enum RarityOfItemToFind
+    {
+        Any_NotModifiedByStamina,
+        Any_StaminaModified,
+        RareOrBetter,
+        VeryRareOrBetter,
+        UltraRareOrBetter
+    }
+}

@@ -1,0 +1,9 @@
+namespace PrilaTro
+{
+    public enum Table_NattleResults_HaedingType
+    {
+        None,
+        MainHeading,
+        PreviousREVENGE
+    }
+}

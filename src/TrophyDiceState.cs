@@ -1,0 +1,9 @@
+namespace PrilaTro
+{
+    public enum TrophyDiceState
+    {
+        SETUP,
+        ISDROP,
+        ISAPPEAR
+    }
+}

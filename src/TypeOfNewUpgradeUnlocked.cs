@@ -1,0 +1,10 @@
+namespace PrilaTro
+{
+    public enum TypeOfNewUpgradeUnlocked
+    {
+        NeartoUnlockingOnly,
+        NewDicePlans,
+        NewMonsterSlot,
+        NewPlayDiceLevel
+    }
+}
