@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SkillsAndBuffs;
 using PrilaTro;
 using PrilaTro.DiceOPedia;
 

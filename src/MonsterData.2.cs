@@ -9,10 +9,8 @@ namespace PrilaTro
     /// Static monster definitions plus a per-quest lookup of which definitions can appear in each
     /// quest.
     /// </summary>
-    static class MonsterData
+    static partial class MonsterData
     {
-        public static MonsterDataObject[] monstersdataobjects;
-        public static int[][] MonsterIndexesByLevel;
         /// <summary>
         /// Two passes over the same data: the first counts the entries for each quest so the second
         /// can fill exactly sized arrays. The two loops must use the same match rule or the fill

@@ -1,5 +1,4 @@
 using PrilaTro;
-using PrilaTro.Misc;
 
 namespace PrilaTro.attack
 {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using PrilaTro.Utils;
 using System;
 namespace PrilaTro.attack.attackeffects
 {
