@@ -1,0 +1,9 @@
+namespace PrilaTro
+{
+    public enum SmashButtonType
+    {
+        Add,
+        Remove,
+        Smash
+    }
+}
