@@ -20,7 +20,7 @@ namespace PrilaTro
 				NavString=">";
 			}
 
-			float Scale=PrilaTro.DiceOPedia.MonsterPedia.Buttonscale;
+			float Scale=MonsterPedia.Buttonscale;
 
 			// Overwrites the MonsterPedia scale read just above, so only Buttonscales × 1.3 takes
 			// effect.
