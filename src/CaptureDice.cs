@@ -7,7 +7,7 @@ namespace PrilaTro
     /// One die of the capture mini game. When it is checked, its roll is taken off the monster's
     /// defence; a six stays alive to roll again, any other result spends the die.
     /// </summary>
-    public class CaptureDice
+    class CaptureDice
     {
         private static readonly Vector2[] NoTaps = new Vector2[0];
 

@@ -10,6 +10,11 @@ namespace PrilaTro
     /// </summary>
     class HUD_DiceSet
     {
+        /// <summary>
+        /// Set when the character the dice belong to is gone (a released monster): the next update
+        /// empties every slot.
+        /// </summary>
+        internal static bool FoceDiceSetToNone;
         public Dice[] DiceList;
         /// <summary>
         /// Per die: when above zero, the die fades in over that many seconds on the next update.
@@ -76,6 +81,16 @@ namespace PrilaTro
         public bool UpdateHUDDice(float DeltaTime, Vector2[] MultiTouchTapArray, Vector2 Offset)
         {
             bool tapped = false;
+            if (FoceDiceSetToNone)
+            {
+                FoceDiceSetToNone = false;
+                for (int i = 0; i < DiceList.Length; i++)
+                {
+                    DiceList[i] = new Dice(Game1.Rnd, 1, 6, DiceType.EmptySlot, Element_Or_AttackType.Neutral);
+                    Game1.SetDefaultDicePositions(DiceList, true, i);
+                }
+                DiceLockedToCharacter = 0;
+            }
             for (int i = 0; i < DiceList.Length; i++)
             {
                 if (DiceClrTime[i] > 0f)

@@ -32,7 +32,7 @@ namespace PrilaTro
 		/// Fields are set as given, with no range checks; callers may pass values that only matter
 		/// for some loot types.
 		/// </summary>
-		public void SetUpLootItem(LootType _lootType, int _ItemIndex, DiceShardType _diceShardType, int _NumberOfDuplicates)
+		public void SetUpLootItem(LootType _lootType, int _ItemIndex, DiceShardType _diceShardType = DiceShardType.Count, int _NumberOfDuplicates = 1)
 		{
 			this.loottype = _lootType;
 			this.ItemID = _ItemIndex;

@@ -646,9 +646,9 @@ namespace PrilaTro
             this.DrawRect = MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle;
             this.battledata.SecondaryColour = MonsterData.monstersdataobjects[baseMonsterID].SecondaryColour;
             this.battledata.ElementType = MonsterData.monstersdataobjects[baseMonsterID].element;
-            this.HeadHeight = (float)MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Height;
+            this.HeadHeight = MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Height;
             this.Flying = MonsterData.monstersdataobjects[baseMonsterID].Flying;
-            this.CharacterWidth = (float)MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Width;
+            this.CharacterWidth = MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Width;
             if (DailyDungeon.DailyDungeonActive)
             {
                 this.CharacterName = DailyDungeonStringConverter.BossName;
@@ -689,9 +689,9 @@ namespace PrilaTro
             }
 
             this.battledata.NumberOfDice = MonsterData.monstersdataobjects[baseMonsterID].ActiveDiceList.Length;
-            this.HeadHeight = (float)MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Height;
+            this.HeadHeight = MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Height;
             this.Flying = MonsterData.monstersdataobjects[baseMonsterID].Flying;
-            this.CharacterWidth = (float)MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Width;
+            this.CharacterWidth = MonsterData.monstersdataobjects[baseMonsterID].DrawRectangle.Width;
             this.monsterAIcontroller.MinNumberOfDiceRolls = 2;
             this.monsterAIcontroller.MaxNumberOfDiceRolls = 8;
             // Outside the daily dungeon, the Y values of the weak point and attack origin are
@@ -772,8 +772,8 @@ namespace PrilaTro
                 this.battledata.HPBonusForLevelUp = MonsterData.monstersdataobjects[MonsterType].HPBonusForLevelUp;
                 this.battledata.WeakPoint = MonsterData.monstersdataobjects[MonsterType].WeakpointPrimary;
                 this.battledata.AttackOrigin = MonsterData.monstersdataobjects[MonsterType].AttackOrigin;
-                this.HeadHeight = (float)MonsterData.monstersdataobjects[MonsterType].DrawRectangle.Height;
-                this.CharacterWidth = (float)MonsterData.monstersdataobjects[MonsterType].DrawRectangle.Width;
+                this.HeadHeight = MonsterData.monstersdataobjects[MonsterType].DrawRectangle.Height;
+                this.CharacterWidth = MonsterData.monstersdataobjects[MonsterType].DrawRectangle.Width;
                 this.FlightHeight = MonsterData.monstersdataobjects[MonsterType].MonsterFlightHeight;
                 this.Flying = MonsterData.monstersdataobjects[MonsterType].Flying;
                 this.battledata.CaptureDice = MonsterData.monstersdataobjects[MonsterType].Resistance_CaptureDiceCount;

@@ -29,7 +29,7 @@ namespace PrilaTro
             RadialObjects = new RadialObject[NumberOfObjects];
             for (int i = 0; i < RadialObjects.Length; i++)
             {
-                RadialObjects[i] = new RadialObject(MathHelper.TwoPi * i / RadialObjects.Length);
+                RadialObjects[i] = new RadialObject((float)(Math.PI * 2) * i / RadialObjects.Length);
             }
             PlaceObjects();
         }
@@ -55,7 +55,7 @@ namespace PrilaTro
             SpeedLerper.UpdateLerpHandler(DeltaTime);
             for (int i = 0; i < RadialObjects.Length; i++)
             {
-                RadialObjects[i].Angle = (RadialObjects[i].Angle + SpeedLerper.Value * DeltaTime) % MathHelper.TwoPi;
+                RadialObjects[i].Angle = (RadialObjects[i].Angle + SpeedLerper.Value * DeltaTime) % (float)(Math.PI * 2);
             }
             PlaceObjects();
         }
