@@ -13,11 +13,6 @@ namespace UnityEngine
             get { return new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f }; }
         }
 
-        public static Matrix4x4 zero
-        {
-            get { return new Matrix4x4(); }
-        }
-
         public float this[int row, int column]
         {
             get
@@ -55,47 +50,7 @@ namespace UnityEngine
             return r;
         }
 
-        public static Matrix4x4 Translate(Vector3 v)
-        {
-            Matrix4x4 m = identity;
-            m.m03 = v.x;
-            m.m13 = v.y;
-            m.m23 = v.z;
-            return m;
-        }
-
-        public static Matrix4x4 Scale(Vector3 v)
-        {
-            return new Matrix4x4 { m00 = v.x, m11 = v.y, m22 = v.z, m33 = 1f };
-        }
-
-        public static Matrix4x4 Rotate(Quaternion q)
-        {
-            float x = q.x * 2f, y = q.y * 2f, z = q.z * 2f;
-            float xx = q.x * x, yy = q.y * y, zz = q.z * z, xy = q.x * y, xz = q.x * z, yz = q.y * z;
-            float wx = q.w * x, wy = q.w * y, wz = q.w * z;
-            Matrix4x4 m = identity;
-            m.m00 = 1f - (yy + zz); m.m01 = xy - wz; m.m02 = xz + wy;
-            m.m10 = xy + wz; m.m11 = 1f - (xx + zz); m.m12 = yz - wx;
-            m.m20 = xz - wy; m.m21 = yz + wx; m.m22 = 1f - (xx + yy);
-            return m;
-        }
-
-        /// <summary>Translation, then rotation, then scale, applied to a point scale first.</summary>
-        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
-        {
-            return Translate(pos) * Rotate(q) * Scale(s);
-        }
-
-        public Vector3 MultiplyPoint(Vector3 p)
-        {
-            float x = m00 * p.x + m01 * p.y + m02 * p.z + m03;
-            float y = m10 * p.x + m11 * p.y + m12 * p.z + m13;
-            float z = m20 * p.x + m21 * p.y + m22 * p.z + m23;
-            float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-            return w != 0f && w != 1f ? new Vector3(x / w, y / w, z / w) : new Vector3(x, y, z);
-        }
-
+        /// <summary>The point moved by this matrix (its last row taken as 0 0 0 1).</summary>
         public Vector3 MultiplyPoint3x4(Vector3 p)
         {
             return new Vector3(
