@@ -1,16 +1,13 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// One point on a RadialSpiralController's ring: its angle around the centre, with vLocation
-    /// kept at the matching place on the ring.
+    /// One point on a RadialSpiralController's ring; the controller keeps its vLocation on the
+    /// ring.
     /// </summary>
     class RadialObject : GameObject
     {
-        public float Angle;
-
-        public RadialObject(float _Angle)
+        public RadialObject()
         {
-            Angle = _Angle;
         }
     }
 }

@@ -4,67 +4,112 @@ using Microsoft.Xna.Framework;
 namespace PrilaTro
 {
     /// <summary>
-    /// A ring of evenly spaced points turning around a centre. The radius and the turning speed
-    /// (radians per second) ease to new targets; a lerp speed of zero or less jumps at once.
+    /// Keeps a ring of points (RadialObjects) spaced evenly around an origin and turning about it.
+    /// The radius and the turning speed each move to a new value over a given time, so the ring can
+    /// burst out, draw in or spin up.
     /// </summary>
     class RadialSpiralController
     {
         public RadialObject[] RadialObjects;
-        private Vector2 Origin;
-        private LerpHandler_Float RadiusLerper;
-        private LerpHandler_Float SpeedLerper;
 
-        public RadialSpiralController()
-        {
-            RadialObjects = new RadialObject[0];
-            RadiusLerper = new LerpHandler_Float();
-            SpeedLerper = new LerpHandler_Float();
-        }
+        Vector2 Origin;
+        float Angle;
 
-        public void CreateEvenlySpacedRadialCOntroller(int NumberOfObjects, Vector2 _Origin, float Speed, float Radius)
+        float Radius;
+        float RadiusStart;
+        float RadiusTarget;
+        float RadiusTime;
+        float RadiusTimer;
+
+        float Speed;
+        float SpeedStart;
+        float SpeedTarget;
+        float SpeedTime;
+        float SpeedTimer;
+
+        /// <summary>
+        /// Count points around origin at the given radius, turning at speed radians a second.
+        /// </summary>
+        public void CreateEvenlySpacedRadialCOntroller(int count, Vector2 origin, float speed, float radius)
         {
-            Origin = _Origin;
-            RadiusLerper.SetLerp(true, Radius, Radius, 1f);
-            SpeedLerper.SetLerp(true, Speed, Speed, 1f);
-            RadialObjects = new RadialObject[NumberOfObjects];
-            for (int i = 0; i < RadialObjects.Length; i++)
+            Origin = origin;
+            Angle = 0;
+            Radius = RadiusStart = RadiusTarget = radius;
+            RadiusTime = RadiusTimer = 0;
+            Speed = SpeedStart = SpeedTarget = speed;
+            SpeedTime = SpeedTimer = 0;
+            RadialObjects = new RadialObject[count];
+            for (int i = 0; i < count; i++)
             {
-                RadialObjects[i] = new RadialObject((float)(Math.PI * 2) * i / RadialObjects.Length);
+                RadialObjects[i] = new RadialObject();
             }
             PlaceObjects();
         }
 
-        public void SetNewRadius(float Radius, float LerpSpeed)
+        /// <summary>
+        /// The radius moves linearly to radius over time seconds (at once when time is 0 or less).
+        /// </summary>
+        public void SetNewRadius(float radius, float time)
         {
-            RadiusLerper.SetLerp(LerpSpeed <= 0f, Radius, Radius, LerpSpeed);
+            RadiusStart = Radius;
+            RadiusTarget = radius;
+            RadiusTime = time;
+            RadiusTimer = 0;
+            if (time <= 0)
+            {
+                Radius = radius;
+            }
         }
 
-        public void SetNewSpeed(float Speed, float LerpSpeed)
+        /// <summary>
+        /// The turning speed moves linearly to speed over time seconds (at once when time is 0 or
+        /// less).
+        /// </summary>
+        public void SetNewSpeed(float speed, float time)
         {
-            SpeedLerper.SetLerp(LerpSpeed <= 0f, Speed, Speed, LerpSpeed);
+            SpeedStart = Speed;
+            SpeedTarget = speed;
+            SpeedTime = time;
+            SpeedTimer = 0;
+            if (time <= 0)
+            {
+                Speed = speed;
+            }
         }
 
         public bool AreLerpsComplete()
         {
-            return RadiusLerper.Value == RadiusLerper.TargetValue && SpeedLerper.Value == SpeedLerper.TargetValue;
+            return Radius == RadiusTarget && Speed == SpeedTarget;
         }
 
         public void UpdateRadialController(float DeltaTime)
         {
-            RadiusLerper.UpdateLerpHandler(DeltaTime);
-            SpeedLerper.UpdateLerpHandler(DeltaTime);
-            for (int i = 0; i < RadialObjects.Length; i++)
+            if (Radius != RadiusTarget)
             {
-                RadialObjects[i].Angle = (RadialObjects[i].Angle + SpeedLerper.Value * DeltaTime) % (float)(Math.PI * 2);
+                RadiusTimer += DeltaTime;
+                Radius = RadiusTimer >= RadiusTime ? RadiusTarget : MathHelper.Lerp(RadiusStart, RadiusTarget, RadiusTimer / RadiusTime);
             }
+            if (Speed != SpeedTarget)
+            {
+                SpeedTimer += DeltaTime;
+                Speed = SpeedTimer >= SpeedTime ? SpeedTarget : MathHelper.Lerp(SpeedStart, SpeedTarget, SpeedTimer / SpeedTime);
+            }
+
+            Angle += Speed * DeltaTime;
             PlaceObjects();
         }
 
-        private void PlaceObjects()
+        void PlaceObjects()
         {
+            if (RadialObjects.Length == 0)
+            {
+                return;
+            }
+            float step = (float)(Math.PI * 2) / RadialObjects.Length;
             for (int i = 0; i < RadialObjects.Length; i++)
             {
-                RadialObjects[i].vLocation = Origin + new Vector2((float)Math.Cos(RadialObjects[i].Angle), (float)Math.Sin(RadialObjects[i].Angle)) * RadiusLerper.Value;
+                float a = Angle + step * i;
+                RadialObjects[i].vLocation = Origin + new Vector2((float)Math.Cos(a), (float)Math.Sin(a)) * Radius;
             }
         }
     }
