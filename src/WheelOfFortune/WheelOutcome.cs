@@ -1,0 +1,14 @@
+namespace PrilaTro.WheelOfFortune
+{
+    /// <summary>
+    /// What a spin of the wheel wins.
+    /// </summary>
+    public enum WheelOutcome
+    {
+        Nothing,
+        Gold,
+        UncutDice,
+        Stamina,
+        ReSpin
+    }
+}
