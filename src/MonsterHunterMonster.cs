@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using PrilaTro.AdventureMap;
 
 using UniExtensions;
 using Ionic.Zlib;

@@ -12,14 +12,12 @@ using Microsoft.Xna.Framework.Media;
 
 using Ionic.Zlib;
 using UniExtensions;
-using PrilaTro.MonsterEncyclopedia;
 using PrilaTro.MonsterHunter;
 
 using PrilaTro.MonsterIsland.ClanManager;
 using PrilaTro.MonsterIsland;
 using PrilaTro.MonsterIsland.MonsterIslandUI;
 
-using PrilaTro.AdventureMap;
 using PrilaTro.UI;
 
 namespace PrilaTro.MonsterHunter

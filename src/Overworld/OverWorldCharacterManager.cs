@@ -4,11 +4,8 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Ionic.Zlib;
-using PrilaTro.Building;
 using System.Xml.Linq;
-using PrilaTro.CharacterInventoryClasses;
 using PrilaTro.AutoHint;
-using PrilaTro.Shopping;
 
 namespace PrilaTro.Overworld
 {
@@ -479,7 +476,7 @@ namespace PrilaTro.Overworld
                     case NPCCharacterType.MinerGuy:
 
                         // The miner hints only while fewer than 10 uncut dice are held.
-                        if (CharacterInventoryClasses.Player.UncutDiceCount < 10)
+                        if (Player.UncutDiceCount < 10)
                         {
                             speechbubble.Activate(charactertype, 0, autohintforthecurrentlyselectedCharacter);
                         }

@@ -1,12 +1,6 @@
-using PrilaTro.ResistanceManager;
-using PrilaTro.CharacterAnimNumbers;
-using PrilaTro.CardUp;
-using PrilaTro.Overworld.OverWorldMonsters;
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.Overworld.MapPieceTypes;
 using PrilaTro.Overworld;
-using PrilaTro.MissionsInterface;
-using PrilaTro.GuildRaces;
 using PrilaTro.ShopInterirors.QuestsUI;
 using PrilaTro.ShopInterirors.DyeRoomManager;
 using PrilaTro.Tutorials;

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using OpenTK.Graphics.ES10;
 using PrilaTro.Overworld;
-using PrilaTro.Overworld.BuildingManagement;
 using PrilaTro.Overworld.MapPieceTypes;
 
 

@@ -2,8 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Storage;
-using PrilaTro.ShopInterirors.MerchantText.Monologues;
-using PrilaTro.ShopInterirors.MerchantText.Monologues.Merchant_Monologue_Construct_Functions;
 
 namespace PrilaTro.ShopInterirors.CinemaUI
 {

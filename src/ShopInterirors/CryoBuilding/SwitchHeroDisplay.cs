@@ -9,11 +9,7 @@ using Microsoft.Xna.Framework.Media;
 
 using DarkTonic.MasterAudio;
 using PrilaTro.DiceBuilder;
-using PrilaTro.Maps;
-using PrilaTro.ShopEntries;
 using PrilaTro.Quests;
-using PrilaTro.Daedalus;
-using PrilaTro.Monster_Hunter; 
 namespace PrilaTro.ShopInterirors.CryoBuilding
 {
     internal class SwitchHeroDisplay

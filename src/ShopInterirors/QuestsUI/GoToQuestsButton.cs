@@ -11,16 +11,8 @@ using Microsoft.Xna.Framework.Media;
 using DarkTonic.MasterAudio;
 
 using PrilaTro;
-using PrilaTro.AtomicParticles;
-using PrilaTro.AtomicParticles.ParticleMathTypes;
-using PrilaTro.CombatPowers;
 using PrilaTro.DiceBuilder;
-using PrilaTro.Maps;
-using PrilaTro.Monster_Hunter;
-using PrilaTro.LootersLoot;
 using System.Xml.Serialization;
-using PrilaTro.ShopEntries;
-using PrilaTro.AtomicParticles.ParticleHandlers;
 using PrilaTro.Quests;
 namespace PrilaTro.ShopInterirors.QuestsUI
 {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.Overworld.MapPieceTypes;
 
-using PrilaTro.Overworld.StoryRelatedNPC;
 
 namespace PrilaTro.Overworld.MapPieceTypes.Building
 {

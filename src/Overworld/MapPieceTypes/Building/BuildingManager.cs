@@ -13,14 +13,11 @@ using UniExtensions;
 
 using PrilaTro.FirstTimeBuyer_bargains;
 
-using PrilaTro.LE4_ShardScene;
 
-using PrilaTro.LE4_ShardScene.shards;
 
 using PrilaTro.ShopInterirors;
 using Ionic.Zlib;
 
-using PrilaTro.Tutorialmissions;
 
 
 namespace PrilaTro.Overworld.MapPieceTypes.Building
