@@ -11,7 +11,7 @@ namespace PrilaTro.RiskyTower.CapsuleCollectScreen
     class TowerSky
     {
         GameObject SunMask;
-        SkyBackground sky;
+        IAP.Sky sky;
         GameObject SkyStrip;
         Vector2 VectorScale;
         GameObject StarSky;
