@@ -18,7 +18,6 @@ using PrilaTro.MonsterIsland.ClanManager;
 using PrilaTro.MonsterIsland;
 using PrilaTro.MonsterIsland.MonsterIslandUI;
 
-using PrilaTro.UI;
 
 namespace PrilaTro.MonsterHunter
 {

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.ShopInterirors.QuestsUI;
-using PrilaTro.UI.Hallway_Implementation_2;
 using System;
 
 namespace PrilaTro.Quests

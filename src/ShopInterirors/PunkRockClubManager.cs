@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework.Media;
 using DarkTonic.MasterAudio;
 
 using PrilaTro;
-using PrilaTro.DiceBuilder;
 using System.Xml.Serialization;
 
 namespace PrilaTro.ShopInterirors

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 using DarkTonic.MasterAudio;
-using PrilaTro.DiceBuilder;
 using PrilaTro.Quests;
 namespace PrilaTro.ShopInterirors.CryoBuilding
 {

@@ -11,7 +11,6 @@ using Microsoft.Xna.Framework.Media;
 using DarkTonic.MasterAudio;
 
 using PrilaTro;
-using PrilaTro.DiceBuilder;
 using System.Xml.Serialization;
 using PrilaTro.Quests;
 namespace PrilaTro.ShopInterirors.QuestsUI
