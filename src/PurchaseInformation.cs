@@ -1,0 +1,118 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace PrilaTro
+{
+    /// <summary>
+    /// The buy panel of the shop car: the buy/cancel buttons and price lines for one item, and a
+    /// question mark that asks the shopkeeper about it. The shop row slides one screen left to
+    /// show it, and taps count only once it is there.
+    /// </summary>
+    class PurchaseInformation
+    {
+        /// <summary>
+        /// Set when coins were bought in the coin store, so the open panel is built again with the
+        /// new coin count.
+        /// </summary>
+        internal static bool ForceResetButtonsFromMoneyIAP;
+
+        ShopInterirors.ShopPurchaseStatucManager purchasemanager;
+        ShopButtonType btnType;
+        Game1 Game1Instance;
+        GameObject QuestionMarkIcon;
+
+        public PurchaseInformation()
+        {
+            QuestionMarkIcon = new GameObject();
+            QuestionMarkIcon.DrawRect = new Rectangle(75, 758, 17, 26);
+            QuestionMarkIcon.SetDrawOriginToCentre();
+            QuestionMarkIcon.vLocation = new Vector2(900, 420);
+            QuestionMarkIcon.scale = 3;
+        }
+
+        /// <summary>
+        /// Cost of the next purchase of the item: boosts and catchers have fixed prices, upgrades
+        /// get dearer with each level. Items with no coin price cost 0.
+        /// </summary>
+        internal static int GetItemCost(Player localplayer, Game1 Game1Instance, ShopButtonType btn)
+        {
+            switch (btn)
+            {
+                case ShopButtonType.XPBoostSmall: return GameBalancing_ItemCosts.ItemCost_XPBoost_Light;
+                case ShopButtonType.XPBoostMedium: return GameBalancing_ItemCosts.ItemCost_XPBoost_Medium;
+                case ShopButtonType.XPBoostLarge: return GameBalancing_ItemCosts.ItemCost_XPBoost_HIGH;
+                case ShopButtonType.XPShield: return GameBalancing_ItemCosts.ItemCost_XPProtectorForMonsters;
+                case ShopButtonType.XPFocus: return GameBalancing_ItemCosts.ItemCost_XPFocus;
+                case ShopButtonType.MonsterCatcher: return GameBalancing_ItemCosts.ItemCosts_MonsterCatcher;
+                case ShopButtonType.MonsterCatcherUpgrade: return GameBalancing_ItemCosts.GetCostOfNextMonsterCatcherLevel();
+                case ShopButtonType.PheonixUp: return GameBalancing_ItemCosts.ItemCosts_PheonixUp;
+                case ShopButtonType.PheonixUp_Upgrade: return GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp();
+                case ShopButtonType.BuildingMaterials: return GameBalancing_ItemCosts.ItemCosts_BuildingMaterials;
+            }
+            return 0;
+        }
+
+        public void BringOnNewPurchasInfo(ShopButtonType btn, Player localplayer, Game1 _Game1Instance)
+        {
+            btnType = btn;
+            Game1Instance = _Game1Instance;
+            ForceResetButtonsFromMoneyIAP = false;
+            purchasemanager = new ShopInterirors.ShopPurchaseStatucManager(btn, localplayer, Game1Instance, false);
+        }
+
+        /// <summary>
+        /// True once the item is bought or the panel cancelled; a purchase records the item and
+        /// takes its coins.
+        /// </summary>
+        public bool UpdatePurchaseInformation(float DeltaTime, Vector2[] MultiTouchTapArray, bool MakingPurchase, Player localplayer, bool PanelIsOnScreen, SpriteFont GameFont, out bool PressedQuestionmark)
+        {
+            PressedQuestionmark = false;
+            if (!MakingPurchase || purchasemanager == null)
+            {
+                return false;
+            }
+
+            if (ForceResetButtonsFromMoneyIAP)
+            {
+                ForceResetButtonsFromMoneyIAP = false;
+                purchasemanager = new ShopInterirors.ShopPurchaseStatucManager(btnType, localplayer, Game1Instance, false);
+            }
+
+            bool GoBack;
+            bool DidBuy;
+            purchasemanager.UpdatShopPurchaseManager(MultiTouchTapArray, DeltaTime, new Vector2(PanelIsOnScreen ? -1024f : 0f, 0), localplayer, GameFont, out GoBack, out DidBuy, !PanelIsOnScreen);
+
+            if (PanelIsOnScreen && MultiTouchTapArray[0].X >= 0 &&
+                MathStuff.CheckPointCollision(true, QuestionMarkIcon.vLocation, QuestionMarkIcon.scale, QuestionMarkIcon.DrawRect.Width, QuestionMarkIcon.DrawRect.Height, MultiTouchTapArray[0]))
+            {
+                PressedQuestionmark = true;
+            }
+
+            if (DidBuy)
+            {
+                Shop_PurchasedItemsWaitingForTransfer.PurchaseItem(localplayer, btnType, purchasemanager.CostOfThisItem);
+                localplayer.AddOrRemoveCoins(-purchasemanager.CostOfThisItem);
+                if (Game1.g_autoSave)
+                {
+                    SaveLoad.SaveScores(localplayer, 0);
+                }
+            }
+
+            if (DidBuy || GoBack)
+            {
+                purchasemanager = null;
+                return true;
+            }
+            return false;
+        }
+
+        public void DrawOurchaseInformation(SpriteBatch pointspritebatch, Texture2D HUDSheet, Texture2D SpriteSheet, SpriteFont GameFont, Player localplayer)
+        {
+            if (purchasemanager != null)
+            {
+                purchasemanager.DrawShopPurchaseManager(pointspritebatch, GameFont, SpriteSheet, Vector2.Zero, localplayer, HUDSheet);
+                QuestionMarkIcon.Draw(pointspritebatch, HUDSheet);
+            }
+        }
+    }
+}
