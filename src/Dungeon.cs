@@ -205,8 +205,8 @@ namespace PrilaTro
         /// </summary>
         public void SetUpDungoenPeicesBottomLayer(Random _Rnd)
         {
-            Wall = NewPiece(look.dungeonwalltype == DungeonWallType.None ? Rectangle.Empty : GetWallRect(look.dungeonwalltype), look.WallClr, new Vector2(0, 128));
-            Floor = NewPiece(look.dungeonfloortype == DungeonFloorType.None ? Rectangle.Empty : GetFloorRect(look.dungeonfloortype), look.FloorClr, Vector2.Zero);
+            Wall = NewPiece(look.dungeonwalltype == DungeonWallType.None ? new Rectangle(0, 0, 0, 0) : GetWallRect(look.dungeonwalltype), look.WallClr, new Vector2(0, 128));
+            Floor = NewPiece(look.dungeonfloortype == DungeonFloorType.None ? new Rectangle(0, 0, 0, 0) : GetFloorRect(look.dungeonfloortype), look.FloorClr, Vector2.Zero);
 
             Features.Clear();
             if (look.dungeonfeaturetype != DungeonFeatureType.None)
@@ -226,10 +226,10 @@ namespace PrilaTro
         /// </summary>
         public void SetUpFarBackGroundLayer()
         {
-            FarBackground = NewPiece(look.farbackgroundtype == DungeonFarBackgroundType.None ? Rectangle.Empty :
+            FarBackground = NewPiece(look.farbackgroundtype == DungeonFarBackgroundType.None ? new Rectangle(0, 0, 0, 0) :
                 new Rectangle(((int)look.farbackgroundtype - 1) % 4 * 256, 832 + ((int)look.farbackgroundtype - 1) / 4 * 64, 256, 64),
                 look.FarBackGroundClr, new Vector2(0, 64));
-            SkyFeature = NewPiece(look.skyfeaturetype == SkyFeatureType.None ? Rectangle.Empty :
+            SkyFeature = NewPiece(look.skyfeaturetype == SkyFeatureType.None ? new Rectangle(0, 0, 0, 0) :
                 new Rectangle(((int)look.skyfeaturetype - 1) * 128, 1152, 128, 32), look.SkyFeatureClr, new Vector2(0, 32));
         }
 
