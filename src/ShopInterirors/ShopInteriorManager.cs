@@ -3,7 +3,6 @@ using PrilaTro.Overworld.MapPieceTypes;
 using PrilaTro.Overworld;
 using PrilaTro.ShopInterirors.QuestsUI;
 using PrilaTro.ShopInterirors.DyeRoomManager;
-using PrilaTro.Tutorials;
 using Microsoft.Xna.Framework;
 using PrilaTro.Metrics;
 
