@@ -1,4 +1,4 @@
-namespace PrilaTro
+namespace PrilaTro.Quests
 {
     /// <summary>
     /// What a quest asks for. Saves keep the number, so members are never renumbered.
