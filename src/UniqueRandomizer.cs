@@ -7,7 +7,7 @@ namespace PrilaTro
     /// Hands out every whole number from Min to Max (both included) once, in random order, before
     /// any number repeats; then it starts a new round.
     /// </summary>
-    class UniqueRandomizer
+    public class UniqueRandomizer
     {
         static Random rnd = new Random();
 
