@@ -79,7 +79,7 @@ namespace PrilaTro.StickerCollectionScreen
             	// Each entry adds one to that monster's count, so a monster listed twice in the
             	// last tower gains two.
             	for( int currentlyCollectedStickerMedium = 0;
-	                currentlyCollectedStickerMedium < StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower.Length;
+	                currentlyCollectedStickerMedium < StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower.Count;
 	                currentlyCollectedStickerMedium++)
 	            {
 	                int ThisStickerInQuestion = StickerCollectedDuringCurrentTower.StickerIDs_CollectedInLastTower[currentlyCollectedStickerMedium];
