@@ -1,10 +1,14 @@
 namespace PrilaTro.WheelOfFortune
 {
     /// <summary>
-    /// State of the wheel game as its displays read it.
+    /// Stage of the wheel of fortune: the reward banner, waiting for the tap that spins, spinning, and the
+    /// wheel stopped on its reward.
     /// </summary>
     public enum SpinGameState
     {
+        Intro,
+        ReadyToSpin,
+        Spinning,
         complete
     }
 }
