@@ -133,12 +133,14 @@ namespace PrilaTro
 
         /// <summary>
         /// Picks the look: the risky tower's floor band in the tower, the daily dungeon's code on
-        /// the daily dungeon, the area's table entry for the level, and a random fitting look for
-        /// entry 0 (the Random theme) or anything else.
+        /// the daily dungeon, the area's table entry for the level (ActiveLevel counts levels in
+        /// hundreds per area), and a random fitting look for entry 0 (the Random theme) or
+        /// anything else.
         /// </summary>
         public void SetDungeonTheme()
         {
             DungeonDefiniton[] AreaLooks = null;
+            int LevelInArea = Game1.ActiveLevel % 100;
             switch (WorldMap.ActiveAreainWorldMap)
             {
                 case WorldMapZone.NearbyVillage: AreaLooks = Game1.DungeonDataArray_NearbyVillage; break;
@@ -166,9 +168,9 @@ namespace PrilaTro
                 look.FeatureClr = Tint;
                 look.FloorClr = Tint;
             }
-            else if (AreaLooks != null && Game1.ActiveLevel > 0 && Game1.ActiveLevel < AreaLooks.Length && AreaLooks[Game1.ActiveLevel].dungeontheme != DungeonTheme.Random)
+            else if (AreaLooks != null && LevelInArea > 0 && LevelInArea < AreaLooks.Length && AreaLooks[LevelInArea].dungeontheme != DungeonTheme.Random)
             {
-                look = AreaLooks[Game1.ActiveLevel];
+                look = AreaLooks[LevelInArea];
             }
             else
             {
