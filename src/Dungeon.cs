@@ -147,6 +147,7 @@ namespace PrilaTro
                 case WorldMapZone.ValleyofTombs: AreaLooks = Game1.DungeonDataArray_ValleyOfTombs; break;
                 case WorldMapZone.ForestofTrees: AreaLooks = Game1.DungeonDataArray_ForestOfTrees; break;
                 case WorldMapZone.CavesofHotFire: AreaLooks = Game1.DungeonDataArray_CavesofHotFire; break;
+                case WorldMapZone.Lake: AreaLooks = Game1.DungeonDataArray_Lake; break;
             }
             SetOutdoors = WorldMap.ActiveAreainWorldMap == WorldMapZone.ForestofTrees || WorldMap.ActiveAreainWorldMap == WorldMapZone.Lake;
 
