@@ -1,6 +1,5 @@
 using System;
 using static PrilaTro.CharacterSelect;
-using GameBalancing;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -589,7 +588,7 @@ namespace PrilaTro
                 // The loot roll runs before any of the zeroing below, so LootObjForLootDrop is
                 // refilled on every overkill even when the tutorial or a capture later discards
                 // the result.
-                MonsterDroppedLoot = GameBalancing.GameBalancing_LootDrop.GenerateLootDrop(monsters[MonsterIndex], this.localplayer, this.SelectedLocalPlayerID, ref this.LootObjForLootDrop, this);
+                MonsterDroppedLoot = GameBalancing_LootDrop.GenerateLootDrop(monsters[MonsterIndex], this.localplayer, this.SelectedLocalPlayerID, ref this.LootObjForLootDrop, this);
 
                 //ITEM EFFECTS
                 num_coins = System.Math.Min(num_coins, GameBalanceStats.MaxCoinDropOnKill);
@@ -650,7 +649,7 @@ namespace PrilaTro
             }
         }
 
-        public bool SpawnGameCoinsWithValues(int CoinsFound, Vector2 Location, GameBalancing.LootObjects.LootObject lootObject = null)
+        public bool SpawnGameCoinsWithValues(int CoinsFound, Vector2 Location, LootObject lootObject = null)
         {
             bool SpawnedGameCoin = false;
             // Coins go into free slots of the fixed coins pool; if the pool runs out while

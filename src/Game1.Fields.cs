@@ -323,7 +323,7 @@ namespace PrilaTro
         internal static bool Feature_MonsterIslandDisabled;
         internal static bool feature_RateOurGameEnabled;
         internal bool DrawSplitForPlayer;
-        internal GameBalancing.LootObjects.LootObject LootObjForLootDrop;
+        internal LootObject LootObjForLootDrop;
         internal static bool CameFromForceStateForOverrideMonsterGrid;
         internal static bool MonsterHunterBuildingDisabled;
         internal static bool Feature_TrainShopIsDisabled;
