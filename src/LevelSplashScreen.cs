@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using PrilaTro.Tween;
 using Microsoft.Xna.Framework.Audio;
-using PrilaTro.UI.Menus;
 
 namespace PrilaTro
 {
