@@ -636,7 +636,7 @@ namespace PrilaTro
 			{
 				// The hunting grounds intro is shown only before the first multiplayer game, and
 				// only once per session because of ShownStartIntroForHuntingGrounds.
-				if (PrilaTro.PlayerData.Player.Stat_AllTime_MultiplayerGamesPlayed < 1 && !ShownStartIntroForHuntingGrounds)
+				if (Player.Stat_AllTime_MultiplayerGamesPlayed < 1 && !ShownStartIntroForHuntingGrounds)
 				{
 					overlaymode = OverlayMode.HuntingGroundsIntroSetUp;
 					ShownStartIntroForHuntingGrounds = true;
@@ -692,7 +692,7 @@ namespace PrilaTro
 			WaitingForLocalPlayerFrozenTrophyDiceCount = false;
 			WaitingForLocalPlayerLastPlayedTimeStamp = false;
 
-			if (PrilaTro.PlayerData.Player.Stat_AllTime_MultiplayerGamesPlayed < 1 && !ShownStartIntroForHuntingGrounds)
+			if (Player.Stat_AllTime_MultiplayerGamesPlayed < 1 && !ShownStartIntroForHuntingGrounds)
 			{
 				overlaymode = OverlayMode.HuntingGroundsIntroSetUp;
 				ShownStartIntroForHuntingGrounds = true;

@@ -83,6 +83,7 @@ namespace PrilaTro
             DeltaTime = gamespeedmodifier.UpdateSpeedModifier(DeltaTime, MultiTouchTapArray, coins);
 
             CleanSoundEffects();
+            CameraShake.UpdateCameraShake(DeltaTime);
             screenfade.UpdateScreenFade(DeltaTime);
             PDelay.UpdatePurchaseMessage(DeltaTime);
             UpdateInAppPurchases(DeltaTime);

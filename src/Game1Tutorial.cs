@@ -824,7 +824,7 @@ namespace PrilaTro
                 // Inventory buttons and adding coins are turned off, so the only way to leave is
                 // into the smasher.
                 InventoryViewerButtons.DisableButtonsForTutorial = true;
-                PrilaTro.Overlays.CoinViewer.DisableCoinAddForTutorial = true;
+                CoinViewer.DisableCoinAddForTutorial = true;
 
                 if (overlaymode == OverlayMode.DiceSmashing)
                     DeactivateMenuTutorial();
@@ -833,7 +833,7 @@ namespace PrilaTro
             {
                 tutorialbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
 
                 // The step ends once at least one die is loaded into the machine.
@@ -844,14 +844,14 @@ namespace PrilaTro
             {
                 tutorialbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
-                if (PrilaTro.Overlays.DiceSmasher.justPressedSmash)
+                if (DiceSmasher.justPressedSmash)
                     DeactivateMenuTutorial();
             }
             else if (tutorialmode == ActiveTutorialMode.Menu_DiceSmasher5_WaitingForSUmmary)
             {
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
                 // The summary is reached either by going back to the inventory or by the text
                 // finishing. The paragraph is checked for null first.
