@@ -250,11 +250,7 @@ namespace PrilaTro
                 case GameState.GameSetUp:
                     gamestate = GameState.Game;
                     nextgamestate = GameState.Game;
-                    if (!Dungeon.SkipResetOfDungeon)
-                    {
-                        CurrentRoom = 0;
-                    }
-                    SetUpDungeon();
+                    SetUpGameLevel();
                     break;
 
                 case GameState.Game:
@@ -346,6 +342,8 @@ namespace PrilaTro
                 UpdateDungeonIntro();
             }
 
+            UpdateRoundState();
+
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
                 gameroundstate = GameRoundState.TreasureRoom;
@@ -369,6 +367,10 @@ namespace PrilaTro
             {
                 bool CompletedAttack;
                 UpdatePlayerAttack(out CompletedAttack);
+                if (CompletedAttack)
+                {
+                    EndAttack();
+                }
             }
 
             if (gameroundstate == GameRoundState.PlayerRoundOverFromRollingOne || gameroundstate == GameRoundState.AIRoundOverSetUp)
@@ -387,6 +389,147 @@ namespace PrilaTro
             }
 
             UpdateHUD(GameFont);
+        }
+
+        /// <summary>
+        /// A new level: its room count, the dungeon, the HUD buttons and the first room.
+        /// </summary>
+        void SetUpGameLevel()
+        {
+            ClearScreenColour.SetForGame();
+            if (!Dungeon.SkipResetOfDungeon)
+            {
+                CurrentRoom = 0;
+                SetMaximumRoomsForLevel();
+            }
+            dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
+            CreateAttackButton();
+            CreateRollAllButton();
+            SetUpDungeon();
+            initializeHUD();
+        }
+
+        /// <summary>
+        /// The set-up steps between the phases of a round. The player's side acts first, hero then
+        /// party monsters, one unit a turn; then each living monster takes a turn; then a new round
+        /// starts. A turn brings on new dice and clears the rolled totals.
+        /// </summary>
+        void UpdateRoundState()
+        {
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            switch (gameroundstate)
+            {
+                case GameRoundState.PlayerTurnSetUp:
+                    PlayerTakingTurn = true;
+                    if (HasThisHeroAndAllTheirMonstersAttacked(hero))
+                    {
+                        resetPlayerOrOponentForRound(hero);
+                    }
+                    SetTurnActiveToTrueForCurrentlyActiveUnitOrHero(hero);
+                    StartTurn();
+                    gameroundstate = GameRoundState.PlayerDiceRolling;
+                    break;
+
+                case GameRoundState.PlayerAttackSetUp:
+                    SetUpAttackInfo(true);
+                    gameroundstate = GameRoundState.PlayerAttack;
+                    break;
+
+                case GameRoundState.AITurnSetUp:
+                    PlayerTakingTurn = false;
+                    for (int i = 0; i < monsters.Length; i++)
+                    {
+                        monsters[i].Attacking = false;
+                        monsters[i].battledata.HasTakenTurn = false;
+                    }
+                    gameroundstate = GameRoundState.AIDiceRollingSetUp;
+                    break;
+
+                case GameRoundState.AIDiceRollingSetUp:
+                    int NextMonster = -1;
+                    for (int i = 0; i < monsters.Length; i++)
+                    {
+                        monsters[i].Attacking = false;
+                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].battledata.HasTakenTurn)
+                        {
+                            NextMonster = i;
+                        }
+                    }
+                    if (NextMonster == -1)
+                    {
+                        gameroundstate = GameRoundState.PlayerTurnSetUp;
+                    }
+                    else
+                    {
+                        monsters[NextMonster].Attacking = true;
+                        StartTurn();
+                        gameroundstate = GameRoundState.AIDiceRolling;
+                    }
+                    break;
+
+                case GameRoundState.AIAttackingSetUp:
+                    SetUpAttackInfo(false);
+                    gameroundstate = GameRoundState.AIAttacking;
+                    break;
+            }
+        }
+
+        void StartTurn()
+        {
+            CurrentAttackValue = 0;
+            CurrentPoisonAttackValue = 0;
+            CurrentHealthBonusValue = 0;
+            DiceHudTargetOffset = Vector2.Zero;
+            BringOnNewDIce();
+        }
+
+        /// <summary>
+        /// After an attack: the dead are faded out; a cleared room moves on to the next room;
+        /// otherwise the next unit of the side that attacked takes its turn, or the other side's
+        /// turn begins.
+        /// </summary>
+        void EndAttack()
+        {
+            CheckForDeadPlayerAndMonsters_AndSetToDying();
+
+            bool AllMonstersDead = true;
+            for (int i = 0; i < monsters.Length; i++)
+            {
+                if (!monsters[i].Dead && !monsters[i].battledata.Dead && monsters[i].battledata.Health > 0)
+                {
+                    AllMonstersDead = false;
+                }
+            }
+
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            if (gameroundstate == GameRoundState.PlayerAttack)
+            {
+                SetTurnTakenAfterTurActive(hero);
+                if (AllMonstersDead)
+                {
+                    SetUpDungeon();
+                }
+                else if (HasThisHeroAndAllTheirMonstersAttacked(hero))
+                {
+                    gameroundstate = GameRoundState.AITurnSetUp;
+                }
+                else
+                {
+                    gameroundstate = GameRoundState.PlayerTurnSetUp;
+                }
+            }
+            else
+            {
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (monsters[i].Attacking)
+                    {
+                        monsters[i].Attacking = false;
+                        monsters[i].battledata.HasTakenTurn = true;
+                    }
+                }
+                gameroundstate = GameRoundState.AIDiceRollingSetUp;
+            }
         }
 
         /// <summary>
