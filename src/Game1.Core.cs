@@ -36,6 +36,8 @@ namespace PrilaTro
             purchasescreen = new PurchaseScreen();
             retrieveObserver = new InAppRetrieveObserver();
             purchaseObserver = new InAppPurchaseObserver();
+            healthupeffect = new HealthUpEffect();
+            paintedcharacter = new PaintedCharacter();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;
@@ -403,6 +405,20 @@ namespace PrilaTro
                 SetMaximumRoomsForLevel();
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
+
+            pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
+            gameloopcoincounter = new GameLoopCoinCounter();
+            pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
+            tutorialhand = new TutorialHand();
+            gameOverlaycontroller = new GameOverlayController();
+            riskydicecontroller = new RiskyDice.RiskyDiceController();
+            turnskip = new GameLoop_TurnSkip();
+            gameoverevent = new GameOverEvent();
+            deathskull = new DeathSkull();
+            pvp_criticalManager = new PVP_Criticals.PVP_Critical_Manager();
+            storymanager = new StorySceneManager();
+            ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
+
             CreateAttackButton();
             CreateRollAllButton();
             SetUpDungeon();
