@@ -36,6 +36,7 @@ namespace PrilaTro
             purchasescreen = new PurchaseScreen();
             retrieveObserver = new InAppRetrieveObserver();
             purchaseObserver = new InAppPurchaseObserver();
+            RetrieveProductDescription();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
 
