@@ -1,4 +1,5 @@
 using UnityEngine;
+using PrilaTro;
 using System.Collections.Generic; // for list serialization
 using System; // for Convert
 using System.IO;

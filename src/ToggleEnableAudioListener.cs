@@ -1,4 +1,5 @@
 using UnityEngine;
+using PrilaTro;
 
 public class ToggleEnableAudioListener : MonoBehaviour
 {

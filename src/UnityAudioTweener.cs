@@ -1,4 +1,5 @@
 using UnityEngine;
+using PrilaTro;
 using System.Collections;
 
 public class UnityAudioTweener : MonoBehaviour
