@@ -709,7 +709,7 @@ namespace PrilaTro
             // HasBeenCaught must already be set, this method only starts the capture presentation.
             if ((monsters[X].battledata.Health == 0 && monsters[X].HasBeenCaught) || (DoSilentCapture && monsters[X].HasBeenCaught))
             {
-                monsters[X].battledata.characterhealthbar.SetAlpha(true, .3f);
+                monsters[X].battledata.characterhealthbar.SetAlpha(true, .3f, monsters[X].battledata.characterhealthbar.fAlpha, 0f);
                 monsters[X].SetAlpha(false, 0f, 1f, 1f);
                 // The index and special level are stored for the capture sequence that runs after
                 // the banner transition; the caller should treat a true return as entering the

@@ -37,7 +37,7 @@ namespace PrilaTro
             DrawTextWithDropShadow(stringToDraw, scale, new Vector2(Location.X, Location.Y -= size.Y * 0.42f), clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified);
         }
 
-        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified)
+        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified = false)
         {
             // Defaults: uppercase, full shadow alpha, bottom vertical handle.
             DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified, true, 1.0f, 2);
