@@ -1,21 +1,23 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// Areas of the world map. The first nine are the map icons, built from their index.
+    /// Areas of the world map. The value of each of the five dungeon areas is its index in the
+    /// player's per-area progress arrays; the first nine values are the map icons, built from their
+    /// index. Bilbostan, Katerstein and DelfProper are other names of the first area.
     /// </summary>
     public enum WorldMapZone
     {
-        Arena = 0,
-        DailyDungeon = 1,
-        RiskyTower = 2,
-        NearbyVillage = 3,
-        ValleyofTombs = 4,
-        CavesofHotFire = 5,
-        ForestofTrees = 6,
-        Lake = 7,
-        MonsterIsland = 8,
-        Bilbostan = 9,
-        DelfProper = 10,
-        Katerstein = 11
+        NearbyVillage = 0,
+        Bilbostan = NearbyVillage,
+        Katerstein = NearbyVillage,
+        DelfProper = NearbyVillage,
+        ValleyofTombs = 1,
+        CavesofHotFire = 2,
+        ForestofTrees = 3,
+        Lake = 4,
+        MonsterIsland = 5,
+        Arena = 6,
+        DailyDungeon = 7,
+        RiskyTower = 8
     }
 }
