@@ -404,6 +404,16 @@ namespace PrilaTro
             {
                 CurrentRoom = 0;
                 SetMaximumRoomsForLevel();
+
+                // The level's counts of monsters seen and captured, by monster template, for
+                // the results screen.
+                MonstersSeenThisRound_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedThisRound_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedThisRound_BUT_DID_NOT_FIT_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedSecondaryColours_Temp.Clear();
+                IDForMonstersCaptured_SecondaryColour.Clear();
+                EnemiesKilledThisRound = 0;
+                EnemiesCapturedThisRound = 0;
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
 
