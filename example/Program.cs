@@ -1,0 +1,133 @@
+// The host's part, as the engine plays it: the scene, Awake and Start, then frames at a fixed
+// step, driven by commands read from standard input.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+namespace PrilaTro.Example
+{
+    /// <summary>
+    /// Commands, one a line: frames N, tap X Y (screen pixels from the top-left corner), key NAME
+    /// (a KeyCode name), login NAME, show, quit. End of input quits too. Lines starting with # are
+    /// skipped. PRILATRO_RESOURCES defaults to the Resources folder at the root of the repository.
+    /// </summary>
+    public static class Program
+    {
+        const float FrameTime = 1f / 60f;
+        static readonly TimeSpan DownloadWait = TimeSpan.FromSeconds(10);
+
+        static SollenexAPI kongAPI;
+
+        public static int Main(string[] args)
+        {
+            DefaultResourcesFolder();
+            BuildScene();
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0 || words[0].StartsWith("#"))
+                {
+                    continue;
+                }
+                switch (words[0])
+                {
+                    case "frames": RunFrames(int.Parse(words[1])); break;
+                    case "tap": Tap(float.Parse(words[1]), float.Parse(words[2])); break;
+                    case "key": PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+                    case "login": kongAPI.Login(line.Trim().Substring(words[0].Length).Trim()); break;
+                    case "show": Show(); break;
+                    case "quit": Host.Quit(); return 0;
+                    default: Console.Error.WriteLine("unknown command: " + line); break;
+                }
+            }
+            Host.Quit();
+            return 0;
+        }
+
+        /// <summary>
+        /// The scene's one object, as the engine loads it: its components are added (Awake runs
+        /// on each), the inspector fields filled, then Start runs.
+        /// </summary>
+        static void BuildScene()
+        {
+            UnityEngine.GameObject entry = new UnityEngine.GameObject("XNAEntry");
+            XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
+            UnityWebRequest webRequest = entry.AddComponent<UnityWebRequest>();
+            entry.AddComponent<UnityAudioTweener>();
+            UnityCloudSave cloudSave = entry.AddComponent<UnityCloudSave>();
+            kongAPI = entry.AddComponent<SollenexAPI>();
+
+            xnaEntry.kongAPI = kongAPI;
+            cloudSave.uwr_ = webRequest;
+
+            Host.RunPendingStarts();
+        }
+
+        /// <summary>Each frame's web requests finish before the next frame, so a run plays the same way each time.</summary>
+        static void RunFrames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Host.RunFrame(FrameTime);
+                Host.WaitForDownloads(DownloadWait);
+            }
+        }
+
+        /// <summary>Pressed in one frame, released in the next; the engine counts mouse y from the bottom.</summary>
+        static void Tap(float x, float y)
+        {
+            Input.SetMousePosition(x, Screen.height - y);
+            Input.PressMouseButton(0);
+            RunFrames(1);
+            Input.ReleaseMouseButton(0);
+            RunFrames(1);
+        }
+
+        static void PressKey(KeyCode key)
+        {
+            Input.PressKey(key);
+            RunFrames(1);
+            Input.ReleaseKey(key);
+            RunFrames(1);
+        }
+
+        static void Show()
+        {
+            Game1 game = XNAEntry.game;
+            Console.WriteLine("gamestate: " + StaticGameField("gamestate"));
+            Console.WriteLine("menustate: " + (game == null ? "(no game)" : game.menustate.ToString()));
+            Console.Write(FrameRecord.Texts());
+        }
+
+        /// <summary>A static field of Game1 that the game keeps to its own assembly.</summary>
+        static object StaticGameField(string name)
+        {
+            FieldInfo field = typeof(Game1).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+            return field == null ? "(no field " + name + ")" : field.GetValue(null);
+        }
+
+        /// <summary>Unless PRILATRO_RESOURCES is set, the engine reads the Resources folder beside PrilaTro.slnx.</summary>
+        static void DefaultResourcesFolder()
+        {
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("PRILATRO_RESOURCES")))
+            {
+                return;
+            }
+            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                if (File.Exists(Path.Combine(dir.FullName, "PrilaTro.slnx")))
+                {
+                    string folder = Path.Combine(dir.FullName, "Resources");
+                    if (Directory.Exists(folder))
+                    {
+                        Environment.SetEnvironmentVariable("PRILATRO_RESOURCES", folder);
+                    }
+                    return;
+                }
+            }
+        }
+    }
+}
