@@ -1,6 +1,7 @@
 // The host's part, as the engine plays it: the scene, Awake and Start, then frames at a fixed
 // step, driven by commands read from standard input.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -32,15 +33,22 @@ namespace PrilaTro.Example
                 {
                     continue;
                 }
-                switch (words[0])
+                try
                 {
-                    case "frames": RunFrames(int.Parse(words[1])); break;
-                    case "tap": Tap(float.Parse(words[1]), float.Parse(words[2])); break;
-                    case "key": PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
-                    case "login": kongAPI.Login(line.Trim().Substring(words[0].Length).Trim()); break;
-                    case "show": Show(); break;
-                    case "quit": Host.Quit(); return 0;
-                    default: Console.Error.WriteLine("unknown command: " + line); break;
+                    switch (words[0])
+                    {
+                        case "frames": RunFrames(int.Parse(words[1], CultureInfo.InvariantCulture)); break;
+                        case "tap": Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
+                        case "key": PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
+                        case "login": kongAPI.Login(line.Trim().Substring(words[0].Length).Trim()); break;
+                        case "show": Show(); break;
+                        case "quit": Host.Quit(); return 0;
+                        default: Console.Error.WriteLine("unknown command: " + line); break;
+                    }
+                }
+                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException)
+                {
+                    Console.Error.WriteLine("bad command: " + line + " (" + e.Message + ")");
                 }
             }
             Host.Quit();
