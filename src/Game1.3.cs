@@ -7,15 +7,12 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 #if IPHONE || ANDROID
 using Microsoft.Xna.Framework.Input.Touch;
 #endif
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Storage;
 using PrilaTro.PVP_BattleIntro;
 using PrilaTro.RiskyTower;
 using PrilaTro.PVP_UpgradeTree;

@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Xna.Framework.Storage;
 using UnityEngine;
 
 namespace PrilaTro

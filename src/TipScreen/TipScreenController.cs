@@ -4,13 +4,10 @@ namespace PrilaTro.TipScreen
     using Microsoft.Xna.Framework; //for mathhelper
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.Content; //loads textures
-    using Microsoft.Xna.Framework.GamerServices;
     using Microsoft.Xna.Framework.Graphics; //what we draw stuff on
     using Microsoft.Xna.Framework.Input; //gets keyboard, gamepad input
     using Microsoft.Xna.Framework.Input.Touch;
     using Microsoft.Xna.Framework.Media;
-    using Microsoft.Xna.Framework.Net;
-    using Microsoft.Xna.Framework.Storage; //saves and loads save file
     using System; //converted data type
     using System.Collections; //for collectins 
     using System.Collections.Generic;
