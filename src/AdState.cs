@@ -1,9 +1,6 @@
 using System;
 using PrilaTro.AdPlayer;
 using UnityEngine;
-using Chillingo.DynamicAd;
-using Chillingo.Monetization.IAP;
-using UniExtensions;
 
 namespace PrilaTro
 {

@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using STCExtension;
-using Chillingo.MiniJSON;
 
 namespace PrilaTro
 {

@@ -12,7 +12,6 @@ using Ionic;
 using Ionic.Zlib;
 using System.Media;
 
-using UniExtensions;
 
 namespace PrilaTro
 {

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using System.Xml.Serialization;
 using Ionic.Zlib;
-using UniExtensions;
 
 namespace PrilaTro
 {

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using ZlibBindings;
 using PrilaTro.attack;
 using PrilaTro.PVP_UpgradeTree;
 

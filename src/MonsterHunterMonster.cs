@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 
-using UniExtensions;
 using Ionic.Zlib;
 
 namespace PrilaTro

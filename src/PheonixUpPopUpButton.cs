@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using System.Linq;
-using PixelLab.Common;
-using PixelLab.XnaExtensions;
 namespace PrilaTro
 {
 	/// <summary>

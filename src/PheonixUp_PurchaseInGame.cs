@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using PixelLab.Common;
-using PixelLab.XnaExtensions;
 namespace PrilaTro
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UniExtensions;
 using PrilaTro.Database;
 
 namespace PrilaTro

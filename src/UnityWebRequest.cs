@@ -5,7 +5,6 @@ using System.Security.Cryptography;			// HMACSHA1 class
 using System.Collections.Generic;
 using System;
 
-using MiniJSON;
 
 public class UnityWebRequest : MonoBehaviour
 {

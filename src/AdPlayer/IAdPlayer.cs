@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Chillingo.DynamicAd;
 using Ionic.Zlib;
-using UniExtensions;
 
 namespace PrilaTro.AdPlayer
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
-using UniExtensions;
 
 /// <summary>
 /// Handles the display of the Auto-Hint Overlay Screen

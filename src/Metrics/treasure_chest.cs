@@ -9,9 +9,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using P3rf.Utility;
-using P4c.PixelMagic;
-using ExSpriter8;
 
 namespace PrilaTro.Metrics
 {

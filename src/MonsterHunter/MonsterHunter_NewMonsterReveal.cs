@@ -10,7 +10,6 @@ using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
 using Ionic.Zlib;
-using UniExtensions;
 using PrilaTro.MonsterHunter;
 
 using PrilaTro.MonsterIsland.ClanManager;

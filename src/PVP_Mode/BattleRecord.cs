@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 
 using System.IO;
-using CielaSpike;
 using UnityEngine;
 using Microsoft.Xna.Framework.Graphics;
 

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using C3.XNA;
 namespace PrilaTro.WheelOfFortune
 {
     class BattleVictoryDisplay:GameObject

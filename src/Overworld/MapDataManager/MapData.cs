@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.IO;
 using UnityEngine;
-using UnityExtensions;
 using Microsoft.Xna.Framework;
 
 using ComponentModel = System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 
-using UnityExtensions;
 
 namespace PrilaTro.Overworld.MapDataManager
 {

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Media;
 using System.Timers;
 using System.Xml.Serialization;
 
-using UniExtensions;
 
 using PrilaTro.FirstTimeBuyer_bargains;
 
