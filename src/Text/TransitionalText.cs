@@ -88,7 +88,7 @@ namespace PrilaTro
 		internal static string QuestKillThisManyRareMonstersInThisDungeonInfo = "Defeat rare monsters in the dungeon.";
 		internal static string QuestCatureThisManyRareMonstersInThisDungeon = "Capture rare monsters";
 		internal static string QuestCatureThisManyRareMonstersInThisDungeonInfo = "Capture rare monsters in the dungeon.";
-		internal static string QuestKillABossWithPoison = "Poison a boss to death";
+		internal static string QuestKillABossWithPoison = "Finish a boss with poison";
 		internal static string QuestKillABossWithPoisonInfo = "Let poison deal the final blow to a boss.";
 		internal static string QuestFinishADungeonWithYouHeroHavingLessThan25PercentStartingHealth = "Win on low health";
 		internal static string QuestFinishADungeonWithYouHeroHavingLessThan25PercentStartingHealthInfo = "Clear the dungeon with your hero below a quarter of their starting health.";
