@@ -1,11 +1,8 @@
 using System;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using STCExtension;
-using Chillingo.MiniJSON;
 
 namespace PrilaTro
 {

@@ -4,14 +4,10 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using P3rf.Utility;
-using P4c.PixelMagic;
-using ExSpriter8;
 
 namespace PrilaTro.Metrics
 {
