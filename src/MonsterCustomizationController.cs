@@ -137,7 +137,7 @@ namespace PrilaTro
                 targetscale = TargetScale / System.Math.Max(1, CurrentRect(localplayer, SelectedLocalPlayerID).Height);
             }
             Progress.UpdateLerpHandler(DeltaTime);
-            CurrentLocation = Vector2.Lerp(StartLocation, TargetLocation, Progress.Value);
+            CurrentLocation = StartLocation + (TargetLocation - StartLocation) * Progress.Value;
             CurrentScale = MathHelper.Lerp(StartScale, targetscale, Progress.Value);
             if (ReturningToParty && LerpComplete)
             {
