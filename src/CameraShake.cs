@@ -5,7 +5,7 @@ namespace PrilaTro
 {
     /// <summary>
     /// Shakes the world view: after BeginCameraShake, CameraShakeOffset wobbles along the chosen
-    /// axes at Frequency shakes a second, its size easing from Magnitude (in reference pixels
+    /// axes, four times Frequency a second, its size easing from Magnitude (in reference pixels
     /// times the pixel scale) to nothing over Duration seconds of game time.
     /// </summary>
     static class CameraShake
