@@ -323,7 +323,7 @@ namespace PrilaTro
         internal static bool Feature_MonsterIslandDisabled;
         internal static bool feature_RateOurGameEnabled;
         internal bool DrawSplitForPlayer;
-        internal LootObject LootObjForLootDrop;
+        internal GameBalancing.LootObjects.LootObject LootObjForLootDrop;
         internal static bool CameFromForceStateForOverrideMonsterGrid;
         internal static bool MonsterHunterBuildingDisabled;
         internal static bool Feature_TrainShopIsDisabled;
@@ -528,5 +528,6 @@ namespace PrilaTro
         internal bool ShopAvailable;
         internal static bool UTESTBUILDISACTIVE;
         internal static Rectangle DungeonTilesWhitePixelRect = new Rectangle(0, 0, 1, 1);
+        internal Vector2 TouchLocation;
     }
 }

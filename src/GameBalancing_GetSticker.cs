@@ -1,39 +1,60 @@
+using System.Collections.Generic;
+
 namespace PrilaTro
 {
     /// <summary>
-    /// The sticker a gumball machine gives. The five machine tiers share the sticker tiers out
-    /// evenly, higher machines giving higher tiers; within its tiers a sticker of rarity R comes
-    /// up one time in R + 1.
+    /// Picks the monster sticker a gumball machine gives.
     /// </summary>
-    static class GameBalancing_GetSticker
+    class GameBalancing_GetSticker
     {
         /// <summary>
-        /// Returns the monster index of the sticker. UseTier picks the machine tier from Tier
-        /// instead of the machine.
+        /// With UseThisTier the sticker comes from that sticker tier. Otherwise the machine's
+        /// colour sets the tier: the red machine gives tier 0, and each better machine gives its
+        /// own number's tier or, one time in two, the tier below. Tiers past the last one
+        /// collected in sets give the last; a tier with no stickers gives any sticker.
         /// </summary>
-        internal static int GetStickerFromGumBallMachine(Dispensertype dispenser, bool UseTier, int Tier)
+        internal static int GetStickerFromGumBallMachine(Dispensertype dispensertype, bool UseThisTier, int Tier)
         {
-            int machinetier = UseTier ? Tier : (int)dispenser;
-            machinetier = System.Math.Max(0, System.Math.Min(4, machinetier));
-
-            int highest = 0;
-            for (int i = 0; i < MonsterData.monstersdataobjects.Length; i++)
+            if (!UseThisTier)
             {
-                highest = System.Math.Max(highest, MonsterData.monstersdataobjects[i].StickerSetteir);
-            }
-            int tiers = highest + 1;
-            int from = machinetier * tiers / 5;
-            int to = System.Math.Max(from, (machinetier + 1) * tiers / 5 - 1);
-
-            while (true)
-            {
-                int pick = Game1.Rnd.Next(0, MonsterData.monstersdataobjects.Length);
-                MonsterDataObject m = MonsterData.monstersdataobjects[pick];
-                if (m.StickerSetteir >= from && m.StickerSetteir <= to && Game1.Rnd.Next(0, System.Math.Max(0, m.StickerRarity) + 1) == 0)
+                Tier = (int)dispensertype;
+                if (Tier > 0 && Game1.Rnd.Next(0, 2) == 0)
                 {
-                    return pick;
+                    Tier--;
                 }
             }
+
+            int HighestTier = 0;
+            for (int i = 0; i < MonsterData.monstersdataobjects.Length; i++)
+            {
+                if (MonsterData.monstersdataobjects[i].StickerSetteir > HighestTier)
+                {
+                    HighestTier = MonsterData.monstersdataobjects[i].StickerSetteir;
+                }
+            }
+            if (Tier > HighestTier)
+            {
+                Tier = HighestTier;
+            }
+
+            List<int> Stickers = new List<int>();
+            List<int> AnySticker = new List<int>();
+            for (int i = 0; i < MonsterData.monstersdataobjects.Length; i++)
+            {
+                if (MonsterData.monstersdataobjects[i].StickerSetteir > -1)
+                {
+                    AnySticker.Add(i);
+                    if (MonsterData.monstersdataobjects[i].StickerSetteir == Tier)
+                    {
+                        Stickers.Add(i);
+                    }
+                }
+            }
+            if (Stickers.Count == 0)
+            {
+                Stickers = AnySticker;
+            }
+            return Stickers[Game1.Rnd.Next(0, Stickers.Count)];
         }
     }
 }
