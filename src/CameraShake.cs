@@ -4,46 +4,46 @@ using Microsoft.Xna.Framework;
 namespace PrilaTro
 {
     /// <summary>
-    /// Shakes the world view: after BeginCameraShake, CameraShakeOffset wobbles along the chosen
-    /// axes, four times Frequency a second, its size easing from Magnitude (in reference pixels
-    /// times the pixel scale) to nothing over Duration seconds of game time.
+    /// Screen shake: a random offset, added to every world draw, that dies away over the shake's
+    /// duration. Strength is in pixel-scale units; Falloff shapes how fast it fades (1 linear,
+    /// higher fades sooner). A new shake replaces the one running.
     /// </summary>
     static class CameraShake
     {
-        private static float Magnitude;
-        private static float Duration;
-        private static float Frequency;
-        private static float StartTime;
-        private static bool Horizontal;
-        private static bool Vertical;
-        private static float PhaseX;
-        private static float PhaseY;
+        internal static Vector2 CameraShakeOffset;
 
-        internal static void BeginCameraShake(Random Rnd, float _Magnitude, float _Duration, bool _Horizontal, bool _Vertical, float _Frequency)
+        static Random Rnd;
+        static float Strength;
+        static float Duration;
+        static float Timer;
+        static bool ShakeX;
+        static bool ShakeY;
+        static float Falloff;
+
+        public static void BeginCameraShake(Random rnd, float strength, float duration, bool shakeX, bool shakeY, float falloff)
         {
-            Magnitude = _Magnitude;
-            Duration = Math.Max(0.01f, _Duration);
-            Frequency = _Frequency;
-            Horizontal = _Horizontal;
-            Vertical = _Vertical;
-            PhaseX = (float)(Rnd.NextDouble() * Math.PI * 2);
-            PhaseY = (float)(Rnd.NextDouble() * Math.PI * 2);
-            StartTime = UnityEngine.Time.time;
+            Rnd = rnd;
+            Strength = strength;
+            Duration = duration;
+            Timer = duration;
+            ShakeX = shakeX;
+            ShakeY = shakeY;
+            Falloff = falloff;
         }
 
-        internal static Vector2 CameraShakeOffset
+        public static void UpdateCameraShake(float DeltaTime)
         {
-            get
+            if (Timer <= 0 || Duration <= 0 || Rnd == null)
             {
-                float elapsed = UnityEngine.Time.time - StartTime;
-                if (Magnitude == 0f || elapsed < 0f || elapsed >= Duration)
-                {
-                    return Vector2.Zero;
-                }
-                float size = Magnitude * Game1.PixelScale * (1f - elapsed / Duration);
-                float angle = (float)(elapsed * Frequency * Math.PI * 2 * 4);
-                return new Vector2(Horizontal ? size * (float)Math.Sin(angle + PhaseX) : 0f, Vertical ? size * (float)Math.Cos(angle + PhaseY) : 0f);
+                CameraShakeOffset = Vector2.Zero;
+                return;
             }
+
+            Timer = Math.Max(0f, Timer - DeltaTime);
+            float amplitude = Strength * Game1.PixelScale * (float)Math.Pow(Timer / Duration, Falloff);
+            CameraShakeOffset = new Vector2(
+                ShakeX ? (float)(Rnd.NextDouble() * 2 - 1) * amplitude : 0f,
+                ShakeY ? (float)(Rnd.NextDouble() * 2 - 1) * amplitude : 0f);
         }
     }
 }
