@@ -6,12 +6,12 @@ namespace PrilaTro
     /// How many capture dice a character can hold: heroes start with room for two and gain a
     /// slot every other level, monsters start with one and gain a slot every fourth level.
     /// </summary>
-    static class CaptureDiceCalculator
+    public static class CaptureDiceCalculator
     {
-        internal const int MaxCaptureDiceForHero = 20;
-        internal const int MaxCaptureDiceForMonster = 10;
+        public const int MaxCaptureDiceForHero = 20;
+        public const int MaxCaptureDiceForMonster = 10;
 
-        internal static int GetMaxCaptureDiceForThisLevel(int Level, bool IsHero)
+        public static int GetMaxCaptureDiceForThisLevel(int Level, bool IsHero)
         {
             int level = Math.Max(1, Level);
             if (IsHero)

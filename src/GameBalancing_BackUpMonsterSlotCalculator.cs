@@ -4,9 +4,9 @@ namespace PrilaTro
     /// Uncut dice price of a hero's next premium monster slot: 5 for the first, 5 more for each
     /// one already bought.
     /// </summary>
-    static class GameBalancing_BackUpMonsterSlotCalculator
+    public static class GameBalancing_BackUpMonsterSlotCalculator
     {
-        internal static int GetCostForSlot(int PremiumSlotsAlreadyPurchased)
+        public static int GetCostForSlot(int PremiumSlotsAlreadyPurchased)
         {
             return 5 * (1 + System.Math.Max(0, PremiumSlotsAlreadyPurchased));
         }

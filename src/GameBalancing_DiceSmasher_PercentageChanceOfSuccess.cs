@@ -6,14 +6,14 @@ namespace PrilaTro
     /// ultraRarePercentage chance of being ultra rare (1% a die). Every third die guarantees a
     /// rare shard and every tenth an ultra rare one.
     /// </summary>
-    static class GameBalancing_DiceSmasher_PercentageChanceOfSuccess
+    public static class GameBalancing_DiceSmasher_PercentageChanceOfSuccess
     {
-        internal const int ShardsPerDie = 2;
+        public const int ShardsPerDie = 2;
 
         /// <summary>
         /// factorial is the number of orders the dice can be smashed in (NumberOfDice!).
         /// </summary>
-        internal static void GetPercentageChanceFromSmashV2(out int numShardsReceived, out int ultraRarePercentage, out float rarePercentage, int NumberOfDice,
+        public static void GetPercentageChanceFromSmashV2(out int numShardsReceived, out int ultraRarePercentage, out float rarePercentage, int NumberOfDice,
             out int rareMinimum, out int ultraMinimum, out int factorial)
         {
             int dice = System.Math.Max(0, NumberOfDice);
