@@ -226,13 +226,17 @@ namespace PrilaTro
 
         /// <summary>
         /// Rebuilds the slots after the ones locked to the character from sDiceStatus: each built
-        /// backup die fills the slot it is assigned to, and an unclaimed slot is empty.
+        /// backup die fills the slot it is assigned to, and an unclaimed open slot is empty. Slots
+        /// not yet unlocked stay Locked.
         /// </summary>
         public void SetActiveDiceList_FourTypes_FromDiceStatus()
         {
             for (int slot = NumberOfDiceLockedToCharacter; slot < ActiveDiceList.Length; slot++)
             {
-                ActiveDiceList[slot] = DiceType.EmptySlot;
+                if (ActiveDiceList[slot] != DiceType.Locked)
+                {
+                    ActiveDiceList[slot] = DiceType.EmptySlot;
+                }
             }
             for (int i = 0; i < sDiceStatus.Length && i < AvalableBackUpDiceTypesList.Length; i++)
             {
