@@ -132,7 +132,7 @@ namespace PrilaTro
             diceobject.Draw(pointspritebatch, SpriteSheet, diceobject.vLocation + Offset + new Vector2(0, 4 * diceobject.scale), new Vector2(diceobject.scale * 51,diceobject.scale * 54 * Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, Game1.WhitePixelRect, 0.4f, Color.Black, new Vector2(0.5f, 0.5f));
             diceobject.Draw(pointspritebatch, SpriteSheet, diceobject.vLocation + Offset + new Vector2(0, 4 * diceobject.scale), new Vector2(diceobject.scale * 47, diceobject.scale * 50*Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, Game1.WhitePixelRect, 0.6f, FrontClr, new Vector2(0.5f, 0.5f));
             diceobject.DrawUncutDice(pointspritebatch,Offset, SpriteSheet);
-            TextFunctions.DrawJustifiedText(ButtonText, diceobject.scale, Offset+new Vector2(diceobject.vLocation.X, diceobject.vLocation.Y + diceobject.scale * 24 * Game1.ScreenRatioUpwardsMultiplier.Y), FlashingBtn.GetColour(), 1f, GameFont, pointspritebatch, JustifyCentre:true, AffectedByScreenScale:true);
+            TextFunctions.DrawJustifiedText(ButtonText, diceobject.scale, Offset+new Vector2(diceobject.vLocation.X, diceobject.vLocation.Y + diceobject.scale * 24 * Game1.ScreenRatioUpwardsMultiplier.Y), FlashingBtn.GetColour(), 1f, GameFont, pointspritebatch, true, true);
         }
     }
 }

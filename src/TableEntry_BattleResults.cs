@@ -306,7 +306,7 @@ namespace PrilaTro
                         // the enemy is drawn mirrored.
                         hero.vLocation = DrawLocation + new Vector2(-15, 0);
                         hero.fAlpha = fAlpha;
-                        hero.SimpleDrawCharacter(pointspritebatch, SpriteSheet);
+                        hero.SimpleDrawCharacter(pointspritebatch, SpriteSheet, false);
 
                         EnemyHero.vLocation = DrawLocation + new Vector2(15, 0);
                         EnemyHero.fAlpha = fAlpha;
