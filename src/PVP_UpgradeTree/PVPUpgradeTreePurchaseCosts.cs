@@ -1,0 +1,23 @@
+namespace PrilaTro.PVP_UpgradeTree
+{
+    /// <summary>
+    /// Coin prices of the upgrade tree entries. Every ladder uses the same prices per tier.
+    /// </summary>
+    class PVPUpgradeTreePurchaseCosts
+    {
+        internal static int BaseCostPerTeir = 500;
+
+        /// <summary>
+        /// A tier costs BaseCostPerTeir times its number (tier 0 costs 500, tier 3 costs 2000).
+        /// An entry already owned costs nothing.
+        /// </summary>
+        internal static int GetPriceForPurchase(int EntryIndex, UpgradeTree_EntryState status)
+        {
+            if (status == UpgradeTree_EntryState.Unlockd || status == UpgradeTree_EntryState.Unlocked_NotEnoughTrophyDice)
+            {
+                return 0;
+            }
+            return BaseCostPerTeir * (EntryIndex + 1);
+        }
+    }
+}
