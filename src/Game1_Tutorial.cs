@@ -29,7 +29,7 @@ namespace PrilaTro
                 feature_KongButtonDisabled = true;
                 // The Monster Pen is forced to construction level 1, so the pen exists for the tap
                 // that comes in step 03.
-                Player.BuildingConstructionLevel[(int)Building.Type.MonsterPen] = 1;
+                Player.BuildingConstructionLevel[PrilaTro.Overworld.BuildingRevealManager.GetPieceTypeToInt(PrilaTro.Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_MonsterSelect)] = 1;
                 // The starter pet is created only when the first hero's first pet slot holds the
                 // -1 empty marker. This keeps a pet the player already owns from being overwritten
                 // when the tutorial restarts.

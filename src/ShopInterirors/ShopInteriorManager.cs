@@ -49,7 +49,7 @@ namespace PrilaTro.ShopInterirors
         /// the manager matching it is created, and Update and Draw branch on it again, so a change
         /// in between would reach a field that is still null.
         /// </summary>
-        internal static MapPieceType InteriorThatWillBeActivated = MapPieceTypes.MapPieceType.Null;
+        internal static MapPieceType InteriorThatWillBeActivated = Overworld.MapPieceTypes.MapPieceType.Null;
 
 
         LerpHandler_Float lerperforOKButtonLeaving;
