@@ -32,7 +32,7 @@ namespace PrilaTro.StickerCollectionScreen
 			// Near 1024 the text is off screen, so drawing is skipped.
 			if (this.lerper.Value < 1000f)
 			{
-				TextFunctions.DrawTextWithDropShadow(AllGameText.NewStickerSetComplete, 5f, new Vector2(1000f + this.lerper.Value, 150f), Microsoft.Xna.Framework.Graphics.Color.Goldenrod, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true, false, 1f, false, TextAlign_CS.Base_Left);
+				TextFunctions.DrawTextWithDropShadow(AllGameText.NewStickerSetComplete, 5f, new Vector2(1000f + this.lerper.Value, 150f), Microsoft.Xna.Framework.Graphics.Color.Goldenrod, CharacterSelect.FastFlashingForSelect.fRed, GameFont, pointspritebatch, Game1.ReferenceScreenRes, true, true, false, 1f, 2, false);
 			}
 		}
 
