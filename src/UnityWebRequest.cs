@@ -1,4 +1,5 @@
 using UnityEngine;
+using PrilaTro;
 using System.Collections;
 using System.Text;							// UTF8Encoding
 using System.Security.Cryptography;			// HMACSHA1 class

@@ -86,7 +86,7 @@ namespace Microsoft.Xna.Framework.Media
 				audioSource.Stop();
 			}
 			audioSource.clip = song.Clip;
-			DebugLabel.Log("MedaiPlayer PLAY: " + audioSource.clip.name);
+			PrilaTro.DebugLabel.Log("MedaiPlayer PLAY: " + audioSource.clip.name);
 				audioSource.Play();
 			
 		}
@@ -94,14 +94,14 @@ namespace Microsoft.Xna.Framework.Media
 		static internal void Pause() {
 			if(audioSource == null || audioSource.clip == null)
 				return;
-			DebugLabel.Log("MedaiPlayer PAUSE: " + audioSource.clip.name);
+			PrilaTro.DebugLabel.Log("MedaiPlayer PAUSE: " + audioSource.clip.name);
 				audioSource.Pause();
 		}
 
 		static internal void Resume() {
 			if(audioSource == null || audioSource.clip == null)
 				return;
-			DebugLabel.Log("MedaiPlayer  RESUME: " + audioSource.clip.name);
+			PrilaTro.DebugLabel.Log("MedaiPlayer  RESUME: " + audioSource.clip.name);
 			// After Pause, Play continues from where it paused.
 			audioSource.Play();
 		}
@@ -109,7 +109,7 @@ namespace Microsoft.Xna.Framework.Media
 		static internal void Stop() {
 			if(audioSource == null || audioSource.clip == null)
 				return;
-			DebugLabel.Log("MedaiPlayer STOP: " + audioSource.clip.name);
+			PrilaTro.DebugLabel.Log("MedaiPlayer STOP: " + audioSource.clip.name);
 			audioSource.Stop();
 		}
 		
