@@ -3,15 +3,15 @@ namespace PrilaTro.PVP_UpgradeTree
     /// <summary>
     /// Coin prices of the upgrade tree entries. Every ladder uses the same prices per tier.
     /// </summary>
-    class PVPUpgradeTreePurchaseCosts
+    public static class PVPUpgradeTreePurchaseCosts
     {
-        internal static int BaseCostPerTeir = 500;
+        public static int BaseCostPerTeir = 500;
 
         /// <summary>
         /// A tier costs BaseCostPerTeir times its number (tier 0 costs 500, tier 3 costs 2000).
         /// An entry already owned costs nothing.
         /// </summary>
-        internal static int GetPriceForPurchase(int EntryIndex, UpgradeTree_EntryState status)
+        public static int GetPriceForPurchase(int EntryIndex, UpgradeTree_EntryState status)
         {
             if (status == UpgradeTree_EntryState.Unlockd || status == UpgradeTree_EntryState.Unlocked_NotEnoughTrophyDice)
             {
