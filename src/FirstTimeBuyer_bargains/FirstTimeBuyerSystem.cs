@@ -51,7 +51,7 @@ namespace PrilaTro.FirstTimeBuyer_bargains
                     ToReturn = true;
                 }
             }
-            else if (Player.BuildingConstructionLevel[PrilaTro.Overworld.BuildingRevealManager.GetPieceTypeToInt(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_BargainHouse)] >= PrilaTro.Overworld.BuildingRevealManager.GetMinimumConstructionLevelForThisBuilding(Overworld.MapPieceTypes.MapPieceType.Structure_HomeVillage_BargainHouse) && Player.PlayerHasPurchasedFirstTimeBuyerPack == 1)
+            else if (Player.BuildingConstructionLevel[PrilaTro.Overworld.BuildingRevealManager.GetPieceTypeToInt(MapPieceTypes.MapPieceType.Structure_HomeVillage_BargainHouse)] >= PrilaTro.Overworld.BuildingRevealManager.GetMinimumConstructionLevelForThisBuilding(MapPieceTypes.MapPieceType.Structure_HomeVillage_BargainHouse) && Player.PlayerHasPurchasedFirstTimeBuyerPack == 1)
             {
                
                 ToReturn = true;
