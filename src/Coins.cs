@@ -735,7 +735,7 @@ namespace PrilaTro
 
 
 
-        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins)
+        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins = false)
         {
             DrawCoins(pointspritebatch, SpriteSheet, MenuCoins, Vector2.Zero);
         }
