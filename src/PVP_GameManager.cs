@@ -643,7 +643,7 @@ namespace PrilaTro {
       param.Add(new KeyValuePair<string, string>("privatetrophydice", "a"));
       param.Add(new KeyValuePair<string, string>("playerid", "a"));
       param.Add(new KeyValuePair<string, string>("timestamp", "a"));
-      UnityWebRequest dynamodb = GameObject.Find("XNAEntry").GetComponent<UnityWebRequest>();
+      UnityWebRequest dynamodb = UnityEngine.GameObject.Find("XNAEntry").GetComponent<UnityWebRequest>();
       dynamodb.PostWithoutData(url, param, PVP_ResponseCallbacks.GetMultiplayerDataDiceStructFromServer_GetItemCallback);
     }
 

@@ -356,13 +356,13 @@ namespace PrilaTro
         {
             // There is one pool slot per possible opponent. Slots beyond the loaded opponent count
             // keep a default opponent and are never spawned.
-            walkingCharacters = new WalkingCharacter[PrilaTro.PVP_Mode.PVPStructManager.maxSize];
+            walkingCharacters = new WalkingCharacter[PVPStructManager.maxSize];
             for(int i = 0; i < walkingCharacters.Length; i++)
             {
                 walkingCharacters[i] = new WalkingCharacter();
-                if (i < PrilaTro.PVP_Mode.PVPStructManager.oppDatas.Count)
+                if (i < PVPStructManager.oppDatas.Count)
                 {
-                    walkingCharacters[i].currOpponent = PrilaTro.PVP_Mode.PVPStructManager.oppDatas[i];
+                    walkingCharacters[i].currOpponent = PVPStructManager.oppDatas[i];
                 }
             }
         }
@@ -389,7 +389,7 @@ namespace PrilaTro
             if (SpawnTimer < 0)
             {
                 // spawn timers
-                int spawnTimerOffset = PrilaTro.PVP_Mode.PVPStructManager.maxSize / walkingCharacters.Length;
+                int spawnTimerOffset = PVPStructManager.maxSize / walkingCharacters.Length;
                 SpawnTimer = (Game1.Rnd.Next(1 + spawnTimerOffset, 50 + spawnTimerOffset));
                 SpawnTimer *= 0.05f;
 
@@ -401,10 +401,10 @@ namespace PrilaTro
                 {
                     if (!maxNumberReached)
                     {
-                        if (i < PrilaTro.PVP_Mode.PVPStructManager.oppDatas.Count )
+                        if (i < PVPStructManager.oppDatas.Count )
                         {
                             maxNumberReached = walkingCharacters[i].SpawnNewCharacterSimple();
-                            walkingCharacters[i].currOpponent = PrilaTro.PVP_Mode.PVPStructManager.oppDatas[i];
+                            walkingCharacters[i].currOpponent = PVPStructManager.oppDatas[i];
                         }
                     }
 

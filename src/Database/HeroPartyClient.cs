@@ -143,7 +143,7 @@ namespace PrilaTro.Database
 			string url = PrilaTro.ServerSettings.BaseUrl + "/server/aws-php-sample/gettime.php";
 			List<KeyValuePair<string,string>> parms = new List<KeyValuePair<string, string>>();
 			parms.Add(new KeyValuePair<string, string>("tddw_auth", "YOUR_AUTH_SECRET"));
-			GameObject obj = GameObject.Find("XNAEntry");
+			UnityEngine.GameObject obj = UnityEngine.GameObject.Find("XNAEntry");
 			UnityWebRequest wwwrequest = obj.GetComponent<UnityWebRequest>();
 			wwwrequest.PostWithoutData(url, parms, 
 				new MyDelegates.WWWPostCallback(PVP_ResponseCallbacks.PutIntoHeroPartyTable_GetServerTimeStampCallback));
@@ -225,7 +225,7 @@ namespace PrilaTro.Database
 			string url = PrilaTro.ServerSettings.BaseUrl + "/server/aws-php-sample/gettime.php";
 			List<KeyValuePair<string,string>> parms = new List<KeyValuePair<string, string>>();
 			parms.Add(new KeyValuePair<string, string>("tddw_auth", "YOUR_AUTH_SECRET"));
-			GameObject obj = GameObject.Find("XNAEntry");
+			UnityEngine.GameObject obj = UnityEngine.GameObject.Find("XNAEntry");
 			UnityWebRequest wwwrequest = obj.GetComponent<UnityWebRequest>();
 			wwwrequest.PostWithoutData(url, parms, 
 				new MyDelegates.WWWPostCallback(PVP_ResponseCallbacks.UpdateHeroPartyTable_GetServerTimeStampCallback));

@@ -6,7 +6,7 @@ namespace PrilaTro.Leaderboards
     class LeaderboardEntry
     {
         public int Rank;
-        public string PlayerID;
+        public string UID;
         public string DisplayName;
         public int TrophyDiceCount;
     }

@@ -226,6 +226,7 @@ public class PVP_NetworkEvents {
 	internal static void LeaderboardsRetrieved(PrilaTro.Leaderboards.LeaderboardEntry [] LeaderboardEntries,
 	                                           int DiceRequiredForNextRank_MinusOneForTopTeir) {
 		PrilaTro.Leaderboards.LeaderboardViewManager.LeaderBoardsRetrieved (LeaderboardEntries, DiceRequiredForNextRank_MinusOneForTopTeir, 0, 0);
+		PrilaTro.Leaderboards.LeaderBoardEntryManager.SetLeaderboardEntries (LeaderboardEntries, DiceRequiredForNextRank_MinusOneForTopTeir);
 		HuntingGroundsManager.WaitingForLeaderBoards = false;
 	}
 }

@@ -152,7 +152,7 @@ namespace PrilaTro.PVP_Mode.PVPReults
         internal static void SetUnprotectedDice()
         {
 
-            DebugLabel.Log("opp td: " +       PrilaTro.PVP_Mode.PVP_GameManager. OpponentDataDice.TrophyDice.ToString());
+            DebugLabel.Log("opp td: " +       PVP_GameManager. OpponentDataDice.TrophyDice.ToString());
             PVP_GameManager. OponentVulnerableDice = PVP_GameManager. OpponentDataDice.TrophyDice - PVP_GameManager. OpponentNewFrozenDice;
             PVP_GameManager.PlayerVulnerableDice = SignInController.PlayerDiceData.TrophyDice - PVP_GameManager.PlayerNewFrozenDice;
             
