@@ -40,6 +40,16 @@ namespace PrilaTro
             scale = 1;
         }
 
+        /// <summary>
+        /// Shows or hides: with a blend time the alpha fades there from where it is, without one it
+        /// is set at once.
+        /// </summary>
+        public void SetAlpha(bool Visible, float blendTime = 0f)
+        {
+            float Target = Visible ? 1f : 0f;
+            SetAlpha(blendTime > 0f, blendTime, Target, Target);
+        }
+
         public virtual void SetAlpha(bool AlphaTargetOnly, float blendTime, float CurrentAlpha, float AlphaTarget)
         {
             fTargetAlpha = AlphaTarget;//Target state
@@ -478,13 +488,15 @@ namespace PrilaTro
             WorldOffsetDraw(spritebatch, SpriteToDraw, Location, new Vector2(0, 0), DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour, Scale, false);
         }
 
-        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour)
+        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 Offset = default(Vector2))
         {
-            WorldOffsetDraw(spritebatch, SpriteToDraw, Location, Scale, DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour,0,true);
+            WorldOffsetDraw(spritebatch, SpriteToDraw, Location, Scale, DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour,0,true, Offset);
         }
         /// This overload draws to world space with world offsets - translations and scaling.
-        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, float fScale, bool ScaleVector)
+        /// Offset is added to Location before the world translation.
+        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, float fScale, bool ScaleVector, Vector2 Offset = default(Vector2))
         {
+            Location += Offset;
             //Checking draw rect is null is not necessary - creates a source rectangle from texture and scales it.
                 //Transform coordinates and scale according to viewport and game world size
             if (Alpha > 0)//No need to rerender objects that have faded away

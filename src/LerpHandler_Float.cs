@@ -38,6 +38,20 @@ namespace PrilaTro
             }
         }
 
+        /// <summary>
+        /// The four-argument SetLerp under the names some callers use: direction sets the start
+        /// value, start is the target and defaultValue the start value. With AlwaysRestartTimer the
+        /// ease restarts even when the target is unchanged.
+        /// </summary>
+        public void SetLerp(bool direction, float start, float defaultValue, float speed, bool AlwaysRestartTimer = false)
+        {
+            if (AlwaysRestartTimer)
+            {
+                LerpTimer = 0;
+            }
+            SetLerp(direction, start, defaultValue, speed);
+        }
+
         public bool UpdateLerpHandler(float DeltaTime)
         {
             bool LerpComplete = false;

@@ -163,7 +163,7 @@ namespace PrilaTro
         /// Ignored while a custom soundtrack is active. The volume at this moment sets the fade
         /// rate.
         /// </summary>
-        public static void BeginFadeOut(float FadeOutTime,SongTitle nextsongtoplay)
+        public static void BeginFadeOut(float FadeOutTime,SongTitle nextsongtoplay = SongTitle.None)
         {
             if (CustomSoundtrack == false)
             {

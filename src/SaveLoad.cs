@@ -56,6 +56,17 @@ namespace PrilaTro
             PrilaTro.SaveSystem.SaveSelectionHandler.LoadForCorrectDataSystem(localplayer, saveIndex, fromCloud);
         }
 
+        /// <summary>
+        /// With bCheckEmpty, nothing is loaded while the signed-in player has no save yet.
+        /// </summary>
+        public static void LoadScores(Player localplayer, int iSaveSlotIndex, bool bCheckEmpty, bool fromCloud = false)
+        {
+            if (!bCheckEmpty || string.Empty != PlayerPrefs.GetString("tddw_" + SignInController.mInstance.GetPlayerID(), string.Empty))
+            {
+                LoadScores(localplayer, iSaveSlotIndex, fromCloud);
+            }
+        }
+
         public static void SaveAndroidPhysicalSave(Player localplayer)
         {
         }
@@ -81,7 +92,7 @@ namespace PrilaTro
                 Debug.LogError("exception caught: " + exception.ToString());
             }
         }
-        public static void SaveScores(Player localplayer, int SaveIndex = 0)     //raised out, so we can access it from the game, too.
+        public static void SaveScores(Player localplayer, int iSaveSlotIndex = 0)     //raised out, so we can access it from the game, too.
         {
             DebugLabel.Log("SaveScores was called.");
             try

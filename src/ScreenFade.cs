@@ -76,9 +76,9 @@ namespace PrilaTro
         /// <summary>
         /// Allows the screen to completely fade within or out of black.
         /// </summary>
-        public void BeginFade(bool FadeToBlack)
+        public void BeginFade(bool ToDark)
         {
-            if (FadeToBlack)
+            if (ToDark)
             {
                 base.SetAlpha(true, 0.2f, 0f, 1f);
                 this.fadingtoblack = true;

@@ -37,7 +37,7 @@ namespace PrilaTro
             DrawTextWithDropShadow(stringToDraw, scale, new Vector2(Location.X, Location.Y -= size.Y * 0.42f), clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified);
         }
 
-        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow, bool RightJustified)
+        public static void DrawTextWithDropShadow(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont ThisFont, SpriteBatch spritebatch, Vector2 ScreenResolution, bool DrawWithDropShadow = true, bool RightJustified = false)
         {
             // Defaults: uppercase, full shadow alpha, bottom vertical handle.
             DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, ThisFont, spritebatch, ScreenResolution, DrawWithDropShadow, RightJustified, true, 1.0f, 2);
@@ -317,6 +317,28 @@ namespace PrilaTro
         public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, bool DrawWithDropShadow = true, bool Uppercase = true)
         {
             DrawJustifiedText(stringToDraw, scale, Location, clr, Alpha, BigFont, spritebatch, DrawWithDropShadow, Uppercase, stringToDraw);
+        }
+
+        /// <summary>
+        /// With JustifyCentre false, Location is the text's top-left corner instead of its centre;
+        /// with AffectedByScreenScale false, scale and Location are screen values instead of
+        /// reference-resolution ones.
+        /// </summary>
+        public static void DrawJustifiedText(string stringToDraw, float scale, Vector2 Location, Color clr, float Alpha, SpriteFont BigFont, SpriteBatch spritebatch, bool JustifyCentre, bool AffectedByScreenScale, bool DrawWithDropShadow = true)
+        {
+            if (!JustifyCentre)
+            {
+                DrawTextWithDropShadow(stringToDraw, scale, Location, clr, Alpha, BigFont, spritebatch, Game1.ScreenResolution, DrawWithDropShadow, false, true, 1.0f, 2, AffectedByScreenScale);
+            }
+            else
+            {
+                if (!AffectedByScreenScale)
+                {
+                    scale = (scale / Game1.ScreenResolution.X) * Game1.ReferenceScreenRes.X;
+                    Location = (Location / Game1.ScreenResolution) * Game1.ReferenceScreenRes;
+                }
+                DrawJustifiedText(stringToDraw, scale, Location, clr, Alpha, BigFont, spritebatch, DrawWithDropShadow, true);
+            }
         }
 
         /// <summary>
