@@ -118,7 +118,7 @@ namespace PrilaTro
         /// The wall is made tall enough for its tallest monster, and never lower than two wall
         /// tiles.
         /// </summary>
-        public void SetMonsterCount_and_Height(Player localplayer, Monster[] monsters, Random _Rnd, bool TreasureRoomActiveNow, int SelectedLocalPlayerID)
+        public void SetMonsterCount_and_Height(Player localplayer, SmartObject[] monsters, Random _Rnd, bool TreasureRoomActiveNow, int SelectedLocalPlayerID)
         {
             MonsterCount = monsters == null ? 0 : monsters.Length;
             WallHeight = 256 * Game1.PixelScale;

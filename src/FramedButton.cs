@@ -209,6 +209,27 @@ namespace PrilaTro
 
         }
 
+        /// <summary>
+        /// As above, then a given Line1 (with Line2 as a second line) replaces the button's own
+        /// label and given colours replace the default text and frame colours; nulls keep them.
+        /// </summary>
+        public FramedButton(ButtonResult btnr, Vector2 location, bool Toggleable, int tilecount, float Scale, bool bTransitiononandoffscreen, int thisLevelIndex, bool slideOnFromSide, bool SlideOnFromTop, bool NearestSideForOrigin, bool LeftOrTop, Player localplayer, string Line1, string Line2, Color? TextColour, Color? FrameColour)
+            : this(btnr, location, Toggleable, tilecount, Scale, bTransitiononandoffscreen, thisLevelIndex, slideOnFromSide, SlideOnFromTop, NearestSideForOrigin, LeftOrTop, localplayer)
+        {
+            if (Line1 != null)
+            {
+                SetButtonText(Line2 != null, Line1, Line2);
+            }
+            if (TextColour.HasValue)
+            {
+                ButtonText.SetColoursToXNAColours(false, TextColour.Value);
+            }
+            if (FrameColour.HasValue)
+            {
+                SetColoursToXNAColours(false, FrameColour.Value);
+            }
+        }
+
 
         public bool FlashingText;
         public bool ToggledOn;
@@ -751,6 +772,11 @@ namespace PrilaTro
             return rstart;
         }
 
+        public bool UpdateButton(Vector2[] MultiTouchTapArray, float DeltaTime, bool IgnoreTargetLoationOverride)
+        {
+            return this.UpdateButton(MultiTouchTapArray, DeltaTime, Vector2.Zero, IgnoreTargetLoationOverride);
+        }
+
         public bool UpdateButton(Vector2[] MultiTouchTapArray, float DeltaTime, Vector2 Offset)
         {
             bool rstart = this.UpdateButton(MultiTouchTapArray, DeltaTime, Offset, false);
@@ -858,6 +884,14 @@ namespace PrilaTro
         public virtual void DrawButton(SpriteBatch pointspritebatch, Texture2D TileSheet, SpriteFont GameFont, Texture2D SpriteSheet, SpriteBatch spritebatch, Vector2 AdditionalOffsetForTransitions)
         {
             this.DrawButton(pointspritebatch, TileSheet, GameFont, SpriteSheet, spritebatch, AdditionalOffsetForTransitions, true, true);
+        }
+
+        /// <summary>
+        /// LerpOffsetX slides the button sideways on top of the offset, as lerped screens do.
+        /// </summary>
+        public void DrawButton(SpriteBatch pointspritebatch, Texture2D TileSheet, SpriteFont GameFont, Texture2D SpriteSheet, SpriteBatch spritebatch, Vector2 AdditionalOffsetForTransitions, float LerpOffsetX)
+        {
+            this.DrawButton(pointspritebatch, TileSheet, GameFont, SpriteSheet, spritebatch, AdditionalOffsetForTransitions + new Vector2(LerpOffsetX, 0f));
         }
 
         /// <summary>

@@ -209,7 +209,7 @@ namespace PrilaTro
 
         }
 
-        public void DrawCustomColourNonUniform(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, Color Clr, float Alpha, float DrawRotation, bool DrawToRect)
+        public void DrawCustomColourNonUniform(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, Color Clr, float Alpha, float DrawRotation = 0f, bool DrawToRect = true)
         {
             DrawCustomColourNonUniform(spritebatch, SpriteToDraw, Location, Scale, Clr,  Alpha, DrawRotation, DrawToRect,  DrawRect);
         }
@@ -253,6 +253,19 @@ namespace PrilaTro
             // that use that rectangle. The origin is in source-texture pixels.
             DrawOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height * 0.5f);
 
+        }
+
+        /// <summary>
+        /// Draws at Location with the object's own scale, rotation and rectangle choice.
+        /// </summary>
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location)
+        {
+            Draw(spritebatch, SpriteToDraw, Location, scale);
+        }
+
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale)
+        {
+            Draw(spritebatch, SpriteToDraw, Location, Scale, Rotation, DrawtoRectangle);
         }
 
         public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale, float DrawRotation, bool DrawInToRectangle)
@@ -333,6 +346,35 @@ namespace PrilaTro
             //(Texture2D ,           Destination,   source,       colour)
 
         }
+        /// <summary>
+        /// The vector-scale Draw with its settings spelled out: a horizontal flip, the layer depth,
+        /// ScreenSpace (Location and Scale are screen values, not reference ones), DrawWhenFaded
+        /// (draws at zero alpha too), an extra OffsetX/OffsetY on Location, and SnapToPixels (the
+        /// screen location is rounded to whole pixels).
+        /// </summary>
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 ThisDrawOrigin, bool FlipHorizontally, float LayerDepth, bool ScreenSpace, bool DrawWhenFaded, float OffsetX, float OffsetY, bool SnapToPixels)
+        {
+            if (Alpha > 0 || DrawWhenFaded)
+            {
+                Location += new Vector2(OffsetX, OffsetY);
+                if (!ScreenSpace)
+                {
+                    Location = Game1.Reposition(Location);
+                    Scale = Game1.Reposition(Scale);
+                }
+                if (SnapToPixels)
+                {
+                    Location = new Vector2((float)Math.Round(Location.X), (float)Math.Round(Location.Y));
+                }
+                Rectangle? Source = null;
+                if (DrawInToRectangle)
+                {
+                    Source = DrawThisRectangle;
+                }
+                spritebatch.Draw(SpriteToDraw, Location, Source, MyColour * Alpha, DrawRotation, ThisDrawOrigin, Scale, FlipHorizontally ? SpriteEffects.FlipHorizontally : SpriteEffects.None, LayerDepth);
+            }
+        }
+
         public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 ThisDrawOrigin)
         {
             //Checking draw rect is null is not necessary - creates a source rectangle from texture and scales it.

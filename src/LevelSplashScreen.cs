@@ -337,6 +337,34 @@ namespace PrilaTro
 				paragraph.SetUpParagraph(new Vector2(Game1.ReferenceScreenRes.X * 0.3f, Game1.ReferenceScreenRes.Y * 0.3f), 0, GameFont, 4f, StringToDraw, tutorialmode, "THISISTHELENGTHOFYOURSTRING", true, FlashingCursorAtEnd);
 			}
 		}
+		/// <summary>
+		/// As SetUpTutorial, then: NoFrame leaves the frame out, StartOpen skips the unfold and
+		/// StartTyped shows the whole text at once.
+		/// </summary>
+		public void SetUpTutorial(string StringToDraw, SpriteFont GameFont, ActiveTutorialMode tutorialmode, bool UsePssedInPositionAndSTring, Vector2 Position, string stringLength, float tscale, bool FlashingCursorAtEnd, bool NoFrame, bool StartOpen, bool StartTyped)
+		{
+			SetUpTutorial(StringToDraw, GameFont, tutorialmode, UsePssedInPositionAndSTring, Position, stringLength, tscale, FlashingCursorAtEnd);
+			paragraph.DrawWithFrame = !NoFrame;
+			if (StartOpen)
+			{
+				VerticalScale = 1f;
+			}
+			if (StartTyped)
+			{
+				paragraph.UpdateParagraphTeleText(100f);
+			}
+		}
+		/// <summary>
+		/// With StartClosing the box begins to fold away before this update.
+		/// </summary>
+		public void UpdateTutorialBox(float DeltaTime, bool StartClosing)
+		{
+			if (StartClosing)
+			{
+				DeactivateBox();
+			}
+			UpdateTutorialBox(DeltaTime);
+		}
 		public void UpdateTutorialBox(float DeltaTime)
 		{
 			if (ActiveForUpdate)
@@ -424,6 +452,22 @@ namespace PrilaTro
 		public void DrawTutorialBox(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet)
 		{
 			DrawTutorialBox(GameFont, pointspritebatch, HUDSheet, Vector2.Zero);
+		}
+		/// <summary>
+		/// As DrawTutorialBox, moved OffsetX further right, with the unfold multiplied by
+		/// UnfoldMultiplier (or replaced by UnfoldOverride when that is not negative), and the frame
+		/// or the text left out on request.
+		/// </summary>
+		public void DrawTutorialBox(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet, Vector2 Offset, float OffsetX, float UnfoldMultiplier, bool HideFrame, bool HideText, float UnfoldOverride)
+		{
+			float Unfold = UnfoldOverride >= 0 ? UnfoldOverride : VerticalScale * UnfoldMultiplier;
+			if (Unfold > 0)
+			{
+				bool WithFrame = paragraph.DrawWithFrame;
+				paragraph.DrawWithFrame = WithFrame && !HideFrame;
+				paragraph.DrawParagraphTeletext(GameFont, pointspritebatch, HUDSheet, Unfold, Offset + new Vector2(OffsetX, 0f), !Deactivating && !HideText);
+				paragraph.DrawWithFrame = WithFrame;
+			}
 		}
 		public void DrawTutorialBox(SpriteFont GameFont, SpriteBatch pointspritebatch, Texture2D HUDSheet, Vector2 Offset)
 		{

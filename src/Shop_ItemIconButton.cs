@@ -55,7 +55,7 @@ namespace PrilaTro
 		/// <param name="MultiTouchTapArray">Multi touch tap array.</param>
 		/// <param name="Offset">Offset.</param>
 		/// <param name="DeltaTime">Delta time.</param>
-		public bool UpdateShopIconButton(Vector2[] MultiTouchTapArray, Vector2 Offset, float DeltaTime, bool AllowTaps)
+		public bool UpdateShopIconButton(Vector2[] MultiTouchTapArray, Vector2 Offset, float DeltaTime, bool AllowTaps = true)
 		{
 			bool ButtonPressed = false;
 			if (AllowTaps == true)
@@ -92,7 +92,7 @@ namespace PrilaTro
 		/// <param name="pointspritebatch">Pointspritebatch.</param>
 		/// <param name="SpriteSheet">Sprite sheet.</param>
 		/// <param name="Offset">Offset.</param>
-		public void DrawShopIconButton(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 Offset, float scaleMult, bool DrawWithNumberBox, float AlphaMultiplier, bool DrawWithSmallNumberBox = false)
+		public void DrawShopIconButton(SpriteBatch pointspritebatch, Texture2D SpriteSheet, Vector2 Offset, float scaleMult, bool DrawWithNumberBox = false, float AlphaMultiplier = 1f, bool DrawWithSmallNumberBox = false)
 		{
 			if (DrawWithNumberBox == true || DrawWithSmallNumberBox == true)
 			{

@@ -189,7 +189,7 @@ namespace PrilaTro
 
         }
 
-        public void SimpleDrawCharacter(SpriteBatch pointspritebatch, Texture2D SpriteSheet,bool UseCameraShake,bool AllowOpponntFlip = false)
+        public void SimpleDrawCharacter(SpriteBatch pointspritebatch, Texture2D SpriteSheet,bool UseCameraShake = false,bool AllowOpponntFlip = false)
         {
 
             Vector2 CameraShakeOffsetToUse = Vector2.Zero; ;
