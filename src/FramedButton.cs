@@ -82,7 +82,7 @@ namespace PrilaTro
 
         private bool DualLineText;
 
-        public void SetButtonText(bool TwoLines, string Line1, string Line2)
+        public void SetButtonText(bool TwoLines, string Line1, string Line2 = "")
         {
             this.DualLineText = TwoLines;
             this.ButtonName = Line1;

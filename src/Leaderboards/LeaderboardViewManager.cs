@@ -47,6 +47,26 @@ namespace PrilaTro.Leaderboards
         }
 
         /// <summary>
+        /// True while the boards shown agree with the player's trophy dice: nothing shown yet, or
+        /// the player's own row holds their current count. False when the player has no row.
+        /// </summary>
+        public bool IsPlayerTrophyDiceMatchingLeaderbaord()
+        {
+            if (Entries == null)
+            {
+                return true;
+            }
+            for (int i = 0; i < Entries.Length; i++)
+            {
+                if (Entries[i].UID == SignInController.mInstance.GetPlayerID())
+                {
+                    return Entries[i].TrophyDiceCount == Player.TrophyDiceCount;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Drags scroll the rows, kept between the first and the last row. True when the back
         /// button is pressed once the panel has slid into place.
         /// </summary>
