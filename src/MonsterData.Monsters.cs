@@ -576,7 +576,6 @@ namespace PrilaTro
                     new Vector2(8.1f, 7.2f), new Vector2(13.5f, 8f), 0, 15, 4, 7,
                     Element_Or_AttackType.Water, 0.7f, 0.3f, 0.9f, true, attack.SequenceType.MatrixAttackSequence, 0, 7, 1)
             };
-            NullMonster = monstersdataobjects[1];
             SetUpLevels();
         }
     }
