@@ -3,11 +3,11 @@ using System;
 namespace PrilaTro
 {
     /// <summary>
-    /// Names and descriptions of the dice for the Diceopedia, and the elemental form of a die.
-    /// Both read a die's family and strength from its DiceType name: "Fire_AtDiceTimesThree" is a
-    /// fire attack die whose roll counts three times, "Attack_GreaterThanTwo" always rolls above
-    /// two, "Attack_Multiplier1_4" multiplies the other dice by 1 to 4, and a "Multi" die hits
-    /// every enemy (or heals the whole party).
+    /// Descriptions of the dice for the Diceopedia, the elemental form of a die, and a die's
+    /// strength. The last two read the die's family and strength from its DiceType name:
+    /// "Fire_AtDiceTimesThree" is a fire attack die whose roll counts three times,
+    /// "Attack_GreaterThanTwo" always rolls above two, "Attack_Multiplier1_4" multiplies the other
+    /// dice by 1 to 4, and a "Multi" die hits every enemy (or heals the whole party).
     /// </summary>
     static class DiceDescriptions
     {
@@ -77,57 +77,14 @@ namespace PrilaTro
             return dicetype.ToString().StartsWith("Multi");
         }
 
+        /// <summary>
+        /// The Diceopedia text of a die in its elemental form, as the dice's own table gives it.
+        /// </summary>
         internal static string GetDiceDescription(DiceType dicetype, Element_Or_AttackType element)
         {
-            DiceType die = GetDiceTypeFromBasicTypeAndElement(dicetype, element);
-            string name = die.ToString();
-            bool multi = IsMultiDice(die);
-            int power = GetDicePower(die);
-
-            string what;
-            if (Dice.IsThisAHealthDice(die))
-            {
-                what = multi ? "Heals the whole party" : "Heals you";
-            }
-            else if (Dice.IsThisAPoisonDice(die))
-            {
-                what = multi ? "Poisons every enemy" : "Poisons the enemy";
-            }
-            else if (name.StartsWith("BlockStun"))
-            {
-                return "Blocks and stuns when it lands on its number.";
-            }
-            else if (die == DiceType.DefenceDice)
-            {
-                return "Adds its roll to your defence.";
-            }
-            else if (die == DiceType.DigitDiceA || die == DiceType.DigitDiceB || die == DiceType.GreyDice)
-            {
-                return "A plain die that counts its roll.";
-            }
-            else
-            {
-                string el = Dice.IsThisAFireDice(die) ? "Fire" : Dice.IsThisAForestDice(die) ? "Forest" : Dice.IsThisAWaterDice(die) ? "Water" : "Attack";
-                what = el + (multi ? " damage to every enemy" : " damage to the enemy");
-            }
-
-            if (name.Contains("Multiplier") || name.Contains("HealthMult"))
-            {
-                if (name.Contains("GreaterThan"))
-                {
-                    return "Multiplies your other dice by " + power + " or more.";
-                }
-                return "Multiplies your other dice by 1 to " + power + ".";
-            }
-            if (name.Contains("GreaterThan"))
-            {
-                return what + ", always rolling " + power + " or more.";
-            }
-            if (power > 1)
-            {
-                return what + ", its roll counted " + power + " times.";
-            }
-            return what + ", as much as it rolls.";
+            string description;
+            Dice.GetDiceTypeToSTring(GetDiceTypeFromBasicTypeAndElement(dicetype, element), out description);
+            return description;
         }
     }
 }
