@@ -40,6 +40,16 @@ namespace PrilaTro
             scale = 1;
         }
 
+        /// <summary>
+        /// Shows or hides: with a blend time the alpha fades there from where it is, without one it
+        /// is set at once.
+        /// </summary>
+        public void SetAlpha(bool Visible, float blendTime = 0f)
+        {
+            float Target = Visible ? 1f : 0f;
+            SetAlpha(blendTime > 0f, blendTime, Target, Target);
+        }
+
         public virtual void SetAlpha(bool AlphaTargetOnly, float blendTime, float CurrentAlpha, float AlphaTarget)
         {
             fTargetAlpha = AlphaTarget;//Target state
@@ -199,7 +209,7 @@ namespace PrilaTro
 
         }
 
-        public void DrawCustomColourNonUniform(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, Color Clr, float Alpha, float DrawRotation, bool DrawToRect)
+        public void DrawCustomColourNonUniform(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, Color Clr, float Alpha, float DrawRotation = 0f, bool DrawToRect = true)
         {
             DrawCustomColourNonUniform(spritebatch, SpriteToDraw, Location, Scale, Clr,  Alpha, DrawRotation, DrawToRect,  DrawRect);
         }
@@ -243,6 +253,19 @@ namespace PrilaTro
             // that use that rectangle. The origin is in source-texture pixels.
             DrawOrigin = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height * 0.5f);
 
+        }
+
+        /// <summary>
+        /// Draws at Location with the object's own scale, rotation and rectangle choice.
+        /// </summary>
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location)
+        {
+            Draw(spritebatch, SpriteToDraw, Location, scale);
+        }
+
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale)
+        {
+            Draw(spritebatch, SpriteToDraw, Location, Scale, Rotation, DrawtoRectangle);
         }
 
         public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, float Scale, float DrawRotation, bool DrawInToRectangle)
@@ -323,6 +346,35 @@ namespace PrilaTro
             //(Texture2D ,           Destination,   source,       colour)
 
         }
+        /// <summary>
+        /// The vector-scale Draw with its settings spelled out: a horizontal flip, the layer depth,
+        /// ScreenSpace (Location and Scale are screen values, not reference ones), DrawWhenFaded
+        /// (draws at zero alpha too), an extra OffsetX/OffsetY on Location, and SnapToPixels (the
+        /// screen location is rounded to whole pixels).
+        /// </summary>
+        public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 ThisDrawOrigin, bool FlipHorizontally, float LayerDepth, bool ScreenSpace, bool DrawWhenFaded, float OffsetX, float OffsetY, bool SnapToPixels)
+        {
+            if (Alpha > 0 || DrawWhenFaded)
+            {
+                Location += new Vector2(OffsetX, OffsetY);
+                if (!ScreenSpace)
+                {
+                    Location = Game1.Reposition(Location);
+                    Scale = Game1.Reposition(Scale);
+                }
+                if (SnapToPixels)
+                {
+                    Location = new Vector2((float)Math.Round(Location.X), (float)Math.Round(Location.Y));
+                }
+                Rectangle? Source = null;
+                if (DrawInToRectangle)
+                {
+                    Source = DrawThisRectangle;
+                }
+                spritebatch.Draw(SpriteToDraw, Location, Source, MyColour * Alpha, DrawRotation, ThisDrawOrigin, Scale, FlipHorizontally ? SpriteEffects.FlipHorizontally : SpriteEffects.None, LayerDepth);
+            }
+        }
+
         public void Draw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 ThisDrawOrigin)
         {
             //Checking draw rect is null is not necessary - creates a source rectangle from texture and scales it.
@@ -478,13 +530,15 @@ namespace PrilaTro
             WorldOffsetDraw(spritebatch, SpriteToDraw, Location, new Vector2(0, 0), DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour, Scale, false);
         }
 
-        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour)
+        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, Vector2 Offset = default(Vector2))
         {
-            WorldOffsetDraw(spritebatch, SpriteToDraw, Location, Scale, DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour,0,true);
+            WorldOffsetDraw(spritebatch, SpriteToDraw, Location, Scale, DrawRotation, DrawInToRectangle, DrawThisRectangle, Alpha, MyColour,0,true, Offset);
         }
         /// This overload draws to world space with world offsets - translations and scaling.
-        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, float fScale, bool ScaleVector)
+        /// Offset is added to Location before the world translation.
+        public void WorldOffsetDraw(SpriteBatch spritebatch, Texture2D SpriteToDraw, Vector2 Location, Vector2 Scale, float DrawRotation, bool DrawInToRectangle, Rectangle DrawThisRectangle, float Alpha, Color MyColour, float fScale, bool ScaleVector, Vector2 Offset = default(Vector2))
         {
+            Location += Offset;
             //Checking draw rect is null is not necessary - creates a source rectangle from texture and scales it.
                 //Transform coordinates and scale according to viewport and game world size
             if (Alpha > 0)//No need to rerender objects that have faded away
