@@ -9,7 +9,7 @@ namespace PrilaTro
     /// kind, so every read must match a write of the same kind in the same order. Reading past
     /// the end of a queue throws.
     /// </summary>
-    internal class BReader
+    public class BReader
     {
         private readonly Queue<bool> bools = new Queue<bool>();
         private readonly Queue<byte> bytes = new Queue<byte>();

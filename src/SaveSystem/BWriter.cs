@@ -10,7 +10,7 @@ namespace PrilaTro
     /// player's "tddw_" key; SaveToStaticString only keeps them as the string that the cloud
     /// save uploads. BReader takes the queues back in the same order.
     /// </summary>
-    internal class BWriter
+    public class BWriter
     {
         private readonly Stream stream;
         private readonly Queue<bool> bools = new Queue<bool>();
