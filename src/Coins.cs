@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 
 namespace PrilaTro
@@ -736,7 +735,7 @@ namespace PrilaTro
 
 
 
-        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins)
+        public void DrawCoins(SpriteBatch pointspritebatch, Texture2D SpriteSheet, bool MenuCoins = false)
         {
             DrawCoins(pointspritebatch, SpriteSheet, MenuCoins, Vector2.Zero);
         }

@@ -7,33 +7,15 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 #if IPHONE || ANDROID
 using Microsoft.Xna.Framework.Input.Touch;
 #endif
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Storage;
-using PrilaTro.PVP_WaitingForOpponentGameOverlay;
 using PrilaTro.PVP_BattleIntro;
-using PathfindingStuff;
-using PrilaTro.Tutorial;
-using PrilaTro.PVP_WifiServices;
-using PrilaTro.ITunesStuff;
-using PrilaTro.PVPBattle;
-using PrilaTro.PVPBattleAnimation;
 using PrilaTro.RiskyTower;
-using PrilaTro.PowerUps;
-using PrilaTro.PVP_GetReportHostPost;
-using PrilaTro.PVP_RankingsManager;
-using PrilaTro.PVP_BattleRecords;
 using PrilaTro.PVP_UpgradeTree;
-using PrilaTro.PVP_LoadingAnimation;
-using PrilaTro.PVP_PointsPopUp;
-using PrilaTro.TeleTypingClasses;
-using PrilaTro.Menu;
 
 namespace PrilaTro
 {
@@ -213,7 +195,7 @@ namespace PrilaTro
                 gameloopcoincounter.DrawGameCoins(pointspritebatchtoplayer, SpriteSheet, GameFont);
                 riskydicecontroller.DrawRiskyDice(pointspritebatchtoplayer, SpriteSheet);
 
-                if (GameOverlayController.gameloopOverLayMode == GameLoopOverlayMode.None && !SoldeTixActive
+                if (GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None && !SoldeTixActive
                     && !TreasureRoomActiveNow && !StoryRoomActiveNow)
                 {
                     pausemanager.DrawPauseButton(pointspritebatchtoplayer, SpriteSheet);
@@ -225,7 +207,7 @@ namespace PrilaTro
             }
             else
             {
-                if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverlayMode.None
+                if (!PheonixUpPopUpButton.PhoenixPopUpActive && GameOverlayController.gameloopOverLayMode == GameLoopOverLayMode.None
                     && gameroundstate != GameRoundState.GamePlayOverFromDeath
                && gameroundstate != GameRoundState.ActivateShuffle_Purchase && !InGamePremiumPurchase.PremiumPopUpActive)
                 {

@@ -8,19 +8,11 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
-using Microsoft.Xna.Framework.GamerServices;
 
 using PrilaTro.SaveSystem;
 using PrilaTro.RiskyTower;
-using PrilaTro.Behavior;
 using PrilaTro.Overworld;
-using PrilaTro.CustomizeHero;
 
-using KampaignEvents;
-using KampaignEvents.Upgrades;
-using PrilaTro.Victory;
 
 
 

@@ -4,12 +4,10 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Input;
 
-using MiveDex;
 
 namespace PrilaTro
 {
@@ -825,7 +823,7 @@ namespace PrilaTro
                 // Inventory buttons and adding coins are turned off, so the only way to leave is
                 // into the smasher.
                 InventoryViewerButtons.DisableButtonsForTutorial = true;
-                PrilaTro.Overlays.CoinViewer.DisableCoinAddForTutorial = true;
+                CoinViewer.DisableCoinAddForTutorial = true;
 
                 if (overlaymode == OverlayMode.DiceSmashing)
                     DeactivateMenuTutorial();
@@ -834,7 +832,7 @@ namespace PrilaTro
             {
                 tutorialbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
 
                 // The step ends once at least one die is loaded into the machine.
@@ -845,14 +843,14 @@ namespace PrilaTro
             {
                 tutorialbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
-                if (PrilaTro.Overlays.DiceSmasher.justPressedSmash)
+                if (DiceSmasher.justPressedSmash)
                     DeactivateMenuTutorial();
             }
             else if (tutorialmode == ActiveTutorialMode.Menu_DiceSmasher5_WaitingForSUmmary)
             {
-                PrilaTro.Overlays.DiceSmasher.DisableButtonsForDiceSmasher = true;
+                DiceSmasher.DisableButtonsForDiceSmasher = true;
 
                 // The summary is reached either by going back to the inventory or by the text
                 // finishing. The paragraph is checked for null first.

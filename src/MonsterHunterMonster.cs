@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
-using PrilaTro.AdventureMap;
 
-using UniExtensions;
 using Ionic.Zlib;
 
 namespace PrilaTro

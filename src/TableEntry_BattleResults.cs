@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
@@ -306,7 +305,7 @@ namespace PrilaTro
                         // the enemy is drawn mirrored.
                         hero.vLocation = DrawLocation + new Vector2(-15, 0);
                         hero.fAlpha = fAlpha;
-                        hero.SimpleDrawCharacter(pointspritebatch, SpriteSheet);
+                        hero.SimpleDrawCharacter(pointspritebatch, SpriteSheet, false);
 
                         EnemyHero.vLocation = DrawLocation + new Vector2(15, 0);
                         EnemyHero.fAlpha = fAlpha;

@@ -1,11 +1,11 @@
 using UnityEngine;
+using PrilaTro;
 using System.Collections;
 using System.Text;							// UTF8Encoding
 using System.Security.Cryptography;			// HMACSHA1 class
 using System.Collections.Generic;
 using System;
 
-using MiniJSON;
 
 public class UnityWebRequest : MonoBehaviour
 {

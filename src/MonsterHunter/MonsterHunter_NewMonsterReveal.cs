@@ -4,23 +4,18 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Media;
 
 using Ionic.Zlib;
-using UniExtensions;
-using PrilaTro.MonsterEncyclopedia;
 using PrilaTro.MonsterHunter;
 
 using PrilaTro.MonsterIsland.ClanManager;
 using PrilaTro.MonsterIsland;
 using PrilaTro.MonsterIsland.MonsterIslandUI;
 
-using PrilaTro.AdventureMap;
-using PrilaTro.UI;
 
 namespace PrilaTro.MonsterHunter
 {

@@ -1,15 +1,8 @@
-using PrilaTro.ResistanceManager;
-using PrilaTro.CharacterAnimNumbers;
-using PrilaTro.CardUp;
-using PrilaTro.Overworld.OverWorldMonsters;
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.Overworld.MapPieceTypes;
 using PrilaTro.Overworld;
-using PrilaTro.MissionsInterface;
-using PrilaTro.GuildRaces;
 using PrilaTro.ShopInterirors.QuestsUI;
 using PrilaTro.ShopInterirors.DyeRoomManager;
-using PrilaTro.Tutorials;
 using Microsoft.Xna.Framework;
 using PrilaTro.Metrics;
 
@@ -56,7 +49,7 @@ namespace PrilaTro.ShopInterirors
         /// the manager matching it is created, and Update and Draw branch on it again, so a change
         /// in between would reach a field that is still null.
         /// </summary>
-        internal static MapPieceType InteriorThatWillBeActivated = MapPieceTypes.MapPieceType.Null;
+        internal static MapPieceType InteriorThatWillBeActivated = Overworld.MapPieceTypes.MapPieceType.Null;
 
 
         LerpHandler_Float lerperforOKButtonLeaving;

@@ -7,13 +7,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using DarkTonic.MasterAudio;
-using PrilaTro.DiceBuilder;
-using PrilaTro.Maps;
-using PrilaTro.ShopEntries;
 using PrilaTro.Quests;
-using PrilaTro.Daedalus;
-using PrilaTro.Monster_Hunter; 
 namespace PrilaTro.ShopInterirors.CryoBuilding
 {
     internal class SwitchHeroDisplay

@@ -7,6 +7,8 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     public static class MathHelper
     {
+        public const float TwoPi = (float)(Math.PI * 2.0);
+
         /// <summary>
         /// The upper bound is checked first, then the lower one, so with min above max the result
         /// is min.
@@ -31,6 +33,11 @@ namespace Microsoft.Xna.Framework
         public static float Min(float value1, float value2)
         {
             return Math.Min(value1, value2);
+        }
+
+        public static float ToDegrees(float radians)
+        {
+            return (float)(radians * (180.0 / Math.PI));
         }
     }
 }

@@ -2,25 +2,20 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Media;
 
 
 using System.Timers;
 using System.Xml.Serialization;
 
-using UniExtensions;
 
 using PrilaTro.FirstTimeBuyer_bargains;
 
-using PrilaTro.LE4_ShardScene;
 
-using PrilaTro.LE4_ShardScene.shards;
 
 using PrilaTro.ShopInterirors;
 using Ionic.Zlib;
 
-using PrilaTro.Tutorialmissions;
 
 
 namespace PrilaTro.Overworld.MapPieceTypes.Building

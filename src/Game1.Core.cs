@@ -1,0 +1,586 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace PrilaTro
+{
+    public partial class Game1 : Microsoft.Xna.Framework.Game
+    {
+        /// <summary>
+        /// Frames run so far; the first two run OnFirstLoopDoThis and OnSecondLoopDoThis.
+        /// </summary>
+        int LoopCounter;
+
+        public Game1()
+        {
+            graphics = new GraphicsDeviceManager(this);
+            Content.RootDirectory = "Content";
+            g_self = this;
+        }
+
+        /// <summary>
+        /// Per-run variables, the objects every frame draws or updates whatever the screen, and the
+        /// first screen: the splash.
+        /// </summary>
+        protected override void Initialize()
+        {
+            InitializeVariables();
+
+            ClearScreenColour = new ClsColour();
+            screenfade = new ScreenFade();
+            PDelay = new PurchasingDelay();
+            gamespeedmodifier = new GameSpeedModifier();
+            ScreenHeading = new ScreenHeadingController();
+            purchasescreen = new PurchaseScreen();
+            retrieveObserver = new InAppRetrieveObserver();
+            purchaseObserver = new InAppPurchaseObserver();
+            RetrieveProductDescription();
+            healthupeffect = new HealthUpEffect();
+            paintedcharacter = new PaintedCharacter();
+
+            gamestate = GameState.SplashSetUp;
+            nextgamestate = GameState.SplashSetUp;
+            base.Initialize();
+        }
+
+        /// <summary>
+        /// The sprite batches, the sheets and the font, then the sound effects.
+        /// </summary>
+        protected override void LoadContent()
+        {
+            loadcontentvariables();
+
+            SpriteSheet = Content.Load<Texture2D>("SpriteSheet");
+            HUDSheet = Content.Load<Texture2D>("HUDSheet");
+            DungeonTiles = Content.Load<Texture2D>("DungeonTiles");
+            TowerSheet = Content.Load<Texture2D>("TowerSheet");
+            CharacterSheet = Content.Load<Texture2D>("CharacterSheet");
+            OverWorldSheet = Content.Load<Texture2D>("OverWorldSheet");
+            GameFont = new SpriteFont("GameFont", 16, 0, false, "Regular");
+
+            LoadSFX();
+        }
+
+        /// <summary>
+        /// One frame: input is gathered, the screen of the current state is set up (a *SetUp state
+        /// runs its set-up once and passes to its state) or updated, and a finished fade to black
+        /// moves the game to nextgamestate.
+        /// </summary>
+        protected override void Update(GameTime gameTime)
+        {
+            DeltaTime = (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            LoopCounter++;
+            if (LoopCounter == 1)
+            {
+                OnFirstLoopDoThis();
+            }
+            else if (LoopCounter == 2)
+            {
+                OnSecondLoopDoThis();
+            }
+
+            SetUpAllInputData();
+            DeltaTime = gamespeedmodifier.UpdateSpeedModifier(DeltaTime, MultiTouchTapArray, coins);
+
+            CleanSoundEffects();
+            CameraShake.UpdateCameraShake(DeltaTime);
+            screenfade.UpdateScreenFade(DeltaTime);
+            PDelay.UpdatePurchaseMessage(DeltaTime);
+            UpdateInAppPurchases(DeltaTime);
+            UpdateAdvert();
+
+            UpdateGameState();
+
+            // A fade to black started together with nextgamestate ends on the new screen, which
+            // then fades in.
+            if (screenfade.FadeToBlackComplete && nextgamestate != gamestate)
+            {
+                gamestate = nextgamestate;
+                screenfade.BeginFade(false);
+            }
+
+            EmptyInput_EachFrame();
+            base.Update(gameTime);
+        }
+
+        void UpdateGameState()
+        {
+            switch (gamestate)
+            {
+                case GameState.SplashSetUp:
+                    ClearScreenColour.SetColourForSplash();
+                    splashscreen = new SplashScreen(SplashMngr);
+                    PerformPriorityLoad();
+                    PerformFirstEssentialLoadDuringSplash();
+                    PerformLoadDuringSplash();
+                    gamestate = nextgamestate;
+                    break;
+
+                case GameState.Splash:
+                    if (splashscreen.UpdateSplashScreen(DeltaTime) && !screenfade.FadeActive && nextgamestate == GameState.Splash)
+                    {
+                        if (Platform_WebPlayer && !SignInController.mInstance.mIsSignInToSollenex)
+                        {
+                            websigninscreen = new WebBuild.WebSignInPopUpScreen(GameFont, localplayer);
+                            nextgamestate = GameState.WebPlayerForceSignIn;
+                        }
+                        else
+                        {
+                            nextgamestate = GameState.MenuSetUp;
+                        }
+                        screenfade.BeginFade(true);
+                    }
+                    break;
+
+                case GameState.Preview:
+                    ClearScreenColour.SetForPreviewScreen();
+                    if (preview == null)
+                    {
+                        preview = new Preview(SplashMngr);
+                    }
+                    preview.UpdatePreview(DeltaTime);
+                    if (preview.canskip && MultiTouchTapArray[0].X >= 0 && !screenfade.FadeActive)
+                    {
+                        nextgamestate = GameState.MenuSetUp;
+                        screenfade.BeginFade(true);
+                    }
+                    break;
+
+                case GameState.WebPlayerForceSignIn:
+                    websigninscreen.UpdateWebSignInPopUpScreen(DeltaTime, MultiTouchTapArray, localplayer, this);
+                    break;
+
+                case GameState.MenuSetUp:
+                    SetUpMenu();
+                    gamestate = GameState.Menu;
+                    nextgamestate = GameState.Menu;
+                    break;
+
+                case GameState.Menu:
+                    UpdateMenu();
+                    UpdateOverlays();
+                    UpdateForceMenuState();
+                    break;
+
+                case GameState.HuntingGroundsSetUp:
+                case GameState.HuntingGroundsFirstRunSetUp:
+                    if (huntinggroundsmanager == null)
+                    {
+                        huntinggroundsmanager = new HuntingGroundsManager();
+                    }
+                    SetUpPVPLobby();
+                    gamestate = GameState.HuntingGrounds;
+                    nextgamestate = GameState.HuntingGrounds;
+                    break;
+
+                case GameState.HuntingGrounds:
+                    UpdatePVP_Lobby();
+                    UpdateOverlays();
+                    break;
+
+                case GameState.MonsterRevealedSetUp:
+                case GameState.HeroRevaledSetUp:
+                    PokemansRevaelaScreen = new Pokemans_revealScreen.RevalScreenController();
+                    PokemansRevaelaScreen.SetUpPokemansRevealScreen(gamestate == GameState.MonsterRevealedSetUp);
+                    gamestate = gamestate == GameState.MonsterRevealedSetUp ? GameState.MonsterRevealed : GameState.HeroRevaled;
+                    nextgamestate = gamestate;
+                    break;
+
+                case GameState.MonsterRevealed:
+                case GameState.HeroRevaled:
+                    PokemansRevaelaScreen.UpdatePokemansScreen(MultiTouchTapArray, DeltaTime, this);
+                    break;
+
+                case GameState.RiskyTowerRewardScreenSetUp:
+                    riskytowerresultsmanager = new RiskyTowerResultsManager(character_monsterSelectScreen.characterselect, localplayer, ref SelectedLocalPlayerID, scrollingbackgroundformenu, GameFont);
+                    gamestate = GameState.RiskyTowerRewardScreen;
+                    nextgamestate = GameState.RiskyTowerRewardScreen;
+                    break;
+
+                case GameState.RiskyTowerRewardScreenSetUp_part2:
+                    riskytowerresultsmanager.SetToTowerFloorView(scrollingbackgroundformenu, localplayer);
+                    gamestate = GameState.RiskyTowerRewardScreen;
+                    nextgamestate = GameState.RiskyTowerRewardScreen;
+                    break;
+
+                case GameState.RiskyTowerRewardScreen:
+                    riskytowerresultsmanager.updateriskytowerresultsmanager(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this);
+                    break;
+
+                case GameState.WheelOfFortuneSetUp:
+                    wheeloffortune = new WheelOfFortune.WheelOfFortuneGame(localplayer, GameFont);
+                    gamestate = GameState.WheelOfFortune;
+                    nextgamestate = GameState.WheelOfFortune;
+                    break;
+
+                case GameState.WheelOfFortune:
+                    scrollingbackgroundformenu.UpdateScrollingBackGround(DeltaTime);
+                    wheeloffortune.UpdateWheelOfFortuneGame(DeltaTime, MultiTouchTapArray, this);
+                    break;
+
+                case GameState.ShopSetUp:
+                    shopcontroller = new ShopController(localplayer, SelectedLocalPlayerID, GameFont);
+                    gamestate = GameState.Shop;
+                    nextgamestate = GameState.Shop;
+                    break;
+
+                case GameState.Shop:
+                    shopcontroller.UpdateShopController(DeltaTime, MultiTouchTapArray, localplayer, SelectedLocalPlayerID, this);
+                    break;
+
+                case GameState.TipMode:
+                    if (tipscreencontroller == null)
+                    {
+                        tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
+                    }
+                    if (tipscreencontroller.UpdateTipScreenController(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this))
+                    {
+                        tipscreencontroller = null;
+                    }
+                    break;
+
+                case GameState.RiskyTowerIntro:
+                    if (riskytowerintro == null)
+                    {
+                        riskytowerintro = new RiskyTower.RiskyTowerIntroManager(localplayer.heroes[SelectedLocalPlayerID]);
+                    }
+                    riskytowerintro.UpdateRiskyTowerIntroManager(DeltaTime, localplayer.heroes[SelectedLocalPlayerID], MultiTouchTapArray, this);
+                    break;
+
+                case GameState.GameSetUp:
+                    gamestate = GameState.Game;
+                    nextgamestate = GameState.Game;
+                    SetUpGameLevel();
+                    break;
+
+                case GameState.Game:
+                    UpdateGameLoop();
+                    break;
+
+                case GameState.QuestResultsSetUp:
+                    questresultsscreen = new Quests.QuestResultsScreen.QuestResultsScreenManager(GameFont, localplayer, SelectedLocalPlayerID);
+                    gamestate = GameState.QuestResults;
+                    nextgamestate = GameState.QuestResults;
+                    break;
+
+                case GameState.QuestResults:
+                    questresultsscreen.UpdateQuestResultsManager(DeltaTime, MultiTouchTapArray, screenfade, GameFont, localplayer, SelectedLocalPlayerID);
+                    break;
+
+                case GameState.ResultsSetUp:
+                    SetUpResults();
+                    gamestate = GameState.Results;
+                    nextgamestate = GameState.Results;
+                    break;
+
+                case GameState.Results:
+                    UpdateResults();
+                    break;
+
+                case GameState.StickerViewerSetUp:
+                    stickerviewer = new StickerCollectionScreen.StickerCollectionManager(localplayer, scrollingbackgroundformenu, GameFont);
+                    gamestate = GameState.StickerViewer;
+                    nextgamestate = GameState.StickerViewer;
+                    break;
+
+                case GameState.StickerViewer:
+                    stickerviewer.UpdateStickerCollectionManager(DeltaTime, MultiTouchTapArray, this, ReleaseTapArray, scrollingbackgroundformenu, GameFont, localplayer, MultTouchTouchLocations);
+                    break;
+
+                case GameState.forceupdate_setup:
+                    versionnumber_forceupdate = new version_number_force_update();
+                    versionnumber_forceupdate.SetUpSignforce_update(GameFont);
+                    gamestate = GameState.forceupdate;
+                    nextgamestate = GameState.forceupdate;
+                    break;
+
+                case GameState.forceupdate:
+                    versionnumber_forceupdate.Updateforce_update(DeltaTime, scrollingbackgroundformenu, MultiTouchTapArray);
+                    break;
+
+                case GameState.MonsterIslandSetUp:
+                    monsterIsland = new MonsterIsland.MonsterIslandMainPage(localplayer);
+                    monsterIsland.SetUpMonsterIslandMainPage();
+                    gamestate = GameState.MonsterIsland;
+                    nextgamestate = GameState.MonsterIsland;
+                    break;
+
+                case GameState.MonsterIsland:
+                    if (!Feature_MonsterIslandDisabled)
+                    {
+                        scrollingbackgroundformenu.UpdateScrollingBackGround(DeltaTime);
+                        monsterIsland.UpdateMonsterIslandMainPage(DeltaTime, MultiTouchTapArray, ReleaseTapArray, screenfade, worldmap, this, localplayer, partyportraits, DragActive, DragVectorThisFrame, ScrollerActive);
+                    }
+                    break;
+
+                case GameState.SignInChangeSetUp:
+                    SignInChanger = new SignInChange();
+                    SignInChanger.SetUpSignInCHange(GameFont, scrollingbackgroundformenu);
+                    gamestate = GameState.SignInChange;
+                    nextgamestate = GameState.SignInChange;
+                    break;
+
+                case GameState.SignInChange:
+                    SignInChanger.UpdateSigninChange(DeltaTime, scrollingbackgroundformenu, MultiTouchTapArray);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The battle screen, in the order DrawGameLoop draws it: camera, tutorial, the room intro,
+        /// the treasure room, dice, the AI's turn, attacks, monsters and the HUD. Each round state
+        /// runs the update methods that read it.
+        /// </summary>
+        void UpdateGameLoop()
+        {
+            UpdateWorldOrigin();
+            UpdateDungeonRoomNumberGameObject();
+            UpdateTutorial();
+
+            if (gameroundstate == GameRoundState.DungeonIntro)
+            {
+                UpdateDungeonIntro();
+            }
+
+            UpdateRoundState();
+
+            if (gameroundstate == GameRoundState.TreasureRoomSetUp)
+            {
+                gameroundstate = GameRoundState.TreasureRoom;
+            }
+            if (gameroundstate == GameRoundState.TreasureRoom)
+            {
+                UpdateTreasureRoomRound();
+            }
+
+            if (Gamedice != null)
+            {
+                UpdateDice();
+            }
+
+            if (gameroundstate == GameRoundState.AIDiceRolling)
+            {
+                UpdateAI();
+            }
+
+            if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
+            {
+                bool CompletedAttack;
+                UpdatePlayerAttack(out CompletedAttack);
+                if (CompletedAttack)
+                {
+                    EndAttack();
+                }
+            }
+
+            if (gameroundstate == GameRoundState.PlayerRoundOverFromRollingOne || gameroundstate == GameRoundState.AIRoundOverSetUp)
+            {
+                UpdatePlayerRoundOverSetUp();
+            }
+
+            if (monsters != null)
+            {
+                UpdateMonsters();
+            }
+
+            for (int i = 0; i < coins.Count; i++)
+            {
+                coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer);
+            }
+
+            UpdateHUD(GameFont);
+        }
+
+        /// <summary>
+        /// A new level: its room count, the dungeon, the HUD buttons and the first room.
+        /// </summary>
+        void SetUpGameLevel()
+        {
+            ClearScreenColour.SetForGame();
+            if (!Dungeon.SkipResetOfDungeon)
+            {
+                CurrentRoom = 0;
+                SetMaximumRoomsForLevel();
+
+                // The level's counts of monsters seen and captured, by monster template, for
+                // the results screen.
+                MonstersSeenThisRound_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedThisRound_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedThisRound_BUT_DID_NOT_FIT_Temp = new int[localplayer.MonstersSeenOrCaptured.Length];
+                MonstersCapturedSecondaryColours_Temp.Clear();
+                IDForMonstersCaptured_SecondaryColour.Clear();
+                EnemiesKilledThisRound = 0;
+                EnemiesCapturedThisRound = 0;
+            }
+            dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
+
+            pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
+            gameloopcoincounter = new GameLoopCoinCounter();
+            pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
+            tutorialhand = new TutorialHand();
+            gameOverlaycontroller = new GameOverlayController();
+            riskydicecontroller = new RiskyDice.RiskyDiceController();
+            turnskip = new GameLoop_TurnSkip();
+            gameoverevent = new GameOverEvent();
+            deathskull = new DeathSkull();
+            pvp_criticalManager = new PVP_Criticals.PVP_Critical_Manager();
+            storymanager = new StorySceneManager();
+            ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
+
+            CreateAttackButton();
+            CreateRollAllButton();
+            SetUpDungeon();
+            initializeHUD();
+        }
+
+        /// <summary>
+        /// The set-up steps between the phases of a round. The player's side acts first, hero then
+        /// party monsters, one unit a turn; then each living monster takes a turn; then a new round
+        /// starts. A turn brings on new dice and clears the rolled totals.
+        /// </summary>
+        void UpdateRoundState()
+        {
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            switch (gameroundstate)
+            {
+                case GameRoundState.PlayerTurnSetUp:
+                    PlayerTakingTurn = true;
+                    if (HasThisHeroAndAllTheirMonstersAttacked(hero))
+                    {
+                        resetPlayerOrOponentForRound(hero);
+                    }
+                    SetTurnActiveToTrueForCurrentlyActiveUnitOrHero(hero);
+                    StartTurn();
+                    gameroundstate = GameRoundState.PlayerDiceRolling;
+                    break;
+
+                case GameRoundState.PlayerAttackSetUp:
+                    SetUpAttackInfo(true);
+                    gameroundstate = GameRoundState.PlayerAttack;
+                    break;
+
+                case GameRoundState.AITurnSetUp:
+                    PlayerTakingTurn = false;
+                    for (int i = 0; i < monsters.Length; i++)
+                    {
+                        monsters[i].Attacking = false;
+                        monsters[i].battledata.HasTakenTurn = false;
+                    }
+                    gameroundstate = GameRoundState.AIDiceRollingSetUp;
+                    break;
+
+                case GameRoundState.AIDiceRollingSetUp:
+                    int NextMonster = -1;
+                    for (int i = 0; i < monsters.Length; i++)
+                    {
+                        monsters[i].Attacking = false;
+                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].battledata.HasTakenTurn)
+                        {
+                            NextMonster = i;
+                        }
+                    }
+                    if (NextMonster == -1)
+                    {
+                        gameroundstate = GameRoundState.PlayerTurnSetUp;
+                    }
+                    else
+                    {
+                        monsters[NextMonster].Attacking = true;
+                        StartTurn();
+                        gameroundstate = GameRoundState.AIDiceRolling;
+                    }
+                    break;
+
+                case GameRoundState.AIAttackingSetUp:
+                    SetUpAttackInfo(false);
+                    gameroundstate = GameRoundState.AIAttacking;
+                    break;
+            }
+        }
+
+        void StartTurn()
+        {
+            CurrentAttackValue = 0;
+            CurrentPoisonAttackValue = 0;
+            CurrentHealthBonusValue = 0;
+            DiceHudTargetOffset = Vector2.Zero;
+            BringOnNewDIce();
+        }
+
+        /// <summary>
+        /// After an attack: the dead are faded out; a cleared room moves on to the next room;
+        /// otherwise the next unit of the side that attacked takes its turn, or the other side's
+        /// turn begins.
+        /// </summary>
+        void EndAttack()
+        {
+            CheckForDeadPlayerAndMonsters_AndSetToDying();
+
+            bool AllMonstersDead = true;
+            for (int i = 0; i < monsters.Length; i++)
+            {
+                if (!monsters[i].Dead && !monsters[i].battledata.Dead && monsters[i].battledata.Health > 0)
+                {
+                    AllMonstersDead = false;
+                }
+            }
+
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            if (gameroundstate == GameRoundState.PlayerAttack)
+            {
+                SetTurnTakenAfterTurActive(hero);
+                if (AllMonstersDead)
+                {
+                    SetUpDungeon();
+                }
+                else if (HasThisHeroAndAllTheirMonstersAttacked(hero))
+                {
+                    gameroundstate = GameRoundState.AITurnSetUp;
+                }
+                else
+                {
+                    gameroundstate = GameRoundState.PlayerTurnSetUp;
+                }
+            }
+            else
+            {
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (monsters[i].Attacking)
+                    {
+                        monsters[i].Attacking = false;
+                        monsters[i].battledata.HasTakenTurn = true;
+                    }
+                }
+                gameroundstate = GameRoundState.AIDiceRollingSetUp;
+            }
+        }
+
+        /// <summary>
+        /// The chests of a treasure room: a chest's coins are spawned where it was opened, and once
+        /// the room is complete the next room of the level is set up.
+        /// </summary>
+        void UpdateTreasureRoomRound()
+        {
+            bool ChestIsGivingReward;
+            int MoneyInChest_OrItemID;
+            Vector2 TouchedChestLocation;
+            bool MoneyInChestNotItem;
+            treasureroom.UpdateTreasureRoom(DeltaTime, MultiTouchTapArray, localplayer, SelectedLocalPlayerID, out ChestIsGivingReward, out MoneyInChest_OrItemID, out TouchedChestLocation, out MoneyInChestNotItem, GameFont, coins, CascadeCoinsWaitingToBeSpawned);
+
+            if (ChestIsGivingReward && MoneyInChestNotItem)
+            {
+                SpawnGameCoinsWithValues(MoneyInChest_OrItemID, TouchedChestLocation);
+            }
+
+            if (treasureroom.RoomComplete)
+            {
+                TreasureRoomActiveNow = false;
+                SetUpDungeon();
+            }
+        }
+    }
+}
