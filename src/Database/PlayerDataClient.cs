@@ -1,14 +1,9 @@
 using UnityEngine;
 using Amazon;
 using Amazon.Runtime;
-using Amazon.CognitoIdentity;
-using Amazon.IdentityManagement;
-using Amazon.IdentityManagement.Model;
 using Amazon.DynamoDBv2;
 using Amazon.DynamoDBv2.DocumentModel;
 using Amazon.DynamoDBv2.Model;
-using Amazon.SecurityToken;
-using Amazon.SecurityToken.Model;
 using Ionic.Zlib;
 using System.IO;
 using System.Linq;

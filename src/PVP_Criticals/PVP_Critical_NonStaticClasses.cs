@@ -71,19 +71,19 @@ namespace PrilaTro.PVP_Criticals
             framedbuttons = new CharacterSelect_OKButton_NonStatic[2];
             framedbuttons[0] = new CharacterSelect_OKButton_NonStatic();
             framedbuttons[0].ActivateNewButton(localplayer, new Vector2(350, 600));
-            framedbuttons[0].OKButton.SetButtonText(false,AllGameText.Menu_Back);
+            framedbuttons[0].OKButton.SetButtonText(false,AllGameText.Menu_Back, string.Empty);
             framedbuttons[0].OKButton.DrawRect.Width = 50;
 
             framedbuttons[1] = new CharacterSelect_OKButton_NonStatic();
             framedbuttons[1].ActivateNewButton(localplayer, new Vector2(674, 600));
            
-            framedbuttons[1].OKButton.SetButtonText(false, AllGameText.PurchaseScreen_Confirm);
+            framedbuttons[1].OKButton.SetButtonText(false, AllGameText.PurchaseScreen_Confirm, string.Empty);
             framedbuttons[1].OKButton.DrawRect.Width = 50;
             // Without enough money, the confirm button shows the shop label instead, but a tap
             // still reports as Confirm.
             if(MoneyEnough==false)
             {
-                framedbuttons[1].OKButton.SetButtonText(false, AllGameText.ShopGet);
+                framedbuttons[1].OKButton.SetButtonText(false, AllGameText.ShopGet, string.Empty);
             }
 
 

@@ -1,5 +1,4 @@
 using System;
-using ExtensionMethods;
 using UnityEngine;
 using PrilaTro.Database;
 

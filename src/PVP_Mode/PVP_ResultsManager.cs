@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.PVP_Mode;
-using ExtensionMethods;
 using UnityEngine;
 
 namespace PrilaTro.PVP_Mode {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using ExtensionMethods;
 
 namespace PrilaTro.PVP_Mode {
 class TrophyDiceMiniDisplayForRemoteResultsTable {

@@ -9,15 +9,7 @@ using Microsoft.Xna.Framework.Media;
 
 
 using PrilaTro;
-using PrilaTro.AtomicParticles;
-using PrilaTro.AtomicParticles.ParticleMathTypes;
-using PrilaTro.CombatPowers;
-using PrilaTro.DiceBuilder;
-using PrilaTro.Maps;
-using PrilaTro.MonsterHunting;
-using PrilaTro.LootersLoot;
 using System.Xml.Serialization;
-using PrilaTro.ShopEntries;
 namespace PrilaTro.ShopInterirors
 {
     internal class HallOfRecordsManager

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using ExtensionMethods;
 using System;
 
 namespace PrilaTro.PVP_Mode.TrophyDiceProgressReveal {
