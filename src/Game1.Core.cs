@@ -366,6 +366,15 @@ namespace PrilaTro
                 UpdateAI();
             }
 
+            if (gameroundstate == GameRoundState.MonsterCapturedSetUp)
+            {
+                gameroundstate = GameRoundState.MonsterCaptured;
+            }
+            if (gameroundstate == GameRoundState.MonsterCaptured && capturedenemysequence.UpdateCapturedEnemySequence(DeltaTime))
+            {
+                EndPlayerSideAction();
+            }
+
             if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
             {
                 bool CompletedAttack;
@@ -477,7 +486,7 @@ namespace PrilaTro
                     for (int i = 0; i < monsters.Length; i++)
                     {
                         monsters[i].Attacking = false;
-                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].battledata.HasTakenTurn)
+                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
                         {
                             NextMonster = i;
                         }
@@ -511,39 +520,18 @@ namespace PrilaTro
         }
 
         /// <summary>
-        /// After an attack: the dead are faded out; a cleared room moves on to the next room;
-        /// otherwise the next unit of the side that attacked takes its turn, or the other side's
-        /// turn begins.
+        /// After an attack the dead are faded out. After the player's side acts (an attack, or a
+        /// capture) a cleared room moves on to the next room; otherwise the next unit of the
+        /// player's party takes its turn, or the monsters' turn begins. After a monster's attack
+        /// the next monster takes its turn.
         /// </summary>
         void EndAttack()
         {
             CheckForDeadPlayerAndMonsters_AndSetToDying();
 
-            bool AllMonstersDead = true;
-            for (int i = 0; i < monsters.Length; i++)
-            {
-                if (!monsters[i].Dead && !monsters[i].battledata.Dead && monsters[i].battledata.Health > 0)
-                {
-                    AllMonstersDead = false;
-                }
-            }
-
-            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
             if (gameroundstate == GameRoundState.PlayerAttack)
             {
-                SetTurnTakenAfterTurActive(hero);
-                if (AllMonstersDead)
-                {
-                    SetUpDungeon();
-                }
-                else if (HasThisHeroAndAllTheirMonstersAttacked(hero))
-                {
-                    gameroundstate = GameRoundState.AITurnSetUp;
-                }
-                else
-                {
-                    gameroundstate = GameRoundState.PlayerTurnSetUp;
-                }
+                EndPlayerSideAction();
             }
             else
             {
@@ -556,6 +544,33 @@ namespace PrilaTro
                     }
                 }
                 gameroundstate = GameRoundState.AIDiceRollingSetUp;
+            }
+        }
+
+        void EndPlayerSideAction()
+        {
+            bool AllMonstersGone = true;
+            for (int i = 0; i < monsters.Length; i++)
+            {
+                if (!monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && monsters[i].battledata.Health > 0)
+                {
+                    AllMonstersGone = false;
+                }
+            }
+
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            SetTurnTakenAfterTurActive(hero);
+            if (AllMonstersGone)
+            {
+                SetUpDungeon();
+            }
+            else if (HasThisHeroAndAllTheirMonstersAttacked(hero))
+            {
+                gameroundstate = GameRoundState.AITurnSetUp;
+            }
+            else
+            {
+                gameroundstate = GameRoundState.PlayerTurnSetUp;
             }
         }
 
