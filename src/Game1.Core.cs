@@ -27,6 +27,7 @@ namespace PrilaTro
         protected override void Initialize()
         {
             InitializeVariables();
+            Player.ResetStaticVariablesToDefaults();
 
             ClearScreenColour = new ClsColour();
             screenfade = new ScreenFade();
@@ -39,6 +40,7 @@ namespace PrilaTro
             RetrieveProductDescription();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
+            DiceRollingHUD = new DiceRolling_HUD();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;

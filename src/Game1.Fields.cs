@@ -91,7 +91,7 @@ namespace PrilaTro
         internal static Color SecondaryTextClr;
         internal GameObject AttackHUD;
         internal GameObject BlandCharacter;
-        internal FramedButtonScroller submenuscroller;
+        internal FramedButtonScroller submenuscroller = new FramedButtonScroller();
         internal bool DragActive;
         internal Vector2 DragVectorThisFrame;
         internal Vector2 DiceHudTargetOffset;
@@ -128,7 +128,7 @@ namespace PrilaTro
         internal static Vector2 WorldOrigin;
         internal static bool Platform_WebPlayer = true;
         internal GamePadState_PreMap[] gamepadstates_premapped;
-        internal Vector2[] TouchHistory;
+        internal Vector2[] TouchHistory = new Vector2[0];
         internal static Quests.QuestTrackintVessel QuestTracker;
         internal static int PetMonstersIndex_toShow;
         internal GameObject Logo;
