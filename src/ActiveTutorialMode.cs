@@ -1,10 +1,12 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// The tutorial step running now; None (the default) when no step is running.
+    /// The tutorial step running now; None when no step is running. The first step of the
+    /// battle tutorial is the default value (ParagraphTeletext sizes its lines by it).
     /// </summary>
     public enum ActiveTutorialMode
     {
+        Welcome_ThisIsYourHero,
         None,
         NoTutorial,
         CaptureDiceGameDemo01,
@@ -72,7 +74,6 @@ namespace PrilaTro
         CaptureMonsters,
         CaptureTheMonsters03,
         HealthDice_RollTheDice,
-        Welcome_ThisIsYourHero,
         EnemyRollsAOneHold,
         PlayerRollsDouble,
         EarnHealth,

@@ -10,7 +10,7 @@ namespace PrilaTro
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
         internal static Vector2 ReferenceScreenRes = new Vector2(1280, 960);
-        internal static ActiveTutorialMode tutorialmode;
+        internal static ActiveTutorialMode tutorialmode = ActiveTutorialMode.None;
         internal static System.Random Rnd = new System.Random();
         internal Dice[] Gamedice;
         internal SmartObject[] monsters;
