@@ -113,9 +113,13 @@ namespace PrilaTro
                 case GameState.SplashSetUp:
                     ClearScreenColour.SetColourForSplash();
                     splashscreen = new SplashScreen(SplashMngr);
+                    // The profile's statics start at their new-game values; a save, if any, is
+                    // loaded over them next.
+                    Player.ResetStaticVariablesToDefaults();
                     PerformPriorityLoad();
                     PerformFirstEssentialLoadDuringSplash();
                     PerformLoadDuringSplash();
+                    CreateScreenObjects();
                     gamestate = nextgamestate;
                     break;
 
@@ -327,6 +331,15 @@ namespace PrilaTro
                     SignInChanger.UpdateSigninChange(DeltaTime, scrollingbackgroundformenu, MultiTouchTapArray);
                     break;
             }
+        }
+
+        /// <summary>
+        /// Objects the menu screens use from their first frame on, made once while the splash
+        /// shows.
+        /// </summary>
+        void CreateScreenObjects()
+        {
+            DiceRollingHUD = new DiceRolling_HUD();
         }
 
         /// <summary>

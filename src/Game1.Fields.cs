@@ -35,7 +35,7 @@ namespace PrilaTro
         internal static bool RiskyTowerActive;
         internal static bool g_autoSave = true;
         internal List<TutorialArrow> tutorialarrows = new List<TutorialArrow>();
-        internal List<FramedButton> submenubuttons = new List<FramedButton>();
+        internal List<FramedButton> submenubuttons;
         internal int MinMonstersPerRoom;
         internal int MaxMOnstersPerRoom;
         internal bool DrawTutorialArrow;
@@ -128,7 +128,7 @@ namespace PrilaTro
         internal static Vector2 WorldOrigin;
         internal static bool Platform_WebPlayer = true;
         internal GamePadState_PreMap[] gamepadstates_premapped;
-        internal Vector2[] TouchHistory;
+        internal Vector2[] TouchHistory = new Vector2[0];
         internal static Quests.QuestTrackintVessel QuestTracker;
         internal static int PetMonstersIndex_toShow;
         internal GameObject Logo;
