@@ -278,7 +278,7 @@ namespace PrilaTro
         internal float MiniDiceFrame_ScaleModifierForMonsters;
         internal float HeroLocationandScaleLerpTimer;
         internal static bool SpiritWorldActive;
-        internal static int NumberOfQuests;
+        internal static int NumberOfQuests = 600;
         internal static string g_requestUserItemNow;
         internal bool WaitingForBuildScreenToExitToActivateAssignDiceTutorial;
         internal int ActiveMenuDice_Player_Monster_MonsterSelect;
