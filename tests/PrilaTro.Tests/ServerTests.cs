@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Amazon;
+using Amazon.DynamoDBv2;
+using Amazon.DynamoDBv2.Model;
+using PrilaTro.GameServer;
+using UnityEngine;
+using Xunit;
+
+namespace PrilaTro.Tests
+{
+	public class ServerTests
+	{
+		static readonly int Port;
+
+		static ServerTests()
+		{
+			// The client reads the server address once; the server listens wherever that points.
+			Environment.SetEnvironmentVariable("PRILATRO_SERVER", "http://127.0.0.1:" + FreePort());
+			Port = new Uri(ServerSettings.BaseUrl).Port;
+		}
+
+		static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		// Runs frames until the posted request has answered.
+		static string Exchange(AmazonDynamoDBClient client, Action send)
+		{
+			string reply = null;
+			client.g_callback = (error, result) => reply = error == null ? result : "error:" + error;
+			send();
+			for (int frame = 0; frame < 500 && reply == null; frame++)
+			{
+				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+				Host.RunFrame(1f / 60f);
+			}
+			Assert.NotNull(reply);
+			return reply;
+		}
+
+		static PutItemRequest Party(string playerid, string randomvalue, int level)
+		{
+			return new PutItemRequest {
+				TableName = "web_heroparty_v2",
+				Item = new Dictionary<string, AttributeValue>() {
+					{ "level", new AttributeValue { N = level.ToString() } },
+					{ "randomvalue", new AttributeValue { S = randomvalue } },
+					{ "playerid", new AttributeValue { S = playerid } },
+					{ "displayname", new AttributeValue { S = "name-" + playerid } },
+					{ "ration", new AttributeValue { S = "ration-" + playerid } },
+					{ "version", new AttributeValue { N = "3" } }
+				}
+			};
+		}
+
+		static AmazonDynamoDBClient Client()
+		{
+			if (UnityEngine.GameObject.Find("XNAEntry") == null)
+			{
+				new UnityEngine.GameObject("XNAEntry").AddComponent<UnityWebRequest>();
+			}
+			return new AmazonDynamoDBClient("id", "secret", RegionEndpoint.USWest2);
+		}
+
+		[Fact]
+		public void PartiesPutThroughTheClientAreFoundByTheLevelAndRangeKeyQuery()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				AmazonDynamoDBClient client = Client();
+
+				Assert.Equal(string.Empty, Exchange(client, () => client.PutItem(Party("older", "2612010000-00000001-older", 7))));
+				Assert.Equal(string.Empty, Exchange(client, () => client.PutItem(Party("newer", "2612020000-00000002-newer", 7))));
+				Assert.Equal(string.Empty, Exchange(client, () => client.PutItem(Party("other", "2612015000-00000003-other", 8))));
+
+				// The newest party on level 7 older than the range key, as the opponent search asks.
+				QueryRequest query = new QueryRequest()
+					.WithTableName("web_heroparty_v2")
+					.WithIndexName("randomvalueindex")
+					.WithKeyConditions(
+						new KeyValuePair<string, Condition>("randomvalue", new Condition().WithComparisonOperator("LT")
+							.WithAttributeValueList(new AttributeValue().WithS("2612030000"))),
+						new KeyValuePair<string, Condition>("level", new Condition().WithComparisonOperator("EQ")
+							.WithAttributeValueList(new AttributeValue().WithN("7"))))
+					.WithLimit(1)
+					.WithScanIndexForward(false);
+				query.RequesterID = "someone-else";
+				string[] fields = Exchange(client, () => client.Query(query)).Split(GameWebServer.FieldSeparator.ToCharArray());
+				Assert.Equal(new[] { "3", "ration-newer", "2612020000-00000002-newer", "name-newer", "newer", "7", "" }, fields);
+
+				// The requester's own party is never offered, and no match answers empty.
+				query.RequesterID = "newer";
+				Assert.Equal("older", Exchange(client, () => client.Query(query)).Split(GameWebServer.FieldSeparator.ToCharArray())[4]);
+				query.KeyConditions["level"].AttributeValueList[0].N = "9";
+				Assert.Equal(string.Empty, Exchange(client, () => client.Query(query)));
+			}
+		}
+
+		[Fact]
+		public void UpdatesAreAppliedAndReadBackThroughTheGetItemParser()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				AmazonDynamoDBClient client = Client();
+				Dictionary<string, AttributeValue> key = new Dictionary<string, AttributeValue>() {
+					{ "playerid", new AttributeValue().WithS("player-1") }
+				};
+				foreach (string record in new[] { "AQI=", "AwQ=" })
+				{
+					UpdateItemRequest update = new UpdateItemRequest {
+						TableName = "playersavedata_v2",
+						Key = key,
+						AttributeUpdates = new Dictionary<string, AttributeValueUpdate>() {
+							{ "battlerecords", new AttributeValueUpdate { Action = "ADD", Value = new AttributeValue().WithBS(new System.IO.MemoryStream(Convert.FromBase64String(record))) } },
+							{ "trophydice", new AttributeValueUpdate { Action = "PUT", Value = new AttributeValue().WithS("dice-" + record) } }
+						}
+					};
+					Assert.Equal(string.Empty, Exchange(client, () => client.UpdateItem(update)));
+				}
+
+				GetItemRequest get = new GetItemRequest {
+					TableName = "playersavedata_v2",
+					Key = key,
+					AttributesToGet = new List<string>() { "battlerecords", "trophydice", "playerid" }
+				};
+				GetItemResponse response = PVP_ResponseCallbacks.ParseGetItemResponse(Exchange(client, () => client.GetItem(get)));
+				Assert.False(response.possibleError);
+				Assert.Equal("dice-AwQ=", response.GetItemResult.Item["trophydice"].S);
+				Assert.Equal("player-1", response.GetItemResult.Item["playerid"].S);
+				Assert.Equal(new[] { "AQI=", "AwQ=" }, response.GetItemResult.Item["battlerecords"].BS.Select(ms => Convert.ToBase64String(ms.ToArray())));
+				Assert.False(response.GetItemResult.Item.ContainsKey("version"));
+
+				key["playerid"] = new AttributeValue().WithS("nobody");
+				Assert.True(PVP_ResponseCallbacks.ParseGetItemResponse(Exchange(client, () => client.GetItem(get))).isAllEmpty);
+			}
+		}
+	}
+}
