@@ -8,12 +8,19 @@ namespace PrilaTro.GameServer
 	{
 		public const int DefaultPort = 8080;
 
-		// Port from the first argument, else PRILATRO_SERVER_PORT, else 8080.
+		// Port from the first argument, else PRILATRO_SERVER_PORT, else the port of the address the
+		// game is given in PRILATRO_SERVER, else 8080.
 		public static int Main(string[] args)
 		{
 			int port = DefaultPort;
 			string portText = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("PRILATRO_SERVER_PORT");
-			if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
+			Uri gameAddress;
+			if (string.IsNullOrEmpty(portText)
+				&& Uri.TryCreate(Environment.GetEnvironmentVariable("PRILATRO_SERVER") ?? string.Empty, UriKind.Absolute, out gameAddress))
+			{
+				port = gameAddress.Port;
+			}
+			else if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
 			{
 				Console.Error.WriteLine("usage: GameServer [port]");
 				return 1;
