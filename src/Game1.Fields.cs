@@ -35,7 +35,7 @@ namespace PrilaTro
         internal static bool RiskyTowerActive;
         internal static bool g_autoSave = true;
         internal List<TutorialArrow> tutorialarrows = new List<TutorialArrow>();
-        internal List<FramedButton> submenubuttons = new List<FramedButton>();
+        internal List<FramedButton> submenubuttons;
         internal int MinMonstersPerRoom;
         internal int MaxMOnstersPerRoom;
         internal bool DrawTutorialArrow;
@@ -278,7 +278,7 @@ namespace PrilaTro
         internal float MiniDiceFrame_ScaleModifierForMonsters;
         internal float HeroLocationandScaleLerpTimer;
         internal static bool SpiritWorldActive;
-        internal static int NumberOfQuests;
+        internal static int NumberOfQuests = 600;
         internal static string g_requestUserItemNow;
         internal bool WaitingForBuildScreenToExitToActivateAssignDiceTutorial;
         internal int ActiveMenuDice_Player_Monster_MonsterSelect;
