@@ -27,7 +27,6 @@ namespace PrilaTro
         protected override void Initialize()
         {
             InitializeVariables();
-            Player.ResetStaticVariablesToDefaults();
 
             ClearScreenColour = new ClsColour();
             screenfade = new ScreenFade();
@@ -40,7 +39,6 @@ namespace PrilaTro
             RetrieveProductDescription();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
-            DiceRollingHUD = new DiceRolling_HUD();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;

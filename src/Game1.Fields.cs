@@ -91,7 +91,7 @@ namespace PrilaTro
         internal static Color SecondaryTextClr;
         internal GameObject AttackHUD;
         internal GameObject BlandCharacter;
-        internal FramedButtonScroller submenuscroller = new FramedButtonScroller();
+        internal FramedButtonScroller submenuscroller;
         internal bool DragActive;
         internal Vector2 DragVectorThisFrame;
         internal Vector2 DiceHudTargetOffset;
