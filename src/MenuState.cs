@@ -16,7 +16,8 @@ namespace PrilaTro
         HuntingGrounds,
         ColourSett_ForResults,
         MENUHOME,
-        Default,
+        /// <summary>The world map and its quests: the page the title screen opens.</summary>
+        Default = Quests,
         Task_Menu,
         WorldMap
     }
