@@ -2,7 +2,6 @@
 // step, driven by commands read from standard input.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 
@@ -11,7 +10,8 @@ namespace PrilaTro.Example
     /// <summary>
     /// Commands, one a line: frames N, tap X Y (screen pixels from the top-left corner), key NAME
     /// (a KeyCode name), login NAME, show, quit. End of input quits too. Lines starting with # are
-    /// skipped. PRILATRO_RESOURCES defaults to the Resources folder at the root of the repository.
+    /// skipped. Text assets come from the Resources folder next to the program (the game's build
+    /// copies it there) unless PRILATRO_RESOURCES names another.
     /// </summary>
     public static class Program
     {
@@ -22,7 +22,6 @@ namespace PrilaTro.Example
 
         public static int Main(string[] args)
         {
-            DefaultResourcesFolder();
             BuildScene();
 
             string line;
@@ -115,27 +114,6 @@ namespace PrilaTro.Example
         {
             FieldInfo field = typeof(Game1).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
             return field == null ? "(no field " + name + ")" : field.GetValue(null);
-        }
-
-        /// <summary>Unless PRILATRO_RESOURCES is set, the engine reads the Resources folder beside PrilaTro.slnx.</summary>
-        static void DefaultResourcesFolder()
-        {
-            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("PRILATRO_RESOURCES")))
-            {
-                return;
-            }
-            for (DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                if (File.Exists(Path.Combine(dir.FullName, "PrilaTro.slnx")))
-                {
-                    string folder = Path.Combine(dir.FullName, "Resources");
-                    if (Directory.Exists(folder))
-                    {
-                        Environment.SetEnvironmentVariable("PRILATRO_RESOURCES", folder);
-                    }
-                    return;
-                }
-            }
         }
     }
 }
