@@ -352,6 +352,7 @@ namespace PrilaTro
             UpdateWorldOrigin();
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
+            localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
 
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
@@ -441,6 +442,7 @@ namespace PrilaTro
 
             pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
             gameloopcoincounter = new GameLoopCoinCounter();
+            gameloopcoincounter.SetUpGameCoins(localplayer);
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();

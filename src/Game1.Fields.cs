@@ -275,7 +275,7 @@ namespace PrilaTro
         internal float HeroCustomizationDiceHudOffset;
         internal bool DrawItemsForMoneters;
         internal bool RollComplete;
-        internal float MiniDiceFrame_ScaleModifierForMonsters;
+        internal float MiniDiceFrame_ScaleModifierForMonsters = 1f;
         internal float HeroLocationandScaleLerpTimer;
         internal static bool SpiritWorldActive;
         internal static int NumberOfQuests = 600;
@@ -446,7 +446,7 @@ namespace PrilaTro
         internal int ReRollTimer;
         internal int NumberOfDiceRolling;
         internal Vector3 OriginalHeroLocationAndScale;
-        internal float HeroSmallButtonScale;
+        internal float HeroSmallButtonScale = 1f;
         internal float LogoLerpTimer;
         internal float MonsterMenuOffsetX;
         internal static bool ForceIgnoreHeroSelectInRiskyTower;
@@ -470,7 +470,7 @@ namespace PrilaTro
         internal bool usePauseScreenSpeedUp;
         internal float PhoenixUpReturnPointX_worldOrigin;
         internal bool DiceTransitionActive;
-        internal float PanSpeedMultiplier;
+        internal float PanSpeedMultiplier = 1f;
         internal static bool HasComeFromWorldMap_NewTrophyDiceReveal;
         internal SpriteBatch spritebatchtoplayer;
         internal SpriteBatch pointspritebacthHUDlayer;
