@@ -424,7 +424,7 @@ namespace PrilaTro
                     if ((WorldOriginandScale - TargetWorldOriginandScale).Length() < 60)
                     {
                         CheckTutorial(1);
-                        if (MonstersOn == false && tutorialmode != ActiveTutorialMode.None && TreasureRoomActiveNow == false)
+                        if (MonstersOn == false && tutorialmode == ActiveTutorialMode.None && TreasureRoomActiveNow == false)
                         {
                             MonstersOn = true;
                             for (int i = 0; i < monsters.Length; i++)

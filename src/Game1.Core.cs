@@ -359,7 +359,6 @@ namespace PrilaTro
                 UpdateDungeonIntro();
             }
 
-            UpdateRoundState();
 
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
@@ -415,6 +414,10 @@ namespace PrilaTro
             }
 
             UpdateHUD(GameFont);
+
+            // The round's set-up steps run last, so the code above sees a *SetUp state for one
+            // frame (the tutorial checks read them).
+            UpdateRoundState();
         }
 
         /// <summary>
