@@ -9,7 +9,7 @@ namespace PrilaTro
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        internal static Vector2 ReferenceScreenRes = new Vector2(1280, 960);
+        internal static Vector2 ReferenceScreenRes = new Vector2(1024, 768);
         internal static ActiveTutorialMode tutorialmode;
         internal static System.Random Rnd = new System.Random();
         internal Dice[] Gamedice;
@@ -40,7 +40,7 @@ namespace PrilaTro
         internal int MaxMOnstersPerRoom;
         internal bool DrawTutorialArrow;
         internal float TutorialTimer;
-        internal static Vector2 ScreenResolution = new Vector2(1280, 960);
+        internal static Vector2 ScreenResolution = new Vector2(1024, 768);
         internal int tutorialIndex;
         internal Vector2 DiceHudOffset;
         internal static bool PlayerTakingTurn;
