@@ -1,13 +1,13 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// The tutorial step running now; None when no step is running. The first step of the
-    /// battle tutorial is the default value (ParagraphTeletext sizes its lines by it).
+    /// The tutorial step running now; None (the default) when no step is running. The first
+    /// step, Welcome_ThisIsYourHero, shares None's value: it is set up from the None state.
     /// </summary>
     public enum ActiveTutorialMode
     {
-        Welcome_ThisIsYourHero,
         None,
+        Welcome_ThisIsYourHero = None,
         NoTutorial,
         CaptureDiceGameDemo01,
         Menu_DiceSmasher2_TAP_GoToSmasher,

@@ -352,13 +352,13 @@ namespace PrilaTro
             UpdateWorldOrigin();
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
+            localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
 
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
                 UpdateDungeonIntro();
             }
 
-            UpdateRoundState();
 
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
@@ -414,6 +414,10 @@ namespace PrilaTro
             }
 
             UpdateHUD(GameFont);
+
+            // The round's set-up steps run last, so the code above sees a *SetUp state for one
+            // frame (the tutorial checks read them).
+            UpdateRoundState();
         }
 
         /// <summary>
@@ -441,6 +445,7 @@ namespace PrilaTro
 
             pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
             gameloopcoincounter = new GameLoopCoinCounter();
+            gameloopcoincounter.SetUpGameCoins(localplayer);
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();

@@ -9,8 +9,8 @@ namespace PrilaTro
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        internal static Vector2 ReferenceScreenRes = new Vector2(1280, 960);
-        internal static ActiveTutorialMode tutorialmode = ActiveTutorialMode.None;
+        internal static Vector2 ReferenceScreenRes = new Vector2(1024, 768);
+        internal static ActiveTutorialMode tutorialmode;
         internal static System.Random Rnd = new System.Random();
         internal Dice[] Gamedice;
         internal SmartObject[] monsters;
@@ -40,7 +40,7 @@ namespace PrilaTro
         internal int MaxMOnstersPerRoom;
         internal bool DrawTutorialArrow;
         internal float TutorialTimer;
-        internal static Vector2 ScreenResolution = new Vector2(1280, 960);
+        internal static Vector2 ScreenResolution = new Vector2(1024, 768);
         internal int tutorialIndex;
         internal Vector2 DiceHudOffset;
         internal static bool PlayerTakingTurn;
@@ -54,7 +54,7 @@ namespace PrilaTro
         internal int CurrentAttackValue;
         internal FramedButton[] MonsterSwapButtons;
         internal float ScreenFadeForceDrawAlphaForMenuTutorials;
-        internal static int TotalNumberOfHeroes = 4;
+        internal static int TotalNumberOfHeroes;
         internal const float IdentifierUncutDice_Pack_hardcoded_price3 = 100f;
         internal GameObject AttackButtonHighLight;
         internal Vector2 ScrollerOffsetForTransitions;
@@ -275,7 +275,7 @@ namespace PrilaTro
         internal float HeroCustomizationDiceHudOffset;
         internal bool DrawItemsForMoneters;
         internal bool RollComplete;
-        internal float MiniDiceFrame_ScaleModifierForMonsters;
+        internal float MiniDiceFrame_ScaleModifierForMonsters = 1f;
         internal float HeroLocationandScaleLerpTimer;
         internal static bool SpiritWorldActive;
         internal static int NumberOfQuests = 600;
@@ -446,7 +446,7 @@ namespace PrilaTro
         internal int ReRollTimer;
         internal int NumberOfDiceRolling;
         internal Vector3 OriginalHeroLocationAndScale;
-        internal float HeroSmallButtonScale;
+        internal float HeroSmallButtonScale = 1f;
         internal float LogoLerpTimer;
         internal float MonsterMenuOffsetX;
         internal static bool ForceIgnoreHeroSelectInRiskyTower;
@@ -470,7 +470,7 @@ namespace PrilaTro
         internal bool usePauseScreenSpeedUp;
         internal float PhoenixUpReturnPointX_worldOrigin;
         internal bool DiceTransitionActive;
-        internal float PanSpeedMultiplier;
+        internal float PanSpeedMultiplier = 1f;
         internal static bool HasComeFromWorldMap_NewTrophyDiceReveal;
         internal SpriteBatch spritebatchtoplayer;
         internal SpriteBatch pointspritebacthHUDlayer;
