@@ -54,7 +54,7 @@ namespace PrilaTro
         internal int CurrentAttackValue;
         internal FramedButton[] MonsterSwapButtons;
         internal float ScreenFadeForceDrawAlphaForMenuTutorials;
-        internal static int TotalNumberOfHeroes;
+        internal static int TotalNumberOfHeroes = 4;
         internal const float IdentifierUncutDice_Pack_hardcoded_price3 = 100f;
         internal GameObject AttackButtonHighLight;
         internal Vector2 ScrollerOffsetForTransitions;
