@@ -71,7 +71,7 @@ namespace PrilaTro.Tests
 				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn, 1200));
 				// The pop-up takes taps after a second; GUEST plays without an account.
 				RunFramesUntil(() => false, 90);
-				Tap(327, 525);
+				Tap(410, 655);
 
 				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
 				Assert.Equal(MenuState.TitleScreen, XNAEntry.game.menustate);
