@@ -16,9 +16,9 @@ namespace PrilaTro
         HuntingGrounds,
         ColourSett_ForResults,
         MENUHOME,
-        /// <summary>The world map and its quests: the page the title screen opens.</summary>
-        Default = Quests,
         Task_Menu,
-        WorldMap
+        WorldMap,
+        /// <summary>The world map and its quests: the page the title screen opens.</summary>
+        Default = Quests
     }
 }
