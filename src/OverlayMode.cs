@@ -1,12 +1,13 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// Overlay drawn over the menu; Null when no overlay has been opened yet, None when it was closed.
+    /// Overlay drawn over the menu; None when there is none. Null, the value the game starts
+    /// with before any overlay has been opened, is the same: no overlay.
     /// </summary>
     public enum OverlayMode
     {
-        Null,
         None,
+        Null = None,
         InernetError_TryAgain,
         IternetError_TryAgainLaterSetUp,
         DiceSmashingSetUp,
