@@ -457,6 +457,9 @@ namespace PrilaTro
             storymanager = new StorySceneManager();
             ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
 
+            // No dice until the first turn deals them (UpdateDice, once the re-roll slide is done).
+            Gamedice = new Dice[0];
+
             CreateAttackButton();
             CreateRollAllButton();
             SetUpDungeon();
