@@ -450,6 +450,7 @@ namespace PrilaTro
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();
             riskydicecontroller = new RiskyDice.RiskyDiceController();
+            riskydicecontroller.Reset();
             turnskip = new GameLoop_TurnSkip();
             gameoverevent = new GameOverEvent();
             deathskull = new DeathSkull();

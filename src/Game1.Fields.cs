@@ -144,7 +144,7 @@ namespace PrilaTro
         internal HealthUpEffect healthupeffect;
         internal ContentManager MusicMngr;
         internal static bool g_isResizingToFullscreen;
-        internal static bool AllowDiceTaps;
+        internal static bool AllowDiceTaps = true;
         internal TurnBanners turnbanner;
         internal PurchaseSomethingForUncutDiceManager StaminaResetManager;
         internal DiceRolling_HUD DiceRollingHUD;
@@ -168,7 +168,7 @@ namespace PrilaTro
         internal DeathSkull deathskull;
         internal Vector2 GestureTapLocation;
         internal PurchaseScreen purchasescreen;
-        internal static bool AllowEnemySelection;
+        internal static bool AllowEnemySelection = true;
         internal bool DrawTutorialCharacter;
         internal MenuTutorialFingerSwipeExample fingerswipeexample;
         internal GameObject GoldCrown;
@@ -192,9 +192,9 @@ namespace PrilaTro
         internal int MonsterSlotThatMonsterWasJustBondedTo;
         internal bool FromChanceScreen;
         internal int CurrentlySelectedMonsterIDFromMonsterPedia;
-        internal bool AllowEnemiesToAttack;
+        internal bool AllowEnemiesToAttack = true;
         internal int DiceRolledThisRound;
-        internal bool AllowAttackButton;
+        internal bool AllowAttackButton = true;
         internal bool MonsterSelected;
         internal Lerp_OffsetManager lerpmanager;
         internal DiceBuilder dicebuilder;
