@@ -1133,7 +1133,7 @@ namespace PrilaTro
 		internal static string PVPResultScreen_DiceTaken = "Extra dice taken: ";
 		internal static string PVPResultScreen_EffectiveVictory = "Effective victory!";
 		internal static string PVPResultScreen_InsuranceDog = " dice safe.";
-		internal static string PVPResultScreen_LetWorldKnow = " wins. Let the world know!";
+		internal static string PVPResultScreen_LetWorldKnow = " battles. Let the world know!";
 		internal static string PVPResultScreen_LostTrophyDice = "You lost trophy dice.";
 		internal static string PVPResultScreen_MaxTrophyDice = "You have the most trophy dice you can hold.";
 		internal static string PVPResultScreen_MultiRevengeComplete = "Multi revenge complete!";
