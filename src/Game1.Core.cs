@@ -484,7 +484,7 @@ namespace PrilaTro
                         resetPlayerOrOponentForRound(hero);
                     }
                     SetTurnActiveToTrueForCurrentlyActiveUnitOrHero(hero);
-                    StartTurn();
+                    StartTurn(GetCurrentSmartObject());
                     gameroundstate = GameRoundState.PlayerDiceRolling;
                     break;
 
@@ -520,7 +520,7 @@ namespace PrilaTro
                     else
                     {
                         monsters[NextMonster].Attacking = true;
-                        StartTurn();
+                        StartTurn(monsters[NextMonster]);
                         gameroundstate = GameRoundState.AIDiceRolling;
                     }
                     break;
@@ -532,8 +532,13 @@ namespace PrilaTro
             }
         }
 
-        void StartTurn()
+        /// <summary>
+        /// The unit about to roll becomes the attacker whose element and items the dice totals
+        /// use.
+        /// </summary>
+        void StartTurn(SmartObject attacker)
         {
+            ItemEffectsCalculator.SetAttackerElement(attacker);
             CurrentAttackValue = 0;
             CurrentPoisonAttackValue = 0;
             CurrentHealthBonusValue = 0;
