@@ -459,7 +459,7 @@ namespace PrilaTro.Database
             //  "Simple Format" used for serializing stream, the Format is yymmddhhmm
             int year = 0, month = 0, day = 0, hour = 0, min = 0;
 
-            year = int.Parse(dateString.Substring(0, 2));
+            year = 2000 + int.Parse(dateString.Substring(0, 2));
             month = int.Parse(dateString.Substring(2, 2));
             day = int.Parse(dateString.Substring(4, 2));
             hour = int.Parse(dateString.Substring(6, 2));

@@ -12,6 +12,7 @@ using Xunit;
 
 namespace PrilaTro.Tests
 {
+	[Collection("Engine")]
 	public class ServerTests
 	{
 		static readonly int Port;
@@ -38,13 +39,19 @@ namespace PrilaTro.Tests
 			string reply = null;
 			client.g_callback = (error, result) => reply = error == null ? result : "error:" + error;
 			send();
-			for (int frame = 0; frame < 500 && reply == null; frame++)
+			RunFramesUntil(() => reply != null);
+			Assert.NotNull(reply);
+			return reply;
+		}
+
+		// Runs frames (each one's web requests finished first) until done says so, at most 500.
+		static void RunFramesUntil(Func<bool> done)
+		{
+			for (int frame = 0; frame < 500 && !done(); frame++)
 			{
 				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
 				Host.RunFrame(1f / 60f);
 			}
-			Assert.NotNull(reply);
-			return reply;
 		}
 
 		static PutItemRequest Party(string playerid, string randomvalue, int level)
@@ -143,6 +150,26 @@ namespace PrilaTro.Tests
 
 				key["playerid"] = new AttributeValue().WithS("nobody");
 				Assert.True(PVP_ResponseCallbacks.ParseGetItemResponse(Exchange(client, () => client.GetItem(get))).isAllEmpty);
+			}
+		}
+
+		[Fact]
+		public void TheServerTimeIsReadIntoServerDateTime()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+
+				DateTime before = DateTime.UtcNow;
+				ServerDateTime.GetServerDateTime();
+				Assert.True(ServerDateTime.GettingDateTimeFromServer);
+				RunFramesUntil(() => !ServerDateTime.GettingDateTimeFromServer);
+
+				// The server answers in minutes (yymmddhhmm).
+				Assert.False(ServerDateTime.GettingDateTimeFromServer);
+				Assert.InRange(ServerDateTime.ServerDataTime, before.AddMinutes(-1), DateTime.UtcNow);
 			}
 		}
 	}
