@@ -672,6 +672,10 @@ namespace PrilaTro.Database
 			
 			if (string.IsNullOrEmpty(_resStr)) {
 				DebugLabel.Log("GetFromHeroPartyTable_QueryCallback: empty result");
+				if (string.IsNullOrEmpty(_errStr)) {
+					response = new QueryResponse();
+					GetFromHeroPartyTable_AfterQuery();
+				}
 				return;
 			}
 
@@ -709,7 +713,10 @@ namespace PrilaTro.Database
 			}
 
 			response.QueryResult.Items.Add(myItem);
+			GetFromHeroPartyTable_AfterQuery();
+		}
 
+		static void GetFromHeroPartyTable_AfterQuery() {
 			int OUT_CODE = PVP_ResponseCallbacks.GetFromHeroPartyTable_AfterQueryResponseLogic(ref response, ref ret, ref c, ref futureOut, ref futureDateTime, ref state, ref searchLeveUp, ref curDownLevel, ref curUpLevel, ref level, ref code, ref numTimesToSearchUpwards, ref numTimesToSearchDownwards);
 			
 			if (OUT_CODE != kReturn_OK) // found a player, just return it

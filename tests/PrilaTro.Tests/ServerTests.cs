@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using Amazon;
 using Amazon.DynamoDBv2;
 using Amazon.DynamoDBv2.Model;
+using PrilaTro.Database;
 using PrilaTro.GameServer;
 using UnityEngine;
 using Xunit;
@@ -76,6 +77,16 @@ namespace PrilaTro.Tests
 				new UnityEngine.GameObject("XNAEntry").AddComponent<UnityWebRequest>();
 			}
 			return new AmazonDynamoDBClient("id", "secret", RegionEndpoint.USWest2);
+		}
+
+		// A game as XNAEntry starts one, up to its local player (the shared random, the game's tables
+		// and a fresh Player).
+		static Game1 NewGame()
+		{
+			Game1 game = new Game1();
+			GlobalInstances.RandomObject = Game1.Rnd;
+			game.PerformPriorityLoad();
+			return game;
 		}
 
 		[Fact]
@@ -170,6 +181,38 @@ namespace PrilaTro.Tests
 				// The server answers in minutes (yymmddhhmm).
 				Assert.False(ServerDateTime.GettingDateTimeFromServer);
 				Assert.InRange(ServerDateTime.ServerDataTime, before.AddMinutes(-1), DateTime.UtcNow);
+			}
+		}
+
+		[Fact]
+		public void APartyUploadedByOnePlayerIsTheOpponentAnotherFindsAtThatLevel()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+				Game1.g_refLocalPlayer = NewGame().localplayer;
+
+				// bob uploads his party at level 7, as Server_HeroParty.SendToServer does.
+				string rangekey = string.Empty;
+				Hero[] bobParty = { new Hero(2) };
+				Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("bob", "Bob", 7,
+					Server_HeroParty.GetBattleDataAsListOfMemoryStream(bobParty), ref rangekey, "0,1_"));
+				Dictionary<string, string> bobKey = new Dictionary<string, string>() {
+					{ "level", "7" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("bob", HeroPartyClient.IDPASSPHASE) }
+				};
+				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
+
+				// alice, signed in, looks for an opponent at level 7.
+				SignInController.mInstance.SetPlayerID("alice");
+				PVP_GameManager.OpponentID = null;
+				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
+				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
+
+				Assert.Equal("bob", PVP_GameManager.OpponentID);
+				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
+				Assert.Equal(2, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
 			}
 		}
 	}
