@@ -22,6 +22,7 @@ namespace PrilaTro.Tests
 		{
 			// The client reads the server address once; the server listens wherever that points.
 			Environment.SetEnvironmentVariable("PRILATRO_SERVER", "http://127.0.0.1:" + FreePort());
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prilatro-servertests-" + Guid.NewGuid().ToString("N") + ".txt"));
 			Port = new Uri(ServerSettings.BaseUrl).Port;
 		}
 
@@ -74,18 +75,22 @@ namespace PrilaTro.Tests
 		{
 			if (UnityEngine.GameObject.Find("XNAEntry") == null)
 			{
-				new UnityEngine.GameObject("XNAEntry").AddComponent<UnityWebRequest>();
+				UnityEngine.GameObject entry = new UnityEngine.GameObject("XNAEntry");
+				entry.AddComponent<UnityCloudSave>().uwr_ = entry.AddComponent<UnityWebRequest>();
+				Microsoft.Xna.Framework.Media.MediaPlayer.AudioSource = entry.AddComponent<AudioSource>();
 			}
 			return new AmazonDynamoDBClient("id", "secret", RegionEndpoint.USWest2);
 		}
 
-		// A game as XNAEntry starts one, up to its local player (the shared random, the game's tables
-		// and a fresh Player).
+		// A new game up to its local player: the shared random, the game's tables, a fresh Player and
+		// the player's shared data at its defaults.
 		static Game1 NewGame()
 		{
 			Game1 game = new Game1();
 			GlobalInstances.RandomObject = Game1.Rnd;
 			game.PerformPriorityLoad();
+			Player.ResetStaticVariablesToDefaults();
+			Player.SetUpPlayerArray();
 			return game;
 		}
 
@@ -213,6 +218,42 @@ namespace PrilaTro.Tests
 				Assert.Equal("bob", PVP_GameManager.OpponentID);
 				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
 				Assert.Equal(2, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+			}
+		}
+
+		[Fact]
+		public void ACloudSaveUploadedComesBackIntoAFreshGame()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				SignInController.mInstance.SetPlayerID("carol");
+				Game1 game = NewGame();
+				Player.UncutDiceCount = 321;
+				game.localplayer.heroes[3].AdventureProgress = 9;
+
+				CloudSave.Upload();
+				RunFramesUntil(() => CloudSave.IsUploadingSuccessful || CloudSave.HasUploadingFailed);
+				Assert.True(CloudSave.IsUploadingSuccessful);
+
+				// A fresh game: no local save, the player's data back to its defaults.
+				PlayerPrefs.DeleteAll();
+				game = NewGame();
+				Assert.Equal(0, game.localplayer.heroes[3].AdventureProgress);
+				Assert.NotEqual(321, Player.UncutDiceCount);
+
+				CloudSave.Download(game.localplayer);
+				RunFramesUntil(() => CloudSave.IsDownloadingSuccessful || CloudSave.HasDownloadingFailed);
+				Assert.True(CloudSave.IsDownloadingSuccessful);
+				Assert.Equal(321, Player.UncutDiceCount);
+				Assert.Equal(9, game.localplayer.heroes[3].AdventureProgress);
+
+				// Once applied, the download becomes the local save (Cloud_Viewer.ResetCloudButtons).
+				SaveLoad.SaveScores(game.localplayer, 0);
+				Player loaded = new Player();
+				SaveLoad.LoadScores(loaded, 0, true);
+				Assert.Equal(9, loaded.heroes[3].AdventureProgress);
 			}
 		}
 	}
