@@ -197,27 +197,29 @@ namespace PrilaTro.Tests
 				server.Start();
 				Client();
 				DatabaseClient.Instance.Init();
-				Game1.g_refLocalPlayer = NewGame().localplayer;
 
-				// bob uploads his party at level 7, as Server_HeroParty.SendToServer does.
-				string rangekey = string.Empty;
-				Hero[] bobParty = { new Hero(2) };
-				Assert.Equal(0, HeroPartyClient.PutIntoHeroPartyTable("bob", "Bob", 7,
-					Server_HeroParty.GetBattleDataAsListOfMemoryStream(bobParty), ref rangekey, "0,1_"));
+				// bob's game uploads his party with his level 7 hero chosen, as Begin Combat does.
+				SignInController.mInstance.SetPlayerID("bob");
+				SignInController.mInstance.SetDisplayName("Bob");
+				Player bob = NewGame().localplayer;
+				bob.heroes[0].GameBattleData.CurrentXPLevel = 7;
+				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { bob.heroes[0] }, true, "bob", "Bob", 0);
 				Dictionary<string, string> bobKey = new Dictionary<string, string>() {
 					{ "level", "7" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("bob", HeroPartyClient.IDPASSPHASE) }
 				};
 				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
 
-				// alice, signed in, looks for an opponent at level 7.
+				// alice's game looks for an opponent at level 7.
 				SignInController.mInstance.SetPlayerID("alice");
+				SignInController.mInstance.SetDisplayName("Alice");
+				Game1.g_refLocalPlayer = NewGame().localplayer;
 				PVP_GameManager.OpponentID = null;
 				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
 				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
 
 				Assert.Equal("bob", PVP_GameManager.OpponentID);
 				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
-				Assert.Equal(2, PVP_GameManager.PVPOpponentHero.TemplateCharacterArrayIndexID);
+				Assert.Equal(7, PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel);
 			}
 		}
 
