@@ -256,6 +256,7 @@ namespace PrilaTro.Tests
 				Player loaded = new Player();
 				SaveLoad.LoadScores(loaded, 0, true);
 				Assert.Equal(9, loaded.heroes[3].AdventureProgress);
+				System.IO.File.Delete(PlayerPrefs.FilePath);
 			}
 		}
 	}
