@@ -113,9 +113,13 @@ namespace PrilaTro
                 case GameState.SplashSetUp:
                     ClearScreenColour.SetColourForSplash();
                     splashscreen = new SplashScreen(SplashMngr);
+                    // The profile's statics start at their new-game values; a save, if any, is
+                    // loaded over them next.
+                    Player.ResetStaticVariablesToDefaults();
                     PerformPriorityLoad();
                     PerformFirstEssentialLoadDuringSplash();
                     PerformLoadDuringSplash();
+                    CreateScreenObjects();
                     gamestate = nextgamestate;
                     break;
 
@@ -330,6 +334,15 @@ namespace PrilaTro
         }
 
         /// <summary>
+        /// Objects the menu screens use from their first frame on, made once while the splash
+        /// shows.
+        /// </summary>
+        void CreateScreenObjects()
+        {
+            DiceRollingHUD = new DiceRolling_HUD();
+        }
+
+        /// <summary>
         /// The battle screen, in the order DrawGameLoop draws it: camera, tutorial, the room intro,
         /// the treasure room, dice, the AI's turn, attacks, monsters and the HUD. Each round state
         /// runs the update methods that read it.
@@ -339,13 +352,13 @@ namespace PrilaTro
             UpdateWorldOrigin();
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
+            localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
 
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
                 UpdateDungeonIntro();
             }
 
-            UpdateRoundState();
 
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
@@ -401,6 +414,10 @@ namespace PrilaTro
             }
 
             UpdateHUD(GameFont);
+
+            // The round's set-up steps run last, so the code above sees a *SetUp state for one
+            // frame (the tutorial checks read them).
+            UpdateRoundState();
         }
 
         /// <summary>
@@ -428,6 +445,7 @@ namespace PrilaTro
 
             pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
             gameloopcoincounter = new GameLoopCoinCounter();
+            gameloopcoincounter.SetUpGameCoins(localplayer);
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();

@@ -9,7 +9,7 @@ namespace PrilaTro
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        internal static Vector2 ReferenceScreenRes = new Vector2(1280, 960);
+        internal static Vector2 ReferenceScreenRes = new Vector2(1024, 768);
         internal static ActiveTutorialMode tutorialmode;
         internal static System.Random Rnd = new System.Random();
         internal Dice[] Gamedice;
@@ -35,12 +35,12 @@ namespace PrilaTro
         internal static bool RiskyTowerActive;
         internal static bool g_autoSave = true;
         internal List<TutorialArrow> tutorialarrows = new List<TutorialArrow>();
-        internal List<FramedButton> submenubuttons = new List<FramedButton>();
+        internal List<FramedButton> submenubuttons;
         internal int MinMonstersPerRoom;
         internal int MaxMOnstersPerRoom;
         internal bool DrawTutorialArrow;
         internal float TutorialTimer;
-        internal static Vector2 ScreenResolution = new Vector2(1280, 960);
+        internal static Vector2 ScreenResolution = new Vector2(1024, 768);
         internal int tutorialIndex;
         internal Vector2 DiceHudOffset;
         internal static bool PlayerTakingTurn;
@@ -128,7 +128,7 @@ namespace PrilaTro
         internal static Vector2 WorldOrigin;
         internal static bool Platform_WebPlayer = true;
         internal GamePadState_PreMap[] gamepadstates_premapped;
-        internal Vector2[] TouchHistory;
+        internal Vector2[] TouchHistory = new Vector2[0];
         internal static Quests.QuestTrackintVessel QuestTracker;
         internal static int PetMonstersIndex_toShow;
         internal GameObject Logo;
@@ -275,10 +275,10 @@ namespace PrilaTro
         internal float HeroCustomizationDiceHudOffset;
         internal bool DrawItemsForMoneters;
         internal bool RollComplete;
-        internal float MiniDiceFrame_ScaleModifierForMonsters;
+        internal float MiniDiceFrame_ScaleModifierForMonsters = 1f;
         internal float HeroLocationandScaleLerpTimer;
         internal static bool SpiritWorldActive;
-        internal static int NumberOfQuests;
+        internal static int NumberOfQuests = 600;
         internal static string g_requestUserItemNow;
         internal bool WaitingForBuildScreenToExitToActivateAssignDiceTutorial;
         internal int ActiveMenuDice_Player_Monster_MonsterSelect;
@@ -446,7 +446,7 @@ namespace PrilaTro
         internal int ReRollTimer;
         internal int NumberOfDiceRolling;
         internal Vector3 OriginalHeroLocationAndScale;
-        internal float HeroSmallButtonScale;
+        internal float HeroSmallButtonScale = 1f;
         internal float LogoLerpTimer;
         internal float MonsterMenuOffsetX;
         internal static bool ForceIgnoreHeroSelectInRiskyTower;
@@ -470,7 +470,7 @@ namespace PrilaTro
         internal bool usePauseScreenSpeedUp;
         internal float PhoenixUpReturnPointX_worldOrigin;
         internal bool DiceTransitionActive;
-        internal float PanSpeedMultiplier;
+        internal float PanSpeedMultiplier = 1f;
         internal static bool HasComeFromWorldMap_NewTrophyDiceReveal;
         internal SpriteBatch spritebatchtoplayer;
         internal SpriteBatch pointspritebacthHUDlayer;
