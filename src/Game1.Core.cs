@@ -37,6 +37,8 @@ namespace PrilaTro
             retrieveObserver = new InAppRetrieveObserver();
             purchaseObserver = new InAppPurchaseObserver();
             RetrieveProductDescription();
+            QuestTracker = new Quests.QuestTrackintVessel();
+            QuestTracker.Reset();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
 
@@ -353,6 +355,7 @@ namespace PrilaTro
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
             localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
+            deathskull.UpdateSkull(DeltaTime);
 
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
@@ -373,6 +376,7 @@ namespace PrilaTro
             {
                 UpdateDice();
             }
+            UpdateDicePoints();
 
             if (gameroundstate == GameRoundState.AIDiceRolling)
             {
@@ -440,6 +444,8 @@ namespace PrilaTro
                 IDForMonstersCaptured_SecondaryColour.Clear();
                 EnemiesKilledThisRound = 0;
                 EnemiesCapturedThisRound = 0;
+                // Quest progress is counted afresh for each level played.
+                QuestTracker.Reset();
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
 
@@ -479,6 +485,8 @@ namespace PrilaTro
             {
                 case GameRoundState.PlayerTurnSetUp:
                     PlayerTakingTurn = true;
+                    // A unit whose turn ended on a rolled one is done for this round.
+                    SetTurnTakenAfterTurActive(hero);
                     if (HasThisHeroAndAllTheirMonstersAttacked(hero))
                     {
                         resetPlayerOrOponentForRound(hero);
@@ -507,6 +515,11 @@ namespace PrilaTro
                     int NextMonster = -1;
                     for (int i = 0; i < monsters.Length; i++)
                     {
+                        // A monster whose turn ended on a rolled one is done for this round.
+                        if (monsters[i].Attacking)
+                        {
+                            monsters[i].battledata.HasTakenTurn = true;
+                        }
                         monsters[i].Attacking = false;
                         if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
                         {
