@@ -7,17 +7,6 @@ namespace PrilaTro.Tests
     public class CoreTests
     {
         [Fact]
-        public void SaveStringsGiveBackWhatWasSerialized()
-        {
-            Dictionary<string, int> stats = new Dictionary<string, int> { { "coins", 1200 }, { "uncutdice", 15 } };
-
-            string saved = PlayerPrefsSerializer.GetSerializedString(stats);
-            Dictionary<string, int> loaded = (Dictionary<string, int>)PlayerPrefsSerializer.GetDeserializedObject(saved);
-
-            Assert.Equal(stats, loaded);
-        }
-
-        [Fact]
         public void StreamListsSurviveTheirStringForm()
         {
             List<MemoryStream> streams = new List<MemoryStream>

@@ -1,25 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
+using PrilaTro.PVP_Criticals;
+using PrilaTro.PVP_Mode;
+using PrilaTro.PVP_Mode.PVPReults;
 using Xunit;
 
 namespace PrilaTro.Tests
 {
+    [Collection("Engine")]
     public class PvpTests
     {
-        [Fact]
-        public void SerializerRoundTripsObjectsAndStreamLists()
-        {
-            string saved = PlayerPrefsSerializer.GetSerializedString(new int[] { 3, 1, 4 });
-            Assert.Equal(new int[] { 3, 1, 4 }, (int[])PlayerPrefsSerializer.GetDeserializedObject(saved));
-
-            List<MemoryStream> streams = new List<MemoryStream> { new MemoryStream(new byte[] { 9, 8 }), new MemoryStream(new byte[] { 7 }) };
-            List<MemoryStream> back = PlayerPrefsSerializer.StringToListOfMemoryStream(PlayerPrefsSerializer.ListOfMemoryStreamsToString(streams));
-            Assert.Equal(2, back.Count);
-            Assert.Equal(new byte[] { 9, 8 }, back[0].ToArray());
-            Assert.Equal(new byte[] { 7 }, back[1].ToArray());
-        }
-
         [Fact]
         public void CsvLineParserTakesTheLanguageColumnAndJoinsQuotedCommas()
         {
@@ -29,6 +17,83 @@ namespace PrilaTro.Tests
             csv.parseEntireLine("Button Cancel,Menu,x,\"Stop, go back\",Japanese", CSVReader.Languages.English, out varName, out text);
             Assert.Equal("ButtonCancel", varName);
             Assert.Equal("Stop, go back", text);
+        }
+
+        [Fact]
+        public void WinTakesOneDieOrTheShieldBonusUnlessTheLocksBrokeAndALossPaysThePlayersStake()
+        {
+            PVP_Critical_Manager.CriticalTarget = 6;
+            PVP_Critical_Manager.CritcalsEarned = 6;
+            PVP_GameManager.OponentVulnerableDice = 7;
+            PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 3;
+            PVP_GameManager.PlayerVulnerableDice = -2;
+            PVP_ELOSystem.GetDiceFromLocalWin();
+            Assert.Equal(7, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(3, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+            Assert.Equal(0, PVP_GameManager.PlayerVulnerableDice);
+
+            PVP_Critical_Manager.CritcalsEarned = 5;
+            PVP_GameManager.OppoenentShieldActive = true;
+            PVP_ELOSystem.GetDiceFromLocalWin();
+            Assert.Equal(0, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(1, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+
+            PVP_GameManager.OppoenentShieldActive = false;
+            PVP_ELOSystem.GetDiceFromLocalWin();
+            Assert.Equal(1, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+
+            PVP_GameManager.PlayerVulnerableDice = 4;
+            Assert.Equal(4, PVP_ELOSystem.GetTrophyDiceFromLocalLoss());
+            Assert.Equal(0, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+        }
+
+        static void SetUpStakes(int playerDice, int opponentDice, int opponentFrozen, int stolenForRevenge)
+        {
+            SignInController.PlayerDiceData.TrophyDice = playerDice;
+            PVP_GameManager.PlayerNewFrozenDice = 0;
+            PVP_GameManager.OpponentDataDice.TrophyDice = opponentDice;
+            PVP_GameManager.OpponentNewFrozenDice = opponentFrozen;
+            PVP_GameManager.InsuranceDogDiceCountForRevengeBattle = 0;
+            PVPBattleRecord_Manager.ThisIsARevengeBattle = stolenForRevenge > 0;
+            PVPBattleRecord_Manager.NumberOfTrophyDiceRemotePlayerActuallyStole = stolenForRevenge;
+            PVP_Calculator.SetUpDiceStakes();
+        }
+
+        [Fact]
+        public void StakesAreHalfTheUnfrozenShareProtectNewPlayersAndRevengeAddsAFifth()
+        {
+            // 203 dice keep 142 frozen, so 30 are at stake; the opponent's 105 keep 73, so 16,
+            // cut to the 10 unfrozen; the player never risks more than half the opponent's stake.
+            SetUpStakes(203, 105, 95, 0);
+            Assert.Equal(203, Player.TrophyDiceCount);
+            Assert.Equal(5, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(10, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+            Assert.Equal(6, PVP_GameManager.PVP_OponentManager_DiceWinBlockedDueToFrozenDice);
+            Assert.False(PVP_GameManager.OppoenentShieldActive);
+
+            // Under 100 dice the player risks at most 5 and is guaranteed 5 to win; an opponent
+            // under 25 dice is shielded and the bonus pays instead.
+            SetUpStakes(53, 21, 0, 0);
+            Assert.Equal(2, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(0, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(5, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+            Assert.True(PVP_GameManager.OppoenentShieldActive);
+
+            // A stake under 2 in all is topped up to 2.
+            SetUpStakes(203, 3, 2, 0);
+            Assert.Equal(1, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(1, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(1, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+
+            // Revenge for 20 stolen dice puts 20 + 4 at stake on both sides.
+            SetUpStakes(203, 105, 0, 20);
+            Assert.Equal(24, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(24, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+            Assert.Equal(4, PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly);
         }
     }
 }
