@@ -25,6 +25,9 @@ namespace PrilaTro.Tests
             Player.HasUsedCloudSave = true;
             Player.UnlockedLevelsPerArea[3] = 9;
             player.Coins = 1234;
+            player.MonsterStickersCollected[5] = -3;
+            string dungeon = DailyDungeon.DailyDungeonString;
+            DailyDungeon.DailyDungeonString = "Cave~1~";
             player.heroes[2].IsUnlocked = true;
             player.heroes[2].battledata.CurrentXPLevel = 7;
             player.heroes[2].battledata.MaxHealth = 58;
@@ -38,6 +41,7 @@ namespace PrilaTro.Tests
 
             SaveLoad.ResetSaveData(ref player);
             Game1.MusicVolume = 1f;
+            DailyDungeon.DailyDungeonString = dungeon;
             BReader reader = new BReader(saved);
             SavedVersionNumber.LoadVersionNumber(reader);
             Save_1156.LoadVersion1156(player, reader, true);
@@ -49,6 +53,8 @@ namespace PrilaTro.Tests
             Assert.True(Player.HasUsedCloudSave);
             Assert.Equal(9, Player.UnlockedLevelsPerArea[3]);
             Assert.Equal(1234, player.Coins);
+            Assert.Equal(-3, player.MonsterStickersCollected[5]);
+            Assert.Equal("Cave~1~", DailyDungeon.DailyDungeonString);
             Assert.True(player.heroes[2].IsUnlocked);
             Assert.Equal(7, player.heroes[2].battledata.CurrentXPLevel);
             Assert.Equal(58, player.heroes[2].battledata.MaxHealth);
@@ -56,6 +62,7 @@ namespace PrilaTro.Tests
             Assert.Equal(lastBattle, player.TimeLastBattleEnded);
             Assert.Equal(DateTimeKind.Utc, player.TimeLastBattleEnded.Kind);
             Assert.Equal(0.7f, Game1.MusicVolume, 5);
+            DailyDungeon.DailyDungeonString = dungeon;
         }
 
         [Fact]

@@ -16,6 +16,7 @@ using Vector3 = Microsoft.Xna.Framework.Vector3;
 
 namespace PrilaTro.Tests
 {
+    [Collection("Engine")]
     public class XnaTests
     {
         // The glyph table is shared by every SpriteFont and filled by its constructor, so the
