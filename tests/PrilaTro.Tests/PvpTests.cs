@@ -74,19 +74,27 @@ namespace PrilaTro.Tests
             Assert.Equal(6, PVP_GameManager.PVP_OponentManager_DiceWinBlockedDueToFrozenDice);
             Assert.False(PVP_GameManager.OppoenentShieldActive);
 
-            // Under 100 dice the player risks at most 5 and is guaranteed 5 to win; an opponent
-            // under 25 dice is shielded and the bonus pays instead.
+            // Under 100 dice the player risks at most 5.
+            SetUpStakes(53, 105, 0, 0);
+            Assert.Equal(5, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(16, PVP_GameManager.OponentVulnerableDice);
+
+            // Under 50 dice the player is guaranteed 10 to win and under 100 at least 5; an
+            // opponent under 25 dice is shielded and the bonus pays instead.
+            SetUpStakes(33, 21, 0, 0);
+            Assert.Equal(5, PVP_GameManager.PlayerVulnerableDice);
+            Assert.Equal(10, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
             SetUpStakes(53, 21, 0, 0);
             Assert.Equal(2, PVP_GameManager.PlayerVulnerableDice);
             Assert.Equal(0, PVP_GameManager.OponentVulnerableDice);
             Assert.Equal(5, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
             Assert.True(PVP_GameManager.OppoenentShieldActive);
 
-            // A stake under 2 in all is topped up to 2.
-            SetUpStakes(203, 3, 2, 0);
+            // An opponent with nothing unfrozen still puts 2 at stake, paid as bonus.
+            SetUpStakes(203, 3, 3, 0);
             Assert.Equal(1, PVP_GameManager.PlayerVulnerableDice);
-            Assert.Equal(1, PVP_GameManager.OponentVulnerableDice);
-            Assert.Equal(1, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
+            Assert.Equal(0, PVP_GameManager.OponentVulnerableDice);
+            Assert.Equal(2, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
 
             // Revenge for 20 stolen dice puts 20 + 4 at stake on both sides.
             SetUpStakes(203, 105, 0, 20);
