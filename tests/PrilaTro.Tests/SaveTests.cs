@@ -9,6 +9,12 @@ namespace PrilaTro.Tests
     [Collection("Engine")]
     public class SaveTests
     {
+        static SaveTests()
+        {
+            // The local save is kept in a file of its own, removed by the test that writes it.
+            Environment.SetEnvironmentVariable("PRILATRO_PREFS", Path.Combine(Path.GetTempPath(), "prilatro-savetests-" + Guid.NewGuid().ToString("N") + ".txt"));
+        }
+
         public SaveTests()
         {
             HeroData.SetUpHeroArray();
@@ -88,6 +94,7 @@ namespace PrilaTro.Tests
             Assert.Equal(44, Player.UncutDiceCount);
             Assert.False(PlayerPrefs.HasKey(key));
             Assert.False(PlayerPrefs.HasKey("marker"));
+            File.Delete(PlayerPrefs.FilePath);
         }
     }
 }
