@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace PrilaTro.Tests
@@ -20,6 +21,38 @@ namespace PrilaTro.Tests
             Assert.Equal(2, back.Count);
             Assert.Equal(new byte[] { 1, 2, 3 }, back[0].ToArray());
             Assert.Equal(new byte[] { 250, 0, 7, 9 }, back[1].ToArray());
+        }
+
+        [Fact]
+        public void ButtonTakesATapInsideItAndUsesItUp()
+        {
+            UIButton button = new UIButton(new Vector2(500, 400), new Vector2(200, 4));
+            Vector2[] taps = { new Vector2(-1000, -1000), new Vector2(560, 410) };
+
+            Assert.True(button.IsButtonClicked(0.016f, taps));
+            Assert.Equal(new Vector2(-2000, -2000), taps[1]);
+            Assert.False(button.IsButtonClicked(0.016f, taps));
+            Assert.False(button.IsButtonClicked(0.016f, new[] { new Vector2(700, 400) }));
+        }
+
+        [Fact]
+        public void TweakButtonStepsWithinItsLimitsAndWrapsWhenCyclic()
+        {
+            TweakButton tweak = new TweakButton(new Vector2(500, 400), new Vector2(200, 4));
+            tweak.mMinLimit = 0;
+            tweak.mMaxLimit = 2;
+            tweak.mStepValue = 1;
+            tweak.mCurrentValue = 2;
+
+            Assert.Equal(TweakButton.BUTTON_TYPE.RIGHT, tweak.UpdateOption(0.016f, new[] { new Vector2(550, 400) }));
+            Assert.Equal(2f, tweak.GetCurrentValue());
+
+            tweak.SetCyclicflag(true);
+            tweak.UpdateOption(0.016f, new[] { new Vector2(550, 400) });
+            Assert.Equal(0f, tweak.GetCurrentValue());
+            Assert.Equal(TweakButton.BUTTON_TYPE.LEFT, tweak.UpdateOption(0.016f, new[] { new Vector2(450, 400) }));
+            Assert.Equal(2f, tweak.GetCurrentValue());
+            Assert.Equal(TweakButton.BUTTON_TYPE.NONE, tweak.UpdateOption(0.016f, new[] { new Vector2(900, 100) }));
         }
     }
 }
