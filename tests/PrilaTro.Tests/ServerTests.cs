@@ -6,12 +6,14 @@ using System.Net.Sockets;
 using Amazon;
 using Amazon.DynamoDBv2;
 using Amazon.DynamoDBv2.Model;
+using PrilaTro.Database;
 using PrilaTro.GameServer;
 using UnityEngine;
 using Xunit;
 
 namespace PrilaTro.Tests
 {
+	[Collection("Engine")]
 	public class ServerTests
 	{
 		static readonly int Port;
@@ -20,6 +22,7 @@ namespace PrilaTro.Tests
 		{
 			// The client reads the server address once; the server listens wherever that points.
 			Environment.SetEnvironmentVariable("PRILATRO_SERVER", "http://127.0.0.1:" + FreePort());
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prilatro-servertests-" + Guid.NewGuid().ToString("N") + ".txt"));
 			Port = new Uri(ServerSettings.BaseUrl).Port;
 		}
 
@@ -38,13 +41,19 @@ namespace PrilaTro.Tests
 			string reply = null;
 			client.g_callback = (error, result) => reply = error == null ? result : "error:" + error;
 			send();
-			for (int frame = 0; frame < 500 && reply == null; frame++)
+			RunFramesUntil(() => reply != null);
+			Assert.NotNull(reply);
+			return reply;
+		}
+
+		// Runs frames (each one's web requests finished first) until done says so, at most 500.
+		static void RunFramesUntil(Func<bool> done)
+		{
+			for (int frame = 0; frame < 500 && !done(); frame++)
 			{
 				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
 				Host.RunFrame(1f / 60f);
 			}
-			Assert.NotNull(reply);
-			return reply;
 		}
 
 		static PutItemRequest Party(string playerid, string randomvalue, int level)
@@ -66,9 +75,23 @@ namespace PrilaTro.Tests
 		{
 			if (UnityEngine.GameObject.Find("XNAEntry") == null)
 			{
-				new UnityEngine.GameObject("XNAEntry").AddComponent<UnityWebRequest>();
+				UnityEngine.GameObject entry = new UnityEngine.GameObject("XNAEntry");
+				entry.AddComponent<UnityCloudSave>().uwr_ = entry.AddComponent<UnityWebRequest>();
+				Microsoft.Xna.Framework.Media.MediaPlayer.AudioSource = entry.AddComponent<AudioSource>();
 			}
 			return new AmazonDynamoDBClient("id", "secret", RegionEndpoint.USWest2);
+		}
+
+		// A new game up to its local player: the shared random, the game's tables, a fresh Player and
+		// the player's shared data at its defaults.
+		static Game1 NewGame()
+		{
+			Game1 game = new Game1();
+			GlobalInstances.RandomObject = Game1.Rnd;
+			game.PerformPriorityLoad();
+			Player.ResetStaticVariablesToDefaults();
+			Player.SetUpPlayerArray();
+			return game;
 		}
 
 		[Fact]
@@ -143,6 +166,97 @@ namespace PrilaTro.Tests
 
 				key["playerid"] = new AttributeValue().WithS("nobody");
 				Assert.True(PVP_ResponseCallbacks.ParseGetItemResponse(Exchange(client, () => client.GetItem(get))).isAllEmpty);
+			}
+		}
+
+		[Fact]
+		public void TheServerTimeIsReadIntoServerDateTime()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+
+				DateTime before = DateTime.UtcNow;
+				ServerDateTime.GetServerDateTime();
+				Assert.True(ServerDateTime.GettingDateTimeFromServer);
+				RunFramesUntil(() => !ServerDateTime.GettingDateTimeFromServer);
+
+				// The server answers in minutes (yymmddhhmm).
+				Assert.False(ServerDateTime.GettingDateTimeFromServer);
+				Assert.InRange(ServerDateTime.ServerDataTime, before.AddMinutes(-1), DateTime.UtcNow);
+			}
+		}
+
+		[Fact]
+		public void APartyUploadedByOnePlayerIsTheOpponentAnotherFindsAtThatLevel()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+
+				// bob's game uploads his party with his level 7 hero chosen, as Begin Combat does.
+				SignInController.mInstance.SetPlayerID("bob");
+				SignInController.mInstance.SetDisplayName("Bob");
+				Player bob = NewGame().localplayer;
+				bob.heroes[0].GameBattleData.CurrentXPLevel = 7;
+				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { bob.heroes[0] }, true, "bob", "Bob", 0);
+				Dictionary<string, string> bobKey = new Dictionary<string, string>() {
+					{ "level", "7" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("bob", HeroPartyClient.IDPASSPHASE) }
+				};
+				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
+
+				// alice's game looks for an opponent at level 7.
+				SignInController.mInstance.SetPlayerID("alice");
+				SignInController.mInstance.SetDisplayName("Alice");
+				Game1.g_refLocalPlayer = NewGame().localplayer;
+				PVP_GameManager.OpponentID = null;
+				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
+				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
+
+				Assert.Equal("bob", PVP_GameManager.OpponentID);
+				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
+				Assert.Equal(7, PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel);
+			}
+		}
+
+		[Fact]
+		public void ACloudSaveUploadedComesBackIntoAFreshGame()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				SignInController.mInstance.SetPlayerID("carol");
+				Game1 game = NewGame();
+				Player.UncutDiceCount = 321;
+				game.localplayer.heroes[3].AdventureProgress = 9;
+
+				CloudSave.Upload();
+				RunFramesUntil(() => CloudSave.IsUploadingSuccessful || CloudSave.HasUploadingFailed);
+				Assert.True(CloudSave.IsUploadingSuccessful);
+
+				// A fresh game: no local save, the player's data back to its defaults.
+				PlayerPrefs.DeleteAll();
+				game = NewGame();
+				Assert.Equal(0, game.localplayer.heroes[3].AdventureProgress);
+				Assert.NotEqual(321, Player.UncutDiceCount);
+
+				CloudSave.Download(game.localplayer);
+				RunFramesUntil(() => CloudSave.IsDownloadingSuccessful || CloudSave.HasDownloadingFailed);
+				Assert.True(CloudSave.IsDownloadingSuccessful);
+				Assert.Equal(321, Player.UncutDiceCount);
+				Assert.Equal(9, game.localplayer.heroes[3].AdventureProgress);
+
+				// Once applied, the download becomes the local save (Cloud_Viewer.ResetCloudButtons).
+				SaveLoad.SaveScores(game.localplayer, 0);
+				Player loaded = new Player();
+				SaveLoad.LoadScores(loaded, 0, true);
+				Assert.Equal(9, loaded.heroes[3].AdventureProgress);
+				System.IO.File.Delete(PlayerPrefs.FilePath);
 			}
 		}
 	}
