@@ -125,6 +125,10 @@ namespace PrilaTro.GameServer
 			catch (HttpListenerException)
 			{
 			}
+			catch (ObjectDisposedException)
+			{
+				// The server was stopped while this answer was on its way.
+			}
 		}
 
 		byte[] Route(string path, PostedForm form, ref int status)
