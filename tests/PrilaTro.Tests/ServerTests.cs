@@ -254,7 +254,7 @@ namespace PrilaTro.Tests
 				// Once applied, the download becomes the local save (Cloud_Viewer.ResetCloudButtons).
 				SaveLoad.SaveScores(game.localplayer, 0);
 				Player loaded = new Player();
-				SaveLoad.LoadScores(loaded, 0, true);
+				SaveLoad.LoadScores(loaded);
 				Assert.Equal(9, loaded.heroes[3].AdventureProgress);
 				System.IO.File.Delete(PlayerPrefs.FilePath);
 			}
