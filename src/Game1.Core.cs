@@ -37,6 +37,8 @@ namespace PrilaTro
             retrieveObserver = new InAppRetrieveObserver();
             purchaseObserver = new InAppPurchaseObserver();
             RetrieveProductDescription();
+            QuestTracker = new Quests.QuestTrackintVessel();
+            QuestTracker.Reset();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
 
@@ -353,6 +355,7 @@ namespace PrilaTro
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
             localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
+            deathskull.UpdateSkull(DeltaTime);
 
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
@@ -373,6 +376,7 @@ namespace PrilaTro
             {
                 UpdateDice();
             }
+            UpdateDicePoints();
 
             if (gameroundstate == GameRoundState.AIDiceRolling)
             {
@@ -440,6 +444,8 @@ namespace PrilaTro
                 IDForMonstersCaptured_SecondaryColour.Clear();
                 EnemiesKilledThisRound = 0;
                 EnemiesCapturedThisRound = 0;
+                // Quest progress is counted afresh for each level played.
+                QuestTracker.Reset();
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
 
@@ -450,12 +456,16 @@ namespace PrilaTro
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();
             riskydicecontroller = new RiskyDice.RiskyDiceController();
+            riskydicecontroller.Reset();
             turnskip = new GameLoop_TurnSkip();
             gameoverevent = new GameOverEvent();
             deathskull = new DeathSkull();
             pvp_criticalManager = new PVP_Criticals.PVP_Critical_Manager();
             storymanager = new StorySceneManager();
             ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
+
+            // No dice until the first turn deals them (UpdateDice, once the re-roll slide is done).
+            Gamedice = new Dice[0];
 
             CreateAttackButton();
             CreateRollAllButton();
@@ -475,12 +485,14 @@ namespace PrilaTro
             {
                 case GameRoundState.PlayerTurnSetUp:
                     PlayerTakingTurn = true;
+                    // A unit whose turn ended on a rolled one is done for this round.
+                    SetTurnTakenAfterTurActive(hero);
                     if (HasThisHeroAndAllTheirMonstersAttacked(hero))
                     {
                         resetPlayerOrOponentForRound(hero);
                     }
                     SetTurnActiveToTrueForCurrentlyActiveUnitOrHero(hero);
-                    StartTurn();
+                    StartTurn(GetCurrentSmartObject());
                     gameroundstate = GameRoundState.PlayerDiceRolling;
                     break;
 
@@ -503,6 +515,11 @@ namespace PrilaTro
                     int NextMonster = -1;
                     for (int i = 0; i < monsters.Length; i++)
                     {
+                        // A monster whose turn ended on a rolled one is done for this round.
+                        if (monsters[i].Attacking)
+                        {
+                            monsters[i].battledata.HasTakenTurn = true;
+                        }
                         monsters[i].Attacking = false;
                         if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
                         {
@@ -516,7 +533,7 @@ namespace PrilaTro
                     else
                     {
                         monsters[NextMonster].Attacking = true;
-                        StartTurn();
+                        StartTurn(monsters[NextMonster]);
                         gameroundstate = GameRoundState.AIDiceRolling;
                     }
                     break;
@@ -528,8 +545,13 @@ namespace PrilaTro
             }
         }
 
-        void StartTurn()
+        /// <summary>
+        /// The unit about to roll becomes the attacker whose element and items the dice totals
+        /// use.
+        /// </summary>
+        void StartTurn(SmartObject attacker)
         {
+            ItemEffectsCalculator.SetAttackerElement(attacker);
             CurrentAttackValue = 0;
             CurrentPoisonAttackValue = 0;
             CurrentHealthBonusValue = 0;
