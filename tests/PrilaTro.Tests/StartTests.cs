@@ -53,7 +53,7 @@ namespace PrilaTro.Tests
 		}
 
 		[Fact]
-		public void ANewGuestPlayerGoesFromTheSplashThroughTheSignInPopUpToTheMenuTitleScreen()
+		public void ANewGuestPlayerGoesFromTheSplashThroughTheSignInPopUpAndTheTitleScreenToTheWorldMap()
 		{
 			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-start-" + Guid.NewGuid().ToString("N") + ".txt");
 			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
@@ -75,6 +75,11 @@ namespace PrilaTro.Tests
 
 				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
 				Assert.Equal(MenuState.TitleScreen, XNAEntry.game.menustate);
+				RunFramesUntil(() => false, 90);
+				Tap(510, 730);
+				// The world map page with the mode buttons along the bottom.
+				Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
+				Assert.NotEmpty(XNAEntry.game.framedbuttons);
 			}
 			finally
 			{
