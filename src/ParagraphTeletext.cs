@@ -64,15 +64,10 @@ namespace PrilaTro
 
 
             //This dictates the target length of the lines, right here- idealistically, THIS IS THE MAX LENGTH OF LINES
-            if (tutorialmode == default(ActiveTutorialMode))
-            {
-                // Each tutorial step swaps in a fixed sample string whose measured width becomes
-                // the maximum line width. This keeps boxes the same size within a step and
-                // overrides any TgtLength the caller passed.
-                TgtLength = "This is";
-            }
-
-            else if (tutorialmode == ActiveTutorialMode.Welcome_TheseAreTheEnemies)
+            // Each tutorial step swaps in a fixed sample string whose measured width becomes
+            // the maximum line width. This keeps boxes the same size within a step and
+            // overrides any TgtLength the caller passed.
+            if (tutorialmode == ActiveTutorialMode.Welcome_TheseAreTheEnemies)
             {
                 TgtLength = "This is ENEMEIEhhhhh"; 
             }

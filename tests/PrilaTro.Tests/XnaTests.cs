@@ -154,6 +154,18 @@ namespace PrilaTro.Tests
         }
 
         [Fact]
+        public void ParagraphWithNoTutorialStepBreaksAtTheCallersSampleWidth()
+        {
+            // Eight X measure 128; "AAA BBB " measures 128 too, "AAA BBB CCC " 192.
+            ParagraphTeletext paragraph = new ParagraphTeletext(false);
+            float height = paragraph.SetUpParagraph(Vector2.Zero, 0f, font.Value, 1f, "AAA BBB CCC DDD", ActiveTutorialMode.None, "XXXXXXXX", false);
+            paragraph.UpdateParagraphTeleText(10f);
+
+            Assert.Equal("AAA BBB", paragraph.linemaker.getFirstString().TrimEnd());
+            Assert.Equal(2 * font.Value.MeasureString("A").Y, height, 4);
+        }
+
+        [Fact]
         public void ContentManagerCachesByNameUntilUnload()
         {
             ContentManager content = new ContentManager(new GameServiceContainer(), "Content");
