@@ -106,7 +106,13 @@ namespace PrilaTro.Example
             Game1 game = XNAEntry.game;
             Console.WriteLine("gamestate: " + StaticGameField("gamestate"));
             Console.WriteLine("menustate: " + (game == null ? "(no game)" : game.menustate.ToString()));
-            Console.Write(FrameRecord.Texts());
+            foreach (DrawCall draw in FrameRecord.Draws)
+            {
+                if (!string.IsNullOrWhiteSpace(draw.Text))
+                {
+                    Console.WriteLine(draw);
+                }
+            }
         }
 
         /// <summary>A static field of Game1 that the game keeps to its own assembly.</summary>

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's renderer: a record of what a frame draws, text kept as text.
 using System.Collections.Generic;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -17,20 +16,6 @@ namespace UnityEngine
         internal static void Add(DrawCall call)
         {
             Draws.Add(call);
-        }
-
-        /// <summary>The frame's text draws, one a line: the dest rectangle then the text.</summary>
-        public static string Texts()
-        {
-            StringBuilder sb = new StringBuilder();
-            foreach (DrawCall d in Draws)
-            {
-                if (d.Text != null)
-                {
-                    sb.Append(d.ToString()).Append('\n');
-                }
-            }
-            return sb.ToString();
         }
     }
 
