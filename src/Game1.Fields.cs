@@ -299,8 +299,9 @@ namespace PrilaTro
         internal int CurrentRollingElementalDiceValue_JustDice;
         internal int CurrentRollingPoisonValue_WithItems;
         internal static bool CameFromCloud;
-        internal static int g_webInitialPixelWidth;
-        internal static int g_webInitialPixelHeight;
+        // The size the web page embeds the player at, which leaving full screen goes back to.
+        internal static int g_webInitialPixelWidth = 1024;
+        internal static int g_webInitialPixelHeight = 768;
         internal static string g_consumeAllUserItemNow;
         internal static bool g_isBrowserEscapingFullscreen;
         internal ContentManager SplashMngr;
