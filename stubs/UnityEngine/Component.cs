@@ -15,11 +15,6 @@ namespace UnityEngine
             get { return owner; }
         }
 
-        public Transform transform
-        {
-            get { return owner.transform; }
-        }
-
         /// <summary>A component is named after its GameObject.</summary>
         internal override string NameCore
         {

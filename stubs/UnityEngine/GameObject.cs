@@ -9,25 +9,11 @@ namespace UnityEngine
         static readonly List<GameObject> live = new List<GameObject>();
 
         readonly List<Component> components = new List<Component>();
-        readonly Transform ownTransform;
-
-        public GameObject()
-            : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
             this.name = name;
-            ownTransform = new Transform();
-            ownTransform.Attach(this);
-            components.Add(ownTransform);
             live.Add(this);
-        }
-
-        public Transform transform
-        {
-            get { return ownTransform; }
         }
 
         /// <summary>The object's AudioSource, the engine's old shortcut for GetComponent.</summary>

@@ -33,12 +33,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Tells every behaviour the window gained or lost focus (OnApplicationFocus).</summary>
-        public static void Focus(bool hasFocus)
-        {
-            MonoBehaviour.CallOnAll("OnApplicationFocus", hasFocus, true);
-        }
-
         /// <summary>Ends the run as the engine does: OnApplicationQuit on every behaviour, then PlayerPrefs are saved.</summary>
         public static void Quit()
         {

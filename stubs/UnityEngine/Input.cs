@@ -1,11 +1,11 @@
-// Stand-in for the Unity engine's Input class: holds the mouse, keys and touches the host feeds.
+// Stand-in for the Unity engine's Input class: holds the mouse and keys the host feeds.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// The host feeds events at any time (SetMousePosition, PressMouseButton, PressKey, TypeText,
-    /// SetTouches...); Host.RunFrame calls BeginFrame, which makes them visible for that frame:
+    /// The host feeds events at any time (SetMousePosition, PressMouseButton, PressKey...);
+    /// Host.RunFrame calls BeginFrame, which makes them visible for that frame:
     /// a press since the last frame reads as GetKeyDown, a release as GetKeyUp, and a key pressed
     /// and released between two frames reads as held for that one frame. Mouse positions are in
     /// pixels from the bottom-left corner, as in the engine.
@@ -20,10 +20,6 @@ namespace UnityEngine
         static HashSet<KeyCode> frameUp = new HashSet<KeyCode>();
         static Vector3 liveMouse;
         static Vector3 frameMouse;
-        static string pendingText = string.Empty;
-        static string frameText = string.Empty;
-        static Touch[] liveTouches = new Touch[0];
-        static Touch[] frameTouches = new Touch[0];
 
         // ---- What the game reads ----
 
@@ -35,16 +31,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button)
         {
             return frameHeld.Contains(MouseKey(button));
-        }
-
-        public static bool GetMouseButtonDown(int button)
-        {
-            return frameDown.Contains(MouseKey(button));
-        }
-
-        public static bool GetMouseButtonUp(int button)
-        {
-            return frameUp.Contains(MouseKey(button));
         }
 
         public static bool GetKey(KeyCode key)
@@ -60,27 +46,6 @@ namespace UnityEngine
         public static bool GetKeyUp(KeyCode key)
         {
             return frameUp.Contains(key);
-        }
-
-        public static bool anyKey
-        {
-            get { return frameHeld.Count > 0; }
-        }
-
-        /// <summary>Characters typed since the last frame.</summary>
-        public static string inputString
-        {
-            get { return frameText; }
-        }
-
-        public static Touch[] touches
-        {
-            get { return (Touch[])frameTouches.Clone(); }
-        }
-
-        public static int touchCount
-        {
-            get { return frameTouches.Length; }
         }
 
         // ---- What the host feeds ----
@@ -117,17 +82,6 @@ namespace UnityEngine
             }
         }
 
-        public static void TypeText(string text)
-        {
-            pendingText += text;
-        }
-
-        /// <summary>The touches the next frames report (the host sets their phases).</summary>
-        public static void SetTouches(params Touch[] touches)
-        {
-            liveTouches = touches == null ? new Touch[0] : (Touch[])touches.Clone();
-        }
-
         /// <summary>Makes what was fed since the last frame visible to this frame.</summary>
         public static void BeginFrame()
         {
@@ -138,9 +92,6 @@ namespace UnityEngine
             pendingDown.Clear();
             pendingUp.Clear();
             frameMouse = liveMouse;
-            frameText = pendingText;
-            pendingText = string.Empty;
-            frameTouches = liveTouches;
         }
 
         static KeyCode MouseKey(int button)

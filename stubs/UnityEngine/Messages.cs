@@ -33,11 +33,6 @@ namespace UnityEngine
             return found;
         }
 
-        public static bool Has(MonoBehaviour target, string name)
-        {
-            return Find(target.GetType(), name).Length > 0;
-        }
-
         /// <summary>
         /// Calls the method if the target has it; with hasValue the value goes to a one-parameter
         /// method, else a method without parameters is preferred. Exceptions are logged, as the

@@ -10,7 +10,7 @@ namespace UnityEngine
     /// <summary>
     /// Keys live in memory and Save writes them all to one file; the file is read on first use.
     /// The file is named by the PRILATRO_PREFS environment variable, else "PlayerPrefs.txt" in
-    /// the current directory. Each line holds a kind letter (i, f, s), the key and the value,
+    /// the current directory. Each line holds a kind letter (i, s), the key and the value,
     /// tab-separated, with backslash escapes.
     /// </summary>
     public static class PlayerPrefs
@@ -59,7 +59,6 @@ namespace UnityEngine
                 switch (parts[0])
                 {
                     case "i": values[key] = int.Parse(text, CultureInfo.InvariantCulture); break;
-                    case "f": values[key] = float.Parse(text, CultureInfo.InvariantCulture); break;
                     default: values[key] = text; break;
                 }
             }
@@ -70,8 +69,8 @@ namespace UnityEngine
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> pair in Values)
             {
-                string kind = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-                string text = pair.Value is float ? ((float)pair.Value).ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+                string kind = pair.Value is int ? "i" : "s";
+                string text = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
                 sb.Append(kind).Append('\t').Append(Escape(pair.Key)).Append('\t').Append(Escape(text)).Append('\n');
             }
             string path = FilePath;
@@ -103,41 +102,9 @@ namespace UnityEngine
             Values[key] = value;
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            Values[key] = value;
-        }
-
         public static void SetString(string key, string value)
         {
             Values[key] = value ?? string.Empty;
-        }
-
-        public static int GetInt(string key)
-        {
-            return GetInt(key, 0);
-        }
-
-        public static int GetInt(string key, int defaultValue)
-        {
-            object value;
-            return Values.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
-        }
-
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object value;
-            return Values.TryGetValue(key, out value) && value is float ? (float)value : defaultValue;
-        }
-
-        public static string GetString(string key)
-        {
-            return GetString(key, string.Empty);
         }
 
         public static string GetString(string key, string defaultValue)

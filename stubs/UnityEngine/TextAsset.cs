@@ -22,11 +22,6 @@ namespace UnityEngine
             }
         }
 
-        public byte[] bytes
-        {
-            get { return (byte[])content.Clone(); }
-        }
-
         public override string ToString()
         {
             return text;

@@ -31,11 +31,6 @@ namespace UnityEngine
         {
         }
 
-        public WWW(string url, byte[] postData)
-            : this(url, postData, (Dictionary<string, string>)null)
-        {
-        }
-
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -104,11 +99,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
 
-        public bool isDone
-        {
-            get { return done; }
-        }
-
         /// <summary>Null while running or after success.</summary>
         public string error
         {
@@ -119,11 +109,6 @@ namespace UnityEngine
         public string text
         {
             get { return done ? Encoding.UTF8.GetString(body) : string.Empty; }
-        }
-
-        public byte[] bytes
-        {
-            get { return done ? body : new byte[0]; }
         }
 
         public override bool keepWaiting
