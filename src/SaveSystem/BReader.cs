@@ -73,7 +73,6 @@ namespace PrilaTro
         public bool ReadBoolean() { return bools.Dequeue(); }
         public byte ReadByte() { return bytes.Dequeue(); }
         public sbyte ReadSByte() { return unchecked((sbyte)bytes.Dequeue()); }
-        public short ReadInt16() { return (short)integers.Dequeue(); }
         public int ReadInt32() { return (int)integers.Dequeue(); }
         public long ReadInt64() { return integers.Dequeue(); }
         public double ReadDouble() { return doubles.Dequeue(); }

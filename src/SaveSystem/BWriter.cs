@@ -36,7 +36,6 @@ namespace PrilaTro
         public void Write(bool value) { bools.Enqueue(value); }
         public void Write(byte value) { bytes.Enqueue(value); }
         public void Write(sbyte value) { bytes.Enqueue(unchecked((byte)value)); }
-        public void Write(short value) { integers.Enqueue(value); }
         public void Write(int value) { integers.Enqueue(value); }
         public void Write(long value) { integers.Enqueue(value); }
         public void Write(double value) { doubles.Enqueue(value); }

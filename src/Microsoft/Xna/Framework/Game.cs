@@ -72,10 +72,6 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        protected virtual void UnloadContent()
-        {
-        }
-
         protected virtual void Update(GameTime gameTime)
         {
         }

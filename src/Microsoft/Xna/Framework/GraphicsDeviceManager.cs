@@ -1,8 +1,8 @@
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
-    /// The game's wish for its screen size and mode. Registered in the game's services so the game
-    /// can hand it the graphics device; ApplyChanges sets the engine's screen to the wish.
+    /// The game's wish for its screen size. Registered in the game's services so the game can hand
+    /// it the graphics device.
     /// </summary>
     public class GraphicsDeviceManager
     {
@@ -15,26 +15,9 @@ namespace Microsoft.Xna.Framework
 
         public int PreferredBackBufferHeight { get; set; }
 
-        public bool IsFullScreen { get; set; }
-
         /// <summary>
         /// Null until the game has made its device (Game.UnityInit).
         /// </summary>
         public Graphics.GraphicsDevice GraphicsDevice { get; internal set; }
-
-        /// <summary>
-        /// Resizes the engine's screen, and the device's back buffer and first viewport with it.
-        /// </summary>
-        public void ApplyChanges()
-        {
-            UnityEngine.Screen.SetResolution(PreferredBackBufferWidth, PreferredBackBufferHeight, IsFullScreen);
-            if (GraphicsDevice != null)
-            {
-                GraphicsDevice.PresentationParameters.BackBufferWidth = PreferredBackBufferWidth;
-                GraphicsDevice.PresentationParameters.BackBufferHeight = PreferredBackBufferHeight;
-                GraphicsDevice.Viewport.Width = PreferredBackBufferWidth;
-                GraphicsDevice.Viewport.Height = PreferredBackBufferHeight;
-            }
-        }
     }
 }

@@ -59,11 +59,6 @@ namespace Microsoft.Xna.Framework
             return value1.X * value2.X + value1.Y * value2.Y;
         }
 
-        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
-        {
-            return new Vector2(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount));
-        }
-
         /// <summary>
         /// Transforms the point (X, Y, 0, 1) by the matrix (row-vector convention, as XNA).
         /// </summary>

@@ -57,30 +57,9 @@ namespace Microsoft.Xna.Framework
             return new Vector3(value1.X - value2.X, value1.Y - value2.Y, value1.Z - value2.Z);
         }
 
-        public static Vector3 operator -(Vector3 value)
-        {
-            return new Vector3(-value.X, -value.Y, -value.Z);
-        }
-
-        public static Vector3 operator *(Vector3 value1, Vector3 value2)
-        {
-            return new Vector3(value1.X * value2.X, value1.Y * value2.Y, value1.Z * value2.Z);
-        }
-
         public static Vector3 operator *(Vector3 value, float scaleFactor)
         {
             return new Vector3(value.X * scaleFactor, value.Y * scaleFactor, value.Z * scaleFactor);
-        }
-
-        public static Vector3 operator *(float scaleFactor, Vector3 value)
-        {
-            return new Vector3(value.X * scaleFactor, value.Y * scaleFactor, value.Z * scaleFactor);
-        }
-
-        public static Vector3 operator /(Vector3 value, float divider)
-        {
-            float factor = 1f / divider;
-            return new Vector3(value.X * factor, value.Y * factor, value.Z * factor);
         }
 
         public static bool operator ==(Vector3 value1, Vector3 value2)
