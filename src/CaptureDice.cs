@@ -16,16 +16,12 @@ namespace PrilaTro
 
         public Dice dice;
         public bool DiceIsAlive;
-        public Vector2 GridLocation;
-        public float GridScale;
 
         float FaceTimer;
         bool Checked;
 
         public CaptureDice(Vector2 gridLocation, float gridScale)
         {
-            GridLocation = gridLocation;
-            GridScale = gridScale;
             dice = new Dice(Game1.Rnd, 1, 6, DiceType.Attack, Element_Or_AttackType.Neutral);
             dice.vLocation = gridLocation;
             dice.scale = gridScale;

@@ -11,14 +11,9 @@ namespace PrilaTro
     {
         private TutorialBox InformationBox;
         private bool Active;
-        /// <summary>
-        /// True when the free phoenix up comes at the end of a level rather than mid-battle.
-        /// </summary>
-        internal bool FromLastLevel;
 
         public PhoenixUpTutorialSystem(bool FreePheonixes, bool FromVOTlastlevel, SpriteFont GameFont)
         {
-            FromLastLevel = FromVOTlastlevel;
             Active = FreePheonixes;
             InformationBox = new TutorialBox();
             InformationBox.SetUpTutorial(AllGameText.ShopSimpleDescriptionPhoenixUp, GameFont, ActiveTutorialMode.None, true, new Vector2(250, 150), "HHHHHHHHHHHHHkkkkHHHHHHHHHHHHHHHHHH", 3f, false);

@@ -94,19 +94,6 @@ namespace PrilaTro.GameServer
 			}
 		}
 
-		public void Delete(string table, Dictionary<string, string> key)
-		{
-			lock (mLock)
-			{
-				List<Dictionary<string, string>> rows = Rows(table);
-				Dictionary<string, string> item = Find(rows, Schema(table), key);
-				if (item != null)
-				{
-					rows.Remove(item);
-				}
-			}
-		}
-
 		/// <summary>
 		/// Applies PUT, ADD and DELETE to the item with this key, creating it (with its key
 		/// attributes) when it does not exist yet.

@@ -8,7 +8,6 @@ namespace PrilaTro.GameServer
 {
 	public class PostedFile
 	{
-		public string FieldName;
 		public string FileName;
 		public byte[] Data;
 	}
@@ -121,7 +120,7 @@ namespace PrilaTro.GameServer
 			}
 			if (fileName != null)
 			{
-				Files.Add(new PostedFile { FieldName = name, FileName = fileName, Data = data });
+				Files.Add(new PostedFile { FileName = fileName, Data = data });
 			}
 			else
 			{

@@ -15,7 +15,5 @@ namespace Amazon.S3
 
     public enum ServerSideEncryptionMethod
     {
-        None,
-        AES256
     }
 }

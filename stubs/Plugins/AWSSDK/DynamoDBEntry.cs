@@ -6,9 +6,6 @@ namespace Amazon.DynamoDBv2.DocumentModel
 {
     public enum DynamoDBEntryType
     {
-        String,
-        Numeric,
-        Binary
     }
 
     public abstract class DynamoDBEntry

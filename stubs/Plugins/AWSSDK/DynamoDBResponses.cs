@@ -42,18 +42,11 @@ namespace Amazon.DynamoDBv2.Model
 
     public class UpdateItemResponse : AmazonWebServiceResponse
     {
-        public UpdateItemResponse()
-        {
-            UpdateItemResult = new UpdateItemResult();
-        }
-
         public UpdateItemResult UpdateItemResult { get; set; }
     }
 
     public class UpdateItemResult
     {
-        public Dictionary<string, AttributeValue> Attributes { get; set; }
-
         public ConsumedCapacity ConsumedCapacity { get; set; }
     }
 

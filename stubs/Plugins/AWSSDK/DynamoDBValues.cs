@@ -72,19 +72,13 @@ namespace Amazon.DynamoDBv2.Model
 
     public class ExpectedAttributeValue
     {
-        public bool Exists { get; set; }
-
-        public AttributeValue Value { get; set; }
-
         public ExpectedAttributeValue WithExists(bool exists)
         {
-            Exists = exists;
             return this;
         }
 
         public ExpectedAttributeValue WithValue(AttributeValue value)
         {
-            Value = value;
             return this;
         }
     }

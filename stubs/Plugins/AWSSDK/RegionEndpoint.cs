@@ -3,17 +3,14 @@ namespace Amazon
 {
     public class RegionEndpoint
     {
-        public static readonly RegionEndpoint USWest2 = new RegionEndpoint("us-west-2", "US West (Oregon)");
+        public static readonly RegionEndpoint USWest2 = new RegionEndpoint("us-west-2");
 
-        private RegionEndpoint(string systemName, string displayName)
+        private RegionEndpoint(string systemName)
         {
             SystemName = systemName;
-            DisplayName = displayName;
         }
 
         public string SystemName { get; private set; }
-
-        public string DisplayName { get; private set; }
 
         public override string ToString()
         {

@@ -7,21 +7,14 @@ namespace Amazon.Runtime
 
     public enum ErrorType
     {
-        Sender,
-        Receiver,
-        Unknown
     }
 
     public enum NetworkProtocol
     {
-        HTTP,
-        HTTPS
     }
 
     public enum SigningAlgorithm
     {
-        HmacSHA1,
-        HmacSHA256
     }
 
     public delegate void RequestEventHandler(object sender, RequestEventArgs e);
@@ -32,9 +25,6 @@ namespace Amazon.Runtime
 
     public interface IRequestEvents
     {
-        void AddBeforeRequestHandler(RequestEventHandler handler);
-
-        void FireBeforeRequestEvent(object sender, RequestEventArgs args);
     }
 }
 

@@ -29,23 +29,10 @@ namespace Amazon.S3.Model
     {
         public TransferProgressArgs(long incrementTransferred, long transferred, long total)
         {
-            IncrementTransferred = incrementTransferred;
-            TransferredBytes = transferred;
-            TotalBytes = total;
         }
-
-        public long IncrementTransferred { get; private set; }
-
-        public long TransferredBytes { get; private set; }
-
-        public long TotalBytes { get; private set; }
     }
 
-    public class WriteObjectProgressArgs : TransferProgressArgs
+    public class WriteObjectProgressArgs : EventArgs
     {
-        public WriteObjectProgressArgs(long incrementTransferred, long transferred, long total)
-            : base(incrementTransferred, transferred, total)
-        {
-        }
     }
 }

@@ -43,7 +43,5 @@ namespace Amazon.S3.Model
 
     public enum LifecycleRuleStatus
     {
-        Enabled,
-        Disabled
     }
 }
