@@ -44,10 +44,5 @@ namespace UnityEngine
         public int width { get; set; }
 
         public int height { get; set; }
-
-        public override string ToString()
-        {
-            return width + " x " + height;
-        }
     }
 }

@@ -21,10 +21,5 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(content, skip, content.Length - skip);
             }
         }
-
-        public override string ToString()
-        {
-            return text;
-        }
     }
 }

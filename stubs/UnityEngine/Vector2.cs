@@ -11,7 +11,5 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
-
-        public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
     }
 }

@@ -13,7 +13,5 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
-
-        public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
     }
 }

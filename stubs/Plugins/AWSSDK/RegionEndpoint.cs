@@ -3,18 +3,10 @@ namespace Amazon
 {
     public class RegionEndpoint
     {
-        public static readonly RegionEndpoint USWest2 = new RegionEndpoint("us-west-2");
+        public static readonly RegionEndpoint USWest2 = new RegionEndpoint();
 
-        private RegionEndpoint(string systemName)
+        private RegionEndpoint()
         {
-            SystemName = systemName;
-        }
-
-        public string SystemName { get; private set; }
-
-        public override string ToString()
-        {
-            return SystemName;
         }
     }
 }

@@ -86,10 +86,5 @@ namespace Microsoft.Xna.Framework
         {
             return X.GetHashCode() + Y.GetHashCode() + Z.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return "{X:" + X + " Y:" + Y + " Z:" + Z + "}";
-        }
     }
 }

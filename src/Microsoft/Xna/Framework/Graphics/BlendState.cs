@@ -5,20 +5,12 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class BlendState
     {
-        public static readonly BlendState AlphaBlend = new BlendState("AlphaBlend");
+        public static readonly BlendState AlphaBlend = new BlendState();
 
-        public static readonly BlendState Additive = new BlendState("Additive");
+        public static readonly BlendState Additive = new BlendState();
 
-        private BlendState(string name)
+        private BlendState()
         {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }

@@ -111,11 +111,6 @@ namespace Microsoft.Xna.Framework.Graphics
             return packedValue.GetHashCode();
         }
 
-        public override string ToString()
-        {
-            return "{R:" + R + " G:" + G + " B:" + B + " A:" + A + "}";
-        }
-
         /// <summary>
         /// The same colour as the engine's 0..1 float colour.
         /// </summary>

@@ -5,18 +5,10 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class DepthStencilState
     {
-        public static readonly DepthStencilState Default = new DepthStencilState("Default");
+        public static readonly DepthStencilState Default = new DepthStencilState();
 
-        private DepthStencilState(string name)
+        private DepthStencilState()
         {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }

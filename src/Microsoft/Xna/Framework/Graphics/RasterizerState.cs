@@ -5,18 +5,10 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class RasterizerState
     {
-        public static readonly RasterizerState CullNone = new RasterizerState("CullNone");
+        public static readonly RasterizerState CullNone = new RasterizerState();
 
-        private RasterizerState(string name)
+        private RasterizerState()
         {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }

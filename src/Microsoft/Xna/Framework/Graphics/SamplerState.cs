@@ -5,20 +5,12 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class SamplerState
     {
-        public static readonly SamplerState PointClamp = new SamplerState("PointClamp");
+        public static readonly SamplerState PointClamp = new SamplerState();
 
-        public static readonly SamplerState LinearClamp = new SamplerState("LinearClamp");
+        public static readonly SamplerState LinearClamp = new SamplerState();
 
-        private SamplerState(string name)
+        private SamplerState()
         {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }
