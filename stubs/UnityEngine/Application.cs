@@ -1,16 +1,8 @@
-// Stand-in for the Unity engine's Application class: settings the host gives, calls out recorded.
-using System.Collections.Generic;
-
+// Stand-in for the Unity engine's Application class: settings the host gives; calls out go nowhere.
 namespace UnityEngine
 {
     public static class Application
     {
-        /// <summary>Every ExternalEval script, in order; nothing runs them.</summary>
-        public static readonly List<string> ExternalCalls = new List<string>();
-
-        /// <summary>Every OpenURL address, in order; nothing opens them.</summary>
-        public static readonly List<string> OpenedURLs = new List<string>();
-
         public static int targetFrameRate { get; set; } = -1;
 
         /// <summary>What the program runs as; the host may set it (a standalone Windows player unless told).</summary>
@@ -24,14 +16,14 @@ namespace UnityEngine
         /// <summary>Address of the page hosting a web player; the host sets it when it plays one.</summary>
         public static string webSecurityHostUrl { get; set; } = string.Empty;
 
+        /// <summary>There is no browser: nothing opens the address.</summary>
         public static void OpenURL(string url)
         {
-            OpenedURLs.Add(url);
         }
 
+        /// <summary>There is no web page: nothing runs the script.</summary>
         public static void ExternalEval(string script)
         {
-            ExternalCalls.Add(script);
         }
     }
 
