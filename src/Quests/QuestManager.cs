@@ -1,5 +1,3 @@
-using System;
-
 namespace PrilaTro.Quests
 {
     /// <summary>

@@ -78,10 +78,5 @@ namespace UnityEngine
         {
             return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
     }
 }
