@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// GET when there is no post data, POST otherwise; the request starts at construction.
-    /// Until isDone, text is empty, bytes empty and error null. A failed request or an answer
+    /// Until it is done, text is empty and error null. A failed request or an answer
     /// whose status is not 2xx sets error (the status line, e.g. "404 Not Found").
     /// </summary>
     public class WWW : CustomYieldInstruction
