@@ -21,15 +21,5 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(content, skip, content.Length - skip);
             }
         }
-
-        public byte[] bytes
-        {
-            get { return (byte[])content.Clone(); }
-        }
-
-        public override string ToString()
-        {
-            return text;
-        }
     }
 }

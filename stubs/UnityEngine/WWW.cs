@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// GET when there is no post data, POST otherwise; the request starts at construction.
-    /// Until isDone, text is empty, bytes empty and error null. A failed request or an answer
+    /// Until it is done, text is empty and error null. A failed request or an answer
     /// whose status is not 2xx sets error (the status line, e.g. "404 Not Found").
     /// </summary>
     public class WWW : CustomYieldInstruction
@@ -28,11 +28,6 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
             : this(url, form.data, form.headers)
-        {
-        }
-
-        public WWW(string url, byte[] postData)
-            : this(url, postData, (Dictionary<string, string>)null)
         {
         }
 
@@ -104,11 +99,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
 
-        public bool isDone
-        {
-            get { return done; }
-        }
-
         /// <summary>Null while running or after success.</summary>
         public string error
         {
@@ -119,11 +109,6 @@ namespace UnityEngine
         public string text
         {
             get { return done ? Encoding.UTF8.GetString(body) : string.Empty; }
-        }
-
-        public byte[] bytes
-        {
-            get { return done ? body : new byte[0]; }
         }
 
         public override bool keepWaiting

@@ -3,21 +3,10 @@ namespace Amazon
 {
     public class RegionEndpoint
     {
-        public static readonly RegionEndpoint USWest2 = new RegionEndpoint("us-west-2", "US West (Oregon)");
+        public static readonly RegionEndpoint USWest2 = new RegionEndpoint();
 
-        private RegionEndpoint(string systemName, string displayName)
+        private RegionEndpoint()
         {
-            SystemName = systemName;
-            DisplayName = displayName;
-        }
-
-        public string SystemName { get; private set; }
-
-        public string DisplayName { get; private set; }
-
-        public override string ToString()
-        {
-            return SystemName;
         }
     }
 }
