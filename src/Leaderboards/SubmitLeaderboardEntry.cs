@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using System.IO; //Needed to access file data
 using System.IO.Compression;
 using PrilaTro;
