@@ -328,7 +328,7 @@ namespace PrilaTro
         internal static bool CameFromForceStateForOverrideMonsterGrid;
         internal static bool MonsterHunterBuildingDisabled;
         internal static bool Feature_TrainShopIsDisabled;
-        internal static bool ResetVertical;
+        internal static bool ResetVertical = true;
         internal bool DiceRolling;
         internal TreasureChest[] treasurechests;
         internal bool rollAllDice;
