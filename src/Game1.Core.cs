@@ -469,6 +469,9 @@ namespace PrilaTro
 
             CreateAttackButton();
             CreateRollAllButton();
+            // The battle camera's rest point, which each room's zoom-in returns to: centred on the
+            // floor line, as SetUpDungeon places the camera.
+            WorldOrigin = new Vector2(512, -96);
             SetUpDungeon();
             initializeHUD();
         }
