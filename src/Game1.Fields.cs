@@ -98,7 +98,7 @@ namespace PrilaTro
         internal GameObject ConfirmAttackHighlight;
         internal InAppPurchaseObserver purchaseObserver;
         internal static bool GamePaused;
-        internal Vector2 OffScreenOffset;
+        internal Vector2 OffScreenOffset = new Vector2(0, 200);
         internal SpriteBatch spriteBatch;
         internal GameObject RollAllButton;
         internal Vector3 HeroTargetLocationandScale;
