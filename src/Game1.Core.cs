@@ -376,6 +376,12 @@ namespace PrilaTro
             {
                 UpdateDice();
             }
+            // The player's dice rolling with no tutorial step showing: the first level's tutorial
+            // asks for them to be stopped.
+            if (gameroundstate == GameRoundState.PlayerDiceRolling && tutorialmode == ActiveTutorialMode.None && Gamedice.Length > 0 && Gamedice[0].rolling)
+            {
+                CheckTutorial(2);
+            }
             UpdateDicePoints();
 
             if (gameroundstate == GameRoundState.AIDiceRolling)
