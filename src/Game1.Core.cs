@@ -61,6 +61,9 @@ namespace PrilaTro
             CharacterSheet = Content.Load<Texture2D>("CharacterSheet");
             OverWorldSheet = Content.Load<Texture2D>("OverWorldSheet");
             GameFont = new SpriteFont("GameFont", 16, 0, false, "Regular");
+            // The attack effects draw through SimpleSprite's shared batches and its "SpriteSheet".
+            SimpleSprite.InitSpriteBatches(pointspritebatch, pointblendbatch);
+            SimpleSprite.AddSpriteSheet("SpriteSheet", SpriteSheet);
 
             LoadSFX();
         }
