@@ -58,6 +58,9 @@ namespace PrilaTro
             CharacterSheet = Content.Load<Texture2D>("CharacterSheet");
             OverWorldSheet = Content.Load<Texture2D>("OverWorldSheet");
             GameFont = new SpriteFont("GameFont", 16, 0, false, "Regular");
+            // The attack effects draw through SimpleSprite's shared batches and its "SpriteSheet".
+            SimpleSprite.InitSpriteBatches(pointspritebatch, pointblendbatch);
+            SimpleSprite.AddSpriteSheet("SpriteSheet", SpriteSheet);
 
             LoadSFX();
         }
@@ -373,6 +376,12 @@ namespace PrilaTro
             {
                 UpdateDice();
             }
+            // The player's dice rolling with no tutorial step showing: the first level's tutorial
+            // asks for them to be stopped.
+            if (gameroundstate == GameRoundState.PlayerDiceRolling && tutorialmode == ActiveTutorialMode.None && Gamedice.Length > 0 && Gamedice[0].rolling)
+            {
+                CheckTutorial(2);
+            }
             UpdateDicePoints();
 
             if (gameroundstate == GameRoundState.AIDiceRolling)
@@ -466,6 +475,9 @@ namespace PrilaTro
 
             CreateAttackButton();
             CreateRollAllButton();
+            // The battle camera's rest point, which each room's zoom-in returns to: centred on the
+            // floor line, as SetUpDungeon places the camera.
+            WorldOrigin = new Vector2(512, -96);
             SetUpDungeon();
             initializeHUD();
         }

@@ -97,7 +97,7 @@ namespace PrilaTro
         internal GameObject ConfirmAttackHighlight;
         internal InAppPurchaseObserver purchaseObserver;
         internal static bool GamePaused;
-        internal Vector2 OffScreenOffset;
+        internal Vector2 OffScreenOffset = new Vector2(0, 200);
         internal SpriteBatch spriteBatch;
         internal GameObject RollAllButton;
         internal Vector3 HeroTargetLocationandScale;
@@ -327,7 +327,7 @@ namespace PrilaTro
         internal static bool CameFromForceStateForOverrideMonsterGrid;
         internal static bool MonsterHunterBuildingDisabled;
         internal static bool Feature_TrainShopIsDisabled;
-        internal static bool ResetVertical;
+        internal static bool ResetVertical = true;
         internal bool DiceRolling;
         internal TreasureChest[] treasurechests;
         internal bool rollAllDice;
