@@ -398,16 +398,6 @@ namespace PrilaTro
                 EndPlayerSideAction();
             }
 
-            if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
-            {
-                bool CompletedAttack;
-                UpdatePlayerAttack(out CompletedAttack);
-                if (CompletedAttack)
-                {
-                    EndAttack();
-                }
-            }
-
             if (gameroundstate == GameRoundState.PlayerRoundOverFromRollingOne || gameroundstate == GameRoundState.AIRoundOverSetUp)
             {
                 UpdatePlayerRoundOverSetUp();
@@ -426,8 +416,19 @@ namespace PrilaTro
             UpdateHUD(GameFont);
 
             // The round's set-up steps run last, so the code above sees a *SetUp state for one
-            // frame (the tutorial checks read them).
+            // frame (the tutorial checks read them). An attack set up here takes its first step
+            // before it is drawn.
             UpdateRoundState();
+
+            if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
+            {
+                bool CompletedAttack;
+                UpdatePlayerAttack(out CompletedAttack);
+                if (CompletedAttack)
+                {
+                    EndAttack();
+                }
+            }
         }
 
         /// <summary>

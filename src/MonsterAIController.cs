@@ -69,6 +69,7 @@ namespace PrilaTro
         {
             List<SmartObject> candidates = new List<SmartObject>();
             hero.HiddenSelectedForAttack = false;
+            hero.battledata.HasBeenTargettedForAttack_CurrentlyOnlyUsedForEnemyV_Player = false;
             if (hero.battledata.Health > 0)
             {
                 candidates.Add(hero);
@@ -85,6 +86,7 @@ namespace PrilaTro
                     }
                     SmartObject pet = hero.PetMonsters[index].petmonster;
                     pet.HiddenSelectedForAttack = false;
+                    pet.battledata.HasBeenTargettedForAttack_CurrentlyOnlyUsedForEnemyV_Player = false;
                     if (pet.battledata.Health > 0)
                     {
                         candidates.Add(pet);
@@ -92,14 +94,10 @@ namespace PrilaTro
                 }
             }
 
-            if (candidates.Count > 0)
-            {
-                candidates[Rnd.Next(0, candidates.Count)].HiddenSelectedForAttack = true;
-            }
-            else
-            {
-                hero.HiddenSelectedForAttack = true;
-            }
+            SmartObject target = candidates.Count > 0 ? candidates[Rnd.Next(0, candidates.Count)] : hero;
+            // The attack set-up finds its defender by the battle flag; the camera by the hidden mark.
+            target.HiddenSelectedForAttack = true;
+            target.battledata.HasBeenTargettedForAttack_CurrentlyOnlyUsedForEnemyV_Player = true;
         }
     }
 }
