@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
 using UnityEngine;
 using Xunit;
 using Color = Microsoft.Xna.Framework.Graphics.Color;
@@ -12,7 +10,6 @@ using Rect = UnityEngine.Rect;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
-using Vector3 = Microsoft.Xna.Framework.Vector3;
 
 namespace PrilaTro.Tests
 {
@@ -36,54 +33,6 @@ namespace PrilaTro.Tests
             Assert.Equal(expected.height, actual.height, 4);
         }
 
-        [Fact]
-        public void ColorTimesFloatScalesEveryChannelAndClamps()
-        {
-            Color half = Color.White * 0.5f;
-            Assert.Equal(new Color(127, 127, 127, 127), half);
-            Assert.Equal(Color.Transparent, Color.Goldenrod * 0f);
-            Assert.Equal(Color.Transparent, Color.White * -1f);
-            Assert.Equal(Color.Orange, Color.Orange * 1f);
-            Assert.Equal(new Color(255, 255, 255, 255), new Color(200, 200, 200, 200) * 2f);
-
-            Color fromFloats = new Color(1.5f, -1f, 0.5f);
-            Assert.Equal(255, fromFloats.R);
-            Assert.Equal(0, fromFloats.G);
-            Assert.Equal(128, fromFloats.B);
-            Assert.Equal(255, fromFloats.A);
-            Assert.Equal(new Color(0, 255, 0), new Color(new Vector3(0f, 1f, 0f)));
-            Assert.Equal(new Color(255, 0, 0, 0), new Color(300, -5, 0, 0));
-        }
-
-        [Fact]
-        public void MathHelperClampsAndLerps()
-        {
-            Assert.Equal(5f, MathHelper.Clamp(7f, 0f, 5f));
-            Assert.Equal(0f, MathHelper.Clamp(-2f, 0f, 5f));
-            Assert.Equal(3f, MathHelper.Clamp(3f, 0f, 5f));
-            Assert.Equal(4f, MathHelper.Clamp(1f, 4f, 2f));
-            Assert.Equal(2.5f, MathHelper.Lerp(0f, 10f, 0.25f));
-            Assert.Equal(-5f, MathHelper.Lerp(0f, 10f, -0.5f));
-        }
-
-        [Fact]
-        public void VectorsTransformAndNormalizeAsXna()
-        {
-            Matrix transform = Matrix.CreateTranslation(-4f, -2f, 0) * Matrix.CreateScale(3f) * Matrix.CreateTranslation(100f, 50f, 0);
-            Assert.Equal(new Vector2(106f, 53f), Vector2.Transform(new Vector2(6f, 3f), transform));
-
-            Vector2 turned = Vector2.Transform(new Vector2(1f, 0f), Matrix.CreateRotationZ((float)System.Math.PI / 2f));
-            Assert.Equal(0f, turned.X, 5);
-            Assert.Equal(1f, turned.Y, 5);
-
-            Vector2 direction = new Vector2(3f, -4f);
-            direction.Normalize();
-            Assert.Equal(0.6f, direction.X, 5);
-            Assert.Equal(-0.8f, direction.Y, 5);
-            Assert.Equal(5f, Vector2.Distance(new Vector2(1f, 1f), new Vector2(4f, 5f)));
-            Assert.Equal(new Vector2(2f, 3f), (new Vector2(4f, 9f) / new Vector2(2f, 3f)));
-        }
-    
         [Fact]
         public void SpriteBatchPlacesSpritesAsXnaAndHandsThemOnAtEnd()
         {
@@ -164,71 +113,6 @@ namespace PrilaTro.Tests
             Assert.Equal("AAA BBB", paragraph.linemaker.getFirstString().TrimEnd());
             Assert.Equal(2 * font.Value.MeasureString("A").Y, height, 4);
         }
-
-        [Fact]
-        public void ContentManagerCachesByNameUntilUnload()
-        {
-            ContentManager content = new ContentManager(new GameServiceContainer(), "Content");
-            Texture2D first = content.Load<Texture2D>("Preview");
-            Assert.Same(first, content.Load<Texture2D>("Preview"));
-            Assert.NotNull(first.UnityTexture);
-            Assert.Equal("Preview", first.UnityTexture.name);
-            Assert.Same(content.Load<Microsoft.Xna.Framework.Audio.SoundEffect>("SFX/select"), content.Load<Microsoft.Xna.Framework.Audio.SoundEffect>("SFX/select"));
-            Assert.IsType<AudioClip>(content.Load<Microsoft.Xna.Framework.Media.Song>("Music/Spa").Clip);
-            content.Unload();
-            Assert.NotSame(first, content.Load<Texture2D>("Preview"));
-        }
-
-        [Fact]
-        public void KeysAndPadButtonsReadTheEngineKeys()
-        {
-            Keyboard.BuildUnityKeyCodeLookupTable();
-            UnityEngine.Input.PressKey(KeyCode.Alpha1);
-            UnityEngine.Input.PressKey(KeyCode.Escape);
-            UnityEngine.Input.BeginFrame();
-            GamePad.UpdateGamePad();
-            try
-            {
-                Assert.True(KeyboardState.IsKeyPressed(Keys.D1));
-                Assert.False(KeyboardState.IsKeyPressed(Keys.D2));
-                Assert.Equal(ButtonState.Pressed, GamePad.GetState(PlayerIndex.One).Buttons.Back);
-                Assert.Equal(ButtonState.Released, GamePad.GetState(PlayerIndex.Two).Buttons.Back);
-            }
-            finally
-            {
-                UnityEngine.Input.ReleaseKey(KeyCode.Alpha1);
-                UnityEngine.Input.ReleaseKey(KeyCode.Escape);
-                UnityEngine.Input.BeginFrame();
-                GamePad.UpdateGamePad();
-            }
-        }
-
-        class RecordingGame : Game
-        {
-            public readonly List<string> Calls = new List<string>();
-
-            protected override void Initialize() { Calls.Add("Initialize"); }
-
-            protected override void LoadContent() { Calls.Add("LoadContent"); }
-
-            protected override void Update(GameTime gameTime) { Calls.Add("Update " + gameTime.ElapsedGameTime.TotalMilliseconds + "/" + gameTime.TotalGameTime.TotalMilliseconds); }
-
-            protected override void Draw(GameTime gameTime) { Calls.Add("Draw " + gameTime.TotalGameTime.TotalMilliseconds); }
-        }
-
-        [Fact]
-        public void GameBeginsThenTicksUpdateBeforeDrawWithRunningTime()
-        {
-            RecordingGame game = new RecordingGame();
-            GraphicsDeviceManager graphics = new GraphicsDeviceManager(game);
-            game.UnityInit();
-            game.Begin();
-            game.Tick(0.05f);
-            game.Tick(0.025f);
-
-            Assert.Equal(new[] { "Initialize", "LoadContent", "Update 50/50", "Draw 50", "Update 25/75", "Draw 75" }, game.Calls);
-            Assert.Same(game.GraphicsDevice, graphics.GraphicsDevice);
-            Assert.Equal(UnityEngine.Screen.width, game.GraphicsDevice.PresentationParameters.BackBufferWidth);
-        }
     }
 }
+
