@@ -38,6 +38,15 @@ namespace PrilaTro
             QuestTracker.Reset();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
+            // The options page's viewers and the customization overlays are long-lived: each
+            // screen's set-up resets its own.
+            Cloudviewer = new Cloud_Viewer();
+            Creditsviewer = new Credits_Viewer();
+            Supportviewer = new Support_Viewer();
+            Manualviewer = new Manual_Viewer();
+            dicebuilder = new DiceBuilder();
+            Diceshopcontroller = new DiceShopController();
+            inventoryviewer = new InventoryViewer();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;
