@@ -175,8 +175,10 @@ namespace PrilaTro
                     break;
 
                 case GameState.Menu:
-                    UpdateMenu();
+                    // An open overlay takes the frame's taps first and clears them, so the screen
+                    // underneath does not take them too.
                     UpdateOverlays();
+                    UpdateMenu();
                     UpdateForceMenuState();
                     break;
 
