@@ -102,6 +102,12 @@ namespace PrilaTro
             PDelay.UpdatePurchaseMessage(DeltaTime);
             UpdateInAppPurchases(DeltaTime);
             UpdateAdvert();
+            // The in-app store (or the cloud save wait screen) takes the frame over the screen
+            // it opened on, whatever the state; like its draw, it waits for the splash to make it.
+            if (iapoverlay != null)
+            {
+                iapoverlay.UpdateIAP(DeltaTime, MultiTouchTapArray, this, GameFont);
+            }
 
             UpdateGameState();
 
