@@ -310,6 +310,9 @@ namespace PrilaTro
                     break;
 
                 case GameState.StickerViewer:
+                    // The collection's camera (pans, the new sticker's reveal) sets the target
+                    // the world origin moves to.
+                    UpdateWorldOrigin();
                     stickerviewer.UpdateStickerCollectionManager(DeltaTime, MultiTouchTapArray, this, ReleaseTapArray, scrollingbackgroundformenu, GameFont, localplayer, MultTouchTouchLocations);
                     break;
 
