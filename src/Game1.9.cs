@@ -133,7 +133,14 @@ namespace PrilaTro
                     screenfade.BeginFade(true);
                     
                     //Fade Out 
-                    if (ShopAvailable == true)
+                    // The tip screen comes before a battle when the party has slots to fill.
+                    if (TipScreen.TipScreenController.CheckWhetherOrNotWeShouldACtivateTipScreen(localplayer, SelectedLocalPlayerID))
+                    {
+                        tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
+                        gamestate = GameState.TipMode;
+                        nextgamestate = GameState.TipMode;
+                    }
+                    else if (ShopAvailable == true)
                     {
                         nextgamestate = GameState.ShopSetUp;
                     }

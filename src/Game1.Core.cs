@@ -259,9 +259,12 @@ namespace PrilaTro
                     {
                         tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
                     }
+                    // Leaving the tip screen without filling a slot goes on to the battle.
                     if (tipscreencontroller.UpdateTipScreenController(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this))
                     {
                         tipscreencontroller = null;
+                        gamestate = GameState.GameSetUp;
+                        nextgamestate = GameState.GameSetUp;
                     }
                     break;
 
