@@ -108,6 +108,8 @@ namespace PrilaTro
             {
                 iapoverlay.UpdateIAP(DeltaTime, MultiTouchTapArray, this, GameFont);
             }
+            // A reminder readied by a purchase opens once the player is on a screen it may cover.
+            CloudSaveReminder.CloudSaveReminder.UpdateCloudSaveReminderCheck(this);
 
             UpdateGameState();
 
