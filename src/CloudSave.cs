@@ -124,12 +124,15 @@ namespace PrilaTro
             // null otherwise and the next call throws.
             UnityCloudSave unitycloudSave = UnityEngine.GameObject.Find("XNAEntry").GetComponent<UnityCloudSave>();
 
+            // The wait screen holds the game until the result arrives (Reset closes it).
+            Game1.iapoverlay.ActivateCloudSaveWaitScreen();
             unitycloudSave.UploadFile();
         }
 
         public static void Download(Player localplayer)
         {
             UnityCloudSave unitycloudSave = UnityEngine.GameObject.Find("XNAEntry").GetComponent<UnityCloudSave>();
+            Game1.iapoverlay.ActivateCloudSaveWaitScreen();
 
             unitycloudSave.DownloadFile();
         }

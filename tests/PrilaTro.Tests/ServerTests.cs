@@ -89,6 +89,8 @@ namespace PrilaTro.Tests
 			Game1 game = new Game1();
 			GlobalInstances.RandomObject = Game1.Rnd;
 			game.PerformPriorityLoad();
+			// The splash's load makes the overlay whose wait screen a cloud transfer opens.
+			Game1.iapoverlay = new IAP_OverLayController();
 			Player.ResetStaticVariablesToDefaults();
 			Player.SetUpPlayerArray();
 			return game;
@@ -250,6 +252,8 @@ namespace PrilaTro.Tests
 				Assert.True(CloudSave.IsDownloadingSuccessful);
 				Assert.Equal(321, Player.UncutDiceCount);
 				Assert.Equal(9, game.localplayer.heroes[3].AdventureProgress);
+				// The viewer resets after each result, which closes the transfer's wait screen.
+				CloudSave.Reset();
 
 				// Once applied, the download becomes the local save (Cloud_Viewer.ResetCloudButtons).
 				SaveLoad.SaveScores(game.localplayer, 0);
