@@ -16,9 +16,10 @@ namespace UnityEngine
         /// <summary>Address of the page hosting a web player; the host sets it when it plays one.</summary>
         public static string webSecurityHostUrl { get; set; } = string.Empty;
 
-        /// <summary>There is no browser: nothing opens the address.</summary>
+        /// <summary>There is no browser: the address is printed to standard error, nothing opens it.</summary>
         public static void OpenURL(string url)
         {
+            System.Console.Error.WriteLine("Application.OpenURL: " + url);
         }
 
         /// <summary>There is no web page: nothing runs the script.</summary>
