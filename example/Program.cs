@@ -56,7 +56,8 @@ namespace PrilaTro.Example
 
         /// <summary>
         /// The scene's one object, as the engine loads it: its components are added (Awake runs
-        /// on each), the inspector fields filled, then Start runs.
+        /// on each) and the inspector fields filled. Start runs with the first frame, so a
+        /// leading login is the page's sign-in as it loads, which Start reads.
         /// </summary>
         static void BuildScene()
         {
@@ -69,8 +70,6 @@ namespace PrilaTro.Example
 
             xnaEntry.kongAPI = kongAPI;
             cloudSave.uwr_ = webRequest;
-
-            Host.RunPendingStarts();
         }
 
         /// <summary>Each frame's web requests finish before the next frame, so a run plays the same way each time.</summary>
