@@ -1,0 +1,243 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace PrilaTro.Tests
+{
+	/// <summary>
+	/// Menu screens and overlays, each from a start through XNAEntry as the example plays it, on a
+	/// fresh save or on the customization save the example ships (example/commands-menu-screens.prefs).
+	/// </summary>
+	[Collection("Start")]
+	public class MenuTests : IDisposable
+	{
+		const float FrameTime = 1f / 60f;
+		readonly string prefs = Path.Combine(Path.GetTempPath(), "prilatro-menu-" + Guid.NewGuid().ToString("N") + ".txt");
+		readonly string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+		XNAEntry xnaEntry;
+
+		public MenuTests()
+		{
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+		}
+
+		public void Dispose()
+		{
+			if (xnaEntry != null)
+			{
+				xnaEntry.enabled = false;
+			}
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+			PlayerPrefs.Load();
+			File.Delete(prefs);
+		}
+
+		static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				Host.RunFrame(FrameTime);
+				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+			}
+		}
+
+		static void Tap(float x, float y, int frames)
+		{
+			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
+			UnityEngine.Input.PressMouseButton(0);
+			Frames(1);
+			UnityEngine.Input.ReleaseMouseButton(0);
+			Frames(frames + 1);
+		}
+
+		static bool Shows(string text)
+		{
+			return FrameRecord.Draws.Any(d => d.Text != null && d.Text.Contains(text) && d.Dest.x >= 0 && d.Dest.x < 1024 && d.Dest.y >= 0 && d.Dest.y < 768);
+		}
+
+		/// <summary>
+		/// A new process's start: the prefs file (empty, or the example's save), the scene, then
+		/// the frames; a player signed in on the page signs in before the first frame, a guest
+		/// taps GUEST on the pop-up. Ends on the world map.
+		/// </summary>
+		SollenexAPI Start(bool customizationSave, string signedInAs = null)
+		{
+			if (customizationSave)
+			{
+				string root = AppContext.BaseDirectory;
+				while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
+				{
+					root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+				}
+				File.Copy(Path.Combine(root, "example", "commands-menu-screens.prefs"), prefs, true);
+			}
+			PlayerPrefs.Load();
+			// Tables a game fills once per process, as a new process has them.
+			Game1.g_bitmapFontData.Clear();
+			Game1.g_kredsLookup.Clear();
+			SignInController.mInstance = new SignInController();
+			Game1.overlaymode = OverlayMode.Null;
+			IAP_OverLayController.IAPViewerActive = false;
+
+			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
+			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
+			xnaEntry = entry.AddComponent<XNAEntry>();
+			entry.AddComponent<UnityAudioTweener>();
+			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
+			SollenexAPI kongAPI = xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+			if (signedInAs != null)
+			{
+				kongAPI.Login(signedInAs);
+				Frames(600);
+			}
+			else
+			{
+				Frames(600);
+				Tap(410, 655, 120);
+			}
+			Tap(510, 730, 300);
+			Assert.Equal(MenuState.Quests, XNAEntry.game.menustate);
+			if (customizationSave)
+			{
+				// The save's "NEW AREA UNLOCKED!" pop-up: one tap shows it, one closes it.
+				Tap(110, 255, 120);
+				Tap(512, 400, 200);
+			}
+			return kongAPI;
+		}
+
+		/// <summary>NEARBY VILLAGE, the hero's party icon, the first HUD dice slot: SELECT DICE.</summary>
+		static void OpenSelectDice()
+		{
+			Tap(110, 255, 120);
+			Tap(70, 220, 120);
+			Tap(82, 660, 150);
+		}
+
+		[Fact]
+		public void OptionsShowTheCreditsTheManualAndAGuestTheCloudSaveSignInMessage()
+		{
+			Start(false);
+			Tap(335, 695, 120);
+			Tap(312, 450, 200);
+			Assert.True(Shows("ALDEZO"));
+			Tap(100, 550, 200);
+			Tap(312, 550, 200);
+			Assert.True(Shows("TAP A TOPIC TO LEARN MORE."));
+			Tap(100, 660, 200);
+			Tap(712, 350, 120);
+			Assert.True(Shows("TO SAVE THE GAME, YOU NEED TO SIGN IN TO SOLLENEX!"));
+		}
+
+		[Fact]
+		public void ASignedInPlayersSettingsComeBackOnTheNextStart()
+		{
+			Start(false, "alice");
+			Tap(335, 695, 120);
+			Tap(250, 250, 30);
+			Tap(250, 250, 30);
+			Host.Quit();
+			Assert.Equal(8, (int)Math.Round(Game1.SFXVolume * 10));
+
+			Start(false, "alice");
+			Assert.Equal(8, (int)Math.Round(Game1.SFXVolume * 10));
+		}
+
+		[Fact]
+		public void TheDiceBuilderSaysWhichShardsAreShort()
+		{
+			Start(true);
+			OpenSelectDice();
+			Tap(512, 192, 240);
+			Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
+			Assert.True(Shows("3 MORE NORMAL SHARDS NEEDED"));
+		}
+
+		[Fact]
+		public void ADieWithPlansToBuyOpensThePlansShop()
+		{
+			Start(true);
+			OpenSelectDice();
+			Tap(622, 192, 120);
+			Assert.Equal(OverlayMode.DiceShop, Game1.overlaymode);
+			Assert.True(Shows("BUY PLANS"));
+		}
+
+		[Fact]
+		public void AnOverlaysBackClosesTheOverlayAndNotTheMapUnderIt()
+		{
+			Start(true);
+			Tap(745, 695, 120);
+			Assert.Equal(OverlayMode.KeyboardControls, Game1.overlaymode);
+			Tap(100, 700, 200);
+			Assert.Equal(OverlayMode.None, Game1.overlaymode);
+			Assert.True(Shows("WORLD MAP"));
+		}
+
+		[Fact]
+		public void TheStoreFromTheInventoryTradesUncutDiceForCoinsAndAKredsPurchaseComesBackUnpaid()
+		{
+			Start(true);
+			Tap(550, 40, 200);
+			Assert.Equal(OverlayMode.InventoryViewer, Game1.overlaymode);
+			// The inventory's coins ADD: the store, on its coin trades.
+			Tap(847, 586, 300);
+			Assert.True(IAP_OverLayController.IAPViewerActive);
+			int coins = XNAEntry.game.localplayer.Coins;
+
+			Tap(869, 189, 300);
+			Assert.Equal(11, Player.UncutDiceCount);
+			Assert.Equal(coins + 100, XNAEntry.game.localplayer.Coins);
+
+			// The kreds page's first BUY: the page answers FAILURE, nothing is granted.
+			Tap(975, 340, 200);
+			Tap(850, 189, 300);
+			Assert.Equal(11, Player.UncutDiceCount);
+
+			Tap(80, 715, 300);
+			Assert.False(IAP_OverLayController.IAPViewerActive);
+		}
+
+		[Fact]
+		public void ASetTradedUpRevealsItsNewStickersAndEndsWithBackOnScreen()
+		{
+			Start(true);
+			Tap(819, 297, 200);
+			Tap(850, 550, 300);
+			Assert.Equal(GameState.StickerViewer, Game1.gamestate);
+			Tap(60, 372, 120);
+			Tap(509, 705, 150);
+			Tap(597, 686, 120);
+			Tap(597, 686, 300);
+			Tap(512, 400, 600);
+			Assert.True(Shows("BACK"));
+			Tap(98, 706, 200);
+			Assert.Equal(GameState.Menu, Game1.gamestate);
+		}
+
+		[Fact]
+		public void ALevelsStartShowsTheTipScreenAndToBattleStartsTheLevel()
+		{
+			Start(true);
+			Tap(110, 255, 120);
+			Tap(757, 175, 200);
+			Assert.Equal(GameState.TipMode, Game1.gamestate);
+			Assert.True(Shows("MONSTERS CAN BE ADDED TO YOUR PARTY."));
+			Tap(300, 685, 300);
+			Assert.Equal(GameState.Game, Game1.gamestate);
+		}
+
+		[Fact]
+		public void AReadiedCloudSaveReminderOpensOnTheMap()
+		{
+			Start(false);
+			// A completed purchase readies it (PurchaseCompleteSuccess); billing never completes one.
+			CloudSaveReminder.CloudSaveReminder.CloudSaveReminderReadyToDeploy = true;
+			Frames(60);
+			Assert.Equal(OverlayMode.CloudSaveReminder, Game1.overlaymode);
+			Assert.False(CloudSaveReminder.CloudSaveReminder.CloudSaveReminderReadyToDeploy);
+		}
+	}
+}
