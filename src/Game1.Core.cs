@@ -38,6 +38,15 @@ namespace PrilaTro
             QuestTracker.Reset();
             healthupeffect = new HealthUpEffect();
             paintedcharacter = new PaintedCharacter();
+            // The options page's viewers and the customization overlays are long-lived: each
+            // screen's set-up resets its own.
+            Cloudviewer = new Cloud_Viewer();
+            Creditsviewer = new Credits_Viewer();
+            Supportviewer = new Support_Viewer();
+            Manualviewer = new Manual_Viewer();
+            dicebuilder = new DiceBuilder();
+            Diceshopcontroller = new DiceShopController();
+            inventoryviewer = new InventoryViewer();
 
             gamestate = GameState.SplashSetUp;
             nextgamestate = GameState.SplashSetUp;
@@ -93,6 +102,14 @@ namespace PrilaTro
             PDelay.UpdatePurchaseMessage(DeltaTime);
             UpdateInAppPurchases(DeltaTime);
             UpdateAdvert();
+            // The in-app store (or the cloud save wait screen) takes the frame over the screen
+            // it opened on, whatever the state; like its draw, it waits for the splash to make it.
+            if (iapoverlay != null)
+            {
+                iapoverlay.UpdateIAP(DeltaTime, MultiTouchTapArray, this, GameFont);
+            }
+            // A reminder readied by a purchase opens once the player is on a screen it may cover.
+            CloudSaveReminder.CloudSaveReminder.UpdateCloudSaveReminderCheck(this);
 
             UpdateGameState();
 
@@ -166,8 +183,10 @@ namespace PrilaTro
                     break;
 
                 case GameState.Menu:
-                    UpdateMenu();
+                    // An open overlay takes the frame's taps first and clears them, so the screen
+                    // underneath does not take them too.
                     UpdateOverlays();
+                    UpdateMenu();
                     UpdateForceMenuState();
                     break;
 
@@ -242,9 +261,12 @@ namespace PrilaTro
                     {
                         tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
                     }
+                    // Leaving the tip screen without filling a slot goes on to the battle.
                     if (tipscreencontroller.UpdateTipScreenController(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, this))
                     {
                         tipscreencontroller = null;
+                        gamestate = GameState.GameSetUp;
+                        nextgamestate = GameState.GameSetUp;
                     }
                     break;
 
@@ -293,6 +315,9 @@ namespace PrilaTro
                     break;
 
                 case GameState.StickerViewer:
+                    // The collection's camera (pans, the new sticker's reveal) sets the target
+                    // the world origin moves to.
+                    UpdateWorldOrigin();
                     stickerviewer.UpdateStickerCollectionManager(DeltaTime, MultiTouchTapArray, this, ReleaseTapArray, scrollingbackgroundformenu, GameFont, localplayer, MultTouchTouchLocations);
                     break;
 
