@@ -8,7 +8,8 @@ using UnityEngine;
 namespace PrilaTro.Example
 {
     /// <summary>
-    /// Commands, one a line: frames N, tap X Y (screen pixels from the top-left corner), key NAME
+    /// Commands, one a line: frames N, tap X Y (screen pixels from the top-left corner), drag X1 Y1
+    /// X2 Y2 (the press held from one point to the other), key NAME
     /// (a KeyCode name), login NAME, show, quit. End of input quits too. Lines starting with # are
     /// skipped. Text assets come from the Resources folder next to the program (the game's build
     /// copies it there) unless PRILATRO_RESOURCES names another.
@@ -38,6 +39,7 @@ namespace PrilaTro.Example
                     {
                         case "frames": RunFrames(int.Parse(words[1], CultureInfo.InvariantCulture)); break;
                         case "tap": Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
+                        case "drag": Drag(Coord(words[1]), Coord(words[2]), Coord(words[3]), Coord(words[4])); break;
                         case "key": PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                         case "login": kongAPI.Login(line.Trim().Substring(words[0].Length).Trim()); break;
                         case "show": Show(); break;
@@ -89,6 +91,27 @@ namespace PrilaTro.Example
             Input.SetMousePosition(x, Screen.height - y);
             Input.PressMouseButton(0);
             RunFrames(1);
+            Input.ReleaseMouseButton(0);
+            RunFrames(1);
+        }
+
+        static float Coord(string word)
+        {
+            return float.Parse(word, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Pressed at the first point, moved to the second over DragSteps frames, released in the next.</summary>
+        static void Drag(float x1, float y1, float x2, float y2)
+        {
+            const int DragSteps = 10;
+            Input.SetMousePosition(x1, Screen.height - y1);
+            Input.PressMouseButton(0);
+            RunFrames(1);
+            for (int i = 1; i <= DragSteps; i++)
+            {
+                Input.SetMousePosition(x1 + (x2 - x1) * i / DragSteps, Screen.height - (y1 + (y2 - y1) * i / DragSteps));
+                RunFrames(1);
+            }
             Input.ReleaseMouseButton(0);
             RunFrames(1);
         }

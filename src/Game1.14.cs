@@ -272,6 +272,7 @@ namespace PrilaTro
                 gamepadstates_premapped[i] = new GamePadState_PreMap();
             }
 
+            DisableOrEneableSwipes(true, true, true, true);
         }
         /////////////////////////////////////////////////////////////////
         //

@@ -119,9 +119,8 @@ namespace PrilaTro.Overworld
                     SwipeLeft = false;
                     SwipeRight = false;
                 }
-                // With no overlay open, swipes are always cleared here. So a swipe gets through
-                // only while one of the overlay modes not blocked above is active.
-                if (Game1.overlaymode == OverlayMode.None)
+                // Any other overlay open blocks the swipe too.
+                if (Game1.overlaymode != OverlayMode.None)
                 {
                     SwipeLeft = false;
                     SwipeRight = false;
