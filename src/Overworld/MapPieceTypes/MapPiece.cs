@@ -42,7 +42,8 @@ namespace PrilaTro.Overworld.MapPieceTypes
 
         /// <summary>
         /// Sets the fully built look. Buildings sit in cells of 128 by 112 on OverWorldSheet from
-        /// Y 400, eight to a row in GetPieceTypeToInt order: a 32 tall roof over a 96 by 64 body.
+        /// Y 400, eight to a row in GetPieceTypeToInt order: a 16 tall roof over a 64 by 64 body,
+        /// the size of the locked and scaffold looks BuildingManager cuts.
         /// </summary>
         public void SetUpPieceRectangles()
         {
@@ -57,14 +58,14 @@ namespace PrilaTro.Overworld.MapPieceTypes
 
             int X = (Index % 8) * 128;
             int Y = 400 + (Index / 8) * 112;
-            DrawRect = new Rectangle(X, Y + 32, 96, 64);
+            DrawRect = new Rectangle(X, Y + 16, 64, 64);
             DrawOrigin = Vector2.Zero;
             OffsetToCenter = new Vector2(DrawRect.Width * 0.5f, DrawRect.Height * 0.5f);
 
             UsingPieceElements = true;
             PieceElements = new GameObject[1];
             PieceElements[0] = new GameObject();
-            PieceElements[0].DrawRect = new Rectangle(X, Y, 96, 32);
+            PieceElements[0].DrawRect = new Rectangle(X, Y, 64, 16);
             PieceElements[0].DrawOrigin = new Vector2(0, PieceElements[0].DrawRect.Height);
         }
 
