@@ -7,7 +7,7 @@ namespace PrilaTro
         /// <summary>
         /// Builds the monster table, then the per-quest lookup. Sixteen monsters live in each of
         /// the five story zones; the eighth and the last of each zone are its bosses (never met
-        /// at random). A level code is zone * 100 + level number, and code 0 is the monster hunter.
+        /// at random), found in the five levels each guards. A level code is zone * 100 + level number, and code 0 is the monster hunter.
         /// Each sprite sits in a 64 pixel cell of the sheet, starting at x 512: its selection
         /// copy lies just left of it and its damage frame just below.
         /// </summary>
@@ -67,7 +67,7 @@ namespace PrilaTro
                 // 7
                 new MonsterDataObject(AllGameText.MonsterName_AirTuatara, new Rectangle(992, 0, 18, 13), 80,
                     new DiceType[] { DiceType.Attack }, 12, 1, 2, 13, 5, 1, 1,
-                    new int[] {  }, true, 5f, 1,
+                    new int[] { 1, 2, 3, 4, 5 }, true, 5f, 1,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo },
                     new Vector2(5.4f, 5.9f), new Vector2(9f, 6.5f), 0, 15, 4, 3,
                     Element_Or_AttackType.Neutral, 0.3f, 0.5f, 0.9f, true, attack.SequenceType.MeteorShowerAttackSequence, 2, 0, 1),
@@ -123,7 +123,7 @@ namespace PrilaTro
                 // 15
                 new MonsterDataObject(AllGameText.MonsterName_AncientSentinal, new Rectangle(992, 64, 14, 19), 80,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 21, 5, 1, 1,
-                    new int[] {  }, false, 4f, 1,
+                    new int[] { 6, 7, 8, 9, 10 }, false, 4f, 1,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix },
                     new Vector2(4.2f, 8.6f), new Vector2(7f, 9.5f), 0, 15, 4, 3,
                     Element_Or_AttackType.Neutral, 0.9f, 0.3f, 0.3f, true, attack.SequenceType.LinearFireBallAttackSequence, 0, 1, 1),
@@ -179,7 +179,7 @@ namespace PrilaTro
                 // 23
                 new MonsterDataObject(AllGameText.MonsterName_Yellulon, new Rectangle(992, 128, 25, 25), 180,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 19, 5, 1, 1,
-                    new int[] {  }, false, 7f, 1,
+                    new int[] { 101, 102, 103, 104, 105 }, false, 7f, 1,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo },
                     new Vector2(7.5f, 11.2f), new Vector2(12.5f, 12.5f), 0, 15, 4, 4,
                     Element_Or_AttackType.Neutral, 0.9f, 0.8f, 0.2f, true, attack.SequenceType.LinearFireBallAttackSequence, 2, 2, 0),
@@ -235,7 +235,7 @@ namespace PrilaTro
                 // 31
                 new MonsterDataObject(AllGameText.MonsterName_GravityHook, new Rectangle(992, 192, 21, 14), 180,
                     new DiceType[] { DiceType.Attack }, 12, 1, 2, 27, 5, 1, 1,
-                    new int[] {  }, true, 6f, 1,
+                    new int[] { 106, 107, 108, 109, 110 }, true, 6f, 1,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix },
                     new Vector2(6.3f, 6.3f), new Vector2(10.5f, 7f), 0, 15, 4, 4,
                     Element_Or_AttackType.Neutral, 0.3f, 0.8f, 0.4f, true, attack.SequenceType.MeteorShowerAttackSequence, 0, 3, 0),
@@ -291,7 +291,7 @@ namespace PrilaTro
                 // 39
                 new MonsterDataObject(AllGameText.MonsterName_SepticSnail, new Rectangle(992, 256, 17, 20), 280,
                     new DiceType[] { DiceType.Health, DiceType.MultiForest_AttackTimes2 }, 0, 1, 3, 25, 5, 1, 1,
-                    new int[] {  }, false, 9f, 2,
+                    new int[] { 201, 202, 203, 204, 205 }, false, 9f, 2,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiForest_Attack, DiceType.Forest_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Forest_AtDiceTimesFour, DiceType.MultiForest_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Forest_AtDiceTimesSix, DiceType.Forest_At, DiceType.Forest_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Forest_At_Multiplier1_2, DiceType.Forest_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo },
                     new Vector2(5.1f, 9f), new Vector2(8.5f, 10f), 0, 15, 4, 5,
                     Element_Or_AttackType.Forest, 0.7f, 0.3f, 0.9f, true, attack.SequenceType.BoulderStormAttackSequence, 2, 3, 1),
@@ -347,7 +347,7 @@ namespace PrilaTro
                 // 47
                 new MonsterDataObject(AllGameText.MonsterName_Gorgle, new Rectangle(992, 320, 28, 26), 280,
                     new DiceType[] { DiceType.Health, DiceType.Fire_AtDiceTimesThree }, 0, 1, 3, 33, 5, 1, 1,
-                    new int[] {  }, false, 8f, 2,
+                    new int[] { 206, 207, 208, 209, 210 }, false, 8f, 2,
                     new DiceType[] { DiceType.Fire_At, DiceType.Fire_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Fire_At_Multiplier1_2, DiceType.Fire_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiFire_Attack, DiceType.Fire_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Fire_AtDiceTimesFour, DiceType.MultiFire_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Fire_AtDiceTimesSix },
                     new Vector2(8.4f, 11.7f), new Vector2(14f, 13f), 0, 15, 4, 5,
                     Element_Or_AttackType.Fire, 0.3f, 0.5f, 0.9f, true, attack.SequenceType.WaveFireBallAttackSequence, 0, 4, 1),
@@ -403,7 +403,7 @@ namespace PrilaTro
                 // 55
                 new MonsterDataObject(AllGameText.MonsterName_Terrornator, new Rectangle(992, 384, 24, 15), 380,
                     new DiceType[] { DiceType.Health, DiceType.MultiForest_AttackTimes2 }, 0, 1, 3, 31, 5, 1, 1,
-                    new int[] {  }, false, 11f, 2,
+                    new int[] { 301, 302, 303, 304, 305 }, false, 11f, 2,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiForest_Attack, DiceType.Forest_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Forest_AtDiceTimesFour, DiceType.MultiForest_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Forest_AtDiceTimesSix, DiceType.Forest_At, DiceType.Forest_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Forest_At_Multiplier1_2, DiceType.Forest_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo },
                     new Vector2(7.2f, 6.8f), new Vector2(12f, 7.5f), 0, 15, 4, 6,
                     Element_Or_AttackType.Forest, 0.9f, 0.3f, 0.3f, true, attack.SequenceType.BoulderStormAttackSequence, 2, 5, 1),
@@ -459,7 +459,7 @@ namespace PrilaTro
                 // 63
                 new MonsterDataObject(AllGameText.MonsterName_DeathKiss, new Rectangle(992, 448, 20, 21), 380,
                     new DiceType[] { DiceType.Health, DiceType.Forest_AtDiceTimesThree }, 0, 1, 3, 39, 5, 1, 1,
-                    new int[] {  }, false, 10f, 2,
+                    new int[] { 306, 307, 308, 309, 310 }, false, 10f, 2,
                     new DiceType[] { DiceType.Forest_At, DiceType.Forest_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Forest_At_Multiplier1_2, DiceType.Forest_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiForest_Attack, DiceType.Forest_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Forest_AtDiceTimesFour, DiceType.MultiForest_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Forest_AtDiceTimesSix },
                     new Vector2(6f, 9.5f), new Vector2(10f, 10.5f), 0, 15, 4, 6,
                     Element_Or_AttackType.Forest, 0.9f, 0.8f, 0.2f, true, attack.SequenceType.BoulderStormAttackSequence, 0, 6, 0),
@@ -515,7 +515,7 @@ namespace PrilaTro
                 // 71
                 new MonsterDataObject(AllGameText.MonsterName_JetRock, new Rectangle(992, 512, 16, 27), 480,
                     new DiceType[] { DiceType.Health, DiceType.MultiWater_AttackTimes2, DiceType.PoisonDice }, 0, 1, 4, 37, 5, 1, 1,
-                    new int[] {  }, false, 13f, 3,
+                    new int[] { 401, 402, 403, 404, 405 }, false, 13f, 3,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiWater_Attack, DiceType.Water_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Water_AtDiceTimesFour, DiceType.MultiWater_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Water_AtDiceTimesSix, DiceType.Water_At, DiceType.Water_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Water_At_Multiplier1_2, DiceType.Water_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo },
                     new Vector2(4.8f, 12.2f), new Vector2(8f, 13.5f), 0, 15, 4, 7,
                     Element_Or_AttackType.Water, 0.3f, 0.8f, 0.4f, true, attack.SequenceType.MatrixAttackSequence, 2, 7, 0),
@@ -571,11 +571,23 @@ namespace PrilaTro
                 // 79
                 new MonsterDataObject(AllGameText.MonsterName_DizzyBee, new Rectangle(992, 576, 27, 16), 480,
                     new DiceType[] { DiceType.Health, DiceType.Water_AtDiceTimesThree, DiceType.HealthMult1_2 }, 12, 1, 4, 45, 5, 1, 1,
-                    new int[] {  }, true, 12f, 3,
+                    new int[] { 406, 407, 408, 409, 410 }, true, 12f, 3,
                     new DiceType[] { DiceType.Water_At, DiceType.Water_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Water_At_Multiplier1_2, DiceType.Water_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiWater_Attack, DiceType.Water_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Water_AtDiceTimesFour, DiceType.MultiWater_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Water_AtDiceTimesSix },
                     new Vector2(8.1f, 7.2f), new Vector2(13.5f, 8f), 0, 15, 4, 7,
                     Element_Or_AttackType.Water, 0.7f, 0.3f, 0.9f, true, attack.SequenceType.MatrixAttackSequence, 0, 7, 1)
             };
+            // 80 to 279: the monsters the monster hunter's boxes and the weekly hunts hold (level
+            // code 0). Each looks and fights as the story monster 80 places before it, without
+            // its boss role, XP level or sticker.
+            System.Array.Resize(ref monstersdataobjects, 280);
+            for (int i = 80; i < monstersdataobjects.Length; i++)
+            {
+                MonsterDataObject m = monstersdataobjects[i % 80];
+                monstersdataobjects[i] = new MonsterDataObject(m.Name, m.DrawRectangle, m.StartingHealth, m.ActiveDiceList, m.MonsterFlightHeight,
+                    m.MinDiceRolls, m.MaxDiceRolls, m.TargetAttackPoints, m.Rarity, m.TurnRate, m.BaseAttackMultiplier, new int[] { 0 }, m.Flying,
+                    m.HPBonusForLevelUp, m.LockedDice, m.UnlockableDiceList, m.AttackOrigin, m.WeakpointPrimary, 0, 15, 4, m.Resistance_CaptureDiceCount,
+                    m.element, m.SecondaryColour.X, m.SecondaryColour.Y, m.SecondaryColour.Z, false, m.sequencetype);
+            }
             SetUpLevels();
         }
     }
