@@ -525,7 +525,8 @@ namespace PrilaTro
         internal bool Rerolled;
         internal bool MonstersLerping;
         internal int MonsterMenuOffsetLerpTimer;
-        internal bool ShopAvailable;
+        /// <summary>The shop train (and its stamina spa) comes before a level once the train shop is open.</summary>
+        internal bool ShopAvailable { get { return !Feature_TrainShopIsDisabled; } }
         internal static bool UTESTBUILDISACTIVE;
         internal static Rectangle DungeonTilesWhitePixelRect = new Rectangle(0, 0, 1, 1);
         internal Vector2 TouchLocation;
