@@ -116,6 +116,10 @@ namespace PrilaTro
             PageButtons = new FramedButton[2];
             PageButtons[0] = new FramedButton(ButtonResult.MonsterPedia_PreviousPage, new Vector2(GridOrigin.X, GridOrigin.Y + GridRows * 80f + 20f), false, 0, ButtonSacleForConstrictor, true, 0, true, false, true, true, localplayer);
             PageButtons[1] = new FramedButton(ButtonResult.MonsterPedia_NextPage, new Vector2(GridOrigin.X + (GridColumns - 1) * 80f, GridOrigin.Y + GridRows * 80f + 20f), false, 0, ButtonSacleForConstrictor, true, 0, true, false, true, true, localplayer);
+            // The small arrow frame, as the item grid's page buttons: the default frame at this
+            // scale is wider than the gap between the two.
+            PageButtons[0].SetToAlternateButtonSize(0);
+            PageButtons[1].SetToAlternateButtonSize(0);
             PageButtons[0].SetButtonText(false, "<", string.Empty);
             PageButtons[1].SetButtonText(false, ">", string.Empty);
             for (int i = 0; i < PageButtons.Length; i++)
