@@ -22,12 +22,12 @@ namespace PrilaTro.ShopInterirors.DyeRoomManager
 
 
         /// <summary>
-        /// The text box starts with placeholder text. The back button is set up with the interior
-        /// layout.
+        /// The text box shows one of the dye keeper's lines. The back button is set up with the
+        /// interior layout.
         /// </summary>
         public DyeRoomManager(SpriteFont GameFont ,Player localplayer)
         {
-            string Line = "sdsd";
+            string Line = DyeRoom.DyeRoomInfo.GetDyeRoomString();
             shopinfobox = new ShopTextBox((SpriteFont)GameFont, Line, false); 
             okbutton = new BackOKButton(localplayer);
             okbutton.BackOKButtonForInteriors(localplayer); 
