@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 namespace PrilaTro.Tests
@@ -38,6 +40,88 @@ namespace PrilaTro.Tests
 					Assert.InRange(monster.MonsterID, 0, MonsterData.monstersdataobjects.Length - 1);
 					Assert.NotEmpty(MonsterData.monstersdataobjects[monster.MonsterID].LevelsFoundIn);
 				}
+			}
+		}
+
+		static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				UnityEngine.Host.RunFrame(1f / 60f);
+				UnityEngine.Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+			}
+		}
+
+		static void Tap(float x, float y, int frames)
+		{
+			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
+			UnityEngine.Input.PressMouseButton(0);
+			Frames(1);
+			UnityEngine.Input.ReleaseMouseButton(0);
+			Frames(frames + 1);
+		}
+
+		/// <summary>
+		/// From the example's town-architect.prefs as commands-town-architect.txt plays it: the
+		/// bargain house is built with the one load of materials; the quest house, with none left,
+		/// stays unbuilt when its BUILD spot is tapped.
+		/// </summary>
+		[Fact]
+		public void TheArchitectBuildsABuildingWithMaterialsAndNotWithout()
+		{
+			string root = AppContext.BaseDirectory;
+			while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
+			{
+				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+			}
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-town-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			File.Copy(Path.Combine(root, "example", "town-architect.prefs"), prefs);
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+			UnityEngine.PlayerPrefs.Load();
+			Game1.g_bitmapFontData.Clear();
+			Game1.g_kredsLookup.Clear();
+			SignInController.mInstance = new SignInController();
+			Game1.overlaymode = OverlayMode.Null;
+			IAP_OverLayController.IAPViewerActive = false;
+			XNAEntry xnaEntry = null;
+			try
+			{
+				UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
+				UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
+				xnaEntry = entry.AddComponent<XNAEntry>();
+				entry.AddComponent<UnityAudioTweener>();
+				entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
+				xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+				Frames(600);
+				Tap(410, 655, 120);
+				Tap(510, 730, 300);
+				Tap(512, 400, 200);
+				Tap(65, 520, 300);
+				Tap(480, 444, 300);
+				Tap(97, 605, 400);
+				Assert.Equal(3, Player.BuildingConstructionLevel[13]);
+				Assert.Equal(0, Player.NumberOfBuildingPiecesStored);
+				Tap(97, 695, 300);
+				Tap(672, 444, 300);
+				Tap(97, 605, 400);
+				Assert.Equal(2, Player.BuildingConstructionLevel[14]);
+				// BACK, then the town's arrow back to the map, where the next start begins.
+				Tap(97, 695, 300);
+				Tap(959, 690, 300);
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				// A guest again and the tables a start fills empty, as a new process has them.
+				SignInController.mInstance = new SignInController();
+				Game1.g_kredsLookup.Clear();
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
 			}
 		}
 	}
