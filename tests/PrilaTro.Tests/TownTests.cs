@@ -62,12 +62,10 @@ namespace PrilaTro.Tests
 		}
 
 		/// <summary>
-		/// From the example's town-architect.prefs as commands-town-architect.txt plays it: the
-		/// bargain house is built with the one load of materials; the quest house, with none left,
-		/// stays unbuilt when its BUILD spot is tapped.
+		/// A start through XNAEntry on one of the example's saves as a guest, to the world map; then
+		/// the taps; then a guest again and the tables a start fills empty, as a new process has them.
 		/// </summary>
-		[Fact]
-		public void TheArchitectBuildsABuildingWithMaterialsAndNotWithout()
+		static void PlayOnSave(string save, Action play)
 		{
 			string root = AppContext.BaseDirectory;
 			while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
@@ -76,7 +74,7 @@ namespace PrilaTro.Tests
 			}
 			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-town-" + Guid.NewGuid().ToString("N") + ".txt");
 			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			File.Copy(Path.Combine(root, "example", "town-architect.prefs"), prefs);
+			File.Copy(Path.Combine(root, "example", save), prefs);
 			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 			UnityEngine.PlayerPrefs.Load();
 			Game1.g_bitmapFontData.Clear();
@@ -96,6 +94,31 @@ namespace PrilaTro.Tests
 				Frames(600);
 				Tap(410, 655, 120);
 				Tap(510, 730, 300);
+				play();
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				SignInController.mInstance = new SignInController();
+				Game1.g_kredsLookup.Clear();
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
+		}
+
+		/// <summary>
+		/// As commands-town-architect.txt plays it: the bargain house is built with the one load of
+		/// materials; the quest house, with none left, stays unbuilt when its BUILD spot is tapped.
+		/// </summary>
+		[Fact]
+		public void TheArchitectBuildsABuildingWithMaterialsAndNotWithout()
+		{
+			PlayOnSave("town-architect.prefs", () =>
+			{
 				Tap(512, 400, 200);
 				Tap(65, 520, 300);
 				Tap(480, 444, 300);
@@ -109,20 +132,30 @@ namespace PrilaTro.Tests
 				// BACK, then the town's arrow back to the map, where the next start begins.
 				Tap(97, 695, 300);
 				Tap(959, 690, 300);
-			}
-			finally
+			});
+		}
+
+		/// <summary>
+		/// As commands-spa.txt plays it: at 0 stamina the shop train's spa; CANCEL at its confirm
+		/// step spends nothing, CONFIRM and OK refill the stamina for one uncut die.
+		/// </summary>
+		[Fact]
+		public void TheSpaRefillsStaminaForOneUncutDieOnlyOnceConfirmed()
+		{
+			PlayOnSave("spa-stamina.prefs", () =>
 			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				// A guest again and the tables a start fills empty, as a new process has them.
-				SignInController.mInstance = new SignInController();
-				Game1.g_kredsLookup.Clear();
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+				Tap(110, 255, 200);
+				Tap(757, 175, 400);
+				Assert.Equal(0, Player.StaminaLifeCount_SinglePlayer);
+				Tap(120, 360, 300);
+				Tap(598, 684, 200);
+				Tap(422, 684, 200);
+				Assert.Equal(4, Player.UncutDiceCount);
+				Tap(598, 684, 200);
+				Tap(598, 684, 300);
+				Assert.Equal(3, Player.UncutDiceCount);
+				Assert.Equal(GameBalanceStats.StaminaLives, Player.StaminaLifeCount_SinglePlayer);
+			});
 		}
 	}
 }
