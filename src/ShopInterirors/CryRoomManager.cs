@@ -193,13 +193,10 @@ namespace PrilaTro.ShopInterirors
             {
                 HP = System.Math.Min(HP, BattleData.GetMonsterHPFromMonsterIDAndLevel(thawed.MonsterID, hero.battledata.CurrentXPLevel));
             }
-            hero.PetMonsters[Slot].MonsterID = thawed.MonsterID;
+            // The slot's own set-up for a new monster gives it its dice slots, which the save writes.
+            hero.PetMonsters[Slot].SetUpNewBondedPetMonster(thawed.MonsterID);
             hero.PetMonsters[Slot].MaxHealth = HP;
-            hero.PetMonsters[Slot].petmonster = new Monster(Game1.Rnd, 0, thawed.MonsterID, false, 0);
-            hero.PetMonsters[Slot].petmonster.SetUpBasicMonsterInfo();
-            hero.PetMonsters[Slot].petmonster.SetUpPetMonster();
-            hero.PetMonsters[Slot].petmonster.SetMonsterData(thawed.MonsterID, Game1.Rnd);
-            hero.PetMonsters[Slot].petmonster.TemplateCharacterArrayIndexID = thawed.MonsterID;
+            hero.PetMonsters[Slot].petmonster.battledata.MaxHealth = HP;
             hero.PetMonsters[Slot].petmonster.battledata.SecondaryColour = thawed.SecondaryColour;
             hero.PetMonsters[Slot].petmonster.battledata.characterhealthbar = new CharacterHealthBar(HP);
         }
