@@ -62,7 +62,7 @@ namespace PrilaTro.Tests
 		}
 
 		/// <summary>
-		/// A start through XNAEntry on one of the example's saves as a guest, to the world map; then
+		/// A start through XNAEntry on one of the example's saves as a guest, seeded, to the world map; then
 		/// the taps; then a guest again and the tables a start fills empty, as a new process has them.
 		/// </summary>
 		static void PlayOnSave(string save, Action play)
@@ -92,6 +92,9 @@ namespace PrilaTro.Tests
 				entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
 				xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
 				Frames(600);
+				// The example's `seed 1`: the town's open-or-talk rolls as its command files have them.
+				Game1.Rnd = new Random(1);
+				GlobalInstances.RandomObject = Game1.Rnd;
 				Tap(410, 655, 120);
 				Tap(510, 730, 300);
 				play();
@@ -156,6 +159,53 @@ namespace PrilaTro.Tests
 				Assert.Equal(3, Player.UncutDiceCount);
 				Assert.Equal(GameBalanceStats.StaminaLives, Player.StaminaLifeCount_SinglePlayer);
 			});
+		}
+
+		/// <summary>
+		/// As commands-cryo.txt plays it: a monster frozen for one uncut die and thawed back into
+		/// the team has the four dice slots the save writes for each of the team's monsters.
+		/// </summary>
+		[Fact]
+		public void AMonsterFrozenAndThawedKeepsTheDiceSlotsTheSaveWrites()
+		{
+			PlayOnSave("town-cryo.prefs", () =>
+			{
+				Tap(65, 520, 300);
+				Drag(500, 650, 500, 150);
+				Frames(30);
+				Drag(500, 650, 500, 150);
+				Frames(120);
+				Tap(864, 634, 300);
+				Tap(97, 695, 300);
+				int dice = Player.UncutDiceCount;
+				Tap(150, 260, 100);
+				Tap(512, 384, 200);
+				Tap(598, 684, 300);
+				Assert.Equal(dice - 1, Player.UncutDiceCount);
+				Assert.Single(Player.MonsterCatcherMonstersStored);
+				Tap(874, 260, 100);
+				Tap(512, 384, 200);
+				Tap(598, 684, 300);
+				Assert.Empty(Player.MonsterCatcherMonstersStored);
+				foreach (Hero_PetMonsterController pet in XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].PetMonsters)
+				{
+					Assert.True(pet.MonsterID == -1 || pet.petmonster.battledata.ActiveDiceList.Length >= 4);
+				}
+			});
+		}
+
+		static void Drag(float x1, float y1, float x2, float y2)
+		{
+			UnityEngine.Input.SetMousePosition(x1, UnityEngine.Screen.height - y1);
+			UnityEngine.Input.PressMouseButton(0);
+			Frames(1);
+			for (int i = 1; i <= 10; i++)
+			{
+				UnityEngine.Input.SetMousePosition(x1 + (x2 - x1) * i / 10, UnityEngine.Screen.height - (y1 + (y2 - y1) * i / 10));
+				Frames(1);
+			}
+			UnityEngine.Input.ReleaseMouseButton(0);
+			Frames(1);
 		}
 	}
 }
