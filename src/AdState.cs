@@ -13,6 +13,7 @@ namespace PrilaTro
         public static String videoResult = String.Empty;
         public static bool adStateChanged;
         public static MOVIE_STATE movieState = MOVIE_STATE.NONE;
+        public static IAdPlayer adPlayer = new VideoAdPlayer();
 
         public static bool noMoreVideosForInfoManager = false;
         public static bool noMoreVideosForViewManager = false;

@@ -5,7 +5,8 @@ namespace PrilaTro
     /// <summary>
     /// The item table, indexed by item ID. ID 0 is the empty slot every character starts with.
     /// Each of the twelve kinds of item comes in four tiers, each better and rarer than the last:
-    /// IDs 1-12 (rarity 1), 13-24 (rarity 2), 25-36 (rarity 3) and 37-48 (rarity 5). Modifiers
+    /// IDs 1-12 (rarity 1), 13-24 (rarity 2), 25-36 (rarity 3) and 37-48 (rarity 5). ID 49, the
+    /// last the cinema's item preview (DNALoot) picks, is a keepsake with no effect. Modifiers
     /// are fractions, so 0.1 is ten percent.
     /// </summary>
     static class ItemArray
@@ -114,7 +115,9 @@ namespace PrilaTro
             new ItemData("Mythic Healing Herb", "Mends small wounds. Healing up.", string.Empty, new Rectangle(255, 734, 16, 16), SpecialItemEffect.None, 0f,
                 0f, 0f, 0f, 0f, 0f, 0.35f, 0f, 0f, 0f, 0f, 0f, 0f, 0, Element_Or_AttackType.Neutral, 5, 25),
             new ItemData("Mythic Vital Stone", "Hard to wear down. Health defence up.", string.Empty, new Rectangle(0, 751, 16, 16), SpecialItemEffect.None, 0f,
-                0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.35f, 0, Element_Or_AttackType.Neutral, 5, 25)
+                0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0.35f, 0, Element_Or_AttackType.Neutral, 5, 25),
+            new ItemData("Lucky Charm", "A keepsake. No effect.", string.Empty, new Rectangle(17, 751, 16, 16), SpecialItemEffect.None, 0f,
+                0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0, Element_Or_AttackType.Neutral, 5, 25)
         };
     }
 }

@@ -71,6 +71,7 @@ namespace PrilaTro.ShopInterirors
             if (CinemaWaitingScreen.WaitingForMoviePlayer)
             {
                 cinemawaitscreen.UpdateCinemaWaitingScreen(DeltaTime);
+                AdState.adPlayer.CheckIfVideoAvailable(null);   // its answer ends the wait
             }
             else
             {

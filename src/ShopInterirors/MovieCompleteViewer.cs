@@ -50,6 +50,7 @@ namespace PrilaTro.ShopInterirors
                 if (AdState.movieState == MOVIE_STATE.MOVIE_ENDED_SUCCESSFUL)             // they own the achievment
                 {
                     shopinfobox.tutbox.paragraph.ff_frame.SetForMasseuese();                // it should be the masseuese the better.
+                    Game1.CinemaStampsCollected++;              // every movie finished adds a stamp to the sheet (the cinema's own line)
 
                     // Saving right after success records the claimed coins even if the game stops
                     // before the next save.

@@ -83,10 +83,12 @@ namespace PrilaTro.ShopInterirors
 
 
 
-            // While no ad is in progress, queued input is cleared every frame.
+            // While a video plays (state NONE), queued input is cleared every frame and the
+            // player is asked whether it has ended.
             if(AdState.movieState == MOVIE_STATE.NONE)
             {
                 Game1Instance.EmptyInput_EachFrame();
+                AdState.adPlayer.CheckIfVideoAvailable(null);
             }
 
 
@@ -106,6 +108,10 @@ namespace PrilaTro.ShopInterirors
                 if(AdState.movieState == MOVIE_STATE.MOVIE_CANT_PLAY)
                 {
                     Console.WriteLine("Movie unable to play");
+                }
+                else if(AdState.movieState == MOVIE_STATE.MOVIE_CAN_PLAY)
+                {
+                    AdState.adPlayer.TryPlayVideo();        // the video starts: state NONE until it ends
                 }
 
                 // A movie complete viewer is created here only when the state is NONE. The
