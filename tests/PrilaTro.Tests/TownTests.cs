@@ -139,6 +139,37 @@ namespace PrilaTro.Tests
 		}
 
 		/// <summary>
+		/// As commands-cinema.txt plays it: a movie watched to its end adds a stamp; the 2-stamp
+		/// slot redeems nothing with 1 stamp; the 1-stamp slot takes the stamp for 25 coins.
+		/// </summary>
+		[Fact]
+		public void AWatchedMovieAddsAStampThatTheSheetRedeems()
+		{
+			PlayOnSave("town-architect.prefs", () =>
+			{
+				Tap(65, 520, 300);
+				Tap(864, 604, 300);
+				Assert.Equal(0, Game1.CinemaStampsCollected);
+				Tap(307, 450, 300);
+				Assert.Equal(1, Game1.CinemaStampsCollected);
+				Tap(97, 695, 300);
+				Tap(717, 450, 300);
+				Tap(197, 300, 300);
+				Tap(700, 350, 120);
+				Assert.Equal(1, Game1.CinemaStampsCollected);
+				Tap(97, 695, 300);
+				Tap(107, 300, 300);
+				int coins = Game1.g_self.localplayer.Coins;
+				Tap(700, 350, 300);
+				Assert.Equal(0, Game1.CinemaStampsCollected);
+				Assert.Equal(coins + 25, Game1.g_self.localplayer.Coins);
+				// OK leaves for the town; its arrow goes back to the map.
+				Tap(97, 695, 300);
+				Tap(959, 690, 300);
+			});
+		}
+
+		/// <summary>
 		/// As commands-spa.txt plays it: at 0 stamina the shop train's spa; CANCEL at its confirm
 		/// step spends nothing, CONFIRM and OK refill the stamina for one uncut die.
 		/// </summary>
