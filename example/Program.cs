@@ -9,7 +9,7 @@ namespace PrilaTro.Example
 {
     /// <summary>
     /// Commands, one a line: frames N, tap X Y (screen pixels from the top-left corner), key NAME
-    /// (a KeyCode name), login NAME, show, quit. End of input quits too. Lines starting with # are
+    /// (a KeyCode name), login NAME, seed N, show, quit. End of input quits too. Lines starting with # are
     /// skipped. Text assets come from the Resources folder next to the program (the game's build
     /// copies it there) unless PRILATRO_RESOURCES names another.
     /// </summary>
@@ -40,6 +40,7 @@ namespace PrilaTro.Example
                         case "tap": Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
                         case "key": PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                         case "login": kongAPI.Login(line.Trim().Substring(words[0].Length).Trim()); break;
+                        case "seed": Seed(int.Parse(words[1], CultureInfo.InvariantCulture)); break;
                         case "show": Show(); break;
                         case "quit": Host.Quit(); return 0;
                         default: Console.Error.WriteLine("unknown command: " + line); break;
@@ -99,6 +100,14 @@ namespace PrilaTro.Example
             RunFrames(1);
             Input.ReleaseKey(key);
             RunFrames(1);
+        }
+
+        /// <summary>The game's one shared Random (Game1.Rnd) starts from seed N, so a command file replays the same battle.</summary>
+        static void Seed(int seed)
+        {
+            System.Random rnd = new System.Random(seed);
+            typeof(Game1).GetField("Rnd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, rnd);
+            GlobalInstances.RandomObject = rnd;
         }
 
         static void Show()

@@ -1741,11 +1741,13 @@ namespace PrilaTro
 
         /// <summary>
         /// ReRollLerpOffSceenComplete is true only on the frame the slide arrives at a non-zero
-        /// target. On every other frame it is false, so readers see a one-frame signal.
+        /// target. On every other frame it is false, so readers see a one-frame signal. A slide
+        /// begun where the dice already are (parked off screen by a round that ended on a one)
+        /// arrives on its first frame.
         /// </summary>
         public static void UpdateReRollLerp(float DeltaTime)
         {
-            if (TargetReRollOffset != ReRollOffset)
+            if (TargetReRollOffset != ReRollOffset || OffsetLerpTimer == 0)
             {
                 ReRollLerpOffSceenComplete = false;
                 // DeltaTime is scaled by 3, which makes the slide run three times faster than real
