@@ -278,6 +278,8 @@ namespace PrilaTro
 
                 case GameState.ResultsSetUp:
                     SetUpResults();
+                    resultsscreencontroller = new ResultsScreenController();
+                    resultsscreencontroller.SetUpResultsController(localplayer.heroes[SelectedLocalPlayerID], MonstersSeenThisRound_Temp, MonstersCapturedThisRound_Temp, localplayer, scrollingbackgroundformenu, MonstersCapturedThisRound_BUT_DID_NOT_FIT_Temp, MonstersCapturedSecondaryColours_Temp, IDForMonstersCaptured_SecondaryColour, monsters, this);
                     gamestate = GameState.Results;
                     nextgamestate = GameState.Results;
                     break;
@@ -410,8 +412,9 @@ namespace PrilaTro
 
             for (int i = 0; i < coins.Count; i++)
             {
-                coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer);
+                gameloopcoincounter.AddCoins(coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer));
             }
+            gameloopcoincounter.UpdateGameCoins(DeltaTime, MultiTouchTapArray, localplayer);
 
             UpdateHUD(GameFont);
 
@@ -453,6 +456,8 @@ namespace PrilaTro
                 EnemiesCapturedThisRound = 0;
                 // Quest progress is counted afresh for each level played.
                 QuestTracker.Reset();
+                // The level's lists of loot collected and missed, for the results screen.
+                GameBalancing_LootDrop.ResetLootList();
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
 
@@ -531,7 +536,7 @@ namespace PrilaTro
                             monsters[i].battledata.HasTakenTurn = true;
                         }
                         monsters[i].Attacking = false;
-                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
+                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].battledata.Dying && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
                         {
                             NextMonster = i;
                         }
@@ -581,6 +586,22 @@ namespace PrilaTro
 
             if (gameroundstate == GameRoundState.PlayerAttack)
             {
+                // A monster the attack left at 0 or below dies: its overkill gives the attacker
+                // its bonus and drops coins (or loot), and the kill counts for the results.
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (monsters[i].battledata.Health < 1 && !monsters[i].battledata.Dying && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught)
+                    {
+                        GiveOverkillBonus(monsters[i].vLocation, monsters[i].battledata.Health);
+                        CreateCoins(i);
+                        QuestTracker.questtracker.MonsterKilled(monsters[i].TemplateCharacterArrayIndexID, monsters[i].battledata.SpecialMonsterLevel, BossActiveNow);
+                        MonstersSeenThisRound_Temp[monsters[i].TemplateCharacterArrayIndexID]++;
+                        EnemiesKilledThisRound++;
+                        localplayer.heroes[SelectedLocalPlayerID].Stat_Temp_EnemiesKilledThisRound++;
+                        monsters[i].MonsterSelected = false;
+                        monsters[i].SetKillFade();
+                    }
+                }
                 EndPlayerSideAction();
             }
             else
