@@ -405,6 +405,16 @@ namespace PrilaTro
                 UpdatePlayerRoundOverSetUp();
             }
 
+            if (gameroundstate == GameRoundState.GamePlayOverFromDeath)
+            {
+                CheckToSeeIfEveryoneHasFinishedDying();
+                if (gameoverevent.UpdateGameOver(DeltaTime, MultiTouchTapArray))
+                {
+                    nextgamestate = GameState.ResultsSetUp;
+                    screenfade.BeginFade(true);
+                }
+            }
+
             if (monsters != null)
             {
                 UpdateMonsters();
@@ -615,6 +625,12 @@ namespace PrilaTro
                     }
                 }
                 gameroundstate = GameRoundState.AIDiceRollingSetUp;
+                // A hero the attack killed ends the level: the game-over overlay, then the results.
+                if (localplayer.heroes[SelectedLocalPlayerID].battledata.Dying)
+                {
+                    gameroundstate = GameRoundState.GamePlayOverFromDeath;
+                    gameoverevent.SetUpGameOver(false, ref MusicMngr);
+                }
             }
         }
 

@@ -235,9 +235,9 @@ internal class ResultsScreenController
 			}
 		}
 		
-		// The portraits and XP bars animate only after the monsters stage has run for one second,
-		// and they keep animating during the health and slot stages.
-		if ((this.ScreenTimer > 1f && ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowingMonstersSeenoOrCaptured) ||
+		// The portraits and XP bars animate once the monsters stage is over (the level-up stage,
+		// from half a second in), and they keep animating during the health and slot stages.
+		if ((this.ScreenTimer > 1f && ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowingLevelUp) ||
 			(   ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowHealthIncrease || ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowingNewSlotsUnlocked))
 		{
 		
@@ -284,9 +284,9 @@ internal class ResultsScreenController
 			
 			if ((!Game1.LevelFailed || Game1.RiskyTowerActive ) )
 			{
-			// The level-up branch waits for full XP bars and a mode still equal to
-			// ShowingMonstersSeenoOrCaptured.
-			if (this.portraitarray.xpbars.BarsAreComplete && !ResultsScreenController.canskip && ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowingMonstersSeenoOrCaptured)
+			// The level-up branch waits for full XP bars in the level-up stage, where the XP
+			// message it lerps off was lerped on.
+			if (this.portraitarray.xpbars.BarsAreComplete && !ResultsScreenController.canskip && ResultsScreenController.resultsscreenMode == ResultsScreenMode.ShowingLevelUp)
 			{
 				if (ResultsScreenController.SomethingLevelledUp)
 				{
