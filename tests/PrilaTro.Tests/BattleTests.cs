@@ -1,10 +1,112 @@
+using System;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace PrilaTro.Tests
 {
+    /// <summary>The battle runs the whole game on the engine stand-in's shared state, as the start does.</summary>
+    [Collection("Start")]
     public class BattleTests
     {
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                UnityEngine.Host.RunFrame(1f / 60f);
+                UnityEngine.Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+            }
+        }
+
+        static void Tap(float x, float y, int framesAfter)
+        {
+            UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
+            UnityEngine.Input.PressMouseButton(0);
+            Frames(1);
+            UnityEngine.Input.ReleaseMouseButton(0);
+            Frames(1 + framesAfter);
+        }
+
+        /// <summary>
+        /// A guest's first level, VILLAGE GATE, with the game's Random seeded (as the example's
+        /// commands-level1-results.txt plays it): each round stops both dice, selects the enemy
+        /// and attacks. The enemies die, the rooms and the boss are cleared, and the results screen
+        /// fills the hero's XP bar (level 2) and closes to the map with the level completed.
+        /// </summary>
+        [Fact]
+        public void TheFirstLevelIsPlayedThroughItsResultsBackToTheMap()
+        {
+            string prefs = Path.Combine(Path.GetTempPath(), "prilatro-battle-" + Guid.NewGuid().ToString("N") + ".txt");
+            string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+            Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+            UnityEngine.PlayerPrefs.Load();
+            // Tables the game's start fills, which an earlier start in this process filled already.
+            Game1.g_bitmapFontData.Clear();
+            Game1.g_kredsLookup.Clear();
+            XNAEntry xnaEntry = null;
+            try
+            {
+                UnityEngine.GameObject entry = new UnityEngine.GameObject("XNAEntry");
+                UnityWebRequest webRequest = entry.AddComponent<UnityWebRequest>();
+                xnaEntry = entry.AddComponent<XNAEntry>();
+                entry.AddComponent<UnityAudioTweener>();
+                entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
+                xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+                UnityEngine.Host.RunPendingStarts();
+
+                // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
+                // screen, the map, NEARBY VILLAGE; the game's Random is seeded as VILLAGE GATE is
+                // chosen, then the tutorial's first round.
+                Frames(600);
+                if (Game1.gamestate == GameState.WebPlayerForceSignIn)
+                {
+                    Tap(410, 655, 120);
+                }
+                Assert.Equal(MenuState.TitleScreen, XNAEntry.game.menustate);
+                Tap(510, 730, 300);
+                Assert.Equal(MenuState.Quests, XNAEntry.game.menustate);
+                Tap(110, 255, 120);
+                Game1.Rnd = new System.Random(2);
+                GlobalInstances.RandomObject = Game1.Rnd;
+                Tap(755, 218, 600);
+                Tap(512, 400, 120);
+                Tap(851, 684, 30);
+                Tap(84, 690, 60);
+                Tap(180, 690, 120);
+                Tap(307, 460, 60);
+                Tap(851, 684, 840);
+                for (int round = 0; round < 22; round++)
+                {
+                    Tap(84, 690, 30);
+                    Tap(180, 690, 60);
+                    Tap(665, 460, 30);
+                    Tap(851, 684, 600);
+                }
+                Assert.Equal(GameState.QuestResults, Game1.gamestate);
+                Assert.True(XNAEntry.game.EnemiesKilledThisRound > 0);
+
+                Frames(120);
+                Tap(512, 400, 240);
+                Assert.Equal(GameState.Results, Game1.gamestate);
+                Assert.False(Game1.LevelFailed);
+                Frames(760);
+                Tap(512, 400, 200);
+                Tap(512, 400, 400);
+                Assert.Equal(GameState.Menu, Game1.gamestate);
+                Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
+                Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
+            }
+            finally
+            {
+                if (xnaEntry != null)
+                {
+                    xnaEntry.enabled = false;
+                }
+                Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+                UnityEngine.PlayerPrefs.Load();
+                File.Delete(prefs);
+            }
+        }
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
