@@ -353,6 +353,18 @@ namespace PrilaTro
         /// </summary>
         void UpdateGameLoop()
         {
+            // The pause screen (its button at the top centre, Escape or back) holds the battle
+            // while it shows; its buttons resume, restart the level or quit to the map.
+            if (GamePaused)
+            {
+                pausemanager.UpdatePauseScreen(GameFont, screenfade, EnemiesCapturedThisRound, MultiTouchTapArray, MultTouchTouchLocations, DeltaTime, localplayer);
+                return;
+            }
+            if (gameroundstate != GameRoundState.GamePlayOverFromDeath)
+            {
+                pausemanager.CheckToPauseGame(MultiTouchTapArray, localplayer, screenfade);
+            }
+
             UpdateWorldOrigin();
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
@@ -475,6 +487,8 @@ namespace PrilaTro
             gameloopcoincounter = new GameLoopCoinCounter();
             gameloopcoincounter.SetUpGameCoins(localplayer);
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
+            // A level left or restarted from the pause screen starts unpaused.
+            GamePaused = false;
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();
             riskydicecontroller = new RiskyDice.RiskyDiceController();

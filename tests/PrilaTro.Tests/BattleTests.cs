@@ -29,7 +29,7 @@ namespace PrilaTro.Tests
 
         /// <summary>
         /// A guest's first level, VILLAGE GATE, with the game's Random seeded (as the example's
-        /// commands-level1-results.txt plays it): each round stops both dice, selects the enemy
+        /// commands-level1-results.txt plays it): each round, until the level ends, stops both dice, selects the enemy
         /// and attacks. The enemies die, the rooms and the boss are cleared, and the results screen
         /// fills the hero's XP bar (level 2) and closes to the map with the level completed.
         /// </summary>
@@ -75,7 +75,8 @@ namespace PrilaTro.Tests
                 Tap(180, 690, 120);
                 Tap(307, 460, 60);
                 Tap(851, 684, 840);
-                for (int round = 0; round < 22; round++)
+                int rounds = 0;
+                for (; rounds < 40 && Game1.gamestate == GameState.Game; rounds++)
                 {
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
