@@ -1,13 +1,11 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// The tutorial step running now; None (the default) when no step is running. The first
-    /// step, Welcome_ThisIsYourHero, shares None's value: it is set up from the None state.
+    /// The tutorial step running now; None (the default) when no step is running.
     /// </summary>
     public enum ActiveTutorialMode
     {
         None,
-        Welcome_ThisIsYourHero = None,
         NoTutorial,
         CaptureDiceGameDemo01,
         Menu_DiceSmasher2_TAP_GoToSmasher,
@@ -74,6 +72,7 @@ namespace PrilaTro
         CaptureMonsters,
         CaptureTheMonsters03,
         HealthDice_RollTheDice,
+        Welcome_ThisIsYourHero,
         EnemyRollsAOneHold,
         PlayerRollsDouble,
         EarnHealth,

@@ -312,7 +312,7 @@ namespace PrilaTro
 
 		private void SetUpFirstTutorial_UntilEnemyFirstTurn()
 		{
-			if (tutorialmode == ActiveTutorialMode.None)
+			if (tutorialmode == ActiveTutorialMode.Welcome_ThisIsYourHero)
 			{
 				AllowEnemySelection = false;
 				drawattack = false;
