@@ -30,9 +30,8 @@ namespace PrilaTro.Tests
         /// <summary>
         /// A guest's first level, VILLAGE GATE, with the game's Random seeded (as the example's
         /// commands-level1-results.txt plays it): each round, until the level ends, stops both
-        /// dice, selects the enemy and attacks. The enemies die and the level ends on the results screen, which closes to
-        /// the map; a level won has filled the hero's XP bar (level 2) and is completed. (Web
-        /// replies that land in varying frames can still change a seeded battle's outcome.)
+        /// dice, selects the enemy and attacks. The enemies die, the boss falls, and the results
+        /// screen fills the hero's XP bar (level 2) and closes to the map with the level completed.
         /// </summary>
         [Fact]
         public void TheFirstLevelIsPlayedThroughItsResultsBackToTheMap()
@@ -56,8 +55,8 @@ namespace PrilaTro.Tests
                 UnityEngine.Host.RunPendingStarts();
 
                 // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
-                // screen, the map, NEARBY VILLAGE; the game's Random is seeded as VILLAGE GATE is
-                // chosen, then the tutorial's first round.
+                // screen, the map, NEARBY VILLAGE, VILLAGE GATE; the game's Random is seeded on the
+                // last frame before the level is set up; then the tutorial's first round.
                 Frames(600);
                 if (Game1.gamestate == GameState.WebPlayerForceSignIn)
                 {
@@ -67,9 +66,10 @@ namespace PrilaTro.Tests
                 Tap(510, 730, 300);
                 Assert.Equal(MenuState.Quests, XNAEntry.game.menustate);
                 Tap(110, 255, 120);
-                Game1.Rnd = new System.Random(8);
+                Tap(755, 218, 13);
+                Game1.Rnd = new System.Random(3);
                 GlobalInstances.RandomObject = Game1.Rnd;
-                Tap(755, 218, 600);
+                Frames(587);
                 Tap(512, 400, 240);
                 Tap(512, 400, 120);
                 Tap(851, 684, 30);
@@ -85,24 +85,19 @@ namespace PrilaTro.Tests
                     Tap(665, 460, 30);
                     Tap(851, 684, 600);
                 }
-                // The boss is down (the quest summary first) or the hero is: either way the level
-                // ends on the results screen, which closes to the map.
+                // The boss is down: the quest summary, then the results screen, which closes to
+                // the map with the hero at level 2 and the level completed.
+                Assert.Equal(GameState.QuestResults, Game1.gamestate);
                 Assert.True(XNAEntry.game.EnemiesKilledThisRound > 0);
-                Frames(120);
-                if (Game1.gamestate == GameState.QuestResults)
-                {
-                    Tap(512, 400, 240);
-                }
+                Tap(512, 400, 240);
                 Assert.Equal(GameState.Results, Game1.gamestate);
+                Assert.False(Game1.LevelFailed);
                 Frames(760);
                 Tap(512, 400, 200);
                 Tap(512, 400, 400);
                 Assert.Equal(GameState.Menu, Game1.gamestate);
-                if (!Game1.LevelFailed)
-                {
-                    Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
-                    Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
-                }
+                Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
+                Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
             }
             finally
             {
