@@ -300,6 +300,8 @@ namespace PrilaTro
 
                 case GameState.ResultsSetUp:
                     SetUpResults();
+                    resultsscreencontroller = new ResultsScreenController();
+                    resultsscreencontroller.SetUpResultsController(localplayer.heroes[SelectedLocalPlayerID], MonstersSeenThisRound_Temp, MonstersCapturedThisRound_Temp, localplayer, scrollingbackgroundformenu, MonstersCapturedThisRound_BUT_DID_NOT_FIT_Temp, MonstersCapturedSecondaryColours_Temp, IDForMonstersCaptured_SecondaryColour, monsters, this);
                     gamestate = GameState.Results;
                     nextgamestate = GameState.Results;
                     break;
@@ -376,6 +378,18 @@ namespace PrilaTro
         /// </summary>
         void UpdateGameLoop()
         {
+            // The pause screen (its button at the top centre, Escape or back) holds the battle
+            // while it shows; its buttons resume, restart the level or quit to the map.
+            if (GamePaused)
+            {
+                pausemanager.UpdatePauseScreen(GameFont, screenfade, EnemiesCapturedThisRound, MultiTouchTapArray, MultTouchTouchLocations, DeltaTime, localplayer);
+                return;
+            }
+            if (gameroundstate != GameRoundState.GamePlayOverFromDeath)
+            {
+                pausemanager.CheckToPauseGame(MultiTouchTapArray, localplayer, screenfade);
+            }
+
             UpdateWorldOrigin();
             UpdateDungeonRoomNumberGameObject();
             UpdateTutorial();
@@ -428,6 +442,16 @@ namespace PrilaTro
                 UpdatePlayerRoundOverSetUp();
             }
 
+            if (gameroundstate == GameRoundState.GamePlayOverFromDeath)
+            {
+                CheckToSeeIfEveryoneHasFinishedDying();
+                if (gameoverevent.UpdateGameOver(DeltaTime, MultiTouchTapArray))
+                {
+                    nextgamestate = GameState.ResultsSetUp;
+                    screenfade.BeginFade(true);
+                }
+            }
+
             if (monsters != null)
             {
                 UpdateMonsters();
@@ -435,8 +459,9 @@ namespace PrilaTro
 
             for (int i = 0; i < coins.Count; i++)
             {
-                coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer);
+                gameloopcoincounter.AddCoins(coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer));
             }
+            gameloopcoincounter.UpdateGameCoins(DeltaTime, MultiTouchTapArray, localplayer);
 
             UpdateHUD(GameFont);
 
@@ -478,6 +503,8 @@ namespace PrilaTro
                 EnemiesCapturedThisRound = 0;
                 // Quest progress is counted afresh for each level played.
                 QuestTracker.Reset();
+                // The level's lists of loot collected and missed, for the results screen.
+                GameBalancing_LootDrop.ResetLootList();
             }
             dungeon = new Dungeon(Rnd, localplayer, null, false, false, SelectedLocalPlayerID);
 
@@ -485,6 +512,8 @@ namespace PrilaTro
             gameloopcoincounter = new GameLoopCoinCounter();
             gameloopcoincounter.SetUpGameCoins(localplayer);
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
+            // A level left or restarted from the pause screen starts unpaused.
+            GamePaused = false;
             tutorialhand = new TutorialHand();
             gameOverlaycontroller = new GameOverlayController();
             riskydicecontroller = new RiskyDice.RiskyDiceController();
@@ -556,7 +585,7 @@ namespace PrilaTro
                             monsters[i].battledata.HasTakenTurn = true;
                         }
                         monsters[i].Attacking = false;
-                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
+                        if (NextMonster == -1 && !monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].battledata.Dying && !monsters[i].HasBeenCaught && !monsters[i].battledata.HasTakenTurn)
                         {
                             NextMonster = i;
                         }
@@ -606,6 +635,22 @@ namespace PrilaTro
 
             if (gameroundstate == GameRoundState.PlayerAttack)
             {
+                // A monster the attack left at 0 or below dies: its overkill gives the attacker
+                // its bonus and drops coins (or loot), and the kill counts for the results.
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (monsters[i].battledata.Health < 1 && !monsters[i].battledata.Dying && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught)
+                    {
+                        GiveOverkillBonus(monsters[i].vLocation, monsters[i].battledata.Health);
+                        CreateCoins(i);
+                        QuestTracker.questtracker.MonsterKilled(monsters[i].TemplateCharacterArrayIndexID, monsters[i].battledata.SpecialMonsterLevel, BossActiveNow);
+                        MonstersSeenThisRound_Temp[monsters[i].TemplateCharacterArrayIndexID]++;
+                        EnemiesKilledThisRound++;
+                        localplayer.heroes[SelectedLocalPlayerID].Stat_Temp_EnemiesKilledThisRound++;
+                        monsters[i].MonsterSelected = false;
+                        monsters[i].SetKillFade();
+                    }
+                }
                 EndPlayerSideAction();
             }
             else
@@ -619,6 +664,12 @@ namespace PrilaTro
                     }
                 }
                 gameroundstate = GameRoundState.AIDiceRollingSetUp;
+                // A hero the attack killed ends the level: the game-over overlay, then the results.
+                if (localplayer.heroes[SelectedLocalPlayerID].battledata.Dying)
+                {
+                    gameroundstate = GameRoundState.GamePlayOverFromDeath;
+                    gameoverevent.SetUpGameOver(false, ref MusicMngr);
+                }
             }
         }
 
