@@ -438,12 +438,14 @@ namespace PrilaTro
             }
             gameloopcoincounter.UpdateGameCoins(DeltaTime, MultiTouchTapArray, localplayer);
 
-            UpdateHUD(GameFont);
-
             // The round's set-up steps run last, so the code above sees a *SetUp state for one
             // frame (the tutorial checks read them). An attack set up here takes its first step
             // before it is drawn.
             UpdateRoundState();
+
+            // The HUD's attack button sets PlayerAttackSetUp for the next frame, so the tutorial
+            // step waiting for the attack sees it.
+            UpdateHUD(GameFont);
 
             if (gameroundstate == GameRoundState.PlayerAttack || gameroundstate == GameRoundState.AIAttacking)
             {
@@ -567,11 +569,17 @@ namespace PrilaTro
                     }
                     if (NextMonster == -1)
                     {
+                        // The player's turn starts in this frame, so dice a round's end slid off
+                        // the screen are dealt to the player, not to the last monster.
                         gameroundstate = GameRoundState.PlayerTurnSetUp;
+                        UpdateRoundState();
                     }
                     else
                     {
                         monsters[NextMonster].Attacking = true;
+                        // The first level's tutorial: this enemy's roll is forced to a one, and
+                        // the step explains it.
+                        CheckTutorial(4);
                         StartTurn(monsters[NextMonster]);
                         gameroundstate = GameRoundState.AIDiceRolling;
                     }

@@ -56,7 +56,7 @@ namespace PrilaTro.Tests
 
                 // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
                 // screen, the map, NEARBY VILLAGE, VILLAGE GATE; the game's Random is seeded on the
-                // last frame before the level is set up; then the tutorial's first round.
+                // last frame before the level is set up.
                 Frames(600);
                 if (Game1.gamestate == GameState.WebPlayerForceSignIn)
                 {
@@ -67,16 +67,25 @@ namespace PrilaTro.Tests
                 Assert.Equal(MenuState.Quests, XNAEntry.game.menustate);
                 Tap(110, 255, 120);
                 Tap(755, 218, 13);
-                Game1.Rnd = new System.Random(3);
+                Game1.Rnd = new System.Random(8);
                 GlobalInstances.RandomObject = Game1.Rnd;
+                // The tutorial: the hero, the enemies, stop the dice, select, the first attack;
+                // the enemies' turns (one forced to roll a one); then the forced double: stop
+                // both dice, two taps on, select the enemy and attack.
                 Frames(587);
                 Tap(512, 400, 240);
+                Tap(512, 400, 200);
+                Tap(84, 690, 20);
+                Tap(180, 690, 90);
+                Tap(307, 460, 90);
+                Tap(851, 684, 610);
                 Tap(512, 400, 120);
-                Tap(851, 684, 30);
-                Tap(84, 690, 60);
+                Tap(84, 690, 30);
                 Tap(180, 690, 120);
+                Tap(512, 400, 120);
+                Tap(512, 400, 120);
                 Tap(307, 460, 60);
-                Tap(851, 684, 840);
+                Tap(851, 684, 640);
                 int rounds = 0;
                 for (; rounds < 40 && Game1.gamestate == GameState.Game; rounds++)
                 {
