@@ -89,6 +89,10 @@ namespace PrilaTro.Tests
                 int rounds = 0;
                 for (; rounds < 40 && Game1.gamestate == GameState.Game; rounds++)
                 {
+                    // The hero is healed each round: the rolls after the tutorial are not the
+                    // same each run (web replies land in different frames), so it could fall.
+                    BattleData hero = XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata;
+                    hero.Health = hero.MaxHealth;
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
                     Tap(665, 460, 30);
