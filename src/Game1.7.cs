@@ -242,9 +242,10 @@ namespace PrilaTro
             BossDataArray.SetUpBossDataArray();
             RiskyTower_MonsterData.SetUpRiskyTowerMonsterData();
             localplayer = new Player();
-            // The sign-in controller holds the same Player instance, so both always see one
-            // object.
+            // The sign-in controller and g_refLocalPlayer hold the same Player instance, so all
+            // see one object.
             SignInController.mInstance.localplayer = localplayer;
+            g_refLocalPlayer = localplayer;
 
         }
 

@@ -189,8 +189,6 @@ public class XNAEntry : MonoBehaviour {
         game.UnityInit();
         game.Begin();
         timeleft = updateInterval;
-        
-        PrilaTro.Game1.g_refLocalPlayer = PrilaTro.Game1.g_self.localplayer;
 
         this.MyKongUpdate();
     }

@@ -212,7 +212,7 @@ namespace PrilaTro.Tests
 				// alice's game looks for an opponent at level 7.
 				SignInController.mInstance.SetPlayerID("alice");
 				SignInController.mInstance.SetDisplayName("Alice");
-				Game1.g_refLocalPlayer = NewGame().localplayer;
+				NewGame();
 				PVP_GameManager.OpponentID = null;
 				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
 				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
