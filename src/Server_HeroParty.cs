@@ -90,6 +90,8 @@ namespace PrilaTro
 
 				PVP_ResponseCallbacks.MakePartyFromStream_ResponseLogic_MakePartyFromStream_level = level;
 				PVP_NetworkEvents.AutoUploadParty(PVP_GameManager.PrepareHeroes(localplayer), false, playerid, displayname, localplayer, SelectedLocalPlayerID);
+				// The search excludes the player's own party, so it need not wait for the upload.
+				ReceiveRandomEnemyFromServer(level);
 			} else {
 				ReceiveRandomEnemyFromServer(level);
 			}
@@ -417,7 +419,7 @@ namespace PrilaTro
 		}
 
 		void HandleDownloadedHeroPartyDataByVersion(string version, MemoryStream ms, Hero h) {
-			float heroRetreivalProtocolVersion = Game1.MultiPlayerVersionNumber;
+			float heroRetreivalProtocolVersion = Convert.ToSingle (version);
 			if (heroRetreivalProtocolVersion > Game1.MultiPlayerVersionNumber + 0.05f) {
 				version_number_force_update.CheckVersionNumberFromRemoteData (heroRetreivalProtocolVersion);
 			} else { 

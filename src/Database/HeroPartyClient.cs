@@ -721,6 +721,9 @@ namespace PrilaTro.Database
 			
 			if (OUT_CODE != kReturn_OK) // found a player, just return it
 			{
+				// Code 1: every level searched and no party found; the search ends there.
+				if (code != kReturn_OK)
+					return;
 				HeroPartyPackage out_ret = ret;
 				int out_code = -1;
 				
