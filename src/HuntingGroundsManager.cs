@@ -152,8 +152,8 @@ namespace PrilaTro
 
 
             // Mode changes queued in NextHuntingGroundsMode only take effect once the fade to
-            // black completes, so the swap is hidden.
-            if (screenfade.FadeToBlackComplete && NextHuntingGroundsMode != huntingGroundMode)
+            // black completes, so the swap is hidden; none while the fade leaves for the map.
+            if (screenfade.FadeToBlackComplete && NextHuntingGroundsMode != huntingGroundMode && !ExitingModeToMenu)
             {
                 huntingGroundMode = NextHuntingGroundsMode;
             }
