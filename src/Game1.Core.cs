@@ -183,6 +183,12 @@ namespace PrilaTro
                     break;
 
                 case GameState.HuntingGrounds:
+                    // A guest sees only the sign-in message (Draw), set up on the way in.
+                    if (!SignInController.mInstance.mIsSignInToSollenex)
+                    {
+                        SignInController.mInstance.UpdateTutorialBox(DeltaTime, MultiTouchTapArray);
+                        break;
+                    }
                     UpdatePVP_Lobby();
                     UpdateOverlays();
                     break;

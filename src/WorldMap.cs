@@ -164,6 +164,12 @@ namespace PrilaTro
 					HuntingGroundsManager.huntingGroundMode = HuntingGroundsMode.ModeSelectSetUp;
 					HuntingGroundsManager.NextHuntingGroundsMode = HuntingGroundsMode.ModeSelectSetUp;
 					screenfade.BeginFade(true);
+					// A guest gets the sign-in message that Game1.Draw shows in place of the
+					// hunting grounds.
+					if (!SignInController.mInstance.mIsSignInToSollenex)
+					{
+						SignInController.mInstance.SetUpSignInCentre(GameFont, localplayer.heroes[SelectedPlayerID], localplayer);
+					}
 				}
 				// A daily dungeon tap is ignored until its name string is found, matching the draw
 				// loop that skips that icon until then.
