@@ -842,6 +842,8 @@ namespace PrilaTro
 								if (PVP_Active && pvp_trphyChestManager.CheckForShowingChest(gameroundstate))
 								{
 									gameroundstate = GameRoundState.PVP_ChestViewSetUp;
+									pvp_trphyChestManager.SetUpPVPTrophyView(monsters);
+									pvp_trphyChestManager.ActivatePVPTrophyView();
 								}
 							}
 						}

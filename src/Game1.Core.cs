@@ -368,6 +368,11 @@ namespace PrilaTro
                 UpdateDungeonIntro();
             }
 
+            if (PVP_Active)
+            {
+                UpdatePVPRound();
+            }
+
 
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
@@ -474,6 +479,20 @@ namespace PrilaTro
             gameoverevent = new GameOverEvent();
             deathskull = new DeathSkull();
             pvp_criticalManager = new PVP_Criticals.PVP_Critical_Manager();
+            // A PVP battle: the trophy chest and its padlocks, the lock objectives, the stakes
+            // worked out from both players' dice before the intro that shows them, and the
+            // trophy dice results.
+            if (PVP_Active)
+            {
+                pvp_trphyChestManager = new PVP_Criticals.PVP_Trophychest_Manager();
+                pvp_trphyChestManager.SetUpTrophyChestManager();
+                pvp_criticalManager.SetUpCriticals();
+                PVP_Mode.PVPReults.PVP_Calculator.SetUpDiceStakes();
+                stakesmanager = new PVP_BattleIntro.PVP_BattleIntroManager();
+                PVP_BattleIntro.PVP_BattleIntroManager.ReadyToShowStakes = true;
+                gettrophydicedisplay = new PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay();
+                PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.ShownEnding = false;
+            }
             storymanager = new StorySceneManager();
             ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
 
@@ -514,6 +533,10 @@ namespace PrilaTro
 
                 case GameRoundState.PlayerAttackSetUp:
                     SetUpAttackInfo(true);
+                    if (PVP_Active)
+                    {
+                        pvp_criticalManager.CheckCritical(CurrentAttackValue, CurrentPoisonAttackValue, CurrentHealthBonusValue);
+                    }
                     gameroundstate = GameRoundState.PlayerAttack;
                     break;
 
@@ -558,7 +581,47 @@ namespace PrilaTro
                     SetUpAttackInfo(false);
                     gameroundstate = GameRoundState.AIAttacking;
                     break;
+
+                case GameRoundState.PVP_DiceStakesSetUp:
+                    gameroundstate = GameRoundState.PVP_DiceStakes;
+                    break;
             }
+        }
+
+        /// <summary>
+        /// A PVP battle's own steps: the stakes intro before the first turn (the lock objectives
+        /// come on after it), the objectives, the trophy chest (it hands back the round state
+        /// once its padlocks are shown), and the trophy dice results, after which the level ends.
+        /// </summary>
+        void UpdatePVPRound()
+        {
+            if (gameroundstate == GameRoundState.PVP_DiceStakes && stakesmanager.UpdatePVPBattleIntro(DeltaTime, MultiTouchTapArray))
+            {
+                pvp_criticalManager.BeginCiticals_CycleAllonToSCreenAFterDungeonIntroSetUp();
+                gameroundstate = GameRoundState.PlayerTurnSetUp;
+            }
+            pvp_criticalManager.UpdateCriticals(DeltaTime, MultiTouchTapArray);
+            pvp_trphyChestManager.UpdateTrophyChestManager(DeltaTime, MultiTouchTapArray, poisoneffect, pvp_criticalManager, this);
+
+            if (gameroundstate == GameRoundState.PVP_EarnedTrophies)
+            {
+                gettrophydicedisplay.UpdateGameOver_DiceRewards(pvp_trphyChestManager.trophychest, DeltaTime, MultiTouchTapArray);
+                if (gameroundstate != GameRoundState.PVP_EarnedTrophies)
+                {
+                    SetUpDungeon();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The end of a PVP battle: the trophy dice won or lost are worked out and shown; a tap
+        /// returns to the state the battle ended in.
+        /// </summary>
+        void SetUpPVPEarnedTrophies()
+        {
+            PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.statetorevertto = gameroundstate;
+            gettrophydicedisplay.SetUpResultsView(pvp_trphyChestManager.trophychest, localplayer.heroes[SelectedLocalPlayerID], localplayer, SelectedLocalPlayerID);
+            gameroundstate = GameRoundState.PVP_EarnedTrophies;
         }
 
         /// <summary>
@@ -616,7 +679,11 @@ namespace PrilaTro
 
             Hero hero = localplayer.heroes[SelectedLocalPlayerID];
             SetTurnTakenAfterTurActive(hero);
-            if (AllMonstersGone)
+            if (AllMonstersGone && PVP_Active && !PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.ShownEnding)
+            {
+                SetUpPVPEarnedTrophies();
+            }
+            else if (AllMonstersGone)
             {
                 SetUpDungeon();
             }
