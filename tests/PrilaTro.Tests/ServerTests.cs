@@ -224,6 +224,37 @@ namespace PrilaTro.Tests
 		}
 
 		[Fact]
+		public void AnOpponentsPartyStoredByANewerVersionOfTheGameLeadsToTheForceUpdateScreen()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+
+				// carol plays a newer version of the game, whose parties carry its version number.
+				SignInController.mInstance.SetPlayerID("carol");
+				SignInController.mInstance.SetDisplayName("Carol");
+				Player carol = NewGame().localplayer;
+				carol.heroes[0].GameBattleData.CurrentXPLevel = 5;
+				Game1.MultiPlayerVersionNumber = 2f;
+				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { carol.heroes[0] }, true, "carol", "Carol", 0);
+				Dictionary<string, string> carolKey = new Dictionary<string, string>() {
+					{ "level", "5" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("carol", HeroPartyClient.IDPASSPHASE) }
+				};
+				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, carolKey) != null);
+				Game1.MultiPlayerVersionNumber = 1f;
+
+				SignInController.mInstance.SetPlayerID("dave");
+				NewGame();
+				Game1.gamestate = GameState.HuntingGrounds;
+				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(5);
+				RunFramesUntil(() => Game1.gamestate == GameState.forceupdate_setup);
+				Assert.Equal(GameState.forceupdate_setup, Game1.gamestate);
+			}
+		}
+
+		[Fact]
 		public void ACloudSaveUploadedComesBackIntoAFreshGame()
 		{
 			using (GameWebServer server = new GameWebServer(Port))
