@@ -606,7 +606,7 @@ namespace PrilaTro
         /// <summary>
         /// A PVP battle's own steps: the stakes intro before the first turn (the lock objectives
         /// come on after it), the objectives, the trophy chest (it hands back the round state
-        /// once its padlocks are shown), and the trophy dice results, after which the level ends.
+        /// once its padlocks are shown), and the trophy dice results.
         /// </summary>
         void UpdatePVPRound()
         {
@@ -621,7 +621,9 @@ namespace PrilaTro
             if (gameroundstate == GameRoundState.PVP_EarnedTrophies)
             {
                 gettrophydicedisplay.UpdateGameOver_DiceRewards(pvp_trphyChestManager.trophychest, DeltaTime, MultiTouchTapArray);
-                if (gameroundstate != GameRoundState.PVP_EarnedTrophies)
+                // Back to the attack that won the battle: the level ends. A lost battle goes back
+                // to its game over.
+                if (gameroundstate == GameRoundState.PlayerAttack)
                 {
                     SetUpDungeon();
                 }
@@ -699,6 +701,10 @@ namespace PrilaTro
                 {
                     gameroundstate = GameRoundState.GamePlayOverFromDeath;
                     gameoverevent.SetUpGameOver(false, ref MusicMngr);
+                    if (PVP_Active)
+                    {
+                        SetUpPVPEarnedTrophies();
+                    }
                 }
             }
         }
