@@ -527,7 +527,9 @@ public class PVP_ResponseCallbacks
 		DebugLabel.Log ("response timestamp:" + responseDateTime);
 		
 		// The write runs only after the server time reply and uses the fields set before that
-		// request. The reply text is only logged.
+		// request, stamped with the time the reply gives (the struct was stored before
+		// WriteMultiPlayerDiceStruct stamped its own copy).
+		WriteMultiPlayerDiceStruct_mpDs.TimeStampString = responseDateTime;
 		PlayerDataClient.WriteMultiplayerDataDice(WriteMultiPlayerDiceStruct_playerID, WriteMultiPlayerDiceStruct_mpDs);
 	}
 	
