@@ -209,14 +209,18 @@ namespace PrilaTro.Tests
 				};
 				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
 
-				// alice's game looks for an opponent at level 7.
+				// alice presses PLAY for the first time with her level 7 hero: her party is not on
+				// the server yet, so her game uploads it, then looks for an opponent at level 7.
 				SignInController.mInstance.SetPlayerID("alice");
 				SignInController.mInstance.SetDisplayName("Alice");
-				NewGame();
+				Player alice = NewGame().localplayer;
+				alice.heroes[0].GameBattleData.CurrentXPLevel = 7;
 				PVP_GameManager.OpponentID = null;
-				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
+				PVP_GameManager.RetrieveRandomEnemy(7, alice, 0);
 				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
 
+				bobKey["playerid"] = AldeZoUtil.StringCipher.Encrypt("alice", HeroPartyClient.IDPASSPHASE);
+				Assert.NotNull(server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey));
 				Assert.Equal("bob", PVP_GameManager.OpponentID);
 				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
 				Assert.Equal(7, PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel);
