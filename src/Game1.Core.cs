@@ -605,7 +605,7 @@ namespace PrilaTro
 
         /// <summary>
         /// A PVP battle's own steps: the stakes intro before the first turn (the lock objectives
-        /// come on after it), the objectives, the trophy chest (it hands back the round state
+        /// come on after it), the objectives and their shuffle, the trophy chest (it hands back the round state
         /// once its padlocks are shown), and the trophy dice results.
         /// </summary>
         void UpdatePVPRound()
@@ -616,6 +616,18 @@ namespace PrilaTro
                 gameroundstate = GameRoundState.PlayerTurnSetUp;
             }
             pvp_criticalManager.UpdateCriticals(DeltaTime, MultiTouchTapArray);
+            // The lock objectives' shuffle button opens its purchase pop-up, which hands back the
+            // round state it was opened in.
+            if (gameroundstate == GameRoundState.ActivateShuffle_PurchaseSetUp)
+            {
+                ShufflePopUp = new PVP_Criticals.SHufflePurchasePopUpButton();
+                ShufflePopUp.SetUpShufflePopUp(localplayer);
+                gameroundstate = GameRoundState.ActivateShuffle_Purchase;
+            }
+            if (gameroundstate == GameRoundState.ActivateShuffle_Purchase)
+            {
+                ShufflePopUp.UpdateShufflePopUp(MultiTouchTapArray, DeltaTime, localplayer, GameFont);
+            }
             pvp_trphyChestManager.UpdateTrophyChestManager(DeltaTime, MultiTouchTapArray, poisoneffect, pvp_criticalManager, this);
 
             if (gameroundstate == GameRoundState.PVP_EarnedTrophies)
