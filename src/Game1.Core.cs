@@ -499,9 +499,10 @@ namespace PrilaTro
             // trophy dice results.
             if (PVP_Active)
             {
+                // The objectives set the lock target, which the chest makes one padlock each for.
+                pvp_criticalManager.SetUpCriticals();
                 pvp_trphyChestManager = new PVP_Criticals.PVP_Trophychest_Manager();
                 pvp_trphyChestManager.SetUpTrophyChestManager();
-                pvp_criticalManager.SetUpCriticals();
                 PVP_Mode.PVPReults.PVP_Calculator.SetUpDiceStakes();
                 stakesmanager = new PVP_BattleIntro.PVP_BattleIntroManager();
                 PVP_BattleIntro.PVP_BattleIntroManager.ReadyToShowStakes = true;
