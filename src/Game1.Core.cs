@@ -620,8 +620,8 @@ namespace PrilaTro
 
         /// <summary>
         /// A PVP battle's own steps: the stakes intro before the first turn (the lock objectives
-        /// come on after it), the objectives and their shuffle, the trophy chest (it hands back the round state
-        /// once its padlocks are shown), and the trophy dice results.
+        /// come on after it), the objectives and their shuffle, the trophy chest (it hands back
+        /// the round state once its padlocks are shown), and the trophy dice results.
         /// </summary>
         void UpdatePVPRound()
         {
