@@ -202,6 +202,12 @@ namespace PrilaTro
                     break;
 
                 case GameState.HuntingGrounds:
+                    // A guest sees only the sign-in message (Draw), set up on the way in.
+                    if (!SignInController.mInstance.mIsSignInToSollenex)
+                    {
+                        SignInController.mInstance.UpdateTutorialBox(DeltaTime, MultiTouchTapArray);
+                        break;
+                    }
                     UpdatePVP_Lobby();
                     UpdateOverlays();
                     break;
@@ -401,6 +407,11 @@ namespace PrilaTro
                 UpdateDungeonIntro();
             }
 
+            if (PVP_Active)
+            {
+                UpdatePVPRound();
+            }
+
 
             if (gameroundstate == GameRoundState.TreasureRoomSetUp)
             {
@@ -524,6 +535,21 @@ namespace PrilaTro
             gameoverevent = new GameOverEvent();
             deathskull = new DeathSkull();
             pvp_criticalManager = new PVP_Criticals.PVP_Critical_Manager();
+            // A PVP battle: the trophy chest and its padlocks, the lock objectives, the stakes
+            // worked out from both players' dice before the intro that shows them, and the
+            // trophy dice results.
+            if (PVP_Active)
+            {
+                // The objectives set the lock target, which the chest makes one padlock each for.
+                pvp_criticalManager.SetUpCriticals();
+                pvp_trphyChestManager = new PVP_Criticals.PVP_Trophychest_Manager();
+                pvp_trphyChestManager.SetUpTrophyChestManager();
+                PVP_Mode.PVPReults.PVP_Calculator.SetUpDiceStakes();
+                stakesmanager = new PVP_BattleIntro.PVP_BattleIntroManager();
+                PVP_BattleIntro.PVP_BattleIntroManager.ReadyToShowStakes = true;
+                gettrophydicedisplay = new PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay();
+                PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.ShownEnding = false;
+            }
             storymanager = new StorySceneManager();
             ingame_uncutdice_premiumpurchase = new InGamePremiumPurchase();
 
@@ -564,6 +590,10 @@ namespace PrilaTro
 
                 case GameRoundState.PlayerAttackSetUp:
                     SetUpAttackInfo(true);
+                    if (PVP_Active)
+                    {
+                        pvp_criticalManager.CheckCritical(CurrentAttackValue, CurrentPoisonAttackValue, CurrentHealthBonusValue);
+                    }
                     gameroundstate = GameRoundState.PlayerAttack;
                     break;
 
@@ -614,7 +644,61 @@ namespace PrilaTro
                     SetUpAttackInfo(false);
                     gameroundstate = GameRoundState.AIAttacking;
                     break;
+
+                case GameRoundState.PVP_DiceStakesSetUp:
+                    gameroundstate = GameRoundState.PVP_DiceStakes;
+                    break;
             }
+        }
+
+        /// <summary>
+        /// A PVP battle's own steps: the stakes intro before the first turn (the lock objectives
+        /// come on after it), the objectives and their shuffle, the trophy chest (it hands back
+        /// the round state once its padlocks are shown), and the trophy dice results.
+        /// </summary>
+        void UpdatePVPRound()
+        {
+            if (gameroundstate == GameRoundState.PVP_DiceStakes && stakesmanager.UpdatePVPBattleIntro(DeltaTime, MultiTouchTapArray))
+            {
+                pvp_criticalManager.BeginCiticals_CycleAllonToSCreenAFterDungeonIntroSetUp();
+                gameroundstate = GameRoundState.PlayerTurnSetUp;
+            }
+            pvp_criticalManager.UpdateCriticals(DeltaTime, MultiTouchTapArray);
+            // The lock objectives' shuffle button opens its purchase pop-up, which hands back the
+            // round state it was opened in.
+            if (gameroundstate == GameRoundState.ActivateShuffle_PurchaseSetUp)
+            {
+                ShufflePopUp = new PVP_Criticals.SHufflePurchasePopUpButton();
+                ShufflePopUp.SetUpShufflePopUp(localplayer);
+                gameroundstate = GameRoundState.ActivateShuffle_Purchase;
+            }
+            if (gameroundstate == GameRoundState.ActivateShuffle_Purchase)
+            {
+                ShufflePopUp.UpdateShufflePopUp(MultiTouchTapArray, DeltaTime, localplayer, GameFont);
+            }
+            pvp_trphyChestManager.UpdateTrophyChestManager(DeltaTime, MultiTouchTapArray, poisoneffect, pvp_criticalManager, this);
+
+            if (gameroundstate == GameRoundState.PVP_EarnedTrophies)
+            {
+                gettrophydicedisplay.UpdateGameOver_DiceRewards(pvp_trphyChestManager.trophychest, DeltaTime, MultiTouchTapArray);
+                // Back to the attack that won the battle: the level ends. A lost battle goes back
+                // to its game over.
+                if (gameroundstate == GameRoundState.PlayerAttack)
+                {
+                    SetUpDungeon();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The end of a PVP battle: the trophy dice won or lost are worked out and shown; a tap
+        /// returns to the state the battle ended in.
+        /// </summary>
+        void SetUpPVPEarnedTrophies()
+        {
+            PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.statetorevertto = gameroundstate;
+            gettrophydicedisplay.SetUpResultsView(pvp_trphyChestManager.trophychest, localplayer.heroes[SelectedLocalPlayerID], localplayer, SelectedLocalPlayerID);
+            gameroundstate = GameRoundState.PVP_EarnedTrophies;
         }
 
         /// <summary>
@@ -677,6 +761,10 @@ namespace PrilaTro
                 {
                     gameroundstate = GameRoundState.GamePlayOverFromDeath;
                     gameoverevent.SetUpGameOver(false, ref MusicMngr);
+                    if (PVP_Active)
+                    {
+                        SetUpPVPEarnedTrophies();
+                    }
                 }
             }
         }
@@ -694,7 +782,11 @@ namespace PrilaTro
 
             Hero hero = localplayer.heroes[SelectedLocalPlayerID];
             SetTurnTakenAfterTurActive(hero);
-            if (AllMonstersGone)
+            if (AllMonstersGone && PVP_Active && !PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.ShownEnding)
+            {
+                SetUpPVPEarnedTrophies();
+            }
+            else if (AllMonstersGone)
             {
                 SetUpDungeon();
             }

@@ -211,17 +211,52 @@ namespace PrilaTro.Tests
 				};
 				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
 
-				// alice's game looks for an opponent at level 7.
+				// alice presses PLAY for the first time with her level 7 hero: her party is not on
+				// the server yet, so her game uploads it, then looks for an opponent at level 7.
 				SignInController.mInstance.SetPlayerID("alice");
 				SignInController.mInstance.SetDisplayName("Alice");
-				Game1.g_refLocalPlayer = NewGame().localplayer;
+				Player alice = NewGame().localplayer;
+				alice.heroes[0].GameBattleData.CurrentXPLevel = 7;
 				PVP_GameManager.OpponentID = null;
-				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(7);
+				PVP_GameManager.RetrieveRandomEnemy(7, alice, 0);
 				RunFramesUntil(() => PVP_GameManager.OpponentID != null);
 
+				bobKey["playerid"] = AldeZoUtil.StringCipher.Encrypt("alice", HeroPartyClient.IDPASSPHASE);
+				Assert.NotNull(server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey));
 				Assert.Equal("bob", PVP_GameManager.OpponentID);
 				Assert.Equal("Bob", PVP_GameManager.OpponentDisplayName);
 				Assert.Equal(7, PVP_GameManager.PVPOpponentHero.battledata.CurrentXPLevel);
+			}
+		}
+
+		[Fact]
+		public void AnOpponentsPartyStoredByANewerVersionOfTheGameLeadsToTheForceUpdateScreen()
+		{
+			using (GameWebServer server = new GameWebServer(Port))
+			{
+				server.Start();
+				Client();
+				DatabaseClient.Instance.Init();
+
+				// carol plays a newer version of the game, whose parties carry its version number.
+				SignInController.mInstance.SetPlayerID("carol");
+				SignInController.mInstance.SetDisplayName("Carol");
+				Player carol = NewGame().localplayer;
+				carol.heroes[0].GameBattleData.CurrentXPLevel = 5;
+				Game1.MultiPlayerVersionNumber = 2f;
+				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { carol.heroes[0] }, true, "carol", "Carol", 0);
+				Dictionary<string, string> carolKey = new Dictionary<string, string>() {
+					{ "level", "5" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("carol", HeroPartyClient.IDPASSPHASE) }
+				};
+				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, carolKey) != null);
+				Game1.MultiPlayerVersionNumber = 1f;
+
+				SignInController.mInstance.SetPlayerID("dave");
+				NewGame();
+				Game1.gamestate = GameState.HuntingGrounds;
+				PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(5);
+				RunFramesUntil(() => Game1.gamestate == GameState.forceupdate_setup);
+				Assert.Equal(GameState.forceupdate_setup, Game1.gamestate);
 			}
 		}
 
