@@ -137,6 +137,12 @@ namespace PrilaTro
                     {
                         nextgamestate = GameState.ShopSetUp;
                     }
+                    else if (RiskyTowerActive)
+                    {
+                        // The tower's intro plays first and goes on to the game itself.
+                        riskytowerintro = new RiskyTower.RiskyTowerIntroManager(localplayer.heroes[SelectedLocalPlayerID]);
+                        nextgamestate = GameState.RiskyTowerIntro;
+                    }
                     else
                     {
                         nextgamestate = GameState.GameSetUp;

@@ -372,6 +372,21 @@ namespace PrilaTro
                 UpdateTreasureRoomRound();
             }
 
+            // A story room plays its scene; once it is over the level goes on to its next room.
+            if (gameroundstate == GameRoundState.StoryRoomSetUp)
+            {
+                storymanager.SetUpStoryScene(localplayer.heroes[SelectedLocalPlayerID], GameFont, this);
+                gameroundstate = GameRoundState.StoryRoom;
+            }
+            if (gameroundstate == GameRoundState.StoryRoom)
+            {
+                storymanager.updateStoryRoom(DeltaTime, MultiTouchTapArray, GameFont, this, localplayer);
+                if (storymanager.StoryComplete)
+                {
+                    SetUpDungeon();
+                }
+            }
+
             if (Gamedice != null)
             {
                 UpdateDice();

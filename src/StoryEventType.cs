@@ -1,12 +1,13 @@
 namespace PrilaTro
 {
     /// <summary>
-    /// What one cue of a story scene does.
+    /// What one cue of a story scene does. The cue sheet names a text box that waits for a tap
+    /// TextBoxWaitForTap; the scene manager reads it as Text.
     /// </summary>
     public enum StoryEventType
     {
         Text,
-        TextBoxWaitForTap,
+        TextBoxWaitForTap = Text,
         TextBoxWithCoinsForTap,
         CaptureDiceMiniGameWithTextBox,
         CaptureDiceMiniGameNoTextBox,
