@@ -72,6 +72,9 @@ namespace PrilaTro
         public CharacterSelect_MonsterSellSystem()
         {
             confirmMonsterRelaseOverLay = new PrilaTro.SoldeTix.ConfirmMonsterReleaseOverLay();
+            // The standard viewer starts in place, and the screen's offset with it (a release
+            // leaves the last one's sell view open).
+            LateralOffsetForEntireCharacterSelectMenu = 0;
             characterlevelbar_forSoldeTix = new CharacterSelect_CharacterLevelBar();
             isViewingMonsterFusion = true;
         }

@@ -3,9 +3,11 @@ namespace PrilaTro
     public enum CustomizationMode
     {
         None,
-        MainView,
         TownView,
         CharacterSelect,
+        // The release screen opens from the main view, the character select the customization
+        // controller sets.
+        MainView = CharacterSelect,
         DiceSelect,
         DiceSelectSetUp,
         SelectColour,

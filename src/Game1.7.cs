@@ -846,6 +846,8 @@ namespace PrilaTro
                         Metrics.fight.SetFight(localplayer, localplayer.heroes[SelectedLocalPlayerID], monsters, false, true);
                         StaminaManager.LevelHasBeenCompletedANdResultsExited_ResetBattleSTaminaForNewCount(localplayer.heroes[SelectedLocalPlayerID], localplayer);
                     }
+                    // The release room is over.
+                    SoldeTixActive = false;
 
                 }
                 else if (PVP_Active)

@@ -372,6 +372,17 @@ namespace PrilaTro
                 UpdateTreasureRoomRound();
             }
 
+            // The release room that follows setting a monster free.
+            if (gameroundstate == GameRoundState.SoldeTixSetUp)
+            {
+                freedomeroommanager = new SoldeTix.SoldeTixManager();
+                gameroundstate = GameRoundState.SoldeTix;
+            }
+            if (gameroundstate == GameRoundState.SoldeTix)
+            {
+                freedomeroommanager.UpdateSoldeTixManager(DeltaTime, MultiTouchTapArray, this);
+            }
+
             // A story room plays its scene; once it is over the level goes on to its next room.
             if (gameroundstate == GameRoundState.StoryRoomSetUp)
             {

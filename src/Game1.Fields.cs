@@ -12,7 +12,7 @@ namespace PrilaTro
         internal static ActiveTutorialMode tutorialmode;
         internal static System.Random Rnd = new System.Random();
         internal Dice[] Gamedice;
-        internal SmartObject[] monsters;
+        internal SmartObject[] monsters = new SmartObject[0];
         internal static Vector2 ScreenRatioUpwardsMultiplier = Vector2.One;
         internal static Vector2 ScreenRationReductionMultiplier = Vector2.One;
         internal TutorialBox tutorialbox;
