@@ -359,6 +359,13 @@ namespace PrilaTro
             localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
             deathskull.UpdateSkull(DeltaTime);
 
+            // The capture mini game runs over the battle (it takes the frame's input); once it is
+            // over the monster is caught or gets away.
+            if (gameOverlaycontroller.UpdateGameOverlay(MultiTouchTapArray, this, DeltaTime, monsters, localplayer.heroes[SelectedLocalPlayerID], localplayer, ref MusicMngr))
+            {
+                SubdueSuccess(MonsterID_ForMonsterinCapture, SpecialLevelOfMonsterJustCaptured);
+            }
+
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
                 UpdateDungeonIntro();
@@ -636,6 +643,17 @@ namespace PrilaTro
                         localplayer.heroes[SelectedLocalPlayerID].Stat_Temp_EnemiesKilledThisRound++;
                         monsters[i].MonsterSelected = false;
                         monsters[i].SetKillFade();
+                    }
+                }
+                // The last monster left caught at 0 starts the capture mini game; the round
+                // waits for it.
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (CaptureEnemy(i))
+                    {
+                        GameOverlayController.gameloopOverLayMode = GameLoopOverLayMode.CaptureMonsterGameSetUp;
+                        gameroundstate = GameRoundState.PlayerRoundOverUpdateUntilReady;
+                        return;
                     }
                 }
                 EndPlayerSideAction();
