@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace PrilaTro.Tests
+{
+	/// <summary>
+	/// What follows a battle, played from the example's saves through the scene the engine loads.
+	/// </summary>
+	[Collection("Start")]
+	public class AfterBattleTests
+	{
+		const float FrameTime = 1f / 60f;
+
+		static bool RunFramesUntil(Func<bool> reached, int maxFrames)
+		{
+			for (int i = 0; i < maxFrames && !reached(); i++)
+			{
+				Host.RunFrame(FrameTime);
+				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+			}
+			return reached();
+		}
+
+		static void Tap(float x, float y)
+		{
+			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
+			UnityEngine.Input.PressMouseButton(0);
+			Host.RunFrame(FrameTime);
+			UnityEngine.Input.ReleaseMouseButton(0);
+			Host.RunFrame(FrameTime);
+		}
+
+		static string ExampleFile(string name)
+		{
+			string dir = AppContext.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "example", name)))
+			{
+				dir = Path.GetDirectoryName(dir);
+			}
+			return Path.Combine(dir, "example", name);
+		}
+
+		/// <summary>The save loaded, the scene started, the guest on the world map.</summary>
+		static XNAEntry StartOn(string save, string prefs)
+		{
+			File.Copy(ExampleFile(save), prefs, true);
+			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+			UnityEngine.PlayerPrefs.Load();
+			// A game started earlier in this process left its shared tables and menu page behind;
+			// a new start fills the tables again and opens on the title screen.
+			Game1.g_bitmapFontData.Clear();
+			Game1.g_kredsLookup.Clear();
+			Game1.NextMenuState = MenuState.TitleScreen;
+			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
+			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
+			XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
+			entry.AddComponent<UnityAudioTweener>();
+			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
+			xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+			Host.RunPendingStarts();
+			// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
+			// title screen, the world map.
+			Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn || Game1.gamestate == GameState.Menu, 1200));
+			if (Game1.gamestate == GameState.WebPlayerForceSignIn)
+			{
+				RunFramesUntil(() => false, 90);
+				Tap(410, 655);
+			}
+			Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
+			RunFramesUntil(() => false, 90);
+			Tap(510, 730);
+			Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
+			RunFramesUntil(() => false, 200);
+			return xnaEntry;
+		}
+
+		[Fact]
+		public void TheTowersFirstFloorIsAStoryRoomWhoseStoreEndsTheSceneAndStartsFloorOne()
+		{
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-tower-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			XNAEntry xnaEntry = null;
+			try
+			{
+				xnaEntry = StartOn("risky-tower.prefs", prefs);
+				// The tower's reveal, closed; its level select; ENTER THE TOWER plays the intro.
+				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
+				{
+					Tap(x, y);
+					RunFramesUntil(() => false, 300);
+				}
+				RunFramesUntil(() => false, 120);
+				Tap(755, 217);
+				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
+				// The intro takes a tap once it has shown for a second and a half.
+				RunFramesUntil(() => false, 120);
+				Tap(512, 400);
+				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+				Assert.Equal(StoryElement.Risky_TowerStoreFirstFloor, StoryCheck.ActiveStoryElement);
+
+				// The guide's boxes, then the store: an item, CONFIRM ITEM, BEGIN BATTLE.
+				for (int i = 0; i < 5; i++)
+				{
+					Tap(512, 400);
+					RunFramesUntil(() => false, 200);
+				}
+				Tap(278, 650);
+				RunFramesUntil(() => false, 100);
+				int blockLevel = RiskyTowerItems.Block_Lvl;
+				Tap(900, 650);
+				RunFramesUntil(() => false, 100);
+				Assert.Equal(GameRoundState.StoryRoom, Game1.gameroundstate);
+				Tap(900, 650);
+				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+				Assert.False(Game1.StoryRoomActiveNow);
+				Assert.Equal(1, Game1.CurrentRoom);
+				Assert.Equal(blockLevel + 1, RiskyTowerItems.Block_Lvl);
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
+		}
+	}
+}
