@@ -48,11 +48,13 @@ namespace PrilaTro.Tests
 			File.Copy(ExampleFile(save), prefs, true);
 			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 			UnityEngine.PlayerPrefs.Load();
-			// A game started earlier in this process left its shared tables and menu page behind;
-			// a new start fills the tables again and opens on the title screen.
+			// A game started earlier in this process left its shared tables, menu page and
+			// tutorial step behind; a new start fills the tables again and opens on the title
+			// screen with no tutorial step.
 			Game1.g_bitmapFontData.Clear();
 			Game1.g_kredsLookup.Clear();
 			Game1.NextMenuState = MenuState.TitleScreen;
+			Game1.tutorialmode = ActiveTutorialMode.None;
 			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
 			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
 			XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
