@@ -402,6 +402,13 @@ namespace PrilaTro
             localplayer.heroes[SelectedLocalPlayerID].UpdateHero(DeltaTime);
             deathskull.UpdateSkull(DeltaTime);
 
+            // The capture mini game runs over the battle (it takes the frame's input); once it is
+            // over the monster is caught or gets away.
+            if (gameOverlaycontroller.UpdateGameOverlay(MultiTouchTapArray, this, DeltaTime, monsters, localplayer.heroes[SelectedLocalPlayerID], localplayer, ref MusicMngr))
+            {
+                SubdueSuccess(MonsterID_ForMonsterinCapture, SpecialLevelOfMonsterJustCaptured);
+            }
+
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
                 UpdateDungeonIntro();
@@ -420,6 +427,32 @@ namespace PrilaTro
             if (gameroundstate == GameRoundState.TreasureRoom)
             {
                 UpdateTreasureRoomRound();
+            }
+
+            // The release room that follows setting a monster free.
+            if (gameroundstate == GameRoundState.SoldeTixSetUp)
+            {
+                freedomeroommanager = new SoldeTix.SoldeTixManager();
+                gameroundstate = GameRoundState.SoldeTix;
+            }
+            if (gameroundstate == GameRoundState.SoldeTix)
+            {
+                freedomeroommanager.UpdateSoldeTixManager(DeltaTime, MultiTouchTapArray, this);
+            }
+
+            // A story room plays its scene; once it is over the level goes on to its next room.
+            if (gameroundstate == GameRoundState.StoryRoomSetUp)
+            {
+                storymanager.SetUpStoryScene(localplayer.heroes[SelectedLocalPlayerID], GameFont, this);
+                gameroundstate = GameRoundState.StoryRoom;
+            }
+            if (gameroundstate == GameRoundState.StoryRoom)
+            {
+                storymanager.updateStoryRoom(DeltaTime, MultiTouchTapArray, GameFont, this, localplayer);
+                if (storymanager.StoryComplete)
+                {
+                    SetUpDungeon();
+                }
             }
 
             if (Gamedice != null)
@@ -741,6 +774,17 @@ namespace PrilaTro
                         localplayer.heroes[SelectedLocalPlayerID].Stat_Temp_EnemiesKilledThisRound++;
                         monsters[i].MonsterSelected = false;
                         monsters[i].SetKillFade();
+                    }
+                }
+                // The last monster left caught at 0 starts the capture mini game; the round
+                // waits for it.
+                for (int i = 0; i < monsters.Length; i++)
+                {
+                    if (CaptureEnemy(i))
+                    {
+                        GameOverlayController.gameloopOverLayMode = GameLoopOverLayMode.CaptureMonsterGameSetUp;
+                        gameroundstate = GameRoundState.PlayerRoundOverUpdateUntilReady;
+                        return;
                     }
                 }
                 EndPlayerSideAction();
