@@ -133,8 +133,15 @@ namespace PrilaTro
                     screenfade.BeginFade(true);
                     
                     //Fade Out 
+                    if (RiskyTowerActive)
+                    {
+                        // The tower's intro plays first and goes on to the game itself (the tower
+                        // has its own store).
+                        riskytowerintro = new RiskyTower.RiskyTowerIntroManager(localplayer.heroes[SelectedLocalPlayerID]);
+                        nextgamestate = GameState.RiskyTowerIntro;
+                    }
                     // The tip screen comes before a battle when the party has slots to fill.
-                    if (TipScreen.TipScreenController.CheckWhetherOrNotWeShouldACtivateTipScreen(localplayer, SelectedLocalPlayerID))
+                    else if (TipScreen.TipScreenController.CheckWhetherOrNotWeShouldACtivateTipScreen(localplayer, SelectedLocalPlayerID))
                     {
                         tipscreencontroller = new TipScreen.TipScreenController(localplayer, GameFont, this);
                         gamestate = GameState.TipMode;
@@ -143,12 +150,6 @@ namespace PrilaTro
                     else if (ShopAvailable == true)
                     {
                         nextgamestate = GameState.ShopSetUp;
-                    }
-                    else if (RiskyTowerActive)
-                    {
-                        // The tower's intro plays first and goes on to the game itself.
-                        riskytowerintro = new RiskyTower.RiskyTowerIntroManager(localplayer.heroes[SelectedLocalPlayerID]);
-                        nextgamestate = GameState.RiskyTowerIntro;
                     }
                     else
                     {
