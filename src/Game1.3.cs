@@ -222,6 +222,11 @@ namespace PrilaTro
             usePauseScreenSpeedUp = PauseScreen.pauseMenuSpeedUpPressed;
             healthupeffect.ResetHeathEffect();
             WaitForFadeBeforeGoingToDungeonIntroSetUp = false;
+            // A tower room records the party's health left after the room before it.
+            if (RiskyTowerActive)
+            {
+                MiniTowerProgressRecorder.SetTowerResults(localplayer.heroes[SelectedLocalPlayerID]);
+            }
 
             if (PVP_Active)
             {

@@ -596,6 +596,8 @@ namespace PrilaTro
             WorldOrigin = new Vector2(512, -96);
             SetUpDungeon();
             initializeHUD();
+            // The kept room (a tower climb continued by the next hero) is set up; later rooms are new.
+            Dungeon.SkipResetOfDungeon = false;
         }
 
         /// <summary>
