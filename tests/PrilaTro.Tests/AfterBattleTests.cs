@@ -119,6 +119,9 @@ namespace PrilaTro.Tests
 				Assert.False(Game1.StoryRoomActiveNow);
 				Assert.Equal(1, Game1.CurrentRoom);
 				Assert.Equal(blockLevel + 1, RiskyTowerItems.Block_Lvl);
+				// The store's room and floor 1 each recorded the party's health for the reward
+				// screen's progress tower: all of it so far.
+				Assert.Equal(new[] { 1f, 1f }, RiskyTower.MiniTowerProgressRecorder.HealthByLevel);
 			}
 			finally
 			{
