@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Microsoft.Xna.Framework;
 using Xunit;
+using static PrilaTro.Tests.Scene;
 
 namespace PrilaTro.Tests
 {
@@ -9,24 +10,6 @@ namespace PrilaTro.Tests
     [Collection("Start")]
     public class BattleTests
     {
-        static void Frames(int count)
-        {
-            for (int i = 0; i < count; i++)
-            {
-                UnityEngine.Host.RunFrame(1f / 60f);
-                UnityEngine.Host.WaitForDownloads(TimeSpan.FromSeconds(5));
-            }
-        }
-
-        static void Tap(float x, float y, int framesAfter)
-        {
-            UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
-            UnityEngine.Input.PressMouseButton(0);
-            Frames(1);
-            UnityEngine.Input.ReleaseMouseButton(0);
-            Frames(1 + framesAfter);
-        }
-
         /// <summary>
         /// A guest's first level, VILLAGE GATE, with the game's Random seeded (as the example's
         /// commands-level1-results.txt plays it): each round, until the level ends, stops both
@@ -46,13 +29,7 @@ namespace PrilaTro.Tests
             XNAEntry xnaEntry = null;
             try
             {
-                UnityEngine.GameObject entry = new UnityEngine.GameObject("XNAEntry");
-                UnityWebRequest webRequest = entry.AddComponent<UnityWebRequest>();
-                xnaEntry = entry.AddComponent<XNAEntry>();
-                entry.AddComponent<UnityAudioTweener>();
-                entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
-                xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
-                UnityEngine.Host.RunPendingStarts();
+                xnaEntry = Build();
 
                 // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
                 // screen, the map, NEARBY VILLAGE, VILLAGE GATE; the game's Random is seeded on the

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static PrilaTro.Tests.Scene;
 
 namespace PrilaTro.Tests
 {
@@ -34,24 +35,6 @@ namespace PrilaTro.Tests
 			File.Delete(prefs);
 		}
 
-		static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++)
-			{
-				Host.RunFrame(FrameTime);
-				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
-			}
-		}
-
-		static void Tap(float x, float y, int frames)
-		{
-			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
-			UnityEngine.Input.PressMouseButton(0);
-			Frames(1);
-			UnityEngine.Input.ReleaseMouseButton(0);
-			Frames(frames + 1);
-		}
-
 		static bool Shows(string text)
 		{
 			return FrameRecord.Draws.Any(d => d.Text != null && d.Text.Contains(text) && d.Dest.x >= 0 && d.Dest.x < 1024 && d.Dest.y >= 0 && d.Dest.y < 768);
@@ -66,12 +49,7 @@ namespace PrilaTro.Tests
 		{
 			if (customizationSave)
 			{
-				string root = AppContext.BaseDirectory;
-				while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
-				{
-					root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-				}
-				File.Copy(Path.Combine(root, "example", "commands-menu-screens.prefs"), prefs, true);
+				File.Copy(ExampleFile("commands-menu-screens.prefs"), prefs, true);
 			}
 			PlayerPrefs.Load();
 			// Tables a game fills once per process, as a new process has them.
@@ -81,12 +59,8 @@ namespace PrilaTro.Tests
 			Game1.overlaymode = OverlayMode.Null;
 			IAP_OverLayController.IAPViewerActive = false;
 
-			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
-			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
-			xnaEntry = entry.AddComponent<XNAEntry>();
-			entry.AddComponent<UnityAudioTweener>();
-			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
-			SollenexAPI kongAPI = xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+			xnaEntry = Build();
+			SollenexAPI kongAPI = xnaEntry.kongAPI;
 			if (signedInAs != null)
 			{
 				kongAPI.Login(signedInAs);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Xunit;
+using static PrilaTro.Tests.Scene;
 
 namespace PrilaTro.Tests
 {
@@ -43,38 +44,15 @@ namespace PrilaTro.Tests
 			}
 		}
 
-		static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++)
-			{
-				UnityEngine.Host.RunFrame(1f / 60f);
-				UnityEngine.Host.WaitForDownloads(TimeSpan.FromSeconds(5));
-			}
-		}
-
-		static void Tap(float x, float y, int frames)
-		{
-			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
-			UnityEngine.Input.PressMouseButton(0);
-			Frames(1);
-			UnityEngine.Input.ReleaseMouseButton(0);
-			Frames(frames + 1);
-		}
-
 		/// <summary>
 		/// A start through XNAEntry on one of the example's saves as a guest, seeded, to the world map; then
 		/// the taps; then a guest again and the tables a start fills empty, as a new process has them.
 		/// </summary>
 		static void PlayOnSave(string save, Action play)
 		{
-			string root = AppContext.BaseDirectory;
-			while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
-			{
-				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-			}
 			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-town-" + Guid.NewGuid().ToString("N") + ".txt");
 			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			File.Copy(Path.Combine(root, "example", save), prefs);
+			File.Copy(ExampleFile(save), prefs);
 			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 			UnityEngine.PlayerPrefs.Load();
 			Game1.g_bitmapFontData.Clear();
@@ -85,12 +63,7 @@ namespace PrilaTro.Tests
 			XNAEntry xnaEntry = null;
 			try
 			{
-				UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
-				UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
-				xnaEntry = entry.AddComponent<XNAEntry>();
-				entry.AddComponent<UnityAudioTweener>();
-				entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
-				xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+				xnaEntry = Build();
 				Frames(600);
 				// The example's `seed 1`: the town's open-or-talk rolls as its command files have them.
 				Game1.Rnd = new Random(1);

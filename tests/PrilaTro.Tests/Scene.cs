@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace PrilaTro.Tests
+{
+	/// <summary>
+	/// The example's part in the tests: the scene's object as the engine loads it, and frames and
+	/// taps as the example's commands run them.
+	/// </summary>
+	static class Scene
+	{
+		/// <summary>Frames of 1/60 s; each frame's web requests finish before the next.</summary>
+		public static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				Host.RunFrame(1f / 60f);
+				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
+			}
+		}
+
+		/// <summary>Frames until reached() holds, at most maxFrames; whether it holds.</summary>
+		public static bool FramesUntil(Func<bool> reached, int maxFrames)
+		{
+			for (int i = 0; i < maxFrames && !reached(); i++)
+			{
+				Frames(1);
+			}
+			return reached();
+		}
+
+		/// <summary>Pressed in one frame, released in the next, then framesAfter frames; the engine counts mouse y from the bottom.</summary>
+		public static void Tap(float x, float y, int framesAfter = 0)
+		{
+			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
+			UnityEngine.Input.PressMouseButton(0);
+			Frames(1);
+			UnityEngine.Input.ReleaseMouseButton(0);
+			Frames(1 + framesAfter);
+		}
+
+		/// <summary>A file under the checkout's example folder (its saves).</summary>
+		public static string ExampleFile(string name)
+		{
+			string root = AppContext.BaseDirectory;
+			while (!File.Exists(Path.Combine(root, "PrilaTro.slnx")))
+			{
+				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+			}
+			return Path.Combine(root, "example", name);
+		}
+
+		/// <summary>
+		/// The scene's object with XNAEntry and its companions (one object kept across the tests'
+		/// starts, as one scene); Start runs with the next frame.
+		/// </summary>
+		public static XNAEntry Build()
+		{
+			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
+			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
+			XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
+			entry.AddComponent<UnityAudioTweener>();
+			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
+			xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+			return xnaEntry;
+		}
+	}
+}
