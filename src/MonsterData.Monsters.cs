@@ -9,7 +9,8 @@ namespace PrilaTro
         /// the five story zones; the eighth and the last of each zone are its bosses (never met
         /// at random), found in the five levels each guards. A level code is zone * 100 + level number, and code 0 is the monster hunter.
         /// Each sprite sits in a 64 pixel cell of the sheet, starting at x 512: its selection
-        /// copy lies just left of it and its damage frame just below.
+        /// copy lies just left of it and its damage frame just below. The first zone's monsters
+        /// hold no capture dice: they are caught before capture dice open (zone 1's first level).
         /// </summary>
         public static void SetUpMonsterStructs()
         {
@@ -20,112 +21,112 @@ namespace PrilaTro
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 6, 1, 1, 1,
                     new int[] { 0, 1, 2, 3 }, false, 4f, 1,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix },
-                    new Vector2(4.2f, 5.4f), new Vector2(7f, 6f), 0, 15, 4, 1,
+                    new Vector2(4.2f, 5.4f), new Vector2(7f, 6f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.BoulderStormAttackSequence, 0, 0, 0),
                 // 1
                 new MonsterDataObject(AllGameText.MonsterName_GreenTerror, new Rectangle(608, 0, 21, 17), 15,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 7, 1, 1, 1,
                     new int[] { 0, 1, 2, 3 }, false, 5f, 1,
                     new DiceType[] { DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack },
-                    new Vector2(6.3f, 7.7f), new Vector2(10.5f, 8.5f), 1, 15, 4, 1,
+                    new Vector2(6.3f, 7.7f), new Vector2(10.5f, 8.5f), 1, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.RockThrowSpitAttackSequence, 1, 0, 0),
                 // 2
                 new MonsterDataObject(AllGameText.MonsterName_Buzzo, new Rectangle(672, 0, 28, 22), 15,
                     new DiceType[] { DiceType.Attack, DiceType.Health_GreaterThanOne }, 12, 1, 2, 8, 1, 1, 1,
                     new int[] { 0, 2, 3, 4 }, true, 6f, 2,
                     new DiceType[] { DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo },
-                    new Vector2(8.4f, 9.9f), new Vector2(14f, 11f), 0, 15, 4, 1,
+                    new Vector2(8.4f, 9.9f), new Vector2(14f, 11f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.LinearFireBallAttackSequence, 2, 0, 0),
                 // 3
                 new MonsterDataObject(AllGameText.MonsterName_SlimeCreeper, new Rectangle(736, 0, 20, 27), 32,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 9, 1, 1, 1,
                     new int[] { 2, 3, 4 }, false, 4f, 1,
                     new DiceType[] { DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice },
-                    new Vector2(6f, 12.2f), new Vector2(10f, 13.5f), 3, 15, 4, 1,
+                    new Vector2(6f, 12.2f), new Vector2(10f, 13.5f), 3, 15, 4, 0,
                     Element_Or_AttackType.Neutral, 0.9f, 0.8f, 0.2f, false, attack.SequenceType.LinearFireBallAttackSequence, 3, 0, 0),
                 // 4
                 new MonsterDataObject(AllGameText.MonsterName_ElfSapling, new Rectangle(800, 0, 27, 15), 36,
                     new DiceType[] { DiceType.Forest_At }, 0, 1, 2, 10, 1, 1, 1,
                     new int[] { 3, 4, 5 }, false, 5f, 1,
                     new DiceType[] { DiceType.Forest_At_Multiplier1_2, DiceType.Forest_AtDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiForest_Attack, DiceType.Forest_At_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.Forest_AtDiceTimesFour, DiceType.MultiForest_AttackTimes2, DiceType.PoisonDiceTimesThree, DiceType.Forest_AtDiceTimesSix, DiceType.Forest_At, DiceType.Forest_AtDiceTimestwo, DiceType.PoisonDice, DiceType.Health },
-                    new Vector2(8.1f, 6.8f), new Vector2(13.5f, 7.5f), 0, 15, 4, 1,
+                    new Vector2(8.1f, 6.8f), new Vector2(13.5f, 7.5f), 0, 15, 4, 0,
                     Element_Or_AttackType.Forest, -1f, -1f, -1f, false, attack.SequenceType.RazorLeafAttackSequence, 4, 0, 0),
                 // 5
                 new MonsterDataObject(AllGameText.MonsterName_MicroDestruktor, new Rectangle(864, 0, 19, 20), 40,
                     new DiceType[] { DiceType.Attack, DiceType.HealthMult1_2 }, 0, 1, 2, 11, 1, 1, 1,
                     new int[] { 4, 5, 6 }, false, 6f, 2,
                     new DiceType[] { DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2 },
-                    new Vector2(5.7f, 9f), new Vector2(9.5f, 10f), 5, 15, 4, 1,
+                    new Vector2(5.7f, 9f), new Vector2(9.5f, 10f), 5, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.RockThrowSpitAttackSequence, 0, 0, 1),
                 // 6
                 new MonsterDataObject(AllGameText.MonsterName_BellCurve, new Rectangle(928, 0, 26, 25), 44,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 12, 2, 1, 1,
                     new int[] { 4, 5, 6 }, false, 4f, 1,
                     new DiceType[] { DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree },
-                    new Vector2(7.8f, 11.2f), new Vector2(13f, 12.5f), 0, 15, 4, 2,
+                    new Vector2(7.8f, 11.2f), new Vector2(13f, 12.5f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.SpearAttackSequence, 1, 0, 1),
                 // 7
                 new MonsterDataObject(AllGameText.MonsterName_AirTuatara, new Rectangle(992, 0, 18, 13), 80,
                     new DiceType[] { DiceType.Attack }, 12, 1, 2, 13, 5, 1, 1,
                     new int[] { 1, 2, 3, 4, 5 }, true, 5f, 1,
                     new DiceType[] { DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo },
-                    new Vector2(5.4f, 5.9f), new Vector2(9f, 6.5f), 0, 15, 4, 3,
+                    new Vector2(5.4f, 5.9f), new Vector2(9f, 6.5f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, 0.3f, 0.5f, 0.9f, true, attack.SequenceType.MeteorShowerAttackSequence, 2, 0, 1),
                 // 8
                 new MonsterDataObject(AllGameText.MonsterName_NanoBee, new Rectangle(544, 64, 25, 18), 52,
                     new DiceType[] { DiceType.Attack, DiceType.PoisonDiceTimesThree }, 12, 1, 2, 14, 2, 1, 1,
                     new int[] { 5, 6, 7 }, true, 6f, 2,
                     new DiceType[] { DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne },
-                    new Vector2(7.5f, 8.1f), new Vector2(12.5f, 9f), 7, 15, 4, 2,
+                    new Vector2(7.5f, 8.1f), new Vector2(12.5f, 9f), 7, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.LinearFireBallAttackSequence, 3, 0, 1),
                 // 9
                 new MonsterDataObject(AllGameText.MonsterName_Polytron, new Rectangle(608, 64, 17, 23), 56,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 15, 2, 1, 1,
                     new int[] { 5, 6, 7 }, false, 4f, 1,
                     new DiceType[] { DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack },
-                    new Vector2(5.1f, 10.3f), new Vector2(8.5f, 11.5f), 0, 15, 4, 2,
+                    new Vector2(5.1f, 10.3f), new Vector2(8.5f, 11.5f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.RockThrowSpitAttackSequence, 4, 0, 1),
                 // 10
                 new MonsterDataObject(AllGameText.MonsterName_Capy, new Rectangle(672, 64, 24, 28), 60,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 16, 2, 1, 1,
                     new int[] { 6, 7, 8 }, false, 5f, 1,
                     new DiceType[] { DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo },
-                    new Vector2(7.2f, 12.6f), new Vector2(12f, 14f), 9, 15, 4, 2,
+                    new Vector2(7.2f, 12.6f), new Vector2(12f, 14f), 9, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.SpearAttackSequence, 0, 1, 0),
                 // 11
                 new MonsterDataObject(AllGameText.MonsterName_Octo, new Rectangle(736, 64, 16, 16), 64,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo }, 0, 1, 2, 17, 3, 1, 1,
                     new int[] { 7, 8, 9 }, false, 6f, 2,
                     new DiceType[] { DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2 },
-                    new Vector2(4.8f, 7.2f), new Vector2(8f, 8f), 0, 15, 4, 2,
+                    new Vector2(4.8f, 7.2f), new Vector2(8f, 8f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, 0.3f, 0.8f, 0.4f, false, attack.SequenceType.LinearFireBallAttackSequence, 1, 1, 0),
                 // 12
                 new MonsterDataObject(AllGameText.MonsterName_Sluggle, new Rectangle(800, 64, 23, 21), 68,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 18, 3, 1, 1,
                     new int[] { 7, 8, 9 }, false, 4f, 1,
                     new DiceType[] { DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour },
-                    new Vector2(6.9f, 9.5f), new Vector2(11.5f, 10.5f), 11, 15, 4, 2,
+                    new Vector2(6.9f, 9.5f), new Vector2(11.5f, 10.5f), 11, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.BoulderStormAttackSequence, 2, 1, 0),
                 // 13
                 new MonsterDataObject(AllGameText.MonsterName_Gobble, new Rectangle(864, 64, 15, 26), 72,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 19, 4, 1, 1,
                     new int[] { 8, 9, 10 }, false, 5f, 1,
                     new DiceType[] { DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison },
-                    new Vector2(4.5f, 11.7f), new Vector2(7.5f, 13f), 0, 15, 4, 3,
+                    new Vector2(4.5f, 11.7f), new Vector2(7.5f, 13f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.RockThrowSpitAttackSequence, 3, 1, 0),
                 // 14
                 new MonsterDataObject(AllGameText.MonsterName_EyeTower, new Rectangle(928, 64, 22, 14), 76,
                     new DiceType[] { DiceType.Attack, DiceType.Attack_Multiplier1_2 }, 0, 1, 2, 20, 4, 1, 1,
                     new int[] { 9, 10 }, false, 6f, 2,
                     new DiceType[] { DiceType.AttackDiceTimesSix, DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree },
-                    new Vector2(6.6f, 6.3f), new Vector2(11f, 7f), 13, 15, 4, 3,
+                    new Vector2(6.6f, 6.3f), new Vector2(11f, 7f), 13, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.SpearAttackSequence, 4, 1, 0),
                 // 15
                 new MonsterDataObject(AllGameText.MonsterName_AncientSentinal, new Rectangle(992, 64, 14, 19), 80,
                     new DiceType[] { DiceType.Attack }, 0, 1, 2, 21, 5, 1, 1,
                     new int[] { 6, 7, 8, 9, 10 }, false, 4f, 1,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix },
-                    new Vector2(4.2f, 8.6f), new Vector2(7f, 9.5f), 0, 15, 4, 3,
+                    new Vector2(4.2f, 8.6f), new Vector2(7f, 9.5f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, 0.9f, 0.3f, 0.3f, true, attack.SequenceType.LinearFireBallAttackSequence, 0, 1, 1),
                 // 16
                 new MonsterDataObject(AllGameText.MonsterName_HorrorBeast, new Rectangle(544, 128, 21, 24), 80,
