@@ -32,6 +32,33 @@ namespace PrilaTro.Tests
 			Host.RunFrame(FrameTime);
 		}
 
+		/// <summary>A swipe across the middle of the screen, then 300 frames.</summary>
+		static void Drag(float x1, float x2)
+		{
+			UnityEngine.Input.SetMousePosition(x1, UnityEngine.Screen.height - 400);
+			UnityEngine.Input.PressMouseButton(0);
+			Host.RunFrame(FrameTime);
+			for (int i = 1; i <= 10; i++)
+			{
+				UnityEngine.Input.SetMousePosition(x1 + (x2 - x1) * i / 10, UnityEngine.Screen.height - 400);
+				Host.RunFrame(FrameTime);
+			}
+			UnityEngine.Input.ReleaseMouseButton(0);
+			RunFramesUntil(() => false, 301);
+		}
+
+		/// <summary>A round: both dice stopped, the enemy at X selected, the attack.</summary>
+		static void Attack(float enemyX, int framesAfter)
+		{
+			foreach ((int x, int y, int after) in new[] { (84, 690, 30), (180, 690, 90), ((int)enemyX, 440, 60) })
+			{
+				Tap(x, y);
+				RunFramesUntil(() => false, after);
+			}
+			Tap(851, 684);
+			RunFramesUntil(() => false, framesAfter);
+		}
+
 		static string ExampleFile(string name)
 		{
 			string dir = AppContext.BaseDirectory;
@@ -76,6 +103,77 @@ namespace PrilaTro.Tests
 			Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
 			RunFramesUntil(() => false, 200);
 			return xnaEntry;
+		}
+
+		/// <summary>
+		/// Level 2's capture lesson (as example/commands-capture.txt plays it): the lesson's attack
+		/// leaves the monster at 5; an attack of exactly its health catches it, counted for the
+		/// results (which put it in the hero's back-up monsters).
+		/// </summary>
+		[Fact]
+		public void AMonsterLeftAtExactlyZeroIsCaughtForTheResults()
+		{
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-capture-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			XNAEntry xnaEntry = null;
+			try
+			{
+				xnaEntry = StartOn("level1-cleared.prefs", prefs);
+				Game1 game = XNAEntry.game;
+				// NEARBY VILLAGE; the town-reveal tutorial: into the town, the monster pen repaired,
+				// back to the level list.
+				Tap(110, 255);
+				RunFramesUntil(() => false, 120);
+				Drag(200, 800);
+				foreach ((int x, int y, int after) in new[] { (512, 400, 200), (512, 400, 200), (288, 290, 200), (98, 705, 300), (98, 705, 300), (512, 400, 200), (512, 400, 200) })
+				{
+					Tap(x, y);
+					RunFramesUntil(() => false, after);
+				}
+				Drag(800, 200);
+				// OLD MILL: the lesson's text, a tap, the forced 4 and 6, the attack; then the
+				// monster's turn.
+				Tap(757, 318);
+				Assert.True(RunFramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters, 600));
+				RunFramesUntil(() => false, 200);
+				Tap(512, 400);
+				Assert.True(RunFramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters2, 600));
+				RunFramesUntil(() => false, 150);
+				SmartObject monster = game.monsters[0];
+				Attack(340, 0);
+				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
+				Assert.True(monster.CanBeCaught);
+
+				// The next rolls (they vary between runs in one test process): the first with no
+				// one sets the monster's health to its total and selects it (where it stands varies
+				// too), so the attack leaves it at exactly 0.
+				for (int rounds = 0; rounds < 5 && Game1.gameroundstate != GameRoundState.PlayerDiceRolling; rounds++)
+				{
+					Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));
+					RunFramesUntil(() => false, 60);
+					Tap(84, 690);
+					RunFramesUntil(() => false, 30);
+					Tap(180, 690);
+					RunFramesUntil(() => false, 60);
+				}
+				Assert.Equal(GameRoundState.PlayerDiceRolling, Game1.gameroundstate);
+				monster.battledata.Health = game.CurrentAttackValue;
+				monster.MonsterSelected = true;
+				Tap(851, 684);
+				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.MonsterCaptured, 300));
+				Assert.True(monster.HasBeenCaught);
+				Assert.Equal(1, game.MonstersCapturedThisRound_Temp[monster.TemplateCharacterArrayIndexID]);
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
 		}
 
 		[Fact]
