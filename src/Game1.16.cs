@@ -679,6 +679,13 @@ namespace PrilaTro
 				bool GotNewLastPlayedTimeStamp = false;
 
 				huntinggroundsmanager.UpdateHuntingGrounds(DeltaTime, MultiTouchTapArray, scrollingbackgroundformenu, ClearScreenColour, localplayer, screenfade, ref SelectedLocalPlayerID, worldmap, this, partyportraits, ref MusicMngr, out GotNewPublicTrophyLocal_TEMP_NEED_ACTUAL_CHECK, out GotNewPrivateTrophyLocal_TEMP_NEED_ACTUAL_CHECK, out GotNewLastPlayedTimeStamp, GameFont, MultTouchTouchLocations);
+
+				// The third out is the lobby's BeginDownloadBattleRecords: the trophy dice reveal's
+				// download is done, so the battle records are fetched, as in the revised lobby.
+				if (GotNewLastPlayedTimeStamp)
+				{
+					PVP_GameManager.RetrieveBattleRecord();
+				}
 			}
 		}
 
