@@ -197,19 +197,5 @@ namespace PrilaTro.Tests
 				}
 			});
 		}
-
-		static void Drag(float x1, float y1, float x2, float y2)
-		{
-			UnityEngine.Input.SetMousePosition(x1, UnityEngine.Screen.height - y1);
-			UnityEngine.Input.PressMouseButton(0);
-			Frames(1);
-			for (int i = 1; i <= 10; i++)
-			{
-				UnityEngine.Input.SetMousePosition(x1 + (x2 - x1) * i / 10, UnityEngine.Screen.height - (y1 + (y2 - y1) * i / 10));
-				Frames(1);
-			}
-			UnityEngine.Input.ReleaseMouseButton(0);
-			Frames(1);
-		}
 	}
 }
