@@ -59,20 +59,10 @@ namespace PrilaTro.Tests
 			RunFramesUntil(() => false, framesAfter);
 		}
 
-		static string ExampleFile(string name)
-		{
-			string dir = AppContext.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "example", name)))
-			{
-				dir = Path.GetDirectoryName(dir);
-			}
-			return Path.Combine(dir, "example", name);
-		}
-
 		/// <summary>The save loaded, the scene started, the guest on the world map.</summary>
 		static XNAEntry StartOn(string save, string prefs)
 		{
-			File.Copy(ExampleFile(save), prefs, true);
+			File.Copy(Scene.ExampleFile(save), prefs, true);
 			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 			UnityEngine.PlayerPrefs.Load();
 			// A game started earlier in this process left its shared tables, menu page and
@@ -82,12 +72,7 @@ namespace PrilaTro.Tests
 			Game1.g_kredsLookup.Clear();
 			Game1.NextMenuState = MenuState.TitleScreen;
 			Game1.tutorialmode = ActiveTutorialMode.None;
-			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
-			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
-			XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
-			entry.AddComponent<UnityAudioTweener>();
-			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
-			xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();
+			XNAEntry xnaEntry = Scene.Build();
 			Host.RunPendingStarts();
 			// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
 			// title screen, the world map.
