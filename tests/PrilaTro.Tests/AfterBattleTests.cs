@@ -161,6 +161,47 @@ namespace PrilaTro.Tests
 			}
 		}
 
+		/// <summary>
+		/// The results' exit after a level-up from 2 to 3 (as example/commands-capture.txt plays it
+		/// on example/reveal.prefs): level 3's new monster is revealed, then the hero whose goal the
+		/// kills have met, then the exit goes on to where the results were headed.
+		/// </summary>
+		[Fact]
+		public void ALevelUpToARevealLevelShowsTheNewMonsterThenTheNewHero()
+		{
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-reveal-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			XNAEntry xnaEntry = null;
+			try
+			{
+				xnaEntry = StartOn("reveal.prefs", prefs);
+				Game1 game = XNAEntry.game;
+				ResultsScreenController.XPLevelBeforeResults = 2;
+				game.localplayer.heroes[0].battledata.CurrentXPLevel = 3;
+				game.localplayer.Stat_TotalEnemiesKilled = 2000;
+				Assert.True(game.CheckForPokemansScreen());
+				Pokemans_revealScreen.RevalScreenController.nextgamestatetogto = GameState.MenuSetUp;
+				Game1.gamestate = GameState.MonsterRevealedSetUp;
+				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.MonsterRevealed, 10));
+				foreach (GameState next in new[] { GameState.HeroRevaled, GameState.Menu })
+				{
+					RunFramesUntil(() => false, 150);
+					Tap(512, 400);
+					Assert.True(RunFramesUntil(() => Game1.gamestate == next, 300));
+				}
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
+		}
+
 		[Fact]
 		public void TheTowersFirstFloorIsAStoryRoomWhoseStoreEndsTheSceneAndStartsFloorOne()
 		{
