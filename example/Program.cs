@@ -20,6 +20,7 @@ namespace PrilaTro.Example
         static readonly TimeSpan DownloadWait = TimeSpan.FromSeconds(10);
 
         static SollenexAPI kongAPI;
+        static int startSeed;
 
         public static int Main(string[] args)
         {
@@ -70,6 +71,7 @@ namespace PrilaTro.Example
             entry.AddComponent<UnityAudioTweener>();
             UnityCloudSave cloudSave = entry.AddComponent<UnityCloudSave>();
             kongAPI = entry.AddComponent<SollenexAPI>();
+            entry.AddComponent<StartSeed>();
 
             xnaEntry.kongAPI = kongAPI;
             cloudSave.uwr_ = webRequest;
@@ -127,9 +129,24 @@ namespace PrilaTro.Example
         /// <summary>The game's one shared Random (Game1.Rnd) starts from seed N, so a command file replays the same battle.</summary>
         static void Seed(int seed)
         {
+            startSeed = seed;
             System.Random rnd = new System.Random(seed);
             typeof(Game1).GetField("Rnd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, rnd);
             GlobalInstances.RandomObject = rnd;
+        }
+
+        /// <summary>
+        /// Added after XNAEntry, so its Start runs once the game has made its Random (Game1.Initialize,
+        /// seeded by the system) and before the first Update: the Random starts from 0, or from a seed N
+        /// given before the first frame, so draws before a later seed line, whose values (such as the
+        /// top bar's glitter timer) last past it, replay the same way too.
+        /// </summary>
+        class StartSeed : MonoBehaviour
+        {
+            void Start()
+            {
+                Seed(startSeed);
+            }
         }
 
         static void Show()
