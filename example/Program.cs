@@ -126,13 +126,14 @@ namespace PrilaTro.Example
             RunFrames(1);
         }
 
-        /// <summary>The game's one shared Random (Game1.Rnd) starts from seed N, so a command file replays the same battle.</summary>
+        /// <summary>The game's shared Random (Game1.Rnd) and the one UniqueRandomizer keeps start from seed N, so a command file replays the same battle and texts.</summary>
         static void Seed(int seed)
         {
             startSeed = seed;
             System.Random rnd = new System.Random(seed);
             typeof(Game1).GetField("Rnd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, rnd);
             GlobalInstances.RandomObject = rnd;
+            typeof(UniqueRandomizer).GetField("rnd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(seed));
         }
 
         /// <summary>

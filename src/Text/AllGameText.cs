@@ -1266,7 +1266,7 @@ namespace PrilaTro
 		internal static string RiskyTowerStore_Floor6 = "You reached floor 6! The store has new items for you.";
 		internal static string RiskyTowerStore_Item = "item";
 		internal static string RiskyTowerStore_OtherMessage = "Stock up before the next floor.";
-		internal static string RiskyTowerStore_playercompletedPurchaseZero = "You have not bought anything yet.";
+		internal static string RiskyTowerStore_playercompletedPurchaseZero = "Purchase complete. Good luck on the next floor!";
 		internal static string RiskyTower_Complete = "Complete!";
 		internal static string RiskyTower_FloorReached = "Floor reached: ";
 		internal static string RiskyTower_NewFloorsVanquished = "New floors vanquished!";
