@@ -59,35 +59,54 @@ namespace PrilaTro.Tests
 			RunFramesUntil(() => false, framesAfter);
 		}
 
-		/// <summary>The save loaded, the scene started, the guest on the world map.</summary>
-		static XNAEntry StartOn(string save, string prefs)
+		/// <summary>
+		/// A copy of the example's save loaded, the scene started, the guest on the world map; then
+		/// play, and the scene stopped and the prefs put back.
+		/// </summary>
+		static void PlayOn(string save, Action<Game1> play)
 		{
-			File.Copy(Scene.ExampleFile(save), prefs, true);
-			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
-			UnityEngine.PlayerPrefs.Load();
-			// A game started earlier in this process left its shared tables, menu page and
-			// tutorial step behind; a new start fills the tables again and opens on the title
-			// screen with no tutorial step.
-			Game1.g_bitmapFontData.Clear();
-			Game1.g_kredsLookup.Clear();
-			Game1.NextMenuState = MenuState.TitleScreen;
-			Game1.tutorialmode = ActiveTutorialMode.None;
-			XNAEntry xnaEntry = Scene.Build();
-			Host.RunPendingStarts();
-			// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
-			// title screen, the world map.
-			Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn || Game1.gamestate == GameState.Menu, 1200));
-			if (Game1.gamestate == GameState.WebPlayerForceSignIn)
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			XNAEntry xnaEntry = null;
+			try
 			{
+				File.Copy(Scene.ExampleFile(save), prefs, true);
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+				UnityEngine.PlayerPrefs.Load();
+				// A game started earlier in this process left its shared tables, menu page and
+				// tutorial step behind; a new start fills the tables again and opens on the title
+				// screen with no tutorial step.
+				Game1.g_bitmapFontData.Clear();
+				Game1.g_kredsLookup.Clear();
+				Game1.NextMenuState = MenuState.TitleScreen;
+				Game1.tutorialmode = ActiveTutorialMode.None;
+				xnaEntry = Scene.Build();
+				Host.RunPendingStarts();
+				// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
+				// title screen, the world map.
+				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn || Game1.gamestate == GameState.Menu, 1200));
+				if (Game1.gamestate == GameState.WebPlayerForceSignIn)
+				{
+					RunFramesUntil(() => false, 90);
+					Tap(410, 655);
+				}
+				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
 				RunFramesUntil(() => false, 90);
-				Tap(410, 655);
+				Tap(510, 730);
+				Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
+				RunFramesUntil(() => false, 200);
+				play(XNAEntry.game);
 			}
-			Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
-			RunFramesUntil(() => false, 90);
-			Tap(510, 730);
-			Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
-			RunFramesUntil(() => false, 200);
-			return xnaEntry;
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
 		}
 
 		/// <summary>
@@ -98,13 +117,8 @@ namespace PrilaTro.Tests
 		[Fact]
 		public void AMonsterLeftAtExactlyZeroIsCaughtForTheResults()
 		{
-			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-capture-" + Guid.NewGuid().ToString("N") + ".txt");
-			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			XNAEntry xnaEntry = null;
-			try
+			PlayOn("level1-cleared.prefs", game =>
 			{
-				xnaEntry = StartOn("level1-cleared.prefs", prefs);
-				Game1 game = XNAEntry.game;
 				// NEARBY VILLAGE; the town-reveal tutorial: into the town, the monster pen repaired,
 				// back to the level list.
 				Tap(110, 255);
@@ -148,17 +162,7 @@ namespace PrilaTro.Tests
 				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.MonsterCaptured, 300));
 				Assert.True(monster.HasBeenCaught);
 				Assert.Equal(1, game.MonstersCapturedThisRound_Temp[monster.TemplateCharacterArrayIndexID]);
-			}
-			finally
-			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+			});
 		}
 
 		/// <summary>
@@ -169,13 +173,8 @@ namespace PrilaTro.Tests
 		[Fact]
 		public void ALevelUpToARevealLevelShowsTheNewMonsterThenTheNewHero()
 		{
-			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-reveal-" + Guid.NewGuid().ToString("N") + ".txt");
-			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			XNAEntry xnaEntry = null;
-			try
+			PlayOn("reveal.prefs", game =>
 			{
-				xnaEntry = StartOn("reveal.prefs", prefs);
-				Game1 game = XNAEntry.game;
 				ResultsScreenController.XPLevelBeforeResults = 2;
 				game.localplayer.heroes[0].battledata.CurrentXPLevel = 3;
 				game.localplayer.Stat_TotalEnemiesKilled = 2000;
@@ -189,28 +188,14 @@ namespace PrilaTro.Tests
 					Tap(512, 400);
 					Assert.True(RunFramesUntil(() => Game1.gamestate == next, 300));
 				}
-			}
-			finally
-			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+			});
 		}
 
 		[Fact]
 		public void TheTowersFirstFloorIsAStoryRoomWhoseStoreEndsTheSceneAndStartsFloorOne()
 		{
-			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-tower-" + Guid.NewGuid().ToString("N") + ".txt");
-			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			XNAEntry xnaEntry = null;
-			try
+			PlayOn("risky-tower.prefs", game =>
 			{
-				xnaEntry = StartOn("risky-tower.prefs", prefs);
 				// The tower's reveal, closed; its level select; ENTER THE TOWER plays the intro.
 				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
 				{
@@ -246,17 +231,7 @@ namespace PrilaTro.Tests
 				// The store's room and floor 1 each recorded the party's health for the reward
 				// screen's progress tower: all of it so far.
 				Assert.Equal(new[] { 1f, 1f }, RiskyTower.MiniTowerProgressRecorder.HealthByLevel);
-			}
-			finally
-			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+			});
 		}
 	}
 }
