@@ -1,7 +1,7 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static PrilaTro.Tests.Scene;
 
 namespace PrilaTro.Tests
 {
@@ -11,52 +11,16 @@ namespace PrilaTro.Tests
 	[Collection("Start")]
 	public class AfterBattleTests
 	{
-		const float FrameTime = 1f / 60f;
-
-		static bool RunFramesUntil(Func<bool> reached, int maxFrames)
-		{
-			for (int i = 0; i < maxFrames && !reached(); i++)
-			{
-				Host.RunFrame(FrameTime);
-				Host.WaitForDownloads(TimeSpan.FromSeconds(5));
-			}
-			return reached();
-		}
-
-		static void Tap(float x, float y)
-		{
-			UnityEngine.Input.SetMousePosition(x, UnityEngine.Screen.height - y);
-			UnityEngine.Input.PressMouseButton(0);
-			Host.RunFrame(FrameTime);
-			UnityEngine.Input.ReleaseMouseButton(0);
-			Host.RunFrame(FrameTime);
-		}
-
-		/// <summary>A swipe across the middle of the screen, then 300 frames.</summary>
-		static void Drag(float x1, float x2)
-		{
-			UnityEngine.Input.SetMousePosition(x1, UnityEngine.Screen.height - 400);
-			UnityEngine.Input.PressMouseButton(0);
-			Host.RunFrame(FrameTime);
-			for (int i = 1; i <= 10; i++)
-			{
-				UnityEngine.Input.SetMousePosition(x1 + (x2 - x1) * i / 10, UnityEngine.Screen.height - 400);
-				Host.RunFrame(FrameTime);
-			}
-			UnityEngine.Input.ReleaseMouseButton(0);
-			RunFramesUntil(() => false, 301);
-		}
-
 		/// <summary>A round: both dice stopped, the enemy at X selected, the attack.</summary>
 		static void Attack(float enemyX, int framesAfter)
 		{
 			foreach ((int x, int y, int after) in new[] { (84, 690, 30), (180, 690, 90), ((int)enemyX, 440, 60) })
 			{
 				Tap(x, y);
-				RunFramesUntil(() => false, after);
+				Frames(after);
 			}
 			Tap(851, 684);
-			RunFramesUntil(() => false, framesAfter);
+			Frames(framesAfter);
 		}
 
 		/// <summary>
@@ -65,48 +29,28 @@ namespace PrilaTro.Tests
 		/// </summary>
 		static void PlayOn(string save, Action<Game1> play)
 		{
-			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-" + Guid.NewGuid().ToString("N") + ".txt");
-			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			XNAEntry xnaEntry = null;
-			try
+			OnPrefs(save, xnaEntry =>
 			{
-				File.Copy(Scene.ExampleFile(save), prefs, true);
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
-				UnityEngine.PlayerPrefs.Load();
-				// A game started earlier in this process left its shared tables, menu page and
-				// tutorial step behind; a new start fills the tables again and opens on the title
-				// screen with no tutorial step.
-				Game1.g_bitmapFontData.Clear();
-				Game1.g_kredsLookup.Clear();
+				// A game started earlier in this process left its menu page and tutorial step
+				// behind; a new start opens on the title screen with no tutorial step.
 				Game1.NextMenuState = MenuState.TitleScreen;
 				Game1.tutorialmode = ActiveTutorialMode.None;
-				xnaEntry = Scene.Build();
 				Host.RunPendingStarts();
 				// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
 				// title screen, the world map.
-				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn || Game1.gamestate == GameState.Menu, 1200));
+				Assert.True(FramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn || Game1.gamestate == GameState.Menu, 1200));
 				if (Game1.gamestate == GameState.WebPlayerForceSignIn)
 				{
-					RunFramesUntil(() => false, 90);
+					Frames(90);
 					Tap(410, 655);
 				}
-				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.Menu, 300));
-				RunFramesUntil(() => false, 90);
+				Assert.True(FramesUntil(() => Game1.gamestate == GameState.Menu, 300));
+				Frames(90);
 				Tap(510, 730);
-				Assert.True(RunFramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
-				RunFramesUntil(() => false, 200);
+				Assert.True(FramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
+				Frames(200);
 				play(XNAEntry.game);
-			}
-			finally
-			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+			});
 		}
 
 		/// <summary>
@@ -122,25 +66,27 @@ namespace PrilaTro.Tests
 				// NEARBY VILLAGE; the town-reveal tutorial: into the town, the monster pen repaired,
 				// back to the level list.
 				Tap(110, 255);
-				RunFramesUntil(() => false, 120);
-				Drag(200, 800);
+				Frames(120);
+				Drag(200, 400, 800, 400);
+				Frames(300);
 				foreach ((int x, int y, int after) in new[] { (512, 400, 200), (512, 400, 200), (288, 290, 200), (98, 705, 300), (98, 705, 300), (512, 400, 200), (512, 400, 200) })
 				{
 					Tap(x, y);
-					RunFramesUntil(() => false, after);
+					Frames(after);
 				}
-				Drag(800, 200);
+				Drag(800, 400, 200, 400);
+				Frames(300);
 				// OLD MILL: the lesson's text, a tap, the forced 4 and 6, the attack; then the
 				// monster's turn.
 				Tap(757, 318);
-				Assert.True(RunFramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters, 600));
-				RunFramesUntil(() => false, 200);
+				Assert.True(FramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters, 600));
+				Frames(200);
 				Tap(512, 400);
-				Assert.True(RunFramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters2, 600));
-				RunFramesUntil(() => false, 150);
+				Assert.True(FramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters2, 600));
+				Frames(150);
 				SmartObject monster = game.monsters[0];
 				Attack(340, 0);
-				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
 				Assert.True(monster.CanBeCaught);
 
 				// The next rolls (they vary between runs in one test process): the first with no
@@ -148,18 +94,18 @@ namespace PrilaTro.Tests
 				// too), so the attack leaves it at exactly 0.
 				for (int rounds = 0; rounds < 5 && Game1.gameroundstate != GameRoundState.PlayerDiceRolling; rounds++)
 				{
-					Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));
-					RunFramesUntil(() => false, 60);
+					Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));
+					Frames(60);
 					Tap(84, 690);
-					RunFramesUntil(() => false, 30);
+					Frames(30);
 					Tap(180, 690);
-					RunFramesUntil(() => false, 60);
+					Frames(60);
 				}
 				Assert.Equal(GameRoundState.PlayerDiceRolling, Game1.gameroundstate);
 				monster.battledata.Health = game.CurrentAttackValue;
 				monster.MonsterSelected = true;
 				Tap(851, 684);
-				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.MonsterCaptured, 300));
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.MonsterCaptured, 300));
 				Assert.True(monster.HasBeenCaught);
 				Assert.Equal(1, game.MonstersCapturedThisRound_Temp[monster.TemplateCharacterArrayIndexID]);
 			});
@@ -181,12 +127,12 @@ namespace PrilaTro.Tests
 				Assert.True(game.CheckForPokemansScreen());
 				Pokemans_revealScreen.RevalScreenController.nextgamestatetogto = GameState.MenuSetUp;
 				Game1.gamestate = GameState.MonsterRevealedSetUp;
-				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.MonsterRevealed, 10));
+				Assert.True(FramesUntil(() => Game1.gamestate == GameState.MonsterRevealed, 10));
 				foreach (GameState next in new[] { GameState.HeroRevaled, GameState.Menu })
 				{
-					RunFramesUntil(() => false, 150);
+					Frames(150);
 					Tap(512, 400);
-					Assert.True(RunFramesUntil(() => Game1.gamestate == next, 300));
+					Assert.True(FramesUntil(() => Game1.gamestate == next, 300));
 				}
 			});
 		}
@@ -200,31 +146,31 @@ namespace PrilaTro.Tests
 				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
 				{
 					Tap(x, y);
-					RunFramesUntil(() => false, 300);
+					Frames(300);
 				}
-				RunFramesUntil(() => false, 120);
+				Frames(120);
 				Tap(755, 217);
-				Assert.True(RunFramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
+				Assert.True(FramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
 				// The intro takes a tap once it has shown for a second and a half.
-				RunFramesUntil(() => false, 120);
+				Frames(120);
 				Tap(512, 400);
-				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
 				Assert.Equal(StoryElement.Risky_TowerStoreFirstFloor, StoryCheck.ActiveStoryElement);
 
 				// The guide's boxes, then the store: an item, CONFIRM ITEM, BEGIN BATTLE.
 				for (int i = 0; i < 5; i++)
 				{
 					Tap(512, 400);
-					RunFramesUntil(() => false, 200);
+					Frames(200);
 				}
 				Tap(278, 650);
-				RunFramesUntil(() => false, 100);
+				Frames(100);
 				int blockLevel = RiskyTowerItems.Block_Lvl;
 				Tap(900, 650);
-				RunFramesUntil(() => false, 100);
+				Frames(100);
 				Assert.Equal(GameRoundState.StoryRoom, Game1.gameroundstate);
 				Tap(900, 650);
-				Assert.True(RunFramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
 				Assert.False(Game1.StoryRoomActiveNow);
 				Assert.Equal(1, Game1.CurrentRoom);
 				Assert.Equal(blockLevel + 1, RiskyTowerItems.Block_Lvl);

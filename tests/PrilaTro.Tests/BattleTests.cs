@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Microsoft.Xna.Framework;
 using Xunit;
 using static PrilaTro.Tests.Scene;
@@ -19,18 +18,8 @@ namespace PrilaTro.Tests
         [Fact]
         public void TheFirstLevelIsPlayedThroughItsResultsBackToTheMap()
         {
-            string prefs = Path.Combine(Path.GetTempPath(), "prilatro-battle-" + Guid.NewGuid().ToString("N") + ".txt");
-            string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-            Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
-            UnityEngine.PlayerPrefs.Load();
-            // Tables the game's start fills, which an earlier start in this process filled already.
-            Game1.g_bitmapFontData.Clear();
-            Game1.g_kredsLookup.Clear();
-            XNAEntry xnaEntry = null;
-            try
+            OnPrefs(null, xnaEntry =>
             {
-                xnaEntry = Build();
-
                 // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
                 // screen, the map, NEARBY VILLAGE, VILLAGE GATE; the game's Random is seeded on the
                 // last frame before the level is set up.
@@ -88,17 +77,7 @@ namespace PrilaTro.Tests
                 Assert.Equal(GameState.Menu, Game1.gamestate);
                 Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
                 Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
-            }
-            finally
-            {
-                if (xnaEntry != null)
-                {
-                    xnaEntry.enabled = false;
-                }
-                Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-                UnityEngine.PlayerPrefs.Load();
-                File.Delete(prefs);
-            }
+            });
         }
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()

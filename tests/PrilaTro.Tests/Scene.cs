@@ -67,6 +67,42 @@ namespace PrilaTro.Tests
 		}
 
 		/// <summary>
+		/// The scene started on a prefs file of its own (a copy of the example's save, or a fresh
+		/// one when save is null), then play; after, the scene stopped and the prefs put back. The
+		/// tables the game's start fills, which an earlier start in this process filled already,
+		/// are emptied first.
+		/// </summary>
+		public static void OnPrefs(string save, Action<XNAEntry> play)
+		{
+			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-" + Guid.NewGuid().ToString("N") + ".txt");
+			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
+			XNAEntry xnaEntry = null;
+			try
+			{
+				if (save != null)
+				{
+					File.Copy(ExampleFile(save), prefs, true);
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
+				UnityEngine.PlayerPrefs.Load();
+				Game1.g_bitmapFontData.Clear();
+				Game1.g_kredsLookup.Clear();
+				xnaEntry = Build();
+				play(xnaEntry);
+			}
+			finally
+			{
+				if (xnaEntry != null)
+				{
+					xnaEntry.enabled = false;
+				}
+				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
+				UnityEngine.PlayerPrefs.Load();
+				File.Delete(prefs);
+			}
+		}
+
+		/// <summary>
 		/// The scene's object with XNAEntry and its companions (one object kept across the tests'
 		/// starts, as one scene); Start runs with the next frame.
 		/// </summary>

@@ -191,6 +191,24 @@ namespace PrilaTro.Tests
 			}
 		}
 
+		/// <summary>
+		/// A new game for the player, whose party (its hero at the level) is uploaded as Begin
+		/// Combat does; the party's key once the server holds it.
+		/// </summary>
+		static Dictionary<string, string> UploadParty(GameWebServer server, string id, string name, int level)
+		{
+			SignInController.mInstance.SetPlayerID(id);
+			SignInController.mInstance.SetDisplayName(name);
+			Player player = NewGame().localplayer;
+			player.heroes[0].GameBattleData.CurrentXPLevel = level;
+			PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { player.heroes[0] }, true, id, name, 0);
+			Dictionary<string, string> key = new Dictionary<string, string>() {
+				{ "level", level.ToString() }, { "playerid", AldeZoUtil.StringCipher.Encrypt(id, HeroPartyClient.IDPASSPHASE) }
+			};
+			RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, key) != null);
+			return key;
+		}
+
 		[Fact]
 		public void APartyUploadedByOnePlayerIsTheOpponentAnotherFindsAtThatLevel()
 		{
@@ -201,15 +219,7 @@ namespace PrilaTro.Tests
 				DatabaseClient.Instance.Init();
 
 				// bob's game uploads his party with his level 7 hero chosen, as Begin Combat does.
-				SignInController.mInstance.SetPlayerID("bob");
-				SignInController.mInstance.SetDisplayName("Bob");
-				Player bob = NewGame().localplayer;
-				bob.heroes[0].GameBattleData.CurrentXPLevel = 7;
-				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { bob.heroes[0] }, true, "bob", "Bob", 0);
-				Dictionary<string, string> bobKey = new Dictionary<string, string>() {
-					{ "level", "7" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("bob", HeroPartyClient.IDPASSPHASE) }
-				};
-				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, bobKey) != null);
+				Dictionary<string, string> bobKey = UploadParty(server, "bob", "Bob", 7);
 
 				// alice presses PLAY for the first time with her level 7 hero: her party is not on
 				// the server yet, so her game uploads it, then looks for an opponent at level 7.
@@ -239,16 +249,8 @@ namespace PrilaTro.Tests
 				DatabaseClient.Instance.Init();
 
 				// carol plays a newer version of the game, whose parties carry its version number.
-				SignInController.mInstance.SetPlayerID("carol");
-				SignInController.mInstance.SetDisplayName("Carol");
-				Player carol = NewGame().localplayer;
-				carol.heroes[0].GameBattleData.CurrentXPLevel = 5;
 				Game1.MultiPlayerVersionNumber = 2f;
-				PVP_GameManager.serverheroparty.WriteHeroPartyToServer(new[] { carol.heroes[0] }, true, "carol", "Carol", 0);
-				Dictionary<string, string> carolKey = new Dictionary<string, string>() {
-					{ "level", "5" }, { "playerid", AldeZoUtil.StringCipher.Encrypt("carol", HeroPartyClient.IDPASSPHASE) }
-				};
-				RunFramesUntil(() => server.Items.Get(HeroPartyClient.HEROPARTYTABLENAME, carolKey) != null);
+				UploadParty(server, "carol", "Carol", 5);
 				Game1.MultiPlayerVersionNumber = 1f;
 
 				SignInController.mInstance.SetPlayerID("dave");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static PrilaTro.Tests.Scene;
@@ -18,21 +17,11 @@ namespace PrilaTro.Tests
 	[Collection("Start")]
 	public class StartTests
 	{
-				[Fact]
+		[Fact]
 		public void ANewGuestPlayerGoesFromTheSplashThroughTheSignInPopUpAndTheTitleScreenToTheWorldMap()
 		{
-			string prefs = Path.Combine(Path.GetTempPath(), "prilatro-start-" + Guid.NewGuid().ToString("N") + ".txt");
-			string oldPrefs = Environment.GetEnvironmentVariable("PRILATRO_PREFS");
-			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
-			UnityEngine.PlayerPrefs.Load();
-			// The game builds its one font, whose constructor fills the glyph table all fonts
-			// share; a font another test built may have filled it already.
-			Game1.g_bitmapFontData.Clear();
-			XNAEntry xnaEntry = null;
-			try
+			OnPrefs(null, xnaEntry =>
 			{
-				xnaEntry = Build();
-
 				// No one is signed in, so the web build asks once the splash is over.
 				Assert.True(FramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn, 1200));
 				// The pop-up takes taps after a second; GUEST plays without an account.
@@ -46,17 +35,7 @@ namespace PrilaTro.Tests
 				// The world map page with the mode buttons along the bottom.
 				Assert.True(FramesUntil(() => XNAEntry.game.menustate == MenuState.Quests, 300));
 				Assert.NotEmpty(XNAEntry.game.framedbuttons);
-			}
-			finally
-			{
-				if (xnaEntry != null)
-				{
-					xnaEntry.enabled = false;
-				}
-				Environment.SetEnvironmentVariable("PRILATRO_PREFS", oldPrefs);
-				UnityEngine.PlayerPrefs.Load();
-				File.Delete(prefs);
-			}
+			});
 		}
 	}
 }
