@@ -101,16 +101,20 @@ namespace PrilaTro
                             // tower run starts from fresh monster data.
                             RiskyTower_MonsterData.ResetRiskyTowerMonsterArray();
 
-                            RiskyTowerController.SetUpHeroesForRiskyTower(localplayer,ref SelectedLocalPlayerID);
-
-                            RiskyTowerController.SetActiveHeroForTowerOnStartingGame(localplayer, ref SelectedLocalPlayerID);
-
                             // In the tower zone, button slot 2 is "Resume Tower" (GetLevelName
-                            // index 1 plus one). Slot 1 enters a new run.
+                            // index 1 plus one). Slot 1 enters a new run. The set-up below reads
+                            // the flag: a resume restores the checkpoint's boosts, fallen heroes
+                            // and floor.
                             if (LevelIndex == 2)
                             {
                                 RiskyTowerResumed = true;
                             }
+
+                            RiskyTowerItems.ResetTowerVariables();
+
+                            RiskyTowerController.SetUpHeroesForRiskyTower(localplayer,ref SelectedLocalPlayerID);
+
+                            RiskyTowerController.SetActiveHeroForTowerOnStartingGame(localplayer, ref SelectedLocalPlayerID);
                         }
                     }
 

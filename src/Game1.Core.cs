@@ -536,6 +536,11 @@ namespace PrilaTro
             if (!Dungeon.SkipResetOfDungeon)
             {
                 CurrentRoom = 0;
+                // A tower climb starts at its starting room: the checkpoint's floor when resumed.
+                if (RiskyTowerActive)
+                {
+                    CurrentRoom = RiskyTower.RiskyTowerController.StartingRoomInRiskyTower;
+                }
                 SetMaximumRoomsForLevel();
 
                 // The level's counts of monsters seen and captured, by monster template, for

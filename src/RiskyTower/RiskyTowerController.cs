@@ -29,6 +29,7 @@ namespace PrilaTro.RiskyTower
 			RiskyTowerController.StartingRoomInRiskyTower = 0;
 			if (Game1.RiskyTowerResumed)
 			{
+				RiskyTowerController.StartingRoomInRiskyTower = Player.RiskyTowerFlagPosition;
 				for (int j = 0; j < Game1.TotalNumberOfHeroes; j++)
 				{
 					localplayer.heroes[j].HasBattledInRiskyTowerThisGame = Player.RiskyTowerFlags_PerHero_HasDiedInThisTower[j];

@@ -35,6 +35,8 @@ namespace PrilaTro.Tests
 				// behind; a new start opens on the title screen with no tutorial step.
 				Game1.NextMenuState = MenuState.TitleScreen;
 				Game1.tutorialmode = ActiveTutorialMode.None;
+				// Nor the tower's story rooms shown by an earlier run (nothing sets them back).
+				StoryCheck.RiskySToryRoomsActivated = 0;
 				Host.RunPendingStarts();
 				// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
 				// title screen, the world map.
@@ -177,6 +179,37 @@ namespace PrilaTro.Tests
 				// The store's room and floor 1 each recorded the party's health for the reward
 				// screen's progress tower: all of it so far.
 				Assert.Equal(new[] { 1f, 1f }, RiskyTower.MiniTowerProgressRecorder.HealthByLevel);
+			});
+		}
+
+		[Fact]
+		public void ResumeTowerGoesOnFromTheCheckpointsFloorWithItsBoosts()
+		{
+			PlayOn("risky-tower-checkpoint.prefs", game =>
+			{
+				// The tower's reveal, closed; its level select; RESUME TOWER AT FLOOR 5, the intro.
+				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
+				{
+					Tap(x, y);
+					Frames(300);
+				}
+				Frames(120);
+				Tap(755, 325);
+				Assert.True(FramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
+				Frames(120);
+				Tap(512, 400);
+				// The store that follows floor 5, with the checkpoint's BLOCK level 1; then floor 6.
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+				Assert.Equal(StoryElement.Risky_TowerStoreFloor6, StoryCheck.ActiveStoryElement);
+				Assert.Equal(1, RiskyTowerItems.Block_Lvl);
+				foreach ((int x, int y) in new[] { (512, 400), (512, 400), (435, 650), (900, 650), (900, 650) })
+				{
+					Tap(x, y);
+					Frames(150);
+				}
+				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+				Assert.Equal(6, Game1.CurrentRoom);
+				Assert.True(RiskyTowerItems.BlockActive);
 			});
 		}
 	}
