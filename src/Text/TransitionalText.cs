@@ -747,7 +747,7 @@ namespace PrilaTro
 		internal static string ArchitectReveal03 = "Bring me building materials and I will rebuild it, one building at a time.";
 		internal static string ArchitectReveal04 = "You will find my office in the village!";
 		internal static string ArchitectIsBuiltQuestScreen = "Build the Quest House to collect your quest rewards! Bring me building materials and I will get started.";
-		internal static string ArchitectIsNotBuiltButFoundQuestScreen = "You found the Architect, but his office still needs building. Help him in the village first.";
+		internal static string ArchitectIsNotBuiltButFoundQuestScreen = "Quest rewards need a Quest House. Help the Architect build his office in the village first.";
 		internal static string ArchitectIsNotBuiltQuestScreen = "The Architect's office is not finished yet. Finish it, then build the Quest House to collect quest rewards.";
 		internal static string LarryIntro1 = "Welcome to the Sale Camp! I am Larry. Have a look around, and say hi to Harry in his corner.";
 		internal static string GoogolBTN_one = "About";
