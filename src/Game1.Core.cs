@@ -95,6 +95,7 @@ namespace PrilaTro
 
             SetUpAllInputData();
             DeltaTime = gamespeedmodifier.UpdateSpeedModifier(DeltaTime, MultiTouchTapArray, coins);
+            localplayer?.UpdatePlayer(DeltaTime, gamepadstates_premapped[0], Mobile_Buttonstate, MultiTouchTapArray);
 
             CleanSoundEffects();
             CameraShake.UpdateCameraShake(DeltaTime);

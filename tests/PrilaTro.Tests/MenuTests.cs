@@ -174,6 +174,21 @@ namespace PrilaTro.Tests
 			Assert.False(IAP_OverLayController.IAPViewerActive);
 		}
 
+		/// <summary>The store's first coin trade: the status bar counts up to the new balance within a second.</summary>
+		[Fact]
+		public void ATradesCoinsCountUpOnTheStatusBarToTheNewBalance()
+		{
+			Start(true);
+			Tap(550, 40, 200);
+			Tap(847, 586, 300);
+			Player player = XNAEntry.game.localplayer;
+			Tap(869, 189, 10);
+			Assert.NotEqual(player.Coins, player.Coins - (int)player.CoinsStillBeingAdded);
+			Frames(60);
+			Assert.Equal(player.Coins, player.Coins - (int)player.CoinsStillBeingAdded);
+			Tap(80, 715, 300);
+		}
+
 		[Fact]
 		public void ASetTradedUpRevealsItsNewStickersAndEndsWithBackOnScreen()
 		{
