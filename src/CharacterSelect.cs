@@ -676,18 +676,19 @@ namespace PrilaTro
                     {
                         BeginTransition_ForcedFromOKButton = false;
                     }
-                    // The work depends on which mode was left. Leaving None lerps the grid away,
+                    // The work depends on which mode was left. Leaving None lerps the grid away
+                    // (as does opening the item screen, so its taps do not reach the party icons),
                     // leaving DiceSelect removes the HUD, and leaving SelectItems exits the item
                     // screen and restores the level bar unless the new mode is the capture dice
                     // view.
                     if (customizationController.PreviousCustomizationMode != customizationController.customizationMode)
                     {
-                        if (customizationController.PreviousCustomizationMode == CustomizationMode.None)
+                        if (customizationController.PreviousCustomizationMode == CustomizationMode.None || customizationController.customizationMode == CustomizationMode.SelectItems)
                         {
 
                             LerpCharacterSelectGridOffScreen(Game1Instance, SelectedLocalPlayerID, localplayer);
                         }
-                        else if (customizationController.PreviousCustomizationMode == CustomizationMode.DiceSelect)
+                        if (customizationController.PreviousCustomizationMode == CustomizationMode.DiceSelect)
                         {
                             customizationController.LerpOffRemoveCustomizationHUD(localplayer);
                         }

@@ -150,6 +150,23 @@ namespace PrilaTro.Tests
 			Assert.True(Shows("WORLD MAP"));
 		}
 
+		/// <summary>
+		/// NEARBY VILLAGE, the hero (SELECT HERO), SELECT ITEMS, WOODEN SWORD: the equip view; a tap
+		/// on it where the hero's empty monster slot was does nothing and the view keeps drawing.
+		/// </summary>
+		[Fact]
+		public void ATapOnTheHerosEquipViewDoesNotReachThePartyIconsUnderIt()
+		{
+			Start(true);
+			Tap(110, 255, 120);
+			Tap(70, 220, 120);
+			Tap(585, 660, 150);
+			Tap(75, 145, 150);
+			Tap(664, 448, 60);
+			Assert.True(Game1.HeroSelectedForCustomizationRatherThanMonster);
+			Assert.True(Shows("ASSIGN"));
+		}
+
 		[Fact]
 		public void TheStoreFromTheInventoryTradesUncutDiceForCoinsAndAKredsPurchaseComesBackUnpaid()
 		{
