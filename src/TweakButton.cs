@@ -69,7 +69,9 @@ namespace PrilaTro
             for (int i = 0; i < _multiTouchTapArray.Length; i++)
             {
                 Vector2 tap = _multiTouchTapArray[i];
-                if (tap.X >= 0f && MathStuff.CheckPointCollisionNonUniformScale(true, centre, Vector2.One, Width, Height, tap))
+                // The arrows' glyphs, drawn at the font's size (16 at text scale 2) from just inside
+                // each end, run past the ends, so the box reaches a glyph's size further each way.
+                if (tap.X >= 0f && MathStuff.CheckPointCollisionNonUniformScale(true, centre, Vector2.One, Width + 16f * mTextScale, Height, tap))
                 {
                     _multiTouchTapArray[i] = new Vector2(-2000f, -2000f);
                     if (tap.X < centre.X)
