@@ -150,6 +150,23 @@ namespace PrilaTro.Tests
 			Assert.True(Shows("WORLD MAP"));
 		}
 
+		/// <summary>
+		/// NEARBY VILLAGE, the hero (SELECT HERO), SELECT ITEMS, WOODEN SWORD: the equip view; a tap
+		/// on it where the hero's empty monster slot was does nothing and the view keeps drawing.
+		/// </summary>
+		[Fact]
+		public void ATapOnTheHerosEquipViewDoesNotReachThePartyIconsUnderIt()
+		{
+			Start(true);
+			Tap(110, 255, 120);
+			Tap(70, 220, 120);
+			Tap(585, 660, 150);
+			Tap(75, 145, 150);
+			Tap(664, 448, 60);
+			Assert.True(Game1.HeroSelectedForCustomizationRatherThanMonster);
+			Assert.True(Shows("ASSIGN"));
+		}
+
 		[Fact]
 		public void TheStoreFromTheInventoryTradesUncutDiceForCoinsAndAKredsPurchaseComesBackUnpaid()
 		{
@@ -172,6 +189,21 @@ namespace PrilaTro.Tests
 
 			Tap(80, 715, 300);
 			Assert.False(IAP_OverLayController.IAPViewerActive);
+		}
+
+		/// <summary>The store's first coin trade: the status bar counts up to the new balance within a second.</summary>
+		[Fact]
+		public void ATradesCoinsCountUpOnTheStatusBarToTheNewBalance()
+		{
+			Start(true);
+			Tap(550, 40, 200);
+			Tap(847, 586, 300);
+			Player player = XNAEntry.game.localplayer;
+			Tap(869, 189, 10);
+			Assert.NotEqual(player.Coins, player.Coins - (int)player.CoinsStillBeingAdded);
+			Frames(60);
+			Assert.Equal(player.Coins, player.Coins - (int)player.CoinsStillBeingAdded);
+			Tap(80, 715, 300);
 		}
 
 		[Fact]
