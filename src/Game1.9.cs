@@ -111,6 +111,10 @@ namespace PrilaTro
                             }
 
                             RiskyTowerItems.ResetTowerVariables();
+                            // A run's story rooms and treasure rooms count from its start; a
+                            // resume's story room sets its own.
+                            StoryCheck.RiskySToryRoomsActivated = 0;
+                            RiskyTowerTreasureRoom.TreasureRoosVisitied = 0;
 
                             RiskyTowerController.SetUpHeroesForRiskyTower(localplayer,ref SelectedLocalPlayerID);
 

@@ -35,8 +35,6 @@ namespace PrilaTro.Tests
 				// behind; a new start opens on the title screen with no tutorial step.
 				Game1.NextMenuState = MenuState.TitleScreen;
 				Game1.tutorialmode = ActiveTutorialMode.None;
-				// Nor the tower's story rooms shown by an earlier run (nothing sets them back).
-				StoryCheck.RiskySToryRoomsActivated = 0;
 				Host.RunPendingStarts();
 				// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
 				// title screen, the world map.
