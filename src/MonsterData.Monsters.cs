@@ -18,15 +18,15 @@ namespace PrilaTro
             {
                 // 0
                 new MonsterDataObject(AllGameText.MonsterName_ResidentEye, new Rectangle(544, 0, 14, 12), 15,
-                    new DiceType[] { DiceType.Attack }, 0, 1, 2, 6, 1, 1, 1,
-                    new int[] { 0, 1, 2, 3 }, false, 4f, 1,
+                    new DiceType[] { DiceType.Attack, DiceType.Attack }, 0, 1, 2, 6, 1, 1, 1,
+                    new int[] { 0, 1, 2, 3 }, false, 4f, 2,
                     new DiceType[] { DiceType.Attack, DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix },
                     new Vector2(4.2f, 5.4f), new Vector2(7f, 6f), 0, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.BoulderStormAttackSequence, 0, 0, 0),
                 // 1
                 new MonsterDataObject(AllGameText.MonsterName_GreenTerror, new Rectangle(608, 0, 21, 17), 15,
-                    new DiceType[] { DiceType.Attack }, 0, 1, 2, 7, 1, 1, 1,
-                    new int[] { 0, 1, 2, 3 }, false, 5f, 1,
+                    new DiceType[] { DiceType.Attack, DiceType.Attack }, 0, 1, 2, 7, 1, 1, 1,
+                    new int[] { 0, 1, 2, 3 }, false, 5f, 2,
                     new DiceType[] { DiceType.AttackDiceTimestwo, DiceType.PoisonDice, DiceType.Health, DiceType.Attack_Multiplier1_2, DiceType.AttackDiceTimesThree, DiceType.PoisonDiceTimesTwo, DiceType.Health_GreaterThanOne, DiceType.MultiAttack, DiceType.Attack_GreaterThanTwo, DiceType.HealthMult1_2, DiceType.AttackDiceTimesFour, DiceType.MultiPoison, DiceType.PoisonDiceTimesThree, DiceType.AttackDiceTimesSix, DiceType.Attack },
                     new Vector2(6.3f, 7.7f), new Vector2(10.5f, 8.5f), 1, 15, 4, 0,
                     Element_Or_AttackType.Neutral, -1f, -1f, -1f, false, attack.SequenceType.RockThrowSpitAttackSequence, 1, 0, 0),
