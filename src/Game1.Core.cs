@@ -375,6 +375,9 @@ namespace PrilaTro
         void CreateScreenObjects()
         {
             DiceRollingHUD = new DiceRolling_HUD();
+            // The coin pool a battle's kills drop their coins and loot from, built as the
+            // customization screen's set-up builds it (which builds it anew on each open).
+            for (int i = 0; i < 200; i++) { coins.Add(new Coins(400)); }
         }
 
         /// <summary>
