@@ -300,6 +300,7 @@ namespace PrilaTro
             }
             else if (CurrentRoom > MaximumRoomsOnThisLevel)
             {
+                QuestTracker.questtracker.LevelIsOverCheckQuests(localplayer, SelectedLocalPlayerID);
                 gamestate = GameState.QuestResultsSetUp;
                 DungeonRoomNumberTeleText = new TeleText(AllGameText.DungeonSetup_GoneWrong, DungeonRoomNumberTeleSpeed, 0.5f);
             }
