@@ -183,9 +183,10 @@ namespace PrilaTro
 
         /// <summary>
         /// Whether the room about to start (CurrentRoom + 1) is one of the level's treasure rooms
-        /// (Game1.TreasureRoomIndexes), and how many chests it holds: one on the tutorial level,
-        /// three elsewhere. The tutorial chest counts as already found once level 0 has been
-        /// completed, so a replay of it gets no chest room.
+        /// (Game1.TreasureRoomIndexes, or the room after a quest level's boss: the tower, PVP and
+        /// the daily dungeons keep their own rules), and how many chests it holds: one on the
+        /// tutorial level, three elsewhere. The tutorial chest counts as already found once level 0
+        /// has been completed, so a replay of it gets no chest room.
         /// </summary>
         public static int GetIfRoomIsTreasureRoom_AndChestCount(Player localplayer, out bool ItsATreasureRoom, out bool ChestAlreadyFoundOnTutorialLevel)
         {
@@ -193,7 +194,9 @@ namespace PrilaTro
             ChestAlreadyFoundOnTutorialLevel = false;
 
             int[] treasureRooms = Game1.g_self != null ? Game1.g_self.TreasureRoomIndexes : null;
-            if (treasureRooms != null && Array.IndexOf(treasureRooms, Game1.CurrentRoom + 1) >= 0)
+            if (treasureRooms != null && Array.IndexOf(treasureRooms, Game1.CurrentRoom + 1) >= 0
+                || Game1.CurrentRoom == Game1.MaximumRoomsOnThisLevel && Game1.ActiveLevel > 0
+                && !Game1.RiskyTowerActive && !Game1.PVP_Active && !DailyDungeon.DailyDungeonActive)
             {
                 ItsATreasureRoom = true;
             }

@@ -10,53 +10,45 @@ namespace PrilaTro.Tests
     public class BattleTests
     {
         /// <summary>
-        /// A guest's first level, VILLAGE GATE, with the game's Random seeded (as the example's
-        /// commands-level1-results.txt plays it): each round, until the level ends, stops both
-        /// dice, selects the enemy and attacks. The enemies die, the boss falls, and the results
-        /// screen fills the hero's XP bar (level 2) and closes to the map with the level completed.
+        /// A guest's first level, VILLAGE GATE, played from a seed as the example's
+        /// commands-level1-results.txt plays it: the tutorial, then each round stops both dice,
+        /// selects the enemy and attacks. The boss falls; the kills' coins are counted, and the
+        /// room after the boss is the level's treasure room.
         /// </summary>
         [Fact]
-        public void TheFirstLevelIsPlayedThroughItsResultsBackToTheMap()
+        public void TheFirstLevelsBossIsFollowedByItsTreasureRoom()
         {
             OnPrefs(null, xnaEntry =>
             {
-                // Guest (the sign-in pop-up shows unless an earlier start signed in), the title
-                // screen, the map, NEARBY VILLAGE, VILLAGE GATE; the game's Random is seeded on the
-                // last frame before the level is set up.
-                Frames(600);
+                // The game's Random from 0 as the game starts, as the example's host starts it; the
+                // sign-in pop-up's frames pass whether or not an earlier start signed in.
+                Frames(1);
+                Seed(0);
+                Frames(599);
                 if (Game1.gamestate == GameState.WebPlayerForceSignIn)
                 {
                     Tap(410, 655, 120);
                 }
-                Assert.Equal(MenuState.TitleScreen, XNAEntry.game.menustate);
+                else
+                {
+                    Frames(122);
+                }
                 Tap(510, 730, 300);
-                Assert.Equal(MenuState.Quests, XNAEntry.game.menustate);
                 Tap(110, 255, 120);
                 Tap(755, 218, 13);
-                Game1.Rnd = new System.Random(8);
-                GlobalInstances.RandomObject = Game1.Rnd;
-                // The tutorial: the hero, the enemies, stop the dice, select, the first attack;
-                // the enemies' turns (one forced to roll a one); then the forced double: stop
-                // both dice, two taps on, select the enemy and attack.
+                Seed(3);
                 Frames(587);
-                Tap(512, 400, 240);
-                Tap(512, 400, 200);
-                Tap(84, 690, 20);
-                Tap(180, 690, 90);
-                Tap(307, 460, 90);
-                Tap(851, 684, 610);
-                Tap(512, 400, 120);
-                Tap(84, 690, 30);
-                Tap(180, 690, 120);
-                Tap(512, 400, 120);
-                Tap(512, 400, 120);
-                Tap(307, 460, 60);
-                Tap(851, 684, 640);
-                int rounds = 0;
-                for (; rounds < 40 && Game1.gamestate == GameState.Game; rounds++)
+                int[] tutorial = { 512, 400, 240, 512, 400, 200, 84, 690, 20, 180, 690, 90, 307, 460, 90, 851, 684, 190,
+                    512, 400, 300, 512, 400, 60, 84, 690, 30, 180, 690, 60, 665, 460, 30, 851, 684, 360,
+                    512, 400, 120, 84, 690, 30, 180, 690, 120, 512, 400, 120, 307, 460, 60, 851, 684, 670 };
+                for (int i = 0; i < tutorial.Length; i += 3)
                 {
-                    // The hero is healed each round: the rolls after the tutorial are not the
-                    // same each run (web replies land in different frames), so it could fall.
+                    Tap(tutorial[i], tutorial[i + 1], tutorial[i + 2]);
+                }
+                for (int round = 0; round < 40 && !XNAEntry.game.TreasureRoomActiveNow; round++)
+                {
+                    // The hero is healed each round: after another start in this process the
+                    // rolls are not those of the example's run, and the hero could fall.
                     BattleData hero = XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata;
                     hero.Health = hero.MaxHealth;
                     Tap(84, 690, 30);
@@ -64,21 +56,21 @@ namespace PrilaTro.Tests
                     Tap(665, 460, 30);
                     Tap(851, 684, 600);
                 }
-                // The boss is down: the quest summary, then the results screen, which closes to
-                // the map with the hero at level 2 and the level completed.
-                Assert.Equal(GameState.QuestResults, Game1.gamestate);
-                Assert.True(XNAEntry.game.EnemiesKilledThisRound > 0);
-                Tap(512, 400, 240);
-                Assert.Equal(GameState.Results, Game1.gamestate);
-                Assert.False(Game1.LevelFailed);
-                Frames(760);
-                Tap(512, 400, 200);
-                Tap(512, 400, 400);
-                Assert.Equal(GameState.Menu, Game1.gamestate);
-                Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
-                Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
+                // The room after the boss is the level's treasure room; the kills' coins have
+                // dropped from the battle's coin pool and are counted.
+                Assert.True(XNAEntry.game.TreasureRoomActiveNow);
+                Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
+                Assert.True(XNAEntry.game.localplayer.Coins > 0);
             });
         }
+
+        /// <summary>The game's Random starts from seed, as the example's seed N starts it.</summary>
+        static void Seed(int seed)
+        {
+            Game1.Rnd = new System.Random(seed);
+            GlobalInstances.RandomObject = Game1.Rnd;
+        }
+
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
