@@ -290,10 +290,12 @@ namespace PrilaTro.ShopInterirors
                 shopgraphics.LerpOff();
 
                 // For the upgrade shop only its OK button is sent off here. Exiting is not set on
-                // this path, so the final exit below is not started by it.
+                // this path, so the final exit below is not started by it (its own handler closes
+                // the overlay), but the town's arrow is held for the overlay's end as there.
                 if (InteriorThatWillBeActivated == MapPieceType.Structure_HomeVillage_PhoenixUpgradeShop)
                 {
                     shopUIhandler.okbutton.Back_OKButton.LerpOffScreen();
+                    WorldMapHorizontalLocationManager.IneteriorExitid_HoldBlockArrowUntilOverLay = true;
                 }
                 else
                 {
