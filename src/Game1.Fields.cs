@@ -437,7 +437,7 @@ namespace PrilaTro
         internal Pokemans_revealScreen.RevalScreenController PokemansRevaelaScreen;
         internal bool useRollAllButton;
         internal int[] MonstersCapturedThisRound_Temp;
-        internal bool UseNewPVPMode;
+        internal bool UseNewPVPMode = true;
         internal bool RolledAOneSpeedUpActivated;
         internal static bool GamePausedFromAndroidPhone;
         internal const int MonsterGridXStart = 4;

@@ -1,3 +1,7 @@
+using System;
+using System.Runtime.CompilerServices;
+using PrilaTro.Database;
+using PrilaTro.GameServer;
 using PrilaTro.PVP_Criticals;
 using PrilaTro.PVP_Mode;
 using PrilaTro.PVP_Mode.PVPReults;
@@ -102,6 +106,30 @@ namespace PrilaTro.Tests
             Assert.Equal(24, PVP_GameManager.PlayerVulnerableDice);
             Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
             Assert.Equal(4, PVP_GameManager.NumberOfExtraDiceEarnedFromRevenge_ValueForDrawingOnly);
+        }
+
+        [Fact]
+        public void TheLobbyLoadsThePlayersOwnDiceFromTheServerBeforeTheStakes()
+        {
+            // The server address ServerTests gives the tests.
+            RuntimeHelpers.RunClassConstructor(typeof(ServerTests).TypeHandle);
+            using (GameWebServer server = new GameWebServer(new Uri(ServerSettings.BaseUrl).Port))
+            {
+                server.Start();
+                Scene.OnPrefs("pvp.prefs", xnaEntry =>
+                {
+                    xnaEntry.kongAPI.Login("bob");
+                    Scene.Frames(600);
+                    // bob's last battle left him 120 trophy dice on the server.
+                    PVP_NetworkEvents.WriteMultiPlayerDiceStruct(SignInController.mInstance.GetPlayerID(), new PlayerDataClient.MultiPlayerDiceStruct(84, 120, 120));
+                    Scene.Frames(10);
+                    SignInController.PlayerDiceData = new PlayerDataClient.MultiPlayerDiceStruct();
+                    Game1.gamestate = GameState.HuntingGroundsSetUp;
+                    Scene.Frames(10);
+                    PVP_Calculator.SetUpDiceStakes();
+                    Assert.Equal(120, Player.TrophyDiceCount);
+                });
+            }
         }
     }
 }
