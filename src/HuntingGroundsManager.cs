@@ -267,6 +267,7 @@ namespace PrilaTro
             battleresults = new BattleRecord_ViewManager();
             battleresults.SetUpBattleRecords(localplayer);
             huntingGroundMode = HuntingGroundsMode.BattleRecordsViewerPreBattle;
+            NextHuntingGroundsMode = HuntingGroundsMode.BattleRecordsViewerPreBattle;
         }
 
 
