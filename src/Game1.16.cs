@@ -665,6 +665,9 @@ namespace PrilaTro
 
 		public void UpdatePVP_Lobby()
 		{
+			// Finished trophy dice events leave the queue, so a later download for the same player
+			// reaches the event that waits for it (the opponent's count after a battle).
+			PrilaTro.PVP_Mode.PVP_NetworkEventScheduler.UpdateAllEvents(DeltaTime);
 			if (UseNewPVPMode)
 			{
 				UpdateRevisedPVPLobby();
