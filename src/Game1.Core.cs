@@ -856,8 +856,8 @@ namespace PrilaTro
         }
 
         /// <summary>
-        /// The chests of a treasure room: a chest's coins are spawned where it was opened, and once
-        /// the room is complete the next room of the level is set up.
+        /// The chests of a treasure room: a chest's coins or item are spawned where it was opened,
+        /// and once the room is complete the next room of the level is set up.
         /// </summary>
         void UpdateTreasureRoomRound()
         {
@@ -870,6 +870,13 @@ namespace PrilaTro
             if (ChestIsGivingReward && MoneyInChestNotItem)
             {
                 SpawnGameCoinsWithValues(MoneyInChest_OrItemID, TouchedChestLocation);
+            }
+            else if (ChestIsGivingReward)
+            {
+                // An item chest drops its item as a kill's loot drops one.
+                LootObject chestItem = new LootObject();
+                chestItem.SetUpLootItem(LootType.Item, MoneyInChest_OrItemID);
+                SpawnGameCoinsWithValues(1, TouchedChestLocation, chestItem);
             }
 
             if (treasureroom.RoomComplete)
