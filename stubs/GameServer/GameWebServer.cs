@@ -33,14 +33,15 @@ namespace PrilaTro.GameServer
 		};
 
 		readonly HttpListener mListener = new HttpListener();
-		readonly ItemStore mItems = new ItemStore();
+		readonly ItemStore mItems;
 		readonly Dictionary<string, string> mObjects = new Dictionary<string, string>();
 		readonly Dictionary<string, byte[]> mUserFiles = new Dictionary<string, byte[]>();
 		Thread mThread;
 
-		public GameWebServer(int port)
+		public GameWebServer(int port, string dataPath = null)
 		{
 			Port = port;
+			mItems = new ItemStore(dataPath);
 			mListener.Prefixes.Add(BaseUrl + "/");
 		}
 

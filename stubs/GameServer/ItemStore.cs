@@ -1,8 +1,11 @@
-// Stand-in for the game's web server: the key-value tables behind the aws-php-sample scripts, kept in memory.
+// Stand-in for the game's web server: the key-value tables behind the aws-php-sample scripts, kept in memory
+// (and in a data file when one is given).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 
 namespace PrilaTro.GameServer
 {
@@ -51,9 +54,16 @@ namespace PrilaTro.GameServer
 		readonly object mLock = new object();
 		readonly Dictionary<string, List<Dictionary<string, string>>> mTables = new Dictionary<string, List<Dictionary<string, string>>>();
 		readonly Dictionary<string, TableSchema> mSchemas = new Dictionary<string, TableSchema>();
+		// The tables are read from this file at the start if it exists and written to it after each change.
+		readonly string mDataPath;
 
-		public ItemStore()
+		public ItemStore(string dataPath = null)
 		{
+			mDataPath = dataPath;
+			if (File.Exists(dataPath))
+			{
+				mTables = JsonSerializer.Deserialize<Dictionary<string, List<Dictionary<string, string>>>>(File.ReadAllText(dataPath));
+			}
 			mSchemas["playersavedata_v2"] = new TableSchema { HashKey = "playerid" };
 			mSchemas["web_heropartyx_v2"] = new TableSchema { HashKey = "playerid" };
 			TableSchema heroParty = new TableSchema { HashKey = "level", RangeKey = "playerid" };
@@ -82,6 +92,7 @@ namespace PrilaTro.GameServer
 					rows.Remove(old);
 				}
 				rows.Add(new Dictionary<string, string>(item));
+				Save();
 			}
 		}
 
@@ -113,6 +124,7 @@ namespace PrilaTro.GameServer
 				{
 					Apply(item, update);
 				}
+				Save();
 			}
 		}
 
@@ -159,6 +171,14 @@ namespace PrilaTro.GameServer
 					found.RemoveRange(limit, found.Count - limit);
 				}
 				return found;
+			}
+		}
+
+		void Save()
+		{
+			if (mDataPath != null)
+			{
+				File.WriteAllText(mDataPath, JsonSerializer.Serialize(mTables, new JsonSerializerOptions { WriteIndented = true }));
 			}
 		}
 

@@ -9,7 +9,7 @@ namespace PrilaTro.GameServer
 		public const int DefaultPort = 8080;
 
 		// Port from the first argument, else PRILATRO_SERVER_PORT, else the port of the address the
-		// game is given in PRILATRO_SERVER, else 8080.
+		// game is given in PRILATRO_SERVER, else 8080. A second argument names the file the tables are kept in.
 		public static int Main(string[] args)
 		{
 			int port = DefaultPort;
@@ -22,11 +22,11 @@ namespace PrilaTro.GameServer
 			}
 			else if (!string.IsNullOrEmpty(portText) && !int.TryParse(portText, out port))
 			{
-				Console.Error.WriteLine("usage: GameServer [port]");
+				Console.Error.WriteLine("usage: GameServer [port [datafile]]");
 				return 1;
 			}
 
-			using (GameWebServer server = new GameWebServer(port))
+			using (GameWebServer server = new GameWebServer(port, args.Length > 1 ? args[1] : null))
 			{
 				server.Start();
 				Console.WriteLine("Game server listening on " + server.BaseUrl);
