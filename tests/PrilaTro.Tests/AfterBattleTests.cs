@@ -31,10 +31,6 @@ namespace PrilaTro.Tests
 		{
 			OnPrefs(save, xnaEntry =>
 			{
-				// A game started earlier in this process left its menu page and tutorial step
-				// behind; a new start opens on the title screen with no tutorial step.
-				Game1.NextMenuState = MenuState.TitleScreen;
-				Game1.tutorialmode = ActiveTutorialMode.None;
 				Host.RunPendingStarts();
 				// The sign-in pop-up (GUEST) unless a guest already signed in in this process, the
 				// title screen, the world map.

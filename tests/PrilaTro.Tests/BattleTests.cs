@@ -10,32 +10,24 @@ namespace PrilaTro.Tests
     public class BattleTests
     {
         /// <summary>
-        /// A guest's first level, VILLAGE GATE, played from a seed as the example's
-        /// commands-level1-results.txt plays it: the tutorial, then each round stops both dice,
-        /// selects the enemy and attacks. The boss falls; the kills' coins are counted, and the
-        /// room after the boss is the level's treasure room.
+        /// A guest's first level, VILLAGE GATE, played from a fresh save and the seeds of the
+        /// example's commands-level1-results.txt: the tutorial, then rounds of both dice stopped,
+        /// the enemy selected and the attack, until the boss falls. The room after it is the
+        /// level's treasure room, a chest's coins join the kills', then the first clear's story
+        /// scene, the quest summary, the results (LVL 2) and the map with the level cleared.
         /// </summary>
         [Fact]
-        public void TheFirstLevelsBossIsFollowedByItsTreasureRoom()
+        public void TheFirstLevelEndsWithItsTreasureRoomStorySceneResultsAndTheMap()
         {
             OnPrefs(null, xnaEntry =>
             {
-                // The game's Random from 0 as the game starts, as the example's host starts it; the
-                // sign-in pop-up's frames pass whether or not an earlier start signed in.
                 Frames(1);
                 Seed(0);
                 Frames(599);
-                if (Game1.gamestate == GameState.WebPlayerForceSignIn)
+                foreach ((int x, int y, int after) in new[] { (410, 655, 120), (510, 730, 300), (110, 255, 120), (755, 218, 13) })
                 {
-                    Tap(410, 655, 120);
+                    Tap(x, y, after);
                 }
-                else
-                {
-                    Frames(122);
-                }
-                Tap(510, 730, 300);
-                Tap(110, 255, 120);
-                Tap(755, 218, 13);
                 Seed(3);
                 Frames(587);
                 int[] tutorial = { 512, 400, 240, 512, 400, 200, 84, 690, 20, 180, 690, 90, 307, 460, 90, 851, 684, 190,
@@ -45,22 +37,30 @@ namespace PrilaTro.Tests
                 {
                     Tap(tutorial[i], tutorial[i + 1], tutorial[i + 2]);
                 }
-                for (int round = 0; round < 40 && !XNAEntry.game.TreasureRoomActiveNow; round++)
+                for (int round = 0; round < 13; round++)
                 {
-                    // The hero is healed each round: after another start in this process the
-                    // rolls are not those of the example's run, and the hero could fall.
-                    BattleData hero = XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata;
-                    hero.Health = hero.MaxHealth;
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
                     Tap(665, 460, 30);
-                    Tap(851, 684, 600);
+                    Tap(851, 684, round < 12 ? 600 : 0);
                 }
-                // The room after the boss is the level's treasure room; the kills' coins have
-                // dropped from the battle's coin pool and are counted.
+                Seed(2);
+                Frames(300);
                 Assert.True(XNAEntry.game.TreasureRoomActiveNow);
                 Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
-                Assert.True(XNAEntry.game.localplayer.Coins > 0);
+                // The middle chest: its 150 coins join the kills' 19.
+                Tap(541, 418, 240);
+                Assert.Equal(169, XNAEntry.game.localplayer.Coins);
+                Frames(95);
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("YOU FOUND THE ITEM STORE!"));
+                Frames(215);
+                Assert.Equal(GameState.QuestResults, Game1.gamestate);
+                Tap(512, 400, 1000);
+                Assert.Equal(2, XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.CurrentXPLevel);
+                Tap(512, 400, 200);
+                Tap(512, 400, 400);
+                Assert.Equal(GameState.Menu, Game1.gamestate);
+                Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
             });
         }
 

@@ -52,12 +52,7 @@ namespace PrilaTro.Tests
 				File.Copy(ExampleFile("commands-menu-screens.prefs"), prefs, true);
 			}
 			PlayerPrefs.Load();
-			// Tables a game fills once per process, as a new process has them.
-			Game1.g_bitmapFontData.Clear();
-			Game1.g_kredsLookup.Clear();
-			SignInController.mInstance = new SignInController();
-			Game1.overlaymode = OverlayMode.Null;
-			IAP_OverLayController.IAPViewerActive = false;
+			FreshStatics();
 
 			xnaEntry = Build();
 			SollenexAPI kongAPI = xnaEntry.kongAPI;

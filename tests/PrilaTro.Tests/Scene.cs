@@ -69,8 +69,7 @@ namespace PrilaTro.Tests
 		/// <summary>
 		/// The scene started on a prefs file of its own (a copy of the example's save, or a fresh
 		/// one when save is null), then play; after, the scene stopped and the prefs put back. The
-		/// tables the game's start fills, which an earlier start in this process filled already,
-		/// are emptied first.
+		/// game's statics are first put as a new process has them.
 		/// </summary>
 		public static void OnPrefs(string save, Action<XNAEntry> play)
 		{
@@ -85,8 +84,7 @@ namespace PrilaTro.Tests
 				}
 				Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 				UnityEngine.PlayerPrefs.Load();
-				Game1.g_bitmapFontData.Clear();
-				Game1.g_kredsLookup.Clear();
+				FreshStatics();
 				xnaEntry = Build();
 				play(xnaEntry);
 			}
@@ -103,14 +101,40 @@ namespace PrilaTro.Tests
 		}
 
 		/// <summary>
+		/// The statics an earlier start in this process filled or moved on, as a new process has
+		/// them: the tables, the sign-in, the overlay, the menu page and tutorial step a start opens
+		/// on, the menu's one-shot zoom origin (12.5% below centre, which places a battle's and a
+		/// treasure room's taps) and the map's scroll (left on the town by a town visit).
+		/// </summary>
+		public static void FreshStatics()
+		{
+			Game1.g_bitmapFontData.Clear();
+			Game1.g_kredsLookup.Clear();
+			SignInController.mInstance = new SignInController();
+			Game1.overlaymode = OverlayMode.Null;
+			IAP_OverLayController.IAPViewerActive = false;
+			Game1.NextMenuState = MenuState.TitleScreen;
+			Game1.tutorialmode = ActiveTutorialMode.None;
+			Game1.ResetVertical = true;
+			WorldMapHorizontalLocationManager.ForceReset();
+		}
+
+		static XNAEntry started;
+
+		/// <summary>
 		/// The scene's object with XNAEntry and its companions (one object kept across the tests'
-		/// starts, as one scene); Start runs with the next frame.
+		/// starts, as one scene); Start runs with the next frame. An earlier start's XNAEntry is
+		/// stopped, or it would tick the new game too, each frame twice.
 		/// </summary>
 		public static XNAEntry Build()
 		{
+			if (started != null)
+			{
+				started.enabled = false;
+			}
 			UnityEngine.GameObject entry = UnityEngine.GameObject.Find("XNAEntry") ?? new UnityEngine.GameObject("XNAEntry");
 			UnityWebRequest webRequest = entry.GetComponent<UnityWebRequest>() ?? entry.AddComponent<UnityWebRequest>();
-			XNAEntry xnaEntry = entry.AddComponent<XNAEntry>();
+			XNAEntry xnaEntry = started = entry.AddComponent<XNAEntry>();
 			entry.AddComponent<UnityAudioTweener>();
 			entry.AddComponent<UnityCloudSave>().uwr_ = webRequest;
 			xnaEntry.kongAPI = entry.AddComponent<SollenexAPI>();

@@ -55,11 +55,7 @@ namespace PrilaTro.Tests
 			File.Copy(ExampleFile(save), prefs);
 			Environment.SetEnvironmentVariable("PRILATRO_PREFS", prefs);
 			UnityEngine.PlayerPrefs.Load();
-			Game1.g_bitmapFontData.Clear();
-			Game1.g_kredsLookup.Clear();
-			SignInController.mInstance = new SignInController();
-			Game1.overlaymode = OverlayMode.Null;
-			IAP_OverLayController.IAPViewerActive = false;
+			FreshStatics();
 			XNAEntry xnaEntry = null;
 			try
 			{
