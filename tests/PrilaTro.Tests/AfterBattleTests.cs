@@ -133,24 +133,33 @@ namespace PrilaTro.Tests
 			});
 		}
 
+		/// <summary>
+		/// The tower's reveal, closed; its level select; the button at y (ENTER THE TOWER 217,
+		/// RESUME TOWER 325) plays the intro, which takes a tap once it has shown for a second and a
+		/// half; then the climb's first story room.
+		/// </summary>
+		static void EnterTheTower(int buttonY)
+		{
+			foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
+			{
+				Tap(x, y);
+				Frames(300);
+			}
+			Frames(120);
+			Tap(755, buttonY);
+			Assert.True(FramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
+			Frames(120);
+			Tap(512, 400);
+			Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+		}
+
 		[Fact]
 		public void TheTowersFirstFloorIsAStoryRoomWhoseStoreEndsTheSceneAndStartsFloorOne()
 		{
 			PlayOn("risky-tower.prefs", game =>
 			{
-				// The tower's reveal, closed; its level select; ENTER THE TOWER plays the intro.
-				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
-				{
-					Tap(x, y);
-					Frames(300);
-				}
-				Frames(120);
-				Tap(755, 217);
-				Assert.True(FramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
-				// The intro takes a tap once it has shown for a second and a half.
-				Frames(120);
-				Tap(512, 400);
-				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+				// ENTER THE TOWER: its first story room.
+				EnterTheTower(217);
 				Assert.Equal(StoryElement.Risky_TowerStoreFirstFloor, StoryCheck.ActiveStoryElement);
 
 				// The guide's boxes, then the store: an item, CONFIRM ITEM, BEGIN BATTLE.
@@ -181,19 +190,9 @@ namespace PrilaTro.Tests
 		{
 			PlayOn("risky-tower-checkpoint.prefs", game =>
 			{
-				// The tower's reveal, closed; its level select; RESUME TOWER AT FLOOR 5, the intro.
-				foreach ((int x, int y) in new[] { (820, 275), (512, 400), (512, 400), (820, 275) })
-				{
-					Tap(x, y);
-					Frames(300);
-				}
-				Frames(120);
-				Tap(755, 325);
-				Assert.True(FramesUntil(() => Game1.gamestate == GameState.RiskyTowerIntro, 300));
-				Frames(120);
-				Tap(512, 400);
-				// The store that follows floor 5, with the checkpoint's BLOCK level 1; then floor 6.
-				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.StoryRoom, 600));
+				// RESUME TOWER AT FLOOR 5: the store that follows floor 5, with the checkpoint's BLOCK
+				// level 1; then floor 6.
+				EnterTheTower(325);
 				Assert.Equal(StoryElement.Risky_TowerStoreFloor6, StoryCheck.ActiveStoryElement);
 				Assert.Equal(1, RiskyTowerItems.Block_Lvl);
 				foreach ((int x, int y) in new[] { (512, 400), (512, 400), (435, 650), (900, 650), (900, 650) })
