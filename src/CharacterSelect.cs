@@ -677,13 +677,14 @@ namespace PrilaTro
                         BeginTransition_ForcedFromOKButton = false;
                     }
                     // The work depends on which mode was left. Leaving None lerps the grid away
-                    // (as does opening the item screen, so its taps do not reach the party icons),
+                    // (as does opening the item screen or the dice list, so their taps do not reach
+                    // the party icons or the hero grid),
                     // leaving DiceSelect removes the HUD, and leaving SelectItems exits the item
                     // screen and restores the level bar unless the new mode is the capture dice
                     // view.
                     if (customizationController.PreviousCustomizationMode != customizationController.customizationMode)
                     {
-                        if (customizationController.PreviousCustomizationMode == CustomizationMode.None || customizationController.customizationMode == CustomizationMode.SelectItems)
+                        if (customizationController.PreviousCustomizationMode == CustomizationMode.None || customizationController.customizationMode == CustomizationMode.SelectItems || customizationController.customizationMode == CustomizationMode.DiceSelect)
                         {
 
                             LerpCharacterSelectGridOffScreen(Game1Instance, SelectedLocalPlayerID, localplayer);

@@ -250,7 +250,8 @@ namespace PrilaTro
 
 
                     // Leaving to the map. The screen is rebuilt after the zoom-in actions, so the
-                    // state is reset for the next visit.
+                    // state is reset for the next visit; no forced transition is left for the
+                    // rebuilt screen, which would move its new party row off.
                     if (ForceBackOutBackToCharacterSelect == true)
                     {
 
@@ -262,7 +263,7 @@ namespace PrilaTro
 
 
                         CharacterSelect.customizationController.customizationMode = CustomizationMode.CharacterSelect;
-                        CharacterSelect.BeginTransition_ForcedFromOKButton = true;
+                        CharacterSelect.BeginTransition_ForcedFromOKButton = false;
                         
                         CharacterSelect_MonsterSwapButtons.BlockLerpBackOn = false;
 

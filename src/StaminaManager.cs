@@ -108,8 +108,8 @@ namespace PrilaTro
 
 
 
-                // The result is discarded, but the call may already add 1 to Minutes when Seconds
-                // is 60. The two calls below can add to it again.
+                // The result is discarded. When Seconds is 60 the call rolls it into Minutes once;
+                // the two calls below find it rolled over and count it no more.
                 SetRefreshedTimeRamainingString(localplayer);
 
 
@@ -265,7 +265,7 @@ namespace PrilaTro
 
         /// <summary>
         /// Formats the shared Minutes and Seconds fields. When Seconds is 60 it rolls over into
-        /// Minutes, which changes that static field for later calls.
+        /// Minutes and becomes 0, so later calls do not count the same minute again.
         /// </summary>
         private static string SetRefreshedTimeRamainingString(Player localplayer)
         {
@@ -274,6 +274,7 @@ namespace PrilaTro
             if (Seconds == 60)
             {
                 Minutes++;
+                Seconds = 0;
                 seconds = "00";
 
             }

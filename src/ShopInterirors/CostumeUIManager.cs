@@ -69,7 +69,7 @@ namespace PrilaTro.ShopInterirors
                 else
                 {
                     Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroConfirm);
-                    Game1.iapoverlay.ActivateIAP(localplayer, true, GameFont);
+                    Game1.iapoverlay.ActivateIAP(localplayer, false, GameFont);
                 }
             }
 

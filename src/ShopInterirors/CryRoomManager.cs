@@ -121,7 +121,7 @@ namespace PrilaTro.ShopInterirors
 
         /// <summary>
         /// Freezing takes GameBalanceStats.CryoFreezeCostInCryo uncut dice; without enough the
-        /// coin store opens instead.
+        /// in-app store opens instead, on the uncut dice it sells.
         /// </summary>
         void CarryOut(Player localplayer, int SelectedLocalPlayerID, SpriteFont GameFont)
         {
@@ -130,7 +130,7 @@ namespace PrilaTro.ShopInterirors
             {
                 if (Player.UncutDiceCount < GameBalanceStats.CryoFreezeCostInCryo)
                 {
-                    Game1.iapoverlay.ActivateIAP(localplayer, true, GameFont);
+                    Game1.iapoverlay.ActivateIAP(localplayer, false, GameFont);
                     return;
                 }
                 UncutDice.AddUncutDice(-GameBalanceStats.CryoFreezeCostInCryo, localplayer);

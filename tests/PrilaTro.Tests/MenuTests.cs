@@ -124,6 +124,21 @@ namespace PrilaTro.Tests
 			Assert.True(Shows("3 MORE NORMAL SHARDS NEEDED"));
 		}
 
+		/// <summary>
+		/// The list's first die lies on the hero grid's coming-soon cell: its tap opens the builder
+		/// for the ADVENTURER, and the grid under the list takes none.
+		/// </summary>
+		[Fact]
+		public void ATapInSelectDiceDoesNotReachTheHeroGridUnderIt()
+		{
+			Start(true);
+			OpenSelectDice();
+			Tap(512, 192, 240);
+			Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
+			Assert.Equal(0, XNAEntry.game.SelectedLocalPlayerID);
+			Assert.Equal(0, GivePlayerDice.SelectedHeroIDForDiceReward);
+		}
+
 		[Fact]
 		public void ADieWithPlansToBuyOpensThePlansShop()
 		{
