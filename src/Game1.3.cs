@@ -478,6 +478,20 @@ namespace PrilaTro
                             }
                             else
                             {
+                                // The tower's WHITE WIND boost: each floor's fight starts with the
+                                // party healed by WhiteBreezeHealthValue (up to full health).
+                                if (RiskyTowerActive && RiskyTowerItems.WhiteBreezeActive)
+                                {
+                                    Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+                                    hero.IncreaseHealth(RiskyTowerItems.WhiteBreezeHealthValue);
+                                    for (int i = 0; i < hero.PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
+                                    {
+                                        if (hero.PetMonstersAssignToParty_IndexFromPetMonsters[i] > -1 && hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.Health > 0)
+                                        {
+                                            hero.PetMonsters[hero.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.IncreaseHealth(RiskyTowerItems.WhiteBreezeHealthValue);
+                                        }
+                                    }
+                                }
                                 gameroundstate = GameRoundState.PlayerTurnSetUp;//then gets called again after the player has attacked
                             }
                         }

@@ -111,8 +111,9 @@ namespace PrilaTro
                             }
 
                             RiskyTowerItems.ResetTowerVariables();
-                            // A run's story rooms and treasure rooms count from its start; a
-                            // resume's story room sets its own.
+                            // A run's story rooms, treasure rooms and stickers count from its
+                            // start; a resume's story room sets its own.
+                            StickerCollectionScreen.StickerCollectedDuringCurrentTower.ResetList();
                             StoryCheck.RiskySToryRoomsActivated = 0;
                             RiskyTowerTreasureRoom.TreasureRoosVisitied = 0;
 

@@ -421,6 +421,14 @@ namespace PrilaTro
 
             }
 
+            // The tower's MASSIVE DAMAGE boost: the party's first hit on a floor's boss, still at
+            // its starting health, also deals that share of its starting health.
+            if (PlayerAttacking && RiskyTowerActive && RiskyTowerItems.MassiveDamageActive && Defender != null
+                && CurrentAttackValue > 0 && Defender.battledata.Health == Defender.battledata.MaxHealth)
+            {
+                CurrentAttackValue += (int)(Defender.battledata.MaxHealth * RiskyTowerItems.MassiveDamagePower_PercentageOfBossStartingHealth);
+            }
+
             if (PlayerAttacking)
             {
                 // Multi-target dice hit every living monster; each gets its own attack sequence
@@ -482,6 +490,13 @@ namespace PrilaTro
             }
             else if (!PlayerAttacking)
             {
+                // The tower's BLOCK boost: a monster's attack on the party does BlockMultiplier of
+                // its damage (0.75 at level 1: 25% deflected).
+                int AttackOnParty = CurrentAttackValue;
+                if (RiskyTowerActive && RiskyTowerItems.BlockActive)
+                {
+                    AttackOnParty = (int)(CurrentAttackValue * RiskyTowerItems.BlockMultiplier);
+                }
                 // Multi-target monster attacks hit the hero and each living assigned pet, all with
                 // the same values.
                 if ((MultiTargetDicePoison && CurrentPoisonAttackValue > 0)
@@ -492,7 +507,7 @@ namespace PrilaTro
                         Attacker is Hero,
                         Attacker.Flying, Attacker.battledata.ElementType);
 
-                    PrilaTro.attack.AttackController.StartAttack(s, Attacker, localplayer.heroes[this.SelectedLocalPlayerID], CurrentAttackValue, CurrentPoisonAttackValue);
+                    PrilaTro.attack.AttackController.StartAttack(s, Attacker, localplayer.heroes[this.SelectedLocalPlayerID], AttackOnParty, CurrentPoisonAttackValue);
 
                     for (int i = 0; i < this.localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
                     {
@@ -507,7 +522,7 @@ namespace PrilaTro
                                 Attacker.Flying, Attacker.battledata.ElementType);
 
                             PrilaTro.attack.AttackController.StartAttack(petSequence, Attacker, localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster,
-                                CurrentAttackValue, CurrentPoisonAttackValue);
+                                AttackOnParty, CurrentPoisonAttackValue);
                         }
                     }
                 }
@@ -517,7 +532,7 @@ namespace PrilaTro
                         Attacker is Hero,
                         Attacker.Flying, Attacker.battledata.ElementType);
 
-                    PrilaTro.attack.AttackController.StartAttack(s, Attacker, Defender, CurrentAttackValue, CurrentPoisonAttackValue);
+                    PrilaTro.attack.AttackController.StartAttack(s, Attacker, Defender, AttackOnParty, CurrentPoisonAttackValue);
                 }
             }
 

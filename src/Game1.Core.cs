@@ -475,6 +475,11 @@ namespace PrilaTro
             {
                 UpdateAI();
             }
+            // A monster's turn passed by: its banner, then the next monster's turn.
+            if (gameroundstate == GameRoundState.AISkippingTurn && turnskip.UpdateTurnSkip(DeltaTime, MultiTouchTapArray))
+            {
+                gameroundstate = GameRoundState.AIDiceRollingSetUp;
+            }
 
             if (gameroundstate == GameRoundState.MonsterCapturedSetUp)
             {
@@ -672,6 +677,15 @@ namespace PrilaTro
                         // the screen are dealt to the player, not to the last monster.
                         gameroundstate = GameRoundState.PlayerTurnSetUp;
                         UpdateRoundState();
+                    }
+                    else if (RiskyTowerActive && RiskyTowerItems.MonsterMissATurnActive && Rnd.NextDouble() < RiskyTowerItems.MonsterMissAturnChancePercent)
+                    {
+                        // The tower's MISS A TURN boost: this monster's turn passes without its
+                        // roll and attack; the banner ("ENEMY SKIPS A TURN!") shows, then the next
+                        // monster's turn.
+                        monsters[NextMonster].battledata.HasTakenTurn = true;
+                        turnskip = new GameLoop_TurnSkip();
+                        gameroundstate = GameRoundState.AISkippingTurn;
                     }
                     else
                     {

@@ -311,11 +311,12 @@ namespace PrilaTro
 				{
 					this.StoryComplete = this.riskytowerstore.StoreIsComplete;
 					// When the shop closes, the rest of the cut-scene is skipped and battle music
-					// returns.
+					// returns, with the hero's health bar that the scene's set-up hid.
 					this.AutoSkipToEndOfCutScene = this.StoryComplete;
 					if (this.StoryComplete)
 					{
 						MusicManager.playsong(SongTitle.RandomBattleMusic, ref GameInstance.MusicMngr, true);
+						Hero.DrawHudBarForHero = true;
 					}
 				}
 				if (this.currentEventType == StoryEventType.TextBoxWithCoinsForTap)

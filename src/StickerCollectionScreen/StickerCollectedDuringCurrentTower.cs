@@ -13,8 +13,7 @@ namespace PrilaTro.StickerCollectionScreen
 		}
 
 		/// <summary>
-		/// Needs ResetList or a redemption first; until one of them runs, the list is not created
-		/// here.
+		/// Needs the list that ResetList (a tower run's set-up) or a redemption creates.
 		/// </summary>
 		internal static void AddMonsterID(int ID)
 		{

@@ -1253,10 +1253,10 @@ namespace PrilaTro
 		internal static string RiskyTowerSTore_MaximumReached = " You have the most you can hold.";
 		internal static string RiskyTowerSTore_ShopDescription_Block = "Block: deflects ";
 		internal static string RiskyTowerSTore_ShopDescription_Block_B = "% of enemy damage.";
-		internal static string RiskyTowerSTore_ShopDescription_MassiveDamage = "Massive damage: your next attack does ";
-		internal static string RiskyTowerSTore_ShopDescription_MassiveDamage_B = " times the damage.";
-		internal static string RiskyTowerSTore_ShopDescription_MissATurn = "Miss a turn: the enemy misses ";
-		internal static string RiskyTowerSTore_ShopDescription_MissATurn_B = " turns.";
+		internal static string RiskyTowerSTore_ShopDescription_MassiveDamage = "Massive damage: your first hit on each boss also does ";
+		internal static string RiskyTowerSTore_ShopDescription_MassiveDamage_B = "% of its health.";
+		internal static string RiskyTowerSTore_ShopDescription_MissATurn = "Miss a turn: ";
+		internal static string RiskyTowerSTore_ShopDescription_MissATurn_B = "% chance an enemy skips its turn.";
 		internal static string RiskyTowerSTore_ShopDescription_WhiteWind = "White wind: heals your party by ";
 		internal static string RiskyTowerSTore_ShopDescription_WhiteWindB = " health.";
 		internal static string RiskyTowerStore_Battle = "battle";

@@ -205,5 +205,45 @@ namespace PrilaTro.Tests
 				Assert.True(RiskyTowerItems.BlockActive);
 			});
 		}
+
+		/// <summary>
+		/// BLOCK at level 2 (the checkpoint's level 1 and one bought): the boss's attack on the hero
+		/// does half its damage.
+		/// </summary>
+		[Fact]
+		public void TheTowersBlockLetsABosssAttackOnTheHeroDoHalfItsDamage()
+		{
+			PlayOn("risky-tower-checkpoint.prefs", game =>
+			{
+				EnterTheTower(325);
+				foreach ((int x, int y) in new[] { (512, 400), (512, 400), (278, 650), (900, 650), (900, 650) })
+				{
+					Tap(x, y);
+					Frames(150);
+				}
+				Assert.Equal(0.5f, RiskyTowerItems.BlockMultiplier);
+				Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+				// Turns until the boss attacks with more than 1 (its rolls vary between runs).
+				for (int turn = 0; turn < 10; turn++)
+				{
+					Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));
+					Frames(60);
+					foreach ((int x, int y) in new[] { (84, 690), (180, 690), (276, 690), (372, 690), (760, 420), (851, 684) })
+					{
+						Tap(x, y, 20);
+					}
+					Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.AIAttacking || Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));
+					if (Game1.gameroundstate == GameRoundState.AIAttacking && game.CurrentAttackValue > 1)
+					{
+						int attack = game.CurrentAttackValue;
+						int health = hero.battledata.Health;
+						Assert.True(FramesUntil(() => Game1.gameroundstate != GameRoundState.AIAttacking, 600));
+						Assert.Equal(attack / 2, health - hero.battledata.Health);
+						return;
+					}
+				}
+				Assert.Fail("the boss did not attack");
+			});
+		}
 	}
 }
