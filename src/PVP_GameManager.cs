@@ -71,7 +71,7 @@ namespace PrilaTro {
     internal static int PlayerOldFrozenDiceForFreezingScreen = 0;
     internal static int PlayerDiceLeftAfterFrozenUnfilteredRawValue = 0;
     internal static int PlayerVulnerableBonusDiceForEnemy_ForRevenge = 0;
-    internal static bool ShowUpdatedFreezingMode = true;
+    internal static bool ShowUpdatedFreezingMode = false;
 
     internal static int PlayerTrophyDiceAtStartOfLastBattle = 0;
 

@@ -120,14 +120,19 @@ namespace PrilaTro.Tests
                 {
                     xnaEntry.kongAPI.Login("bob");
                     Scene.Frames(600);
-                    // bob's last battle left him 120 trophy dice on the server.
+                    // bob's last battle left him 120 trophy dice on the server, 84 of them frozen.
                     PVP_NetworkEvents.WriteMultiPlayerDiceStruct(SignInController.mInstance.GetPlayerID(), new PlayerDataClient.MultiPlayerDiceStruct(84, 120, 120));
                     Scene.Frames(10);
                     SignInController.PlayerDiceData = new PlayerDataClient.MultiPlayerDiceStruct();
+                    // He has played a PVP game, so a new start's lobby opens on the trophy dice
+                    // progress, which waits for his dice and applies them.
+                    Player.Stat_AllTime_MultiplayerGamesPlayed = 1;
                     Game1.gamestate = GameState.HuntingGroundsSetUp;
-                    Scene.Frames(10);
+                    Scene.Frames(300);
                     PVP_Calculator.SetUpDiceStakes();
                     Assert.Equal(120, Player.TrophyDiceCount);
+                    // Only his 36 open dice can be put at stake.
+                    Assert.Equal(36, PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue);
                 });
             }
         }
