@@ -258,7 +258,8 @@ namespace PrilaTro.Quests
         }
 
         /// <summary>
-        /// Progress is only shown on panels after a win; after a loss the panels stay as they were.
+        /// Marks the panels this battle moved on (a completed one loses its ">" and its detail
+        /// view) only after a win; after a loss the panels stay as they were.
         /// </summary>
         public void LevelJustCompleted(bool BattleIsWin)
         {
@@ -420,9 +421,9 @@ namespace PrilaTro.Quests
 
                 ff_frame.SetForQuest(4.0f);
 
-                // Strictly greater: a battle that lands exactly on the target does not set
-                // IsNewlyCompleted here, though the text manager still shows it as complete.
-                if (helper.ProgressValue + helper.NumberOfNewThingsAchievedDuringThisBattle > helper.TargetValue)
+                // The panel's text manager has already added this battle's gain to ProgressValue,
+                // so a quest this battle completed has reached its target.
+                if (helper.ProgressValue >= helper.TargetValue)
                 {
                     IsNewlyCompleted = true;
                     CannotSkipScreen = true;

@@ -30,7 +30,7 @@ namespace PrilaTro.Quests
 
         /// <summary>
         /// Objectives a new quest is rolled from, with the target range of each (both ends
-        /// included).
+        /// included). A treasure room allows one smash, so the chests' target stays 1.
         /// </summary>
         static readonly QuestObjecteType[] NewQuestObjectives = new QuestObjecteType[]
         {
@@ -44,7 +44,7 @@ namespace PrilaTro.Quests
             QuestObjecteType.DestroyThisManyTreassureChestsInATreassureRoom
         };
         static readonly int[] NewQuestTargetMin = new int[] { 3, 1, 1, 1, 1, 1, 1, 1, 1, 10, 5, 1, 1, 1, 2, 1 };
-        static readonly int[] NewQuestTargetMax = new int[] { 10, 3, 3, 1, 1, 3, 3, 3, 3, 40, 20, 5, 3, 3, 3, 2 };
+        static readonly int[] NewQuestTargetMax = new int[] { 10, 3, 3, 1, 1, 3, 3, 3, 3, 40, 20, 5, 3, 3, 3, 1 };
 
         /// <summary>
         /// Rebuilds the working copy of one slot (0 to 2) from the saved values, or of all three

@@ -111,8 +111,14 @@ namespace PrilaTro.Quests
                 NumbmerOfQuestsCompletedThisTime++;
             }
         }
-        public void MonsterCaptured(int MonsterID, int SpecialLevelOfMonsterJustCaptured, Hero hero)
+        /// <summary>
+        /// Game1.SubdueSuccess hands on the caught monster's place in the room's monsters; the
+        /// quests count its template.
+        /// </summary>
+        public void MonsterCaptured(int MonsterIndexInRoom, int SpecialLevelOfMonsterJustCaptured, Hero hero)
         {
+            int MonsterID = Game1.g_self.monsters[MonsterIndexInRoom].TemplateCharacterArrayIndexID;
+
             // Set to 1 rather than incremented, so this acts as a "something was captured" flag
             // and not a running total.
             Game1.g_totalMonstersCapturedToUpload = 1;

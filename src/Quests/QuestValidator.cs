@@ -163,9 +163,22 @@ namespace PrilaTro.Quests
             return Add(QuestObjecteType.BeatLevel, 1);
         }
 
+        /// <summary>
+        /// Counts the dice the hero takes into battle: his active slots less the empty, locked and
+        /// plans-only ones (NumberOfDice is the slot count, never the dice carried).
+        /// </summary>
         internal static bool CheckBeatLevelWithOnlyOneDice(Hero hero)
         {
-            return hero.battledata.NumberOfDice <= 1 && Add(QuestObjecteType.BeatLevelWithOnlyOneDice, 1);
+            int Dice = 0;
+            foreach (DiceType type in hero.battledata.ActiveDiceList)
+            {
+                if (type != DiceType.None && type != DiceType.EmptySlot && type != DiceType.Locked && type != DiceType.InactiveDice_LockedForever
+                    && type != DiceType.PlansReady && type != DiceType.PlansPurchased)
+                {
+                    Dice++;
+                }
+            }
+            return Dice <= 1 && Add(QuestObjecteType.BeatLevelWithOnlyOneDice, 1);
         }
 
         /// <summary>

@@ -582,10 +582,10 @@ namespace PrilaTro
 		internal static string Rank3 = "Veteran";
 		internal static string Rank4 = "Master";
 		internal static string BuyCycleQuest = "New Quests";
-		internal static string BuyCycleQuest1 = "Swap your current quests";
-		internal static string BuyCycleQuest2 = "for three new ones.";
-		internal static string BuyCycleQuest3 = "Your progress on the old";
-		internal static string BuyCycleQuest4 = "quests will be lost.";
+		internal static string BuyCycleQuest1 = "Swap this quest";
+		internal static string BuyCycleQuest2 = "for a new one.";
+		internal static string BuyCycleQuest3 = "Your progress on this";
+		internal static string BuyCycleQuest4 = "quest will be lost.";
 		internal static string BuyCycleQuestS = "New";
 		internal static string BuyCycleQuestS2 = "Quests";
 		internal static string Tard01 = "Welcome to the Cryo Building!";

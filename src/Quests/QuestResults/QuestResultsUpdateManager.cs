@@ -58,6 +58,7 @@ namespace PrilaTro.Quests.QuestResults
             if (questentrymanager == null)
             {
                 questentrymanager = new QuestEntryManager(GameFont, localplayer);
+                questentrymanager.LevelJustCompleted(_BattleIsWin);
             }
 
 
