@@ -677,10 +677,7 @@ namespace PrilaTro
                         }
                         else if (CoinClassification == 2)
                         {
-                            // Type 2 removes 10 from CoinsFound but 25 from
-                            // CascadeCoinsWaitingToBeSpawned, so the two counters drift apart
-                            // whenever this type spawns.
-                            CoinsFound -= 10;
+                            CoinsFound -= 25;
                             CascadeCoinsWaitingToBeSpawned -= 25;
                         }
                     }

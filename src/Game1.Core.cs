@@ -464,8 +464,9 @@ namespace PrilaTro
                 UpdateDice();
             }
             // The player's dice rolling with no tutorial step showing: the first level's tutorial
-            // asks for them to be stopped.
-            if (gameroundstate == GameRoundState.PlayerDiceRolling && tutorialmode == ActiveTutorialMode.None && Gamedice.Length > 0 && Gamedice[0].rolling)
+            // asks for them to be stopped. They are the player's own once dealt, as the slide that
+            // takes the last turn's dice off turns back (UpdateDice deals them on that frame).
+            if (gameroundstate == GameRoundState.PlayerDiceRolling && tutorialmode == ActiveTutorialMode.None && Dice.TargetReRollOffset == Vector2.Zero && Gamedice.Length > 0 && Gamedice[0].rolling)
             {
                 CheckTutorial(2);
             }

@@ -5,7 +5,7 @@ namespace PrilaTro
     /// <summary>
     /// Static data for one item: display text, the sprite rectangle, a special effect, and
     /// per-element attack and defence modifiers. ItemEffectsCalculator adds these modifiers up as
-    /// percentage points, and GetDefenceString multiplies them by 100 for display.
+    /// percentage points, and GetDefenceString shows them as they are.
     /// </summary>
     public class ItemData
     {

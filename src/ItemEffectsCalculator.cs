@@ -409,9 +409,9 @@ namespace PrilaTro
                 Message_Increment = "+";
             }
 
-            // The value is scaled by 100 and truncated, so 0.25 shows as "+25%" and 25 shows as
-            // "+2500%". Zero shows as "0%" with no sign, and negatives carry their own minus sign.
-            Message_Increment = Message_Increment + string.Empty + (int)(Value*100);
+            // The value is in percentage points and truncated, so 25 shows as "+25%". Zero shows
+            // as "0%" with no sign, and negatives carry their own minus sign.
+            Message_Increment = Message_Increment + string.Empty + (int)(Value);
             Message_Increment = Message_Increment + "%";
             return Message_Increment;
 

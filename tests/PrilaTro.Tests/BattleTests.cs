@@ -48,9 +48,9 @@ namespace PrilaTro.Tests
                 Frames(300);
                 Assert.True(XNAEntry.game.TreasureRoomActiveNow);
                 Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
-                // The middle chest: its 150 coins join the kills' 19.
+                // The middle chest: its 150 coins join the kills' 4.
                 Tap(541, 418, 240);
-                Assert.Equal(169, XNAEntry.game.localplayer.Coins);
+                Assert.Equal(154, XNAEntry.game.localplayer.Coins);
                 Frames(95);
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("YOU FOUND THE ITEM STORE!"));
                 Frames(215);
@@ -61,6 +61,45 @@ namespace PrilaTro.Tests
                 Tap(512, 400, 400);
                 Assert.Equal(GameState.Menu, Game1.gamestate);
                 Assert.Equal(1, Player.CompletedLevelsPerArea[0]);
+            });
+        }
+
+        /// <summary>
+        /// The Wooden Sword (attack up 5 percentage points) put on the hero on the item swap page,
+        /// then CHICKEN YARD with the seed of example/commands-item-effect.txt: the page reads
+        /// "+5%"; with the dice stopped (24) and the enemy tapped, the damage overlay reads 105%
+        /// and the HUD's attack with items 25.
+        /// </summary>
+        [Fact]
+        public void AnItemOnTheHeroAddsItsPercentToTheAttack()
+        {
+            OnPrefs("commands-menu-screens.prefs", xnaEntry =>
+            {
+                // The rooms' zoom as a new process has it: a boss fought earlier in this process
+                // leaves its own (SetBossData sets it, nothing puts it back).
+                Dungeon.DefaultDungeonZoom = 1f;
+                Frames(1);
+                Seed(0);
+                Frames(599);
+                int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 70, 220, 120,
+                    585, 660, 150, 75, 145, 150, 408, 490, 200, 40, 370, 200, 90, 50, 200, 120, 100, 300, 757, 175, 200 };
+                for (int i = 0; i < taps.Length; i += 3)
+                {
+                    Tap(taps[i], taps[i + 1], taps[i + 2]);
+                    if (i == 24)
+                    {
+                        Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "+5%");
+                    }
+                }
+                Tap(300, 685);
+                Seed(12);
+                Frames(300);
+                Tap(84, 690, 30);
+                Tap(180, 690, 60);
+                Tap(340, 470, 30);
+                Assert.Equal(24, XNAEntry.game.CurrentAttackValue);
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "105%");
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "25" && d.Dest.x > 600);
             });
         }
 
