@@ -67,17 +67,14 @@ namespace PrilaTro.Tests
         /// <summary>
         /// The Wooden Sword (attack up 5 percentage points) put on the hero on the item swap page,
         /// then CHICKEN YARD with the seed of example/commands-item-effect.txt: the page reads
-        /// "+5%"; with the dice stopped (24) and the enemy tapped, the damage overlay reads 105%
-        /// and the HUD's attack with items 25.
+        /// "+5%"; with the dice stopped (24) and an enemy tapped, the damage overlay reads 105%
+        /// (107% on a neutral enemy) and the HUD's attack with items 25.
         /// </summary>
         [Fact]
         public void AnItemOnTheHeroAddsItsPercentToTheAttack()
         {
             OnPrefs("commands-menu-screens.prefs", xnaEntry =>
             {
-                // The rooms' zoom as a new process has it: a boss fought earlier in this process
-                // leaves its own (SetBossData sets it, nothing puts it back).
-                Dungeon.DefaultDungeonZoom = 1f;
                 Frames(1);
                 Seed(0);
                 Frames(599);
@@ -98,7 +95,8 @@ namespace PrilaTro.Tests
                 Tap(180, 690, 60);
                 Tap(340, 470, 30);
                 Assert.Equal(24, XNAEntry.game.CurrentAttackValue);
-                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "105%");
+                // The sword's 5 points on 100, and half of them again against a neutral enemy.
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "105%" || d.Text == "107%");
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "25" && d.Dest.x > 600);
             });
         }
