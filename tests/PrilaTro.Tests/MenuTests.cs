@@ -114,22 +114,12 @@ namespace PrilaTro.Tests
 			Assert.Equal(8, (int)Math.Round(Game1.SFXVolume * 10));
 		}
 
-		[Fact]
-		public void TheDiceBuilderSaysWhichShardsAreShort()
-		{
-			Start(true);
-			OpenSelectDice();
-			Tap(512, 192, 240);
-			Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
-			Assert.True(Shows("3 MORE NORMAL SHARDS NEEDED"));
-		}
-
 		/// <summary>
 		/// The list's first die lies on the hero grid's coming-soon cell: its tap opens the builder
-		/// for the ADVENTURER, and the grid under the list takes none.
+		/// for the ADVENTURER (the grid under the list takes none), which says which shards are short.
 		/// </summary>
 		[Fact]
-		public void ATapInSelectDiceDoesNotReachTheHeroGridUnderIt()
+		public void TheDiceBuilderOpensForTheAdventurerAndSaysWhichShardsAreShort()
 		{
 			Start(true);
 			OpenSelectDice();
@@ -137,6 +127,7 @@ namespace PrilaTro.Tests
 			Assert.Equal(OverlayMode.DiceBuilder, Game1.overlaymode);
 			Assert.Equal(0, XNAEntry.game.SelectedLocalPlayerID);
 			Assert.Equal(0, GivePlayerDice.SelectedHeroIDForDiceReward);
+			Assert.True(Shows("3 MORE NORMAL SHARDS NEEDED"));
 		}
 
 		[Fact]
