@@ -91,7 +91,7 @@ namespace PrilaTro
                 {
                     DiceSmasherProbabilityDisplay.UpdateDiceSmasherProbability(DeltaTime);
                 }
-                if (CommitToSmash && UncutDice.AttemptToUseUncutDice(DiceMachineClass.NumberOfDiceToSmash))
+                if (CommitToSmash)
                 {
                     Smash(localplayer);
                 }
@@ -115,13 +115,9 @@ namespace PrilaTro
             Game1.PlaySpecificSoundEffect(SoundEffectType.DiceSmashExplosion);
             shardrewards = new ShardRewardController();
             shardrewards.SetUpShardRewards(new Vector2(dicemachine.vLocation.X, dicemachine.vLocation.Y - 200f));
-            localplayer.DiceShardInventory.SubtractRecipe(shardrewards.ShardsWon, true);
+            localplayer.AddItemsFromSmashAndSaveGame(shardrewards.ShardsWon, DiceMachineClass.NumberOfDiceToSmash, localplayer);
             dicemachine.LerpOffScreen();
             RewardTimer = 0f;
-            if (Game1.g_autoSave)
-            {
-                SaveLoad.SaveScores(localplayer, 0);
-            }
         }
 
         public void DrawDiceSmasher(SpriteBatch pointspritebatch, Texture2D SpriteSheet, SpriteFont GameFont, Texture2D HUDSheet, Texture2D DungeonTiles, Player localplayer)

@@ -99,6 +99,8 @@ namespace PrilaTro
 
             CleanSoundEffects();
             CameraShake.UpdateCameraShake(DeltaTime);
+            CharacterSelect.UpdateColourObjects(DeltaTime);
+            MusicManager.UpdateMusic(DeltaTime, ref MusicMngr);
             screenfade.UpdateScreenFade(DeltaTime);
             PDelay.UpdatePurchaseMessage(DeltaTime);
             UpdateInAppPurchases(DeltaTime);

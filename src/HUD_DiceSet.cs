@@ -67,6 +67,8 @@ namespace PrilaTro
             {
                 DiceList[i] = new Dice(Rnd, 1, 6, types[i], element);
                 Game1.SetDefaultDicePositions(DiceList, true, i);
+                // An empty monster slot has no dice to change: its empty slots take no taps.
+                DiceList[i].BlockTaps = battledata == null;
                 if (!SwappedInPlace)
                 {
                     DiceList[i].SetAlpha(false, 0f, 0f, 0f);

@@ -85,7 +85,7 @@ namespace PrilaTro.Quests
                 for (int i = 0; i < localplayer.MonstersSeenOrCaptured.Length; i++)
                 {
                     int ID = (Start + i) % localplayer.MonstersSeenOrCaptured.Length;
-                    if (ID > 0 && localplayer.MonstersSeenOrCaptured[ID] > 0)
+                    if (localplayer.MonstersSeenOrCaptured[ID] >= -1)
                     {
                         ExtraValue = ID;
                         break;

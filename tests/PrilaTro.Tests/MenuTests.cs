@@ -85,6 +85,33 @@ namespace PrilaTro.Tests
 			Tap(82, 660, 150);
 		}
 
+		/// <summary>
+		/// NEARBY VILLAGE: the level select's party row fades in from alpha 0 to full, and the hero's
+		/// portrait at (70, 220) is drawn.
+		/// </summary>
+		[Fact]
+		public void TheLevelSelectsPartyIconsFadeInToFullAlpha()
+		{
+			Start(true);
+			Tap(110, 255, 60);
+			Assert.Equal(1f, CharacterSelect.AlphaOverrideForIcons.fAlpha);
+			Assert.Contains(FrameRecord.Draws, d => d.TextureName == "SpriteSheet" && d.Dest.x < 70 && d.Dest.x + d.Dest.width > 70 && d.Dest.y < 220 && d.Dest.y + d.Dest.height > 220 && d.Dest.width < 100);
+		}
+
+		/// <summary>The inventory's SMASH, one die added, SMASH: the die is spent once and counted.</summary>
+		[Fact]
+		public void ASmashSpendsItsDiceAndCountsThem()
+		{
+			Start(true);
+			int smashed = Player.Stat_NumSmashDice;
+			Tap(550, 40, 200);
+			Tap(847, 334, 200);
+			Tap(884, 452, 30);
+			Tap(828, 540, 200);
+			Assert.Equal(11, Player.UncutDiceCount);
+			Assert.Equal(smashed + 1, Player.Stat_NumSmashDice);
+		}
+
 		[Fact]
 		public void OptionsShowTheCreditsTheManualAndAGuestTheCloudSaveSignInMessage()
 		{

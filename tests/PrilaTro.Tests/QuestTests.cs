@@ -24,7 +24,8 @@ namespace PrilaTro.Tests
 		/// (example/town-architect.prefs: the hero's dice ATTACK, ATTACK, LOCKED, LOCKED): CLEAR IT
 		/// WITH ONE DIE only once a die is unassigned; a CAPTURE quest for one monster only for that
 		/// monster, found at its place in the room; every SMASH TREASURE CHESTS quest a roll gives is
-		/// met by the one smash a room of three chests allows (a smash needs more than two left).
+		/// met by the one smash a room of three chests allows (a smash needs more than two left); with
+		/// only monster 0 met (seen), every new kill or capture quest names it.
 		/// </summary>
 		[Fact]
 		public void QuestsCountTheHerosDiceInBattleTheCaughtMonstersKindAndTheOneSmashARoomAllows()
@@ -57,10 +58,17 @@ namespace PrilaTro.Tests
 				Game1.QuestTracker.questtracker.MonsterCaptured(0, 0, hero);
 				Assert.Equal(1, QuestManager.quests_list[1].NumberOfNewThingsAchievedDuringThisBattle);
 
-				int SmashQuests = 0;
+				Array.Fill(game.localplayer.MonstersSeenOrCaptured, -2);
+				game.localplayer.MonstersSeenOrCaptured[0] = -1;
+				int SmashQuests = 0, MonsterQuests = 0;
 				for (int i = 0; i < 400; i++)
 				{
 					QuestManager.SetNewQuest(game.localplayer, out QuestManager.Quest3_Level, out QuestManager.Quest3_ObjectiveType, out QuestManager.Quest3_ObjectiveTargetValue, out QuestManager.Quest3_ObjectiveProgressValue, out QuestManager.Quest3_ExtraValue);
+					if (QuestManager.Quest3_ObjectiveType == (int)QuestObjecteType.KillMonster || QuestManager.Quest3_ObjectiveType == (int)QuestObjecteType.CaptureMonster)
+					{
+						MonsterQuests++;
+						Assert.Equal(0, QuestManager.Quest3_ExtraValue);
+					}
 					if (QuestManager.Quest3_ObjectiveType != (int)QuestObjecteType.DestroyThisManyTreassureChestsInATreassureRoom)
 					{
 						continue;
@@ -70,7 +78,7 @@ namespace PrilaTro.Tests
 					Game1.QuestTracker.questtracker.ChestDestroyedInTreasureRoom();
 					Assert.Equal(QuestManager.quests_list[2].TargetValue, QuestManager.quests_list[2].NumberOfNewThingsAchievedDuringThisBattle);
 				}
-				Assert.True(SmashQuests > 5);
+				Assert.True(SmashQuests > 5 && MonsterQuests > 5);
 			});
 		}
 	}
