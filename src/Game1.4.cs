@@ -626,7 +626,9 @@ namespace PrilaTro
 																	AdditionalPointsVar = 1;
 															}
 
-															if (Dice.DoesThisDiceTypeRollAOne(Gamedice[i].dicetype))
+															// An upgrade tree perk can save the player's die from its
+															// one: it then scores as a die without a one.
+															if (Dice.DoesThisDiceTypeRollAOne(Gamedice[i].dicetype) && !PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.ExtraReRollAOneCheck(this))
 															{
 																	//IF THIS IS THE FIRST DICE THAT ROLLS A ONE
 																	if (CurrentAttackValue == 0 && PlayerTakingTurn)

@@ -209,8 +209,9 @@ namespace PrilaTro
                         SignInController.mInstance.UpdateTutorialBox(DeltaTime, MultiTouchTapArray);
                         break;
                     }
-                    UpdatePVP_Lobby();
+                    // An open overlay takes the frame's taps first, as in the Menu state.
                     UpdateOverlays();
+                    UpdatePVP_Lobby();
                     break;
 
                 case GameState.MonsterRevealedSetUp:

@@ -20,7 +20,7 @@ namespace PrilaTro
         /// <summary>
         /// One content per chest. A chest is the room's rarity, or one above it
         /// (PercentChanceOfRareCrate); half the chests hold coins, 50 times (rarity + 1) times
-        /// 1 to 3, the rest an item of that rarity or better.
+        /// 1 to 3 with the upgrade tree's treasure bonus, the rest an item of that rarity or better.
         /// </summary>
         internal static TreasureContents[] SetTreasureChestContents(int NumberOfChests, int Rarity_0To4, Random Rnd)
         {
@@ -35,7 +35,7 @@ namespace PrilaTro
 
                 if (Rnd.Next(0, 2) == 0)
                 {
-                    contents[i] = new TreasureContents(true, 50 * (Rarity + 1) * Rnd.Next(1, 4), Rarity);
+                    contents[i] = new TreasureContents(true, PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.GetTreasureContents(Game1.g_self, 50 * (Rarity + 1) * Rnd.Next(1, 4)), Rarity);
                 }
                 else
                 {

@@ -303,6 +303,11 @@ namespace PrilaTro
                 Game1.PVP_Active = true;
                 PleaseWaitMessage.DrawMessage = false;
 
+                // A revenge battle's record is played once: it leaves the records as the battle starts.
+                if (PVPBattleRecord_Manager.ThisIsARevengeBattle)
+                {
+                    PVPBattleRecord_Manager.PurgeRevengeBattleOpponentAfterStartingBattle(localplayer);
+                }
                 // Stamps the battle time before the optional save so the stamp is written with it.
                 localplayer.TimeSinceLastPVPBattle = TimeClockSystem.CurrentDateTime;
                 if (Game1.g_autoSave)

@@ -32,24 +32,26 @@ namespace PrilaTro
 
         /// <summary>
         /// Cost of the next purchase of the item: boosts and catchers have fixed prices, upgrades
-        /// get dearer with each level. Items with no coin price cost 0.
+        /// get dearer with each level, less the upgrade tree's shop discount for the item. Items
+        /// with no coin price cost 0.
         /// </summary>
         internal static int GetItemCost(Player localplayer, Game1 Game1Instance, ShopButtonType btn)
         {
+            int Cost = 0;
             switch (btn)
             {
-                case ShopButtonType.XPBoostSmall: return GameBalancing_ItemCosts.ItemCost_XPBoost_Light;
-                case ShopButtonType.XPBoostMedium: return GameBalancing_ItemCosts.ItemCost_XPBoost_Medium;
-                case ShopButtonType.XPBoostLarge: return GameBalancing_ItemCosts.ItemCost_XPBoost_HIGH;
-                case ShopButtonType.XPShield: return GameBalancing_ItemCosts.ItemCost_XPProtectorForMonsters;
-                case ShopButtonType.XPFocus: return GameBalancing_ItemCosts.ItemCost_XPFocus;
-                case ShopButtonType.MonsterCatcher: return GameBalancing_ItemCosts.ItemCosts_MonsterCatcher;
-                case ShopButtonType.MonsterCatcherUpgrade: return GameBalancing_ItemCosts.GetCostOfNextMonsterCatcherLevel();
-                case ShopButtonType.PheonixUp: return GameBalancing_ItemCosts.ItemCosts_PheonixUp;
-                case ShopButtonType.PheonixUp_Upgrade: return GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp();
-                case ShopButtonType.BuildingMaterials: return GameBalancing_ItemCosts.ItemCosts_BuildingMaterials;
+                case ShopButtonType.XPBoostSmall: Cost = GameBalancing_ItemCosts.ItemCost_XPBoost_Light; break;
+                case ShopButtonType.XPBoostMedium: Cost = GameBalancing_ItemCosts.ItemCost_XPBoost_Medium; break;
+                case ShopButtonType.XPBoostLarge: Cost = GameBalancing_ItemCosts.ItemCost_XPBoost_HIGH; break;
+                case ShopButtonType.XPShield: Cost = GameBalancing_ItemCosts.ItemCost_XPProtectorForMonsters; break;
+                case ShopButtonType.XPFocus: Cost = GameBalancing_ItemCosts.ItemCost_XPFocus; break;
+                case ShopButtonType.MonsterCatcher: Cost = GameBalancing_ItemCosts.ItemCosts_MonsterCatcher; break;
+                case ShopButtonType.MonsterCatcherUpgrade: Cost = GameBalancing_ItemCosts.GetCostOfNextMonsterCatcherLevel(); break;
+                case ShopButtonType.PheonixUp: Cost = GameBalancing_ItemCosts.ItemCosts_PheonixUp; break;
+                case ShopButtonType.PheonixUp_Upgrade: Cost = GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp(); break;
+                case ShopButtonType.BuildingMaterials: Cost = GameBalancing_ItemCosts.ItemCosts_BuildingMaterials; break;
             }
-            return 0;
+            return PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.GetShopItemCost(btn, localplayer, Game1Instance, Cost);
         }
 
         public void BringOnNewPurchasInfo(ShopButtonType btn, Player localplayer, Game1 _Game1Instance)

@@ -109,7 +109,7 @@ namespace PrilaTro.Tests
         }
 
         [Fact]
-        public void TheLobbyLoadsThePlayersOwnDiceFromTheServerBeforeTheStakes()
+        public void TheLobbyLoadsThePlayersOwnDiceFromTheServerBeforeTheStakesAndHeadsTheProgressWithALossesChange()
         {
             // The server address ServerTests gives the tests.
             RuntimeHelpers.RunClassConstructor(typeof(ServerTests).TypeHandle);
@@ -133,8 +133,30 @@ namespace PrilaTro.Tests
                     Assert.Equal(120, Player.TrophyDiceCount);
                     // Only his 36 open dice can be put at stake.
                     Assert.Equal(36, PVP_GameManager.PlayerDiceLeftAfterFrozenUnfilteredRawValue);
+
+                    // He loses the battle those stakes start and one die; back in the lobby the
+                    // progress heads with the change, not his new total.
+                    Player.TrophyDiceCount -= 1;
+                    GameBalancing_PVPDiceVallidator.SetUpPlayerDiceDataForUploadAfterBattle();
+                    PVP_NetworkEvents.WriteMultiPlayerDiceStruct(SignInController.mInstance.GetPlayerID(), SignInController.PlayerDiceData);
+                    Game1.gamestate = GameState.HuntingGroundsSetUp;
+                    Scene.Frames(120);
+                    Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "TROPHY DICE LOST: 1");
                 });
             }
+        }
+
+        [Fact]
+        public void TheUpgradeTreesXPFocusDiscountIsTheShopsPrice()
+        {
+            Scene.OnPrefs("pvp.prefs", xnaEntry =>
+            {
+                Scene.Frames(10);
+                // The investment column's second tier: 5% off the XP focus's 250 coins.
+                Player.Progress_PVP_Tree_Ladder1 = 2;
+                Assert.Equal(238, PurchaseInformation.GetItemCost(XNAEntry.game.localplayer, XNAEntry.game, ShopButtonType.XPFocus));
+                Player.Progress_PVP_Tree_Ladder1 = 0;
+            });
         }
     }
 }

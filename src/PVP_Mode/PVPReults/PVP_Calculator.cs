@@ -8,6 +8,8 @@ namespace PrilaTro.PVP_Mode.PVPReults
         {
             PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow = 0;
             SetUnprotectedDice();
+            // The count the trophy dice progress takes the battle's change from.
+            PVP_GameManager.PlayerTrophyDiceAtStartOfLastBattle = Player.TrophyDiceCount;
             int frozenLoss;
             PVP_GameManager.PlayerVulnerableDice     = GatDiceStakeAtFromOriginalValues(Player.TrophyDiceCount, PVP_GameManager.PlayerVulnerableDice, out frozenLoss);
             PVP_GameManager.OponentVulnerableDice = GatDiceStakeAtFromOriginalValues(PVP_GameManager.OpponentDataDice.TrophyDice, PVP_GameManager.OponentVulnerableDice, out frozenLoss);
