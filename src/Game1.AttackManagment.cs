@@ -910,10 +910,13 @@ namespace PrilaTro
                 localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[PheonixUpPopUpButton.MonsterOrHeroID]
                     .petmonster.revive();
             }
-            // Both the usage metric and the stored item count change on every revival, for hero or
-            // pet alike.
+            // The usage metric counts every revival, for hero or pet alike; a free one leaves the
+            // stored items as they are.
             AttackPowerCalculator.metrics_PhoenixUpUsed++;
-            Player.ShopItems_PhoenixUpItemsStored--;
+            if (!pheonixUpPopUp.FreePheonixes)
+            {
+                Player.ShopItems_PhoenixUpItemsStored--;
+            }
         }
     }
 }

@@ -413,6 +413,12 @@ namespace PrilaTro
                 SubdueSuccess(MonsterID_ForMonsterinCapture, SpecialLevelOfMonsterJustCaptured);
             }
 
+            // A fallen hero or party monster's Phoenix Up pop-up takes the frame's taps first.
+            if (gameroundstate == GameRoundState.PhoenixUp)
+            {
+                UpdatePhoenixUpRound();
+            }
+
             if (gameroundstate == GameRoundState.DungeonIntro)
             {
                 UpdateDungeonIntro();
@@ -510,6 +516,9 @@ namespace PrilaTro
             {
                 UpdateMonsters();
             }
+            // The hearts of a health gain and the burst of a poison death.
+            healthupeffect.UpdateHealthEffect(DeltaTime);
+            poisoneffect.UpdatePoisonDeathEffect(DeltaTime);
 
             for (int i = 0; i < coins.Count; i++)
             {
@@ -632,14 +641,27 @@ namespace PrilaTro
                     if (HasThisHeroAndAllTheirMonstersAttacked(hero))
                     {
                         resetPlayerOrOponentForRound(hero);
+                        // The side's round starts: poison comes off the hero and its party. One
+                        // it kills is offered a Phoenix Up before the turn goes on.
+                        if (hero.DoPoisonDamageAtStartOfTurn(this, poisoneffect))
+                        {
+                            gameroundstate = GameRoundState.PlayerDeadFromPoisonSetUp;
+                            break;
+                        }
                     }
                     SetTurnActiveToTrueForCurrentlyActiveUnitOrHero(hero);
                     StartTurn(GetCurrentSmartObject());
                     gameroundstate = GameRoundState.PlayerDiceRolling;
                     break;
 
+                case GameRoundState.PlayerDeadFromPoisonSetUp:
+                    PheonixUp_PurchaseInGame.PhoenixUpIsFromPoisoning = true;
+                    SetUpPhoenixUpForTheFallen();
+                    break;
+
                 case GameRoundState.PlayerAttackSetUp:
                     SetUpAttackInfo(true);
+                    GiveRolledHealth(GetCurrentSmartObject());
                     if (PVP_Active)
                     {
                         pvp_criticalManager.CheckCritical(CurrentAttackValue, CurrentPoisonAttackValue, CurrentHealthBonusValue);
@@ -679,6 +701,16 @@ namespace PrilaTro
                         gameroundstate = GameRoundState.PlayerTurnSetUp;
                         UpdateRoundState();
                     }
+                    else if (monsters[NextMonster].DoPoisonDamageAtStartOfTurn(this, poisoneffect))
+                    {
+                        // Its poison killed it as its turn started: the kill's quest count and
+                        // health bonus, then the next monster's turn, or the room is cleared.
+                        GiveHealthBonusAfterPoisonDeath(monsters[NextMonster]);
+                        if (AllMonstersGone())
+                        {
+                            EndPlayerSideAction();
+                        }
+                    }
                     else if (RiskyTowerActive && RiskyTowerItems.MonsterMissATurnActive && Rnd.NextDouble() < RiskyTowerItems.MonsterMissAturnChancePercent)
                     {
                         // The tower's MISS A TURN boost: this monster's turn passes without its
@@ -701,6 +733,13 @@ namespace PrilaTro
 
                 case GameRoundState.AIAttackingSetUp:
                     SetUpAttackInfo(false);
+                    for (int i = 0; i < monsters.Length; i++)
+                    {
+                        if (monsters[i].Attacking)
+                        {
+                            GiveRolledHealth(monsters[i]);
+                        }
+                    }
                     gameroundstate = GameRoundState.AIAttacking;
                     break;
 
@@ -758,6 +797,19 @@ namespace PrilaTro
             PVP_Criticals.PVP_EarnTrophyDiceRewardDisplay.statetorevertto = gameroundstate;
             gettrophydicedisplay.SetUpResultsView(pvp_trphyChestManager.trophychest, localplayer.heroes[SelectedLocalPlayerID], localplayer, SelectedLocalPlayerID);
             gameroundstate = GameRoundState.PVP_EarnedTrophies;
+        }
+
+        /// <summary>
+        /// The roll's health points go to the unit whose attack is set up, with the green flash.
+        /// </summary>
+        void GiveRolledHealth(SmartObject attacker)
+        {
+            if (CurrentHealthBonusValue > 0)
+            {
+                healthupeffect.SpawnHealthEffect(attacker, CurrentHealthBonusValue);
+                attacker.IncreaseHealth(CurrentHealthBonusValue);
+                attacker.HealthBonusEarned();
+            }
         }
 
         /// <summary>
@@ -826,29 +878,111 @@ namespace PrilaTro
                     }
                 }
                 gameroundstate = GameRoundState.AIDiceRollingSetUp;
-                // A hero the attack killed ends the level: the game-over overlay, then the results.
-                if (localplayer.heroes[SelectedLocalPlayerID].battledata.Dying)
-                {
-                    gameroundstate = GameRoundState.GamePlayOverFromDeath;
-                    gameoverevent.SetUpGameOver(false, ref MusicMngr);
-                    if (PVP_Active)
-                    {
-                        SetUpPVPEarnedTrophies();
-                    }
-                }
+                PheonixUp_PurchaseInGame.PhoenixUpIsFromPoisoning = false;
+                SetUpPhoenixUpForTheFallen();
             }
         }
 
-        void EndPlayerSideAction()
+        /// <summary>
+        /// A hero or party monster left at 0 by an attack or by poison, and not yet given up, is
+        /// offered a Phoenix Up: the hero first, then the party in its order. A PVP battle and
+        /// the tower offer none: the unit is dead for good. With none left the round goes on:
+        /// the monsters' turns after an attack, the player's after poison.
+        /// </summary>
+        void SetUpPhoenixUpForTheFallen()
         {
-            bool AllMonstersGone = true;
+            Hero hero = localplayer.heroes[SelectedLocalPlayerID];
+            PheonixUpPopUpButton.HeroNotMonster = true;
+            PheonixUpPopUpButton.MonsterOrHeroID = SelectedLocalPlayerID;
+            bool Fallen = hero.battledata.Health <= 0;
+            for (int i = 0; i < hero.PetMonstersAssignToParty_IndexFromPetMonsters.Length && !Fallen; i++)
+            {
+                int Pet = hero.PetMonstersAssignToParty_IndexFromPetMonsters[i];
+                if (Pet > -1 && hero.PetMonsters[Pet].petmonster.battledata.Health <= 0 && !hero.PetMonsters[Pet].petmonster.battledata.ReviveRejected_NowPermanentlyDead)
+                {
+                    PheonixUpPopUpButton.HeroNotMonster = false;
+                    PheonixUpPopUpButton.MonsterOrHeroID = Pet;
+                    Fallen = true;
+                }
+            }
+            if (!Fallen)
+            {
+                gameroundstate = PheonixUp_PurchaseInGame.PhoenixUpIsFromPoisoning ? GameRoundState.PlayerTurnSetUp : GameRoundState.AIDiceRollingSetUp;
+            }
+            else if (!PVP_Active && !RiskyTowerActive)
+            {
+                SetUpPheonixUpRound();
+            }
+            else
+            {
+                PermamnentlyKillRevivalCharacter();
+                EndFallenUnit();
+            }
+        }
+
+        /// <summary>
+        /// A fallen unit revived or dead for good: a hero dead for good ends the level (the
+        /// game-over overlay, then the results); otherwise the next fallen unit, if any.
+        /// </summary>
+        void EndFallenUnit()
+        {
+            if (PheonixUpPopUpButton.HeroNotMonster && localplayer.heroes[SelectedLocalPlayerID].battledata.Health <= 0)
+            {
+                gameroundstate = GameRoundState.GamePlayOverFromDeath;
+                gameoverevent.SetUpGameOver(PheonixUp_PurchaseInGame.PhoenixUpIsFromPoisoning, ref MusicMngr);
+                if (PVP_Active)
+                {
+                    SetUpPVPEarnedTrophies();
+                }
+            }
+            else
+            {
+                SetUpPhoenixUpForTheFallen();
+            }
+        }
+
+        /// <summary>
+        /// The PhoenixUp round: the pop-up takes the frame until it has slid off. A unit given up
+        /// is dead for good; a revival uses a stored Phoenix Up unless the pop-up offered it
+        /// free. The camera goes back to where the round found it.
+        /// </summary>
+        void UpdatePhoenixUpRound()
+        {
+            bool GaveUp;
+            bool Closed = pheonixUpPopUp.UpdatePeonixUpPopUp(MultiTouchTapArray, DeltaTime, localplayer.heroes[SelectedLocalPlayerID], out GaveUp, localplayer, this, GameFont, SelectedLocalPlayerID);
+            if (GaveUp)
+            {
+                PermamnentlyKillRevivalCharacter();
+            }
+            if (Closed)
+            {
+                TargetWorldOriginandScale.X = PhoenixUpReturnPointX_worldOrigin;
+                if (pheonixUpPopUp.BeginRevive)
+                {
+                    RevivePlayerOrMonster();
+                }
+                EndFallenUnit();
+            }
+        }
+
+        /// <summary>
+        /// No monster of the room is left to fight: each is dead, dying at 0 or caught.
+        /// </summary>
+        bool AllMonstersGone()
+        {
             for (int i = 0; i < monsters.Length; i++)
             {
                 if (!monsters[i].Dead && !monsters[i].battledata.Dead && !monsters[i].HasBeenCaught && monsters[i].battledata.Health > 0)
                 {
-                    AllMonstersGone = false;
+                    return false;
                 }
             }
+            return true;
+        }
+
+        void EndPlayerSideAction()
+        {
+            bool AllMonstersGone = this.AllMonstersGone();
 
             Hero hero = localplayer.heroes[SelectedLocalPlayerID];
             SetTurnTakenAfterTurActive(hero);

@@ -55,7 +55,7 @@ namespace PrilaTro
 				internal static bool ForceDrawFadeForSingleFrom;
 				public bool BuyingShuffle;
                 private PhoenixUpTutorialSystem phoenixtutorial;
-                private bool FreePheonixes;
+                internal bool FreePheonixes;
                 private bool FreePheonixes_LastOne;
                 private bool IsFirstTimePheonixTutorial;
        
@@ -391,9 +391,9 @@ namespace PrilaTro
 							if (I == 1 || FreePheonixes)
 						{
 							
-							//if the player has a phonix up then revive them other wise 
+							//if the revival is free or the player has a phonix up then revive them other wise 
 							// send them to the buy a phoenix up screen
-							if (Player.ShopItems_PhoenixUpItemsStored > 0)
+							if (Player.ShopItems_PhoenixUpItemsStored > 0 || FreePheonixes)
 							{
 								if (!Exiting)
 								{

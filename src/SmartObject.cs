@@ -369,6 +369,7 @@ namespace PrilaTro
 
         public void revive()
         {
+            CharacterIsWaitingForRevivalFromPoisonMessage = false;
             battledata.CurrentPoisonValue = 0;
             battledata.ReviveRejected_NowPermanentlyDead = false;
             Dead = false;
