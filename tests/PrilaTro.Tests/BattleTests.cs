@@ -101,6 +101,87 @@ namespace PrilaTro.Tests
             });
         }
 
+        /// <summary>
+        /// example/hero-dice.prefs (the ADVENTURER's dice a health die and a poison die) in VILLAGE
+        /// GATE on the seed of example/commands-health-poison.txt: the second roll's 5 health points
+        /// heal the hero as his attack is set up (95 to 100), and the 3 poison it leaves on the enemy
+        /// come off its health as its turn starts (15 to 12).
+        /// </summary>
+        [Fact]
+        public void AHealthDieHealsTheRollerAndPoisonHurtsItsTargetAsItsTurnStarts()
+        {
+            OnPrefs("hero-dice.prefs", xnaEntry =>
+            {
+                Hero hero = StartLevel(757, 195, true);
+                for (int round = 0; round < 2; round++)
+                {
+                    Tap(84, 690, 30);
+                    Tap(180, 690, 60);
+                    Tap(665, 460, 30);
+                    if (round == 0)
+                    {
+                        Tap(851, 684, 600);
+                    }
+                }
+                Assert.Equal(95, hero.battledata.Health);
+                Tap(851, 684, 120);
+                Assert.Equal(100, hero.battledata.Health);
+                Frames(480);
+                Assert.Equal(12, XNAEntry.game.monsters[0].battledata.Health);
+            });
+        }
+
+        /// <summary>
+        /// A hero who falls on a replayed level of the first area (town-built.prefs) is offered a
+        /// Phoenix Up; REVIVE uses the one stored and brings him back at 50 (25 a Phoenix Up
+        /// upgrade level, the save's 1 plus one), and the battle goes on.
+        /// </summary>
+        [Fact]
+        public void AFallenHeroIsRevivedWithAStoredPhoenixUp()
+        {
+            OnPrefs("town-built.prefs", xnaEntry =>
+            {
+                Hero hero = StartLevel(757, 282, false);
+                Player.ShopItems_PhoenixUpItemsStored = 1;
+                hero.battledata.Health = 1;
+                for (int round = 0; round < 10 && Game1.gameroundstate != GameRoundState.PhoenixUp; round++)
+                {
+                    Tap(84, 690, 30);
+                    Tap(180, 690, 60);
+                    Tap(851, 684, 570);
+                }
+                Assert.Equal(GameRoundState.PhoenixUp, Game1.gameroundstate);
+                Tap(717, 410, 260);
+                Assert.Equal(50, hero.battledata.Health);
+                Assert.Equal(0, Player.ShopItems_PhoenixUpItemsStored);
+                Assert.NotEqual(GameRoundState.GamePlayOverFromDeath, Game1.gameroundstate);
+            });
+        }
+
+        /// <summary>
+        /// The start, NEARBY VILLAGE, the level at (x, y) of its list (scrolled to its top first
+        /// when top), START on seed 17: the battle's hero.
+        /// </summary>
+        static Hero StartLevel(int x, int y, bool top)
+        {
+            Frames(1);
+            Seed(0);
+            Frames(599);
+            Seed(1);
+            Tap(410, 655, 120);
+            Tap(510, 730, 300);
+            Tap(110, 255, 300);
+            if (top)
+            {
+                Drag(700, 100, 700, 600);
+                Frames(120);
+            }
+            Tap(x, y, 400);
+            Seed(17);
+            Tap(864, 695, 400);
+            return XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID];
+        }
+
         /// <summary>The game's Random starts from seed, as the example's seed N starts it.</summary>
         static void Seed(int seed)
         {
