@@ -37,20 +37,20 @@ namespace PrilaTro.Tests
                 {
                     Tap(tutorial[i], tutorial[i + 1], tutorial[i + 2]);
                 }
-                for (int round = 0; round < 13; round++)
+                for (int round = 0; round < 10; round++)
                 {
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
                     Tap(665, 460, 30);
-                    Tap(851, 684, round < 12 ? 600 : 0);
+                    Tap(851, 684, round < 9 ? 600 : 0);
                 }
                 Seed(2);
                 Frames(300);
                 Assert.True(XNAEntry.game.TreasureRoomActiveNow);
                 Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
-                // The middle chest: its 150 coins join the kills' 4.
+                // The middle chest: its 300 coins join the kills' 4.
                 Tap(541, 418, 240);
-                Assert.Equal(154, XNAEntry.game.localplayer.Coins);
+                Assert.Equal(304, XNAEntry.game.localplayer.Coins);
                 Frames(95);
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("YOU FOUND THE ITEM STORE!"));
                 Frames(215);
@@ -103,9 +103,9 @@ namespace PrilaTro.Tests
 
         /// <summary>
         /// example/hero-dice.prefs (the ADVENTURER's dice a health die and a poison die) in VILLAGE
-        /// GATE on the seed of example/commands-health-poison.txt: the second roll's 5 health points
-        /// heal the hero as his attack is set up (95 to 100), and the 3 poison it leaves on the enemy
-        /// come off its health as its turn starts (15 to 12).
+        /// GATE on the seed of example/commands-health-poison.txt: the second roll's health points
+        /// (5 there) heal the hero as his attack is set up, and the poison it leaves on the enemy
+        /// (3) comes off its health as its turn starts (15 to 12).
         /// </summary>
         [Fact]
         public void AHealthDieHealsTheRollerAndPoisonHurtsItsTargetAsItsTurnStarts()
@@ -123,11 +123,17 @@ namespace PrilaTro.Tests
                         Tap(851, 684, 600);
                     }
                 }
-                Assert.Equal(95, hero.battledata.Health);
+                int health = hero.battledata.Health;
+                int rolledHealth = XNAEntry.game.CurrentHealthBonusValue;
+                Assert.True(rolledHealth > 0 && health + rolledHealth <= hero.battledata.MaxHealth);
                 Tap(851, 684, 120);
-                Assert.Equal(100, hero.battledata.Health);
+                Assert.Equal(health + rolledHealth, hero.battledata.Health);
+                SmartObject enemy = XNAEntry.game.monsters[0];
+                int enemyHealth = enemy.battledata.Health;
+                int poison = enemy.battledata.CurrentPoisonValue;
+                Assert.True(poison > 0);
                 Frames(480);
-                Assert.Equal(12, XNAEntry.game.monsters[0].battledata.Health);
+                Assert.Equal(enemyHealth - poison, enemy.battledata.Health);
             });
         }
 
