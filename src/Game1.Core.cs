@@ -627,7 +627,9 @@ namespace PrilaTro
         /// <summary>
         /// The set-up steps between the phases of a round. The player's side acts first, hero then
         /// party monsters, one unit a turn; then each living monster takes a turn; then a new round
-        /// starts. A turn brings on new dice and clears the rolled totals.
+        /// starts. A turn brings on new dice and clears the rolled totals; poison comes off a unit as
+        /// its turn starts (the player's side as its round starts), and a roll's health points as
+        /// its attack is set up.
         /// </summary>
         void UpdateRoundState()
         {
@@ -830,7 +832,8 @@ namespace PrilaTro
         /// After an attack the dead are faded out. After the player's side acts (an attack, or a
         /// capture) a cleared room moves on to the next room; otherwise the next unit of the
         /// player's party takes its turn, or the monsters' turn begins. After a monster's attack
-        /// the next monster takes its turn.
+        /// a hero or party monster it left at 0 is offered a Phoenix Up, then the next monster
+        /// takes its turn.
         /// </summary>
         void EndAttack()
         {
