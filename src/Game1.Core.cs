@@ -891,9 +891,8 @@ namespace PrilaTro
 
         /// <summary>
         /// A hero or party monster left at 0 by an attack or by poison, and not yet given up, is
-        /// offered a Phoenix Up: the hero first, then the party in its order. A PVP battle and
-        /// the tower offer none: the unit is dead for good. With none left the round goes on:
-        /// the monsters' turns after an attack, the player's after poison.
+        /// offered a Phoenix Up: the hero first, then the party in its order. With none left the
+        /// round goes on: the monsters' turns after an attack, the player's after poison.
         /// </summary>
         void SetUpPhoenixUpForTheFallen()
         {
@@ -915,14 +914,9 @@ namespace PrilaTro
             {
                 gameroundstate = PheonixUp_PurchaseInGame.PhoenixUpIsFromPoisoning ? GameRoundState.PlayerTurnSetUp : GameRoundState.AIDiceRollingSetUp;
             }
-            else if (!PVP_Active && !RiskyTowerActive)
-            {
-                SetUpPheonixUpRound();
-            }
             else
             {
-                PermamnentlyKillRevivalCharacter();
-                EndFallenUnit();
+                SetUpPheonixUpRound();
             }
         }
 
