@@ -511,6 +511,14 @@ namespace PrilaTro
                 UpdateMonsters();
             }
 
+            // The risky dice stack: its dice drop to their places; the attack the player starts
+            // pays the stack's coins (and its height to the quests) and clears it.
+            if (gameroundstate == GameRoundState.PlayerAttackSetUp)
+            {
+                riskydicecontroller.SpawnCoins(this);
+            }
+            riskydicecontroller.UpdateRiskyDice(DeltaTime);
+
             for (int i = 0; i < coins.Count; i++)
             {
                 gameloopcoincounter.AddCoins(coins[i].UpdateCoins(DeltaTime, false, MultiTouchTapArray, localplayer));
@@ -543,6 +551,10 @@ namespace PrilaTro
         void SetUpGameLevel()
         {
             ClearScreenColour.SetForGame();
+            // The hero starts the level afresh (a tower climb's kept room too, as the next hero
+            // takes it on): full health, the level's stat counts at 0, the party counted and
+            // lined up from the hero's place, their spawn effect ready for the room's intro.
+            localplayer.heroes[SelectedLocalPlayerID].ResetForGame();
             if (!Dungeon.SkipResetOfDungeon)
             {
                 CurrentRoom = 0;
@@ -562,6 +574,8 @@ namespace PrilaTro
                 IDForMonstersCaptured_SecondaryColour.Clear();
                 EnemiesKilledThisRound = 0;
                 EnemiesCapturedThisRound = 0;
+                // The tutorial steps count from the level's first (each level's lesson starts at 0).
+                tutorialIndex = 0;
                 // Quest progress is counted afresh for each level played.
                 QuestTracker.Reset();
                 // The level's lists of loot collected and missed, for the results screen.
@@ -576,6 +590,8 @@ namespace PrilaTro
             // A level left or restarted from the pause screen starts unpaused.
             GamePaused = false;
             tutorialhand = new TutorialHand();
+            // The arrow over the party's unit whose turn it is (drawn once a party monster is in).
+            CharacterPointer = new TutorialArrow(true);
             gameOverlaycontroller = new GameOverlayController();
             riskydicecontroller = new RiskyDice.RiskyDiceController();
             riskydicecontroller.Reset();

@@ -613,6 +613,8 @@ namespace PrilaTro
                     this.PetMonsters[i].petmonster.vLocation.X -= (this.vLocation.X / (TotalMonstersActive + 1f)) * TempMonsterCount;
                     TempMonsterCount += 1f;
                     this.PetMonsters[i].petmonster.SetUpPetMonster();
+                    // Its spawn effect, which the room's intro plays once the hero has arrived.
+                    this.PetMonsters[i].petmonster.PokeSpawn(true);
                 }
             }
 

@@ -72,9 +72,12 @@ namespace PrilaTro.Tests
 				}
 				Drag(800, 400, 200, 400);
 				Frames(300);
-				// OLD MILL: the lesson's text, a tap, the forced 4 and 6, the attack; then the
+				// OLD MILL, with the game's Random seeded as the level is set up (commands-capture.txt's
+				// seed 7): the lesson's text, a tap, the forced 4 and 6, the attack; then the
 				// monster's turn.
-				Tap(757, 318);
+				Tap(757, 318, 13);
+				Game1.Rnd = new Random(7);
+				GlobalInstances.RandomObject = Game1.Rnd;
 				Assert.True(FramesUntil(() => Game1.tutorialmode == ActiveTutorialMode.CaptureMonsters, 600));
 				Frames(200);
 				Tap(512, 400);
@@ -85,9 +88,9 @@ namespace PrilaTro.Tests
 				Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
 				Assert.True(monster.CanBeCaught);
 
-				// The next rolls (they vary between runs in one test process): the first with no
-				// one sets the monster's health to its total and selects it (where it stands varies
-				// too), so the attack leaves it at exactly 0.
+				// The next rolls: the first with no one (a one would let the monster get away) sets
+				// the monster's health to its total and selects it, so the attack leaves it at
+				// exactly 0.
 				for (int rounds = 0; rounds < 5 && Game1.gameroundstate != GameRoundState.PlayerDiceRolling; rounds++)
 				{
 					Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 1500));

@@ -48,9 +48,9 @@ namespace PrilaTro.Tests
                 Frames(300);
                 Assert.True(XNAEntry.game.TreasureRoomActiveNow);
                 Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
-                // The middle chest: its 150 coins join the kills' 4.
+                // The middle chest: its 150 coins join the kills' 12.
                 Tap(541, 418, 240);
-                Assert.Equal(154, XNAEntry.game.localplayer.Coins);
+                Assert.Equal(162, XNAEntry.game.localplayer.Coins);
                 Frames(95);
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("YOU FOUND THE ITEM STORE!"));
                 Frames(215);
@@ -98,6 +98,50 @@ namespace PrilaTro.Tests
                 // The sword's 5 points on 100, and half of them again against a neutral enemy.
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "105%" || d.Text == "107%");
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "25" && d.Dest.x > 600);
+            });
+        }
+
+        /// <summary>
+        /// CHICKEN YARD with GREEN TERROR in the party (as example/commands-party-battle.txt starts
+        /// it), after an earlier level left the hero's kills and the tutorial's step: the start
+        /// clears both (the results add each level's kills once) and counts the party, whose spawn
+        /// the room's intro plays before the dice. The attack pays the risky stack, a die for each
+        /// the player rolled (two area-1 levels are won): a coin each, and one more for every five.
+        /// </summary>
+        [Fact]
+        public void ALevelStartsTheHeroAfreshAndAnAttackPaysTheRiskyStack()
+        {
+            OnPrefs("commands-menu-screens.prefs", xnaEntry =>
+            {
+                Frames(600);
+                Game1 game = XNAEntry.game;
+                Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+                hero.Stat_Temp_EnemiesKilledThisRound = 9;
+                hero.PetMonstersAssignToParty_IndexFromPetMonsters[0] = 0;
+                game.tutorialIndex = 10;
+                // CHICKEN YARD: with a party monster, the shop train; START.
+                int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 757, 175, 200, 865, 695, 0 };
+                for (int i = 0; i < taps.Length; i += 3)
+                {
+                    Tap(taps[i], taps[i + 1], taps[i + 2]);
+                }
+                Seed(1);
+                Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+                Assert.Equal(0, hero.Stat_Temp_EnemiesKilledThisRound);
+                Assert.Equal(0, game.tutorialIndex);
+                Assert.Equal(1, hero.NumberOfPetMonstersActive);
+                Assert.True(hero.PetMonsters[0].petmonster.PokeSpawnComplete);
+
+                Frames(120);
+                Tap(84, 690, 30);
+                Tap(180, 690, 60);
+                Tap(340, 470, 30);
+                int coins = game.localplayer.Coins;
+                int stack = RiskyDice.RiskyDiceController.NumberOFRiskyDice;
+                Assert.Equal(2, stack);
+                Tap(851, 684);
+                Assert.Equal(0, RiskyDice.RiskyDiceController.NumberOFRiskyDice);
+                Assert.True(FramesUntil(() => game.localplayer.Coins == coins + stack * (stack / 5 + 1), 600));
             });
         }
 
