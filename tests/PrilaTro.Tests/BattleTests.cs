@@ -37,20 +37,20 @@ namespace PrilaTro.Tests
                 {
                     Tap(tutorial[i], tutorial[i + 1], tutorial[i + 2]);
                 }
-                for (int round = 0; round < 10; round++)
+                for (int round = 0; round < 13; round++)
                 {
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
                     Tap(665, 460, 30);
-                    Tap(851, 684, round < 9 ? 600 : 0);
+                    Tap(851, 684, round < 12 ? 600 : 0);
                 }
-                Seed(2);
+                Seed(11);
                 Frames(300);
                 Assert.True(XNAEntry.game.TreasureRoomActiveNow);
                 Assert.Equal(Game1.MaximumRoomsOnThisLevel + 1, Game1.CurrentRoom);
-                // The middle chest: its 300 coins join the kills' 4.
+                // The middle chest: its 300 coins join the kills' 2.
                 Tap(541, 418, 240);
-                Assert.Equal(304, XNAEntry.game.localplayer.Coins);
+                Assert.Equal(302, XNAEntry.game.localplayer.Coins);
                 Frames(95);
                 Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("YOU FOUND THE ITEM STORE!"));
                 Frames(215);
@@ -103,9 +103,9 @@ namespace PrilaTro.Tests
 
         /// <summary>
         /// example/hero-dice.prefs (the ADVENTURER's dice a health die and a poison die) in VILLAGE
-        /// GATE on the seed of example/commands-health-poison.txt: the second roll's health points
-        /// (5 there) heal the hero as his attack is set up, and the poison it leaves on the enemy
-        /// (3) comes off its health as its turn starts (15 to 12).
+        /// GATE on the seed of example/commands-health-poison.txt: the fourth roll's health points
+        /// (5 there) heal the hero as his attack is set up, and the poison on the enemy (1 left and
+        /// the 5 it adds) comes off its health as its turn starts (8 to 2).
         /// </summary>
         [Fact]
         public void AHealthDieHealsTheRollerAndPoisonHurtsItsTargetAsItsTurnStarts()
@@ -113,12 +113,12 @@ namespace PrilaTro.Tests
             OnPrefs("hero-dice.prefs", xnaEntry =>
             {
                 Hero hero = StartLevel(757, 195, true);
-                for (int round = 0; round < 2; round++)
+                for (int round = 0; round < 4; round++)
                 {
                     Tap(84, 690, 30);
                     Tap(180, 690, 60);
                     Tap(665, 460, 30);
-                    if (round == 0)
+                    if (round < 3)
                     {
                         Tap(851, 684, 600);
                     }
@@ -213,7 +213,7 @@ namespace PrilaTro.Tests
                     Tap(taps[i], taps[i + 1], taps[i + 2]);
                 }
                 Seed(1);
-                Assert.True(FramesUntil(() => Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+                Assert.True(FramesUntil(() => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
                 Assert.Equal(0, hero.Stat_Temp_EnemiesKilledThisRound);
                 Assert.Equal(0, game.tutorialIndex);
                 Assert.Equal(1, hero.NumberOfPetMonstersActive);
