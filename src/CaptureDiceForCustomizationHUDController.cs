@@ -32,6 +32,11 @@ namespace PrilaTro
         /// </summary>
         public bool UpdateCaptureDiceHUD(Vector2[] MultiTouchTapArray)
         {
+            // An empty monster slot (-1) has no capture dice page: the button takes no tap there.
+            if (!Game1.HeroSelectedForCustomizationRatherThanMonster && CharacterSelect.SelectedPetMonsterControllerID == -1)
+            {
+                return false;
+            }
             for (int i = 0; i < MultiTouchTapArray.Length; i++)
             {
                 if (MultiTouchTapArray[i].X > 0)

@@ -87,7 +87,7 @@ namespace PrilaTro
         internal static int g_targetPixelWidth;
         internal static int g_targetPixelHeight;
         internal static bool Feature_Customization_ItemCustomiation_Disabled;
-        internal static Color SecondaryTextClr;
+        internal static Color SecondaryTextClr = Color.White;
         internal GameObject AttackHUD;
         internal GameObject BlandCharacter;
         internal FramedButtonScroller submenuscroller;

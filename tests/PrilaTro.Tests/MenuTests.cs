@@ -195,6 +195,21 @@ namespace PrilaTro.Tests
 			Assert.True(Shows("ASSIGN"));
 		}
 
+		/// <summary>
+		/// The hero's empty monster slot (SELECT MONSTER): its CAPTURE DICE panel takes no tap, so
+		/// the slot's screen stays and keeps drawing.
+		/// </summary>
+		[Fact]
+		public void AnEmptyMonsterSlotsCaptureDiceTakesNoTap()
+		{
+			Start(true);
+			Tap(110, 255, 120);
+			Tap(70, 220, 120);
+			Tap(664, 448, 150);
+			Tap(868, 700, 150);
+			Assert.True(Shows("EXTRA MONSTER SLOT"));
+		}
+
 		[Fact]
 		public void TheStoreFromTheInventoryTradesUncutDiceForCoinsAndAKredsPurchaseComesBackUnpaid()
 		{
