@@ -111,11 +111,15 @@ namespace PrilaTro
             petmonster.SetAlpha(false, 0f, 1f, 1f);
         }
 
+        /// <summary>
+        /// A party monster in battle is updated as the enemies are: its colours (a kill fade),
+        /// health bar, poison status and place.
+        /// </summary>
         public void UpdatePetMonsterDuriangGame(float DeltaTime)
         {
             if (MonsterID > -1)
             {
-                petmonster.UpdateCharacterPosition(DeltaTime);
+                petmonster.GenericSmartObjectUpdate(DeltaTime);
             }
         }
 
