@@ -567,6 +567,9 @@ namespace PrilaTro
             // takes it on): full health, the level's stat counts at 0, the party counted and
             // lined up from the hero's place, their spawn effect ready for the room's intro.
             localplayer.heroes[SelectedLocalPlayerID].ResetForGame();
+            // The monsters' health bars are drawn again: a game over hid them, and a kept room
+            // makes no new monster to show them.
+            Monster.DrawHealthBarsForMonsters = true;
             if (!Dungeon.SkipResetOfDungeon)
             {
                 CurrentRoom = 0;
@@ -576,6 +579,9 @@ namespace PrilaTro
                     CurrentRoom = RiskyTower.RiskyTowerController.StartingRoomInRiskyTower;
                 }
                 SetMaximumRoomsForLevel();
+                // The rooms' zoom is the usual one until this level's boss sets its own (a kept
+                // boss room keeps its boss's).
+                Dungeon.DefaultDungeonZoom = 1f;
 
                 // The level's counts of monsters seen and captured, by monster template, for
                 // the results screen.
@@ -598,6 +604,8 @@ namespace PrilaTro
             pheonixUpPopUp = new PheonixUpPopUpButton(localplayer, GameFont);
             gameloopcoincounter = new GameLoopCoinCounter();
             gameloopcoincounter.SetUpGameCoins(localplayer);
+            // The coin counter shows only as coins come in.
+            gameloopcoincounter.HideOnNewDUngeonStart();
             pausemanager = new PauseManager(pointspritebatchtoplayer, SpriteSheet, GameFont, SFXVolume * 10, MusicVolume * 10);
             // A level left or restarted from the pause screen starts unpaused.
             GamePaused = false;
@@ -631,6 +639,10 @@ namespace PrilaTro
 
             // No dice until the first turn deals them (UpdateDice, once the re-roll slide is done).
             Gamedice = new Dice[0];
+            // Nor the last battle's totals on the attack panel, nor its damage percent (no enemy is
+            // tapped yet).
+            CurrentRollingAttackDiceValue_JustDice = CurrentRollingElementalDiceValue_JustDice = CurrentRollingPoisonDiceValue_JustDice = CurrentRollingHealthBonusValue_JustDice = 0;
+            CharacterDamagePercentOverlay.LerpOffScreen();
 
             CreateAttackButton();
             CreateRollAllButton();

@@ -104,8 +104,7 @@ namespace PrilaTro.Tests
 		/// The statics an earlier start in this process filled or moved on, as a new process has
 		/// them: the tables, the sign-in, the overlay, the menu page and tutorial step a start opens
 		/// on, the menu's one-shot zoom origin (12.5% below centre, which places a battle's and a
-		/// treasure room's taps), the map's scroll (left on the town by a town visit) and the rooms'
-		/// zoom (a boss fight's SetBossData sets its own, and nothing puts it back).
+		/// treasure room's taps) and the map's scroll (left on the town by a town visit).
 		/// </summary>
 		public static void FreshStatics()
 		{
@@ -118,7 +117,6 @@ namespace PrilaTro.Tests
 			Game1.tutorialmode = ActiveTutorialMode.None;
 			Game1.ResetVertical = true;
 			WorldMapHorizontalLocationManager.ForceReset();
-			Dungeon.DefaultDungeonZoom = 1f;
 		}
 
 		static XNAEntry started;
