@@ -575,6 +575,9 @@ namespace PrilaTro
 															pvp_criticalManager.CheckSpecificDiceRolls(Gamedice[i].RollResult);
 													}
 
+													// A perk against a one is asked before DiceRolled counts the die: a turn's first die finds RiskyDiceRolled 0.
+													bool ReRollSavedAOne = Gamedice[i].RollResult == 1 && Dice.DoesThisDiceTypeRollAOne(Gamedice[i].dicetype) && PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.ExtraReRollAOneCheck(this);
+
 													//count up all dice roll, used for determining if we can unlock special dice in shrine
 													if (localplayer.heroes[SelectedLocalPlayerID].battledata.IsTakingTurnNow && PlayerTakingTurn)
 													{
@@ -628,7 +631,7 @@ namespace PrilaTro
 
 															// An upgrade tree perk can save the player's die from its
 															// one: it then scores as a die without a one.
-															if (Dice.DoesThisDiceTypeRollAOne(Gamedice[i].dicetype) && !PVP_UpgradeTree.PVP_UpgradeTree_EventChecker.ExtraReRollAOneCheck(this))
+															if (Dice.DoesThisDiceTypeRollAOne(Gamedice[i].dicetype) && !ReRollSavedAOne)
 															{
 																	//IF THIS IS THE FIRST DICE THAT ROLLS A ONE
 																	if (CurrentAttackValue == 0 && PlayerTakingTurn)

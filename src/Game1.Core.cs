@@ -567,6 +567,7 @@ namespace PrilaTro
             // takes it on): full health, the level's stat counts at 0, the party counted and
             // lined up from the hero's place, their spawn effect ready for the room's intro.
             localplayer.heroes[SelectedLocalPlayerID].ResetForGame();
+            AttackPowerCalculator.ResetAtDungeonSetUp();
             if (!Dungeon.SkipResetOfDungeon)
             {
                 CurrentRoom = 0;
@@ -844,6 +845,7 @@ namespace PrilaTro
             CurrentPoisonAttackValue = 0;
             CurrentHealthBonusValue = 0;
             DiceHudTargetOffset = Vector2.Zero;
+            AttackPowerCalculator.Reset();
             BringOnNewDIce();
         }
 

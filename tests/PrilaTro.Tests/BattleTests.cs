@@ -165,6 +165,32 @@ namespace PrilaTro.Tests
         }
 
         /// <summary>
+        /// The upgrade tree's attack tier 0 bought (20% less chance of a one on the hero's first
+        /// die) on a replayed level of the first area (town-built.prefs): the hero ends his turn,
+        /// the monster rolls and attacks, and the hero's next turn starts the count of risky dice
+        /// at 0. Its first die lands on a one (seed 28, set as his turn ends); the perk, asked
+        /// before the die is counted, reads 0 and saves it: the one scores 1, the turn goes on.
+        /// </summary>
+        [Fact]
+        public void TheTreesReRollSavesAOneOnATurnsFirstDie()
+        {
+            OnPrefs("town-built.prefs", xnaEntry =>
+            {
+                StartLevel(757, 282, false);
+                Player.Progress_PVP_Tree_Ladder0 = 1;
+                Tap(84, 690, 30);
+                Tap(180, 690, 60);
+                Seed(28);
+                Tap(851, 684, 570);
+                Assert.Equal(0, AttackPowerCalculator.RiskyDiceRolled);
+                Tap(84, 690, 30);
+                Assert.Equal(1, XNAEntry.game.Gamedice[0].RollResult);
+                Assert.Equal(1, XNAEntry.game.CurrentAttackValue);
+                Assert.Equal(GameRoundState.PlayerDiceRolling, Game1.gameroundstate);
+            });
+        }
+
+        /// <summary>
         /// The start, NEARBY VILLAGE, the level at (x, y) of its list (scrolled to its top first
         /// when top), START on seed 17: the battle's hero.
         /// </summary>
