@@ -567,6 +567,8 @@ namespace PrilaTro
             // takes it on): full health, the level's stat counts at 0, the party counted and
             // lined up from the hero's place, their spawn effect ready for the room's intro.
             localplayer.heroes[SelectedLocalPlayerID].ResetForGame();
+            // The attack power calculator's metrics count the new level's rolls.
+            AttackPowerCalculator.ResetAtDungeonSetUp();
             // The monsters' health bars are drawn again: a game over hid them, and a kept room
             // makes no new monster to show them.
             Monster.DrawHealthBarsForMonsters = true;
@@ -856,6 +858,7 @@ namespace PrilaTro
             CurrentPoisonAttackValue = 0;
             CurrentHealthBonusValue = 0;
             DiceHudTargetOffset = Vector2.Zero;
+            AttackPowerCalculator.Reset();
             BringOnNewDIce();
         }
 
