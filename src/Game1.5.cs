@@ -35,6 +35,8 @@ namespace PrilaTro
                     monsters[i].monsterAIcontroller.UpdateAIController(DeltaTime, Rnd, out AllMonstersAttacked, out OnlyOneMonsterAttacked, localplayer.heroes[SelectedLocalPlayerID], CurrentAttackValue, CurrentPoisonAttackValue, CurrentHealthBonusValue, monsters[i].battledata.Health, monsters[i].battledata.MaxHealth, monsters[i].TemplateCharacterArrayIndexID);
                 }
             }
+            // Level 1's lesson keeps the first monster's rolls at 5 while its box shows.
+            CheckMonstersForTutorial(AllMonstersAttacked);
             if (AllMonstersAttacked)
             {
                 // Counts the dice still rolling, so the random pick below only lands on a die that

@@ -860,6 +860,8 @@ namespace PrilaTro
 
             if (gameroundstate == GameRoundState.PlayerAttack)
             {
+                // The attack counts for the quests before its kills (a boss's for the one-hit quest).
+                QuestTracker.questtracker.AttackPerformed(BossActiveNow);
                 // A monster the attack left at 0 or below dies: its overkill gives the attacker
                 // its bonus and drops coins (or loot), and the kill counts for the results.
                 for (int i = 0; i < monsters.Length; i++)

@@ -165,6 +165,37 @@ namespace PrilaTro.Tests
         }
 
         /// <summary>
+        /// KNOCK OUT A BOSS IN ONE HIT taken, and VILLAGE GATE's first room on town-built.prefs
+        /// fought as a boss room (BossActiveNow, as that room sets it): with no enemy selected the
+        /// attack hits the first (a boss fight's target); the enemy falls to the second attack, so
+        /// the quest is not completed.
+        /// </summary>
+        [Fact]
+        public void ABossThatTakesTwoHitsDoesNotCompleteTheOneHitQuest()
+        {
+            OnPrefs("town-built.prefs", xnaEntry =>
+            {
+                StartLevel(757, 195, true);
+                Quests.QuestManager.Quest1_ObjectiveType = (int)Quests.QuestObjecteType.OneHitKOABoss;
+                Quests.QuestManager.Quest1_ObjectiveTargetValue = 1;
+                Quests.QuestManager.Quest1_ObjectiveProgressValue = 0;
+                Game1.QuestTracker.Reset();
+                Game1.BossActiveNow = true;
+                SmartObject boss = XNAEntry.game.monsters[0];
+                for (int attack = 0; attack < 2; attack++)
+                {
+                    Tap(84, 690, 30);
+                    Tap(180, 690, 60);
+                    Tap(851, 684, 600);
+                    // The first hit leaves it standing; at 1 the second finishes it.
+                    Assert.True(attack == 0 ? boss.battledata.Health < boss.battledata.MaxHealth && boss.battledata.Health > 0 : boss.battledata.Health < 1);
+                    boss.battledata.Health = 1;
+                }
+                Assert.Equal(0, Quests.QuestManager.quests_list[0].NumberOfNewThingsAchievedDuringThisBattle);
+            });
+        }
+
+        /// <summary>
         /// The start, NEARBY VILLAGE, the level at (x, y) of its list (scrolled to its top first
         /// when top), START on seed 17: the battle's hero.
         /// </summary>
