@@ -104,7 +104,7 @@ namespace PrilaTro.Tests
         /// <summary>
         /// example/hero-dice.prefs (the ADVENTURER's dice a health die and a poison die) in VILLAGE
         /// GATE on the seed of example/commands-health-poison.txt: the fourth roll's health points
-        /// (5 there) heal the hero as his attack is set up, and the poison on the enemy (1 left and
+        /// (1 there) heal the hero as his attack is set up, and the poison on the enemy (1 left and
         /// the 5 it adds) comes off its health as its turn starts (8 to 2).
         /// </summary>
         [Fact]
