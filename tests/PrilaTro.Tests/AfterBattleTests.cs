@@ -72,9 +72,9 @@ namespace PrilaTro.Tests
 				}
 				Drag(800, 400, 200, 400);
 				Frames(300);
-				// OLD MILL, with the game's Random seeded as the level is set up (commands-capture.txt's
-				// seed 7): the lesson's text, a tap, the forced 4 and 6, the attack; then the
-				// monster's turn.
+				// OLD MILL, with the game's Random seeded as the level is set up (seed 7): the lesson
+				// as commands-capture.txt plays it, its text, a tap, the forced 4 and 6, the attack;
+				// then the monster's turn.
 				Tap(757, 318, 13);
 				Game1.Rnd = new Random(7);
 				GlobalInstances.RandomObject = Game1.Rnd;
