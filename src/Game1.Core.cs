@@ -565,7 +565,8 @@ namespace PrilaTro
             ClearScreenColour.SetForGame();
             // The hero starts the level afresh (a tower climb's kept room too, as the next hero
             // takes it on): full health, the level's stat counts at 0, the party counted and
-            // lined up from the hero's place, their spawn effect ready for the room's intro.
+            // lined up from the hero's place, their spawn effect ready for the room's intro, and
+            // a unit given up in the last level offered the Phoenix Up again.
             localplayer.heroes[SelectedLocalPlayerID].ResetForGame();
             // The attack power calculator's metrics count the new level's rolls.
             AttackPowerCalculator.ResetAtDungeonSetUp();
@@ -1034,6 +1035,14 @@ namespace PrilaTro
             else
             {
                 gameroundstate = GameRoundState.PlayerTurnSetUp;
+            }
+            // While the battle goes on, a lock met in this attack is counted now: a pending
+            // trophy chest takes priority over the state chosen, as at a round's end.
+            if (!AllMonstersGone && PVP_Active && pvp_trphyChestManager.CheckForShowingChest(gameroundstate))
+            {
+                gameroundstate = GameRoundState.PVP_ChestViewSetUp;
+                pvp_trphyChestManager.SetUpPVPTrophyView(monsters);
+                pvp_trphyChestManager.ActivatePVPTrophyView();
             }
         }
 

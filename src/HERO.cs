@@ -564,6 +564,7 @@ namespace PrilaTro
             this.battledata.characterhealthbar.SetHealthBarToFull();
             this.battledata.Dead = false;
             this.battledata.Dying = false;
+            this.battledata.ReviveRejected_NowPermanentlyDead = false;
             this.animationstate = AnimationState.Standing;
             
             this.SetStandingDrawRectangle();
@@ -597,6 +598,7 @@ namespace PrilaTro
                     this.PetMonsters[i].petmonster.SetAlpha(false, 0f, 1f, 1f);
                     this.PetMonsters[i].petmonster.battledata.Dead = false;
                     this.PetMonsters[i].petmonster.battledata.Dying = false;
+                    this.PetMonsters[i].petmonster.battledata.ReviveRejected_NowPermanentlyDead = false;
                     this.PetMonsters[i].petmonster.AllowCharacterMovement = false;
                     this.PetMonsters[i].petmonster.battledata.characterhealthbar.PosionTextTimer = 0f;
                 }

@@ -666,6 +666,8 @@ namespace PrilaTro.PVP_Criticals
                 CriticalTarget += PVPBattleRecord_Manager.RevengeCounter + 1;
                 CriticalTarget = Math.Min(CriticalTarget, 15);
             }
+            // Each battle's locks take objectives again: the last battle's full raid stowed them.
+            Critical.AllObjectivesComplete = false;
             criticals = new Critical[4];
             for (int i = 0; i < criticals.Length; i++)
             {

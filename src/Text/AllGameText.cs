@@ -329,7 +329,7 @@ namespace PrilaTro
 		internal static string Critical_Broken = "Broken!";
 		internal static string Critical_Exactly = "Attack for exactly ";
 		internal static string Critical_FailATurn = "Roll a 1 and miss a turn";
-		internal static string Critical_LockBreak = "Lock broken!";
+		internal static string Critical_LockBreak = "Lock to break";
 		internal static string Critical_Roll = "Roll ";
 		internal static string Critical_RollA = "Roll a ";
 		internal static string Critical_RollADouble = "Roll a double";
