@@ -164,6 +164,43 @@ namespace PrilaTro.Tests
         }
 
         /// <summary>
+        /// GREEN TERROR in the party (commands-menu-screens.prefs), marked dead for good as his
+        /// give-up in an earlier level of the sitting leaves him; CHICKEN YARD's set-up (START, seed
+        /// 12) clears the mark, so his fall there, at 1 health, opens the Phoenix Up pop-up for him.
+        /// </summary>
+        [Fact]
+        public void APartyMonsterGivenUpInALevelIsOfferedThePhoenixUpInTheNext()
+        {
+            OnPrefs("commands-menu-screens.prefs", xnaEntry =>
+            {
+                Frames(600);
+                Game1 game = XNAEntry.game;
+                Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
+                hero.PetMonstersAssignToParty_IndexFromPetMonsters[0] = 0;
+                hero.PetMonsters[0].petmonster.battledata.ReviveRejected_NowPermanentlyDead = true;
+                // CHICKEN YARD: with a party monster, the shop train; START.
+                int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 757, 175, 200, 865, 695, 0 };
+                for (int i = 0; i < taps.Length; i += 3)
+                {
+                    Tap(taps[i], taps[i + 1], taps[i + 2]);
+                }
+                Seed(12);
+                Assert.True(FramesUntil(() => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+                BattleData pet = hero.PetMonsters[0].petmonster.battledata;
+                pet.Health = 1;
+                for (int round = 0; round < 10 && pet.Health > 0; round++)
+                {
+                    Tap(84, 690, 30);
+                    Tap(180, 690, 60);
+                    Tap(851, 684, 570);
+                }
+                Assert.Equal(GameRoundState.PhoenixUp, Game1.gameroundstate);
+                Assert.False(PheonixUpPopUpButton.HeroNotMonster);
+                Assert.Equal(0, PheonixUpPopUpButton.MonsterOrHeroID);
+            });
+        }
+
+        /// <summary>
         /// The upgrade tree's attack tier 0 bought (20% less chance of a one on the hero's first
         /// die) on a replayed level of the first area (town-built.prefs): the hero ends his turn,
         /// the monster rolls and attacks, and the hero's next turn starts the count of risky dice
