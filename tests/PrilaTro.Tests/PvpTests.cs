@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 using PrilaTro.Database;
 using PrilaTro.GameServer;
@@ -157,6 +158,67 @@ namespace PrilaTro.Tests
                 Assert.Equal(238, PurchaseInformation.GetItemCost(XNAEntry.game.localplayer, XNAEntry.game, ShopButtonType.XPFocus));
                 Player.Progress_PVP_Tree_Ladder1 = 0;
             });
+        }
+
+        /// <summary>
+        /// bob's PVP battle with alice (pvp-played.prefs, the server on a copy of
+        /// pvp-frozen-server.json, as example/commands-pvp-frozen.txt plays it), seed 3: his first
+        /// turn ends on a rolled one; in his second he selects alice, his dice roll a double, which
+        /// meets the first lock, ROLL A DOUBLE, and he attacks. The attack's end opens the chest
+        /// view, which counts the lock (its padlock) and recycles it with a new objective before
+        /// alice's turn starts.
+        /// </summary>
+        [Fact]
+        public void ALockMetInATurnThatEndsWithAnAttackIsCountedBeforeTheOpponentsTurn()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ServerTests).TypeHandle);
+            string data = Path.Combine(Path.GetTempPath(), "prilatro-" + Guid.NewGuid().ToString("N") + ".json");
+            File.Copy(Scene.ExampleFile("pvp-frozen-server.json"), data);
+            try
+            {
+                using (GameWebServer server = new GameWebServer(new Uri(ServerSettings.BaseUrl).Port, data))
+                {
+                    server.Start();
+                    Scene.OnPrefs("pvp-played.prefs", xnaEntry =>
+                    {
+                        xnaEntry.kongAPI.Login("bob");
+                        Scene.Frames(1);
+                        GlobalInstances.RandomObject = Game1.Rnd = new Random(0);
+                        Scene.Frames(599);
+                        GlobalInstances.RandomObject = Game1.Rnd = new Random(3);
+                        // BATTLE ARENA, the trophy dice progress, PLAY, the stakes, his first turn.
+                        Scene.Tap(240, 200, 600);
+                        for (int i = 0; i < 4; i++)
+                        {
+                            Scene.Tap(512, 400, 300);
+                        }
+                        Scene.Tap(510, 705, 900);
+                        Scene.Tap(512, 400, 120);
+                        Scene.Tap(84, 690, 30);
+                        Scene.Tap(180, 690, 60);
+                        Scene.Tap(851, 684, 500);
+                        Scene.Tap(512, 440, 30);
+                        Scene.Tap(84, 690, 30);
+                        Scene.Tap(180, 690, 60);
+                        Critical rollADouble = PVP_Critical_Manager.criticals[0];
+                        Assert.Equal(CriticalType.Gen_RollDouble, rollADouble.criticaltype);
+                        Assert.True(rollADouble.ObjectiveAchieved);
+                        Assert.Equal(0, PVP_Critical_Manager.CritcalsEarned);
+
+                        Scene.Tap(851, 684);
+                        Assert.True(Scene.FramesUntil(() => Game1.gameroundstate == GameRoundState.PVP_ChestViewSetUp || Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
+                        Assert.Equal(GameRoundState.PVP_ChestViewSetUp, Game1.gameroundstate);
+                        Assert.True(Scene.FramesUntil(() => Game1.gameroundstate == GameRoundState.AIDiceRolling, 600));
+                        Assert.Equal(1, PVP_Critical_Manager.CritcalsEarned);
+                        Assert.False(rollADouble.ObjectiveAchieved);
+                        Assert.Equal(CriticalType.Gen_RollOneAndMissTurn, rollADouble.criticaltype);
+                    });
+                }
+            }
+            finally
+            {
+                File.Delete(data);
+            }
         }
     }
 }
