@@ -53,6 +53,27 @@ namespace PrilaTro.Tests
             Assert.Equal(0, PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow);
         }
 
+        [Fact]
+        public void AfterAFullRaidTheNextBattlesLocksTakeObjectivesThatCanBeMetAgain()
+        {
+            // A battle's locks, then its raid's end: the last padlock reaches the target and the
+            // chest manager stows every lock.
+            PVPBattleRecord_Manager.ThisIsARevengeBattle = false;
+            PVP_Critical_Manager raid = new PVP_Critical_Manager();
+            raid.SetUpCriticals();
+            PVP_Critical_Manager.CritcalsEarned = PVP_Critical_Manager.CriticalTarget;
+            raid.DeactivateAllCriticals();
+
+            // The sitting's next battle sets up its own manager, as the level's set-up does. On
+            // seed 1 its last lock asks for an attack for less than 7, which an attack for 1 meets.
+            Game1.Rnd = new Random(1);
+            PVP_Critical_Manager next = new PVP_Critical_Manager();
+            next.SetUpCriticals();
+            next.CheckCritical(1, 0, 0);
+            Assert.True(PVP_Critical_Manager.criticals[3].ObjectiveAchieved);
+            Assert.Equal(1, PVP_Critical_Manager.NewCriticalsAchieved_WaitingToBeSHown);
+        }
+
         static void SetUpStakes(int playerDice, int opponentDice, int opponentFrozen, int stolenForRevenge)
         {
             SignInController.PlayerDiceData.TrophyDice = playerDice;
