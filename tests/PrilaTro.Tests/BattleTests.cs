@@ -176,16 +176,8 @@ namespace PrilaTro.Tests
                 Frames(600);
                 Game1 game = XNAEntry.game;
                 Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
-                hero.PetMonstersAssignToParty_IndexFromPetMonsters[0] = 0;
                 hero.PetMonsters[0].petmonster.battledata.ReviveRejected_NowPermanentlyDead = true;
-                // CHICKEN YARD: with a party monster, the shop train; START.
-                int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 757, 175, 200, 865, 695, 0 };
-                for (int i = 0; i < taps.Length; i += 3)
-                {
-                    Tap(taps[i], taps[i + 1], taps[i + 2]);
-                }
-                Seed(12);
-                Assert.True(FramesUntil(() => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+                StartChickenYardWithTheParty(hero, 12);
                 BattleData pet = hero.PetMonsters[0].petmonster.battledata;
                 pet.Health = 1;
                 for (int round = 0; round < 10 && pet.Health > 0; round++)
@@ -297,16 +289,8 @@ namespace PrilaTro.Tests
                 Game1 game = XNAEntry.game;
                 Hero hero = game.localplayer.heroes[game.SelectedLocalPlayerID];
                 hero.Stat_Temp_EnemiesKilledThisRound = 9;
-                hero.PetMonstersAssignToParty_IndexFromPetMonsters[0] = 0;
                 game.tutorialIndex = 10;
-                // CHICKEN YARD: with a party monster, the shop train; START.
-                int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 757, 175, 200, 865, 695, 0 };
-                for (int i = 0; i < taps.Length; i += 3)
-                {
-                    Tap(taps[i], taps[i + 1], taps[i + 2]);
-                }
-                Seed(1);
-                Assert.True(FramesUntil(() => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
+                StartChickenYardWithTheParty(hero, 1);
                 Assert.Equal(0, hero.Stat_Temp_EnemiesKilledThisRound);
                 Assert.Equal(0, game.tutorialIndex);
                 Assert.Equal(1, hero.NumberOfPetMonstersActive);
@@ -323,6 +307,22 @@ namespace PrilaTro.Tests
                 Assert.Equal(0, RiskyDice.RiskyDiceController.NumberOFRiskyDice);
                 Assert.True(FramesUntil(() => game.localplayer.Coins == coins + stack * (stack / 5 + 1), 600));
             });
+        }
+
+        /// <summary>
+        /// GREEN TERROR put in the hero's party, then CHICKEN YARD from the map: the shop train's
+        /// START, the game's Random on seed as the level is set up, on to the player's first roll.
+        /// </summary>
+        static void StartChickenYardWithTheParty(Hero hero, int seed)
+        {
+            hero.PetMonstersAssignToParty_IndexFromPetMonsters[0] = 0;
+            int[] taps = { 410, 655, 120, 510, 730, 300, 110, 255, 120, 512, 400, 200, 110, 255, 120, 757, 175, 200, 865, 695, 0 };
+            for (int i = 0; i < taps.Length; i += 3)
+            {
+                Tap(taps[i], taps[i + 1], taps[i + 2]);
+            }
+            Seed(seed);
+            Assert.True(FramesUntil(() => Game1.gamestate == GameState.Game && Game1.gameroundstate == GameRoundState.PlayerDiceRolling, 600));
         }
 
         /// <summary>The game's Random starts from seed, as the example's seed N starts it.</summary>
