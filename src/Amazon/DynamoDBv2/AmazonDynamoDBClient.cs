@@ -424,7 +424,7 @@ namespace Amazon.DynamoDBv2
 			post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>("tablename",updateItemRequest.TableName));
 			foreach(System.Collections.Generic.KeyValuePair<string,AttributeValue> pair in updateItemRequest.Key)
 			{
-				if (pair.Value.N != string.Empty)
+				if (!string.IsNullOrEmpty(pair.Value.N))
 				{
 					post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>(pair.Key,pair.Value.N));
 				}
@@ -442,11 +442,11 @@ namespace Amazon.DynamoDBv2
 			{
 				post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>(pair.Key+"_act",pair.Value.Action));
 				
-				if (pair.Value.Value.N != string.Empty)
+				if (!string.IsNullOrEmpty(pair.Value.Value.N))
 				{
 					post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>(pair.Key+"_val",pair.Value.Value.N));
 				}
-				else if (pair.Value.Value.S != string.Empty)
+				else if (!string.IsNullOrEmpty(pair.Value.Value.S))
 				{
 					post_data.Add(new System.Collections.Generic.KeyValuePair<string, string>(pair.Key+"_val",pair.Value.Value.S));
 				}
