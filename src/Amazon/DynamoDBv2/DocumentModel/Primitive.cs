@@ -327,9 +327,9 @@ namespace Amazon.DynamoDBv2.DocumentModel
         public override bool Equals(object obj)
         {
 			UnityEngine.Debug.LogError("aws not implemented");	
-			// Returns false for every argument, the same instance included, so List.Contains,
-			// IndexOf and Dictionary key lookups never match a Primitive.
-			return false;
+			// Returns true only for the same instance, so List.Contains, IndexOf and Dictionary
+			// key lookups match a Primitive by reference alone.
+			return ReferenceEquals(this, obj);
         }
 
         /// <summary>
@@ -339,8 +339,8 @@ namespace Amazon.DynamoDBv2.DocumentModel
         {
 			UnityEngine.Debug.LogError("aws not implemented");	
 			// IEquatable-aware comparers such as EqualityComparer<Primitive>.Default call this
-			// overload; it also returns false for every argument, null included.
-			return false;
+			// overload; it likewise returns true only for the same instance, and false for null.
+			return ReferenceEquals(this, other);
         }
 
         /// <summary>
