@@ -324,14 +324,14 @@ namespace PrilaTro
 
         /// <summary>
         /// Maps FinalAttackValue to a level using fixed bands. For example, 450 gives 0.4 and 1999
-        /// gives 1.0. Values of 2000 and above fall through to the starting 0.25, which is lower
-        /// than the bands just below it. Negative values give 0.
+        /// gives 1.0. Values of 2000 and above fall through to the starting 1.0, the maximum.
+        /// Negative values give 0.
         /// </summary>
         internal static float GetAttackPower_ZeroToOne()
         {
             
             
-            float Attck_Power = 0.25f;
+            float Attck_Power = 1.0f;
 
 
             if (FinalAttackValue < 30)
