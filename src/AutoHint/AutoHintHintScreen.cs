@@ -45,9 +45,9 @@ namespace PrilaTro.AutoHint {
                 // Back overrides the OK result, so it decides alone whether to exit this frame.
                 flag = TestButton.canPressBackButton(this.okbutton);
             }
-            // && binds tighter than ||, so in AutoHintSetUp mode this branch runs every frame
-            // whatever was pressed.
-            if (flag && Game1.overlaymode == OverlayMode.AutoHint || Game1.overlaymode == OverlayMode.AutoHintSetUp) {
+            // In either AutoHint or AutoHintSetUp mode this branch runs only when a press
+            // was made.
+            if (flag && (Game1.overlaymode == OverlayMode.AutoHint || Game1.overlaymode == OverlayMode.AutoHintSetUp)) {
                 localplayer.playerinput.BackbuttonPressed = false;
                 // Exiting guards the exit setup so the lerps are not restarted on later frames.
                 if (!this.Exiting) {
