@@ -179,7 +179,7 @@ namespace PrilaTro.AutoHint
 					if(Character.battledata.sDiceStatus[i].dicestatus==DiceStatus.Unlocked_PlansPurchased)
 					{
 						DiceThatCanBeBuilt++;
-						HasSOmetingMajorToUpgrade = true;
+						HasSomethingToUpgrade = true;
 						
 						int ShardsNeeded = 0;
 						// The shard lookup uses AvalableBackUpDiceTypesList at the same index as
