@@ -47,8 +47,14 @@ namespace PrilaTro
 					string[] header = reader.ReadLine().Split(',');
 					while (reader.Peek() != -1)
 					{
-						parseEntireLine(reader.ReadLine(), lang, out varNameText, out langText);
-						textDict.Add(varNameText.Trim(), langText);
+						try
+						{
+							parseEntireLine(reader.ReadLine(), lang, out varNameText, out langText);
+							textDict.Add(varNameText.Trim(), langText);
+						}
+						catch (Exception)
+						{
+						}
 					}
 					
 				}
@@ -70,8 +76,14 @@ namespace PrilaTro
 					string[] header = reader.ReadLine().Split(',');
 					while (reader.Peek() != -1)
 					{
-						parseEntireLine(reader.ReadLine(), lang, out varNameText, out langText);
-						textDict.Add(varNameText.Trim(), langText);
+						try
+						{
+							parseEntireLine(reader.ReadLine(), lang, out varNameText, out langText);
+							textDict.Add(varNameText.Trim(), langText);
+						}
+						catch (Exception)
+						{
+						}
 					}
 
 				}
@@ -99,7 +111,7 @@ namespace PrilaTro
 					while (reader.Peek() != -1)
 					{
 						parseEntireLine(reader.ReadLine(), lang, out varNameText, out langText);
-						writer.WriteLine("\t\tinternal static string " + varNameText.Trim() + " = \"" + langText + "\";");
+						writer.WriteLine("\t\tinternal static string " + varNameText.Trim() + " = \"" + langText.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\";");
 					}
 					reader.BaseStream.Position = 0;
 					reader.DiscardBufferedData();
@@ -162,7 +174,9 @@ namespace PrilaTro
 			{
 				langText = langText.Remove(0, 1);
 			
-
+				if (langText.EndsWith("\""))
+					langText = langText.Remove(langText.Length - 1);
+				else
 				for (int i = currentLang + 1; i < csvValues.Count(); i++)
 				{
 					langText += "," + csvValues.ElementAt(i);
