@@ -105,6 +105,7 @@ namespace PrilaTro
             GameComplete = false;
             // Every phase flag is reset, because one manager instance can be set up again for
             // another game.
+            LerpingOffScreen = false;
             LerpingDiceOff = false;
             DiceHaveStopped = false;
             DiceAreStopping = false;
