@@ -420,9 +420,9 @@ namespace PrilaTro
                                                                                   //Normally true is set inside that function, but this time we need to lerp off and then bring on again, so we cannot block the recalculation of the swapbuttons, because the monster is going away before we redraw the buttons
                         if (UnassiningMonster)
                         {
-                            // The saved ID is an icon index, already +1 for the hero. Subtracting
-                            // 1 here marks the icon one place to its left as empty.
-                            CharacterSelectIconsNOTGRID[TempForNOTGRIDUnassignedMonsterSaver - 1].IconType = CharacterSelectIconType.MonsterSlotActiveEmpty;
+                            // The saved ID is an icon index, already +1 for the hero, so it is
+                            // used directly to mark that icon as empty.
+                            CharacterSelectIconsNOTGRID[TempForNOTGRIDUnassignedMonsterSaver].IconType = CharacterSelectIconType.MonsterSlotActiveEmpty;
                         }
                         monsterSwapButtons.CycleNewButtons(SelectedPetMonsterControllerID, CharacterSelectIconsNOTGRID, CharacterSelectGridIcons, localplayer.heroes[SelectedHeroID], false);
                         if (UnassiningMonster)
@@ -1573,6 +1573,7 @@ namespace PrilaTro
                         { 
                             localplayer.ItemsCollected_Unassigned[itemGridSelectedItem]--;
                             localplayer.heroes[SelectedLocalPlayerID].battledata.itemsheld.items[SelectedItemForCustomization_PLAYERSLOT] = new Item(itemGridSelectedItem, true);
+                            LocalSuccessfullyEquipped = true;
                         SelectedItemInPlayerSlotIsEmptyOrLocked = false;
                         }
                 }
@@ -1582,6 +1583,7 @@ namespace PrilaTro
                     {
                         localplayer.ItemsCollected_Unassigned[itemGridSelectedItem]--;
                         localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedPetMonsterControllerID].petmonster.battledata.itemsheld.items[SelectedItemForCustomization_PLAYERSLOT] = new Item(itemGridSelectedItem, true);
+                        LocalSuccessfullyEquipped = true;
                         SelectedItemInPlayerSlotIsEmptyOrLocked = false;
                     }
                 }
