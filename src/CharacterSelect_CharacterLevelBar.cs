@@ -70,6 +70,7 @@ namespace PrilaTro
 
 					
 				}else{
+				hasReachedMaxLevel=false;
 				if(MonsterIDFromPetMonster==-1){ BlockReturn=true;}
 
 				}
