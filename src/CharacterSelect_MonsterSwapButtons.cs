@@ -236,12 +236,12 @@ namespace PrilaTro
                 {
                     NewArraySize = 1;
                 }
-                else if (MonstersNOGRID[JustSelectedIndexFromGrid].IconType == CharacterSelectIconType.MonsterSlotActiveLocked)
+                else if (MonstersNOGRID[IDThatHasTheHighlight > 0 ? IDThatHasTheHighlight : JustSelectedIndexFromGrid].IconType == CharacterSelectIconType.MonsterSlotActiveLocked)
                 {
                     NewArraySize = 1;
                     SwapMessage = true;
                 }
-                else if (MonstersNOGRID[JustSelectedIndexFromGrid].IconType == CharacterSelectIconType.MonsterSlotActiveEmpty)
+                else if (MonstersNOGRID[IDThatHasTheHighlight > 0 ? IDThatHasTheHighlight : JustSelectedIndexFromGrid].IconType == CharacterSelectIconType.MonsterSlotActiveEmpty)
                 {
                     NewArraySize = 1;
                     SwapMessage = true;
