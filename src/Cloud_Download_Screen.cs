@@ -271,11 +271,17 @@ namespace PrilaTro
                             mCharacterSelectGridIcons[i].HotSelected = true;
                             mSelectedHeroID = i;
 
-                            // The icon count is the one fixed in Setup from hero 0. Only the
-                            // statuses are refreshed for the newly selected hero; the array is not
-                            // resized.
+                            // The icon count is recomputed for the newly selected hero and the
+                            // monster row is rebuilt to match, in the same way as in Setup.
+                            mNumMonsterIcon = mGame1Player.heroes[mSelectedHeroID].NumberOfBackUpMonsterSlotsUnlocked;
+                            if (mGame1Player.heroes[mSelectedHeroID].NumberOfBackUpMonsterSlotsUnlocked < mGame1Player.heroes[mSelectedHeroID].MaximumNumberOfBackUpMonsterSlots)
+                            {
+                                mNumMonsterIcon++;
+                            }
+                            mMonsterSelectGridIcons = new CharacterSelectIcon[mNumMonsterIcon];
                             for (int monsterstatusicon = 0; monsterstatusicon < mNumMonsterIcon; monsterstatusicon++)
                             {
+                                mMonsterSelectGridIcons[monsterstatusicon] = new CharacterSelectIcon(new Vector3(mFirstMonsterPos.X + monsterstatusicon * (PORTRAIT_OFFSET_X), mFirstMonsterPos.Y, PORTRAIT_SCALE));
                                 if (mGame1Player.heroes[mSelectedHeroID].PetMonsters[monsterstatusicon].MonsterID == -1)
                                 {
                                     if (monsterstatusicon >= mGame1Player.heroes[mSelectedHeroID].NumberOfBackUpMonsterSlotsUnlocked)
@@ -295,6 +301,7 @@ namespace PrilaTro
                                     mMonsterSelectGridIcons[monsterstatusicon].SetUpStatus(mGame1Player.heroes[mSelectedHeroID].PetMonsters[monsterstatusicon].petmonster.DrawRect, CharacterSelectIconType.BackUpMonster_Full,
                                                                            -1, 0, false, mGame1Player.heroes[mSelectedHeroID].PetMonsters[monsterstatusicon].petmonster.battledata.SecondaryColour, false);
                                 }
+                                mMonsterSelectGridIcons[monsterstatusicon].HotSelected = false;
                             }
                             // This only leaves the tap loop. The remaining hero icons are still
                             // tested, so when two taps land on different icons, the later icon
