@@ -837,6 +837,7 @@ namespace PrilaTro
             {
                 if (droidGoingBack)
                 {
+                    mGame1LocalPlayer.playerinput.BackbuttonPressed = false;
                     Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_MicroCancel);
                     CloudLerpOutYesNo();
                     mIsYesOrNo = false;
