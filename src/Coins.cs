@@ -223,6 +223,7 @@ namespace PrilaTro
                 if (Coin_Purple_Green == 1)
                 {
                     JewelNotCoin = true;
+                    GreenGem_NotPurple = false;
                     Velocity *= 0.6f;
                 }
                 else if (Coin_Purple_Green == 2)
