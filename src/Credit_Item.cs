@@ -482,7 +482,7 @@ namespace PrilaTro
 		/// </summary>
 		public Vector2 GetScrollingOffsetByX()
 		{
-			return new Vector2(0, mPos.X);
+			return new Vector2(mPos.X, 0);
 		}
 		
 		/// <summary>
