@@ -26,9 +26,6 @@ namespace PrilaTro
             HasSOmePlansThatAreNew = false;
             for (int i = 0; i < hero.battledata.sDiceStatus.Length; i++)
             {
-                // This sets HasSOmePlansThatAreNew for any hero with at least one slot, so the
-                // _New check below does not change the result.
-                HasSOmePlansThatAreNew = true;
                 int LevelRequirementForDice = DiceUnlockingCalculator.DoesThisHeroHaveCustomLevels(herotype, i);
                 // A per-hero level of 0 means no custom level, so the default backup slot level is
                 // used.
