@@ -81,7 +81,7 @@ namespace PrilaTro
         {
             // The button is rebuilt from scratch each time it comes on, which resets its lerp and
             // alpha state.
-            if ((BringOnToScreen == true) && (Player.LevelsPlayed > 1) && (Game1.tutorialmode != ActiveTutorialMode.None) )
+            if ((BringOnToScreen == true) && (Player.LevelsPlayed > 1) && (Game1.tutorialmode == ActiveTutorialMode.None) )
             {
                 DailyDungeonButton = new FramedButton(ButtonResult.None, new Vector2(165, 520), false, 1, 4, true,
                         0, true, false, false, true, localplayer);
