@@ -367,7 +367,7 @@ namespace PrilaTro.Database
 						if (htiLine != string.Empty) {
 							string[] htiLineData = htiLine.Split(',');
 							if (heroindex == Convert.ToInt32(htiLineData[0])) {
-								OutStreamIndex = heroindex;
+								OutStreamIndex = Convert.ToInt32(htiLineData[1]);
 								break;
 							}
 						}
