@@ -1521,13 +1521,13 @@ namespace PrilaTro
                 case DiceType.PoisonDice:
                 case DiceType.MultiPoisonGreaterThan1:
                     {
-                        RollResult = Rnd.Next(1, 7);
+                        RollResult = Rnd.Next(dicetype == DiceType.MultiPoisonGreaterThan1 ? 2 : 1, 7);
                         SetAllColours(.4f, 0.12f, 0.7f);
                         break;
                     }
                 case DiceType.MultiPoisonGreaterThan2:
                     {
-                        RollResult = Rnd.Next(1, 7);
+                        RollResult = Rnd.Next(3, 7);
                         SetAllColours(.43f, 0.12f, .8f);
 
                         break;
@@ -1536,7 +1536,7 @@ namespace PrilaTro
                     {
                         if (dicetype == DiceType.MultiPoisonGreaterThan3)
                         {
-                            RollResult = Rnd.Next(3, 7);
+                            RollResult = Rnd.Next(4, 7);
                         }
                         else
                         {
