@@ -237,10 +237,14 @@ namespace PrilaTro
 
 
             Lerp_LateralOffsetForDiceSmasher.UpdateLerp(DeltaTime);
-            ButtonResult result;
-            bool BuilderButtonPressed=
-                builderbuttons.UpdateDicBuilderButtons(MultiTouchTapArray,
-                DeltaTime, out result, localplayer);
+            ButtonResult result = default(ButtonResult);
+            bool BuilderButtonPressed = false;
+            if (dicebuildermode == DiceBuilderMode.Build)
+            {
+                BuilderButtonPressed =
+                    builderbuttons.UpdateDicBuilderButtons(MultiTouchTapArray,
+                    DeltaTime, out result, localplayer);
+            }
             bool SmashUncutButtonPressed =
             smashuncutbutton.UpdateSmashDiceButton(DeltaTime, MultiTouchTapArray);
             if (BuilderButtonPressed)
