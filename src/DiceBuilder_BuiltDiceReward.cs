@@ -252,7 +252,7 @@ namespace PrilaTro
                         {
                             animationState = RewardAnimationState.LerpingUsedDiceToCentre;
                             Game1.PlaySpecificSoundEffect(PrilaTro.SoundEffectType.LerpDiceToCentre);
-                            radialController.SetNewRadius(600, 1);
+                            radialController.SetNewRadius(0, 1);
                             ScreenTimer = 0;
                         }
                     }
@@ -279,7 +279,7 @@ namespace PrilaTro
                 {
                     animationState = RewardAnimationState.DiceBirthScaleIn;
                     Game1.PlaySpecificSoundEffect(PrilaTro.SoundEffectType.DiceBirth);
-                    // After the ring reaches the centre, it tightens to radius 15 and speeds up
+                    // After the ring reaches the centre, it settles at radius 15 and speeds up
                     // while the die appears.
                     radialController.SetNewRadius(15, 1);
                     radialController.SetNewSpeed(2, 1);
