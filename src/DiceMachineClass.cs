@@ -140,18 +140,20 @@ namespace PrilaTro
                     DiceSmasherProbabilityDisplay.SetUpScreen();
                     test++;
                 }
-                // The frame gets a die even when the add was refused at its limit, because this
-                // call does not check AddUncutDice.
-                DiceSmasherProbabilityDisplay.AddDiceToFrame();
+                // The frame gets a die only when the add raised the count.
+                if (AddUncutDice)
+                    DiceSmasherProbabilityDisplay.AddDiceToFrame();
             }
 
             RemoveButtonPressed = RemoveButton.UpdateButton(MultiTouchTouchLocations, vLocation + new Vector2(0, floatLerp.Value), DeltaTime);
             if (RemoveButtonPressed == true && DiceSmasher.justPressedSmash == false)
             {
                 Game1.PlaySpecificSoundEffect(SoundEffectType.MenuBtn_Prev);
+                bool DiceRemoved = NumberOfDiceToSmash > 0;
                 RemoveUncutDiceFromMachine();
                 RemoveButton.SetPressed(true);
-                DiceSmasherProbabilityDisplay.RemoveDiceFromFrame();
+                if (DiceRemoved)
+                    DiceSmasherProbabilityDisplay.RemoveDiceFromFrame();
             }
 
             return AddUncutDice;
