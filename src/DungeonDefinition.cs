@@ -183,7 +183,7 @@ namespace PrilaTro
     /// <summary>
     /// Returns true and a shorter room count when the player is on the next fresh level of the
     /// first areas. Otherwise NewRoomCount stays -1. Index 0 of the per-area arrays is checked
-    /// against DelfProper levels 1 to 7, and index 1 against ValleyofTombs levels 101 to 102.
+    /// against DelfProper levels 1 to 7, and index 1 against ValleyofTombs levels 101 to 103.
     /// </summary>
     static internal bool CheckDungeonRoomCount(out int NewRoomCount)
     {
@@ -274,8 +274,8 @@ namespace PrilaTro
       }
       else if (Player.CompletedLevelsPerArea[1] == 2 && Player.UnlockedLevelsPerArea[1] == 3)
       {
-        // The third ValleyofTombs step also compares with level 102, not 103.
-        if (Game1.ActiveLevel == 102 && WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs)
+        // The third ValleyofTombs step compares with level 103.
+        if (Game1.ActiveLevel == 103 && WorldMap.ActiveAreainWorldMap == WorldMapZone.ValleyofTombs)
         {
           Override = true;
           NewRoomCount = 3;
