@@ -180,7 +180,7 @@ namespace PrilaTro
             foreach (Vector2 Monster in MonsterList_MonsterID_withRarity)
             {
                 //CalculatdMonsterBoost
-                CurrentEnhancementsCalueValue += _Monsters + ((int)Monster.X * 2 )* _MonsterTimes;
+                CurrentEnhancementsCalueValue += _Monsters + ((int)Monster.Y * 2 )* _MonsterTimes;
             }
 
         }
