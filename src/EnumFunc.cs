@@ -15,6 +15,10 @@ namespace PrilaTro
             // A combined flags value, or a number with no named member, returns no field, so
             // fieldInfo comes back null.
             System.Reflection.FieldInfo fieldInfo = value.GetType().GetField(value.ToString());
+            if (fieldInfo == null)
+            {
+                return value.ToString();
+            }
 
             DescriptionAttribute[] Attributes = (DescriptionAttribute[])fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
             if (Attributes != null && Attributes.Length > 0)
