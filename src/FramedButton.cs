@@ -355,8 +355,6 @@ namespace PrilaTro
 
             if (slideOnFromSide)
             {
-                if (this.LevelIndex == 0)
-                {
                     if (NearestSideForOrigin)
                     {
                         // The nearest side is judged from the button's own X against the screen
@@ -383,7 +381,6 @@ namespace PrilaTro
                             DirectionFromCenter = new Vector2(1f, 0f);
                         }
                     }
-                }
             }
             else if (SlideOnFromTop)
             {
