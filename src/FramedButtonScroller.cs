@@ -68,9 +68,9 @@ float swipeUpLimit = 100;
                     int myindex = 0;
                     foreach (FramedButton fb in framedbuttons)
                     {
-                        // The first button is checked against the lower limit; the last-button
-                        // branch can only run when there is exactly one button.
-                        if (myindex == 0)
+                        // The first button is checked against the lower limit and the last
+                        // button against the upper limit.
+                        if (myindex == 0 || myindex + 1 == framedbuttons.Count)
                         {
                             if (myindex == 0 && fb.ActiveTargetLocation.Y > swipeDownLimit)
                             {
@@ -267,7 +267,6 @@ float swipeUpLimit = 100;
                             fb.DrawButton(pointspritebatch, HUDSheet, GameFont, HUDSheet, spriteBatch, ScrollerOffsetForTransitions,true,false);
                             if (Game1.tutorialmode == ActiveTutorialMode.None)
                             {Game1.DrawObjectiveProgressBar(fb.vLocation + ScrollerOffsetForTransitions+ HorizontalTextFloat, fb.DrawRect.Width, fb.scale, PercentComplete[CompareStart], pointspritebatch, SpriteSheet);
-                              CompareStart++;
                             }
                             // Sets the text colour and scale on the shared ButtonText before the
                             // text pass; the text is shifted up 20 units while the bar goes 20
@@ -281,6 +280,7 @@ float swipeUpLimit = 100;
                             fb.DrawButton(pointspritebatch, SpriteSheet, GameFont, SpriteSheet, spriteBatch, ScrollerOffsetForTransitions);
                         }
                     }
+                    if (fb.buttonresult == ButtonResult.StartLevel_SpecialLocked) CompareStart++;
                     MyIndex++;
                 }
             }
