@@ -142,7 +142,7 @@ namespace PrilaTro
         public void NewMonsterSelected(int _MonsterIDThatWasSelected, Player localplayer, int SelectedlocalplayerID)
         {
             // The first valid selection creates the button. Before that, button is null, so a
-            // first call with ID -1 or below throws at the next step.
+            // first call with ID -1 or below has nothing to slide off.
             if (button == null && _MonsterIDThatWasSelected > -1)
             {
                 ActivateButton(false, localplayer, SelectedlocalplayerID);
@@ -153,8 +153,11 @@ namespace PrilaTro
             // flags a rebuild, which UpdateDNAButton carries out.
             if (_MonsterIDThatWasSelected <= -1)
             {
-                button.LerpOffForNewButton(true);
-                button.OKButton.LerpSpeedMultiplier = 3;
+                if (button != null)
+                {
+                    button.LerpOffForNewButton(true);
+                    button.OKButton.LerpSpeedMultiplier = 3;
+                }
             }
             else
             {
