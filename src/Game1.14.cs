@@ -41,11 +41,11 @@ namespace PrilaTro
             Vector2 Newscale= Vector2.Zero; 
             if (ScaleonX)
             {
-                 Newscale = (Position / ReferenceScreenRes) * new Vector2(ScreenResolution.X, ScreenResolution.X);
+                 Newscale = (Position / ReferenceScreenRes.X) * ScreenResolution.X;
             }
             else
             {
-                Newscale = (Position / ReferenceScreenRes) * new Vector2(ScreenResolution.Y, ScreenResolution.Y);
+                Newscale = (Position / ReferenceScreenRes.Y) * ScreenResolution.Y;
             }
             return Newscale;
         }
