@@ -521,7 +521,7 @@ namespace PrilaTro
 			if (forcemenustatetoThis == CustomizationMode.ForceToEmptyMonsterSlot)
 			{
 				CharacterSelect.SelectedPetMonsterControllerID = -1;
-				CharacterSelect.customizationController.BringOnNewCustomizationHUD(this, false, localplayer, localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[SelectedLocalPlayerID], Rnd, true);
+				CharacterSelect.customizationController.BringOnNewCustomizationHUD(this, false, localplayer, SelectedLocalPlayerID, Rnd, true);
 			}
 			else if (forcemenustatetoThis != CustomizationMode.ForceToMonsterSlot)
 			{
