@@ -948,7 +948,7 @@ namespace PrilaTro
                     if (ButtonPress && AButtonHasBeenPushed == false)
                     {
                         AButtonHasBeenPushed = true;
-                        if (MonsterpediaButtons[i].buttonresult == ButtonResult.MonsterPediaSellCapturedMonster)
+                        if (MonsterpediaButtons[i].buttonresult == ButtonResult.MonsterPediaSellCapturedMonster && localplayer.MonstersSeenOrCaptured[CurrentlySelectedMonsterIDFromMonsterPedia] > 0)
                         {
                             // Selling takes one captured copy for 100 coins. The page buttons are
                             // hidden once none remain.
