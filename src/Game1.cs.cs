@@ -797,11 +797,11 @@ namespace PrilaTro
 
                         if (!HeroSelectedForCustomizationRatherThanMonster)
                         {
-                            // In monster view a pet must be selected, and the party slot
-                            // SelectedMonsterSlot must hold a monster.
+                            // In monster view a pet must be selected, and the selected pet must
+                            // hold a monster.
                             if (CharacterSelect.SelectedPetMonsterControllerID != -1)
                             {
-                                if (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[SelectedMonsterSlot].MonsterID == -1)
+                                if (localplayer.heroes[SelectedLocalPlayerID].PetMonsters[CharacterSelect.SelectedPetMonsterControllerID].MonsterID == -1)
                                 {
                                     buttonActive = false;
                                 }
