@@ -41,15 +41,15 @@ namespace PrilaTro
         internal static int CostToResetMultiPlayerStaminaPerHero = 1;
 
         /// <summary>
-        /// Level 1 or below costs the flat base of 1000. Above that the cost is base × multiplier ×
-        /// (level − 1); for example, level 3 gives 1000 × 2 × 2 = 4000.
+        /// Level 1 or below costs the flat base of 500. Above that the cost is base × multiplier ×
+        /// (level − 1); for example, level 3 gives 500 × 2 × 2 = 2000.
         /// </summary>
         internal static int GetCostOfNextLevelOfPhoenixUp()
         {
-            int ReturnInt = ItemCosts_MonsterCatcher_upgradeBaseCost; ;
+            int ReturnInt = ItemCosts_PheonixUp_UpgardeBase; ;
             if (Player.ShopItems_PheonixUp_UpgradeLevelLevel > 1)
             {
-                ReturnInt = (int)((ItemCosts_MonsterCatcher_upgradeBaseCost) *(  ItemCosts_MonsterCatcher_BaseCostMultiplier  * ((int)Player.ShopItems_PheonixUp_UpgradeLevelLevel - 1)));
+                ReturnInt = (int)((ItemCosts_PheonixUp_UpgardeBase) *(  ItemCosts_PheonixUp_BaseCostMultiplier  * ((int)Player.ShopItems_PheonixUp_UpgradeLevelLevel - 1)));
             }
             
           

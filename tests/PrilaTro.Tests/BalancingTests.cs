@@ -19,9 +19,9 @@ namespace PrilaTro.Tests
         public void ShopUpgradesGetDearerWithEachLevelOwned()
         {
             Player.ShopItems_PheonixUp_UpgradeLevelLevel = 1;
-            Assert.Equal(1000, GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp());
+            Assert.Equal(500, GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp());
             Player.ShopItems_PheonixUp_UpgradeLevelLevel = 4;
-            Assert.Equal(6000, GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp());
+            Assert.Equal(3000, GameBalancing_ItemCosts.GetCostOfNextLevelOfPhoenixUp());
 
             Player.ShopItems_MonsterCatcher_UpgradeLevelLevel = 0;
             Assert.Equal(1000, GameBalancing_ItemCosts.GetCostOfNextMonsterCatcherLevel());
