@@ -27,9 +27,9 @@ namespace PrilaTro
                 growValue = Math.Min(.05f, growValue);
             }
             //on monster:
-            Enemy.battledata.MonsterGrowthScale += growValue;
+            petmonstertoGrow.battledata.MonsterGrowthScale += growValue;
             // The growth scale never exceeds 3.
-            Enemy.battledata.MonsterGrowthScale = Math.Min(3, Enemy.battledata.MonsterGrowthScale);
+            petmonstertoGrow.battledata.MonsterGrowthScale = Math.Min(3, petmonstertoGrow.battledata.MonsterGrowthScale);
 
 
             return wouldTopLevel;

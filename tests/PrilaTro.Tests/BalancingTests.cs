@@ -55,24 +55,24 @@ namespace PrilaTro.Tests
         }
 
         [Fact]
-        public void BeatenMonstersGrowOnePercentALevelAboveThePetUpToFiveAndThreeTimesInAll()
+        public void PetsGrowOnePercentForEachLevelTheBeatenMonsterIsAboveThemUpToFiveAndThreeTimesInAll()
         {
             Monster pet = new Monster(new Random(1), 1, 0, true);
             Monster enemy = new Monster(new Random(1), 1, 0, true);
             pet.battledata.CurrentXPLevel = 2;
-            enemy.battledata.MonsterGrowthScale = 1f;
+            pet.battledata.MonsterGrowthScale = 1f;
 
             enemy.battledata.CurrentXPLevel = 5;
             Assert.True(GameBalancing_MonsterGrowth.GrowMonster(pet, enemy));
-            Assert.Equal(1.03f, enemy.battledata.MonsterGrowthScale, 4);
+            Assert.Equal(1.03f, pet.battledata.MonsterGrowthScale, 4);
 
             enemy.battledata.CurrentXPLevel = 12;
             GameBalancing_MonsterGrowth.GrowMonster(pet, enemy);
-            Assert.Equal(1.08f, enemy.battledata.MonsterGrowthScale, 4);
+            Assert.Equal(1.08f, pet.battledata.MonsterGrowthScale, 4);
 
-            enemy.battledata.MonsterGrowthScale = 2.98f;
+            pet.battledata.MonsterGrowthScale = 2.98f;
             GameBalancing_MonsterGrowth.GrowMonster(pet, enemy);
-            Assert.Equal(3f, enemy.battledata.MonsterGrowthScale);
+            Assert.Equal(3f, pet.battledata.MonsterGrowthScale);
         }
     }
 }
