@@ -114,6 +114,7 @@ namespace PrilaTro
                         }
                         KillAnimation = true;
                         gameloopOverLayMode = GameLoopOverLayMode.None;
+                        ScreenTimer = 0;
                         if (Game1.PVP_Active == true)
                         {
                             // In PVP a capture awards one critical, but only while earned plus
@@ -147,13 +148,15 @@ namespace PrilaTro
                 }
                 if (gameloopOverLayMode == GameLoopOverLayMode.TrophyDiceStolenSetUp || gameloopOverLayMode == GameLoopOverLayMode.TrophyDiceStolen)
                 {
+                    ScreenTimer += DeltaTime;
                     if (TrophyDiceStolenManager.UpdateStolenTrophyDice(DeltaTime, monsters, Game1Instance) == true)
                     {
                         gameloopOverLayMode = GameLoopOverLayMode.None;
                         KillAnimation = true;
+                        ScreenTimer = 0;
                     }
-                    // Checks ScreenTimer, which only advances while in the capture modes, so it
-                    // keeps whatever value it last held.
+                    // Checks ScreenTimer, which advances while in the trophy modes and is
+                    // reset when an overlay ends.
                     if (ScreenTimer > 1f && MultiTouchTapArray[0].X > 0)
                     {
                         TrophyDiceStolenManager.LerpOff();
