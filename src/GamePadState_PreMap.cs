@@ -224,10 +224,10 @@ namespace PrilaTro
             // The back button is only tracked here when the platform reports no gamepad support.
             if (Game1.Platform_GamePadSupported == false)
             {
-			    // The flags are passed in the order Tapped, Released, Held, which differs from the
-			    // parameter order Held, Released, Pressed. So Tapped tracks the steady down state
-			    // and Held gets the one-frame edge.
-			    GamePadState_PreMap.UpdateButtonState(ref MobileBackButtonIsTapped, ref MobileBackButtonIsReleased, ref MobileBackButtonIsHeld, padstate.Buttons.Back == ButtonState.Pressed);
+			    // The flags are passed in the order Held, Released, Pressed, matching the
+			    // parameter order. So Held tracks the steady down state
+			    // and Tapped gets the one-frame edge.
+			    GamePadState_PreMap.UpdateButtonState(ref MobileBackButtonIsHeld, ref MobileBackButtonIsReleased, ref MobileBackButtonIsTapped, padstate.Buttons.Back == ButtonState.Pressed);
             }
         }
     }
