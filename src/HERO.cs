@@ -796,7 +796,6 @@ namespace PrilaTro
             {
                 battledata.SecondaryColour.X = -1f;
             }
-            battledata.SecondaryColour.X = -1f;
         }
 
        
