@@ -28,6 +28,7 @@ namespace PrilaTro
         public void SetUpHPBonusInfo(Hero hero)
         {
             ScreenTimer = 0;
+            XPIncreaseStarted = false;
             ALphaMult = 1f;
 
             // The first pass counts the matching members to size the array exactly. The second
