@@ -431,7 +431,7 @@ namespace PrilaTro
                 FadeIn();
             }
 
-            if (numlerper.CurrentTransitioningValue <= 0)
+            if (numlerper.CurrentTransitioningValue <= 0 && fTargetAlpha != 0)
             {
                 FadeOut();
             }
