@@ -233,7 +233,7 @@ namespace PrilaTro
                 }
                 else
                 {
-                    ScaleToUse = ScaleToUse / (( (DrawRect.Height) * scale));
+                    ScaleToUse = ScaleToUse / (( (TopLeftCorner.Height) * scale));
                 }
             }
 
