@@ -123,7 +123,6 @@ public class Item : GameObject
     /// </summary>
     public void SetScaleAndOffsetForItemSelectScreen(bool SetToFocus,bool ResetPositions, Vector2 TargetPosition)
     {
-        LerpTimer = 0;
         Vector3 target = Vector3.Zero;
 
         if (ResetPositions)
