@@ -153,7 +153,7 @@ namespace PrilaTro
             }
             else if(ElementOfAttacker == Element_Or_AttackType.Forest && ElementOfDefender == Element_Or_AttackType.Fire)
             {
-                DefenceMultiplierPercent = DefenceMultiplierPercent - (FireDefenceMultiplier);
+                DefenceMultiplierPercent = DefenceMultiplierPercent - (ForestDefenceMultiplier);
                 ElementMatchUpOccuring = true;
             }
             else if (ElementOfAttacker == Element_Or_AttackType.Water && ElementOfDefender == Element_Or_AttackType.Forest)
