@@ -54,6 +54,7 @@ namespace PrilaTro
             }
 
             //Check for Items Not Currently on anyones squad and fill The array with All the item types.
+            TutorialBoxActive = false;
             SetUpItemArray(ItemFilter.All,localplayer);
             //New Stat Viewers
             Vector2 pos = new Vector2(720, 300);
@@ -68,6 +69,7 @@ namespace PrilaTro
         public void SetUpItemArray(ItemFilter item_filter, Player localplayer)
         {
             int arrayID = 0;
+            Xwidth = 8;
             CurentItemFilter = item_filter;
             //Calculate the Height
             int items_avaiable_for_use = 0;
@@ -94,8 +96,8 @@ namespace PrilaTro
             //Create an Exception for the Item Screen Tutorial if Active
             if (Game1.TutoialForItemsActive)
             {
-                // The tutorial shows one fixed item in a 1x1 grid; Xwidth stays 1 for later calls
-                // to SetUpItemArray, since nothing here sets it back to 8.
+                // The tutorial shows one fixed item in a 1x1 grid; Xwidth is set back to 8 at the
+                // start of later calls to SetUpItemArray.
                 itemsforItemScreen = new Item[1, 1];
                 itemsforItemScreen[0, 0] = new Item(Game1.ItemIndexForItemsTutorial, true);
                 itemsforItemScreen[0, 0].vLocation = StartPos + new Microsoft.Xna.Framework.Vector2(OffsetForX * 0, OffsetForY * 0);
