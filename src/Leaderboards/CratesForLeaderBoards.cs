@@ -248,6 +248,12 @@ namespace PrilaTro.Leaderboards
         /// </summary>
         public void WeeklyShuffle()
         {
+            ResetLeaderboardCounters(this.serverleaderboards_Teir0);
+            ResetLeaderboardCounters(this.serverleaderboards_Teir1);
+            ResetLeaderboardCounters(this.serverleaderboards_Teir2);
+            ResetLeaderboardCounters(this.serverleaderboards_Teir3);
+            ResetLeaderboardCounters(this.serverleaderboards_Teir4);
+
             // Runs from the bottom tier upward, so a player promoted from tier 4 is checked again
             // against tier 2 in the same shuffle.
             CheckMovement(this.serverleaderboards_Teir4, this.serverleaderboards_Teir3);
@@ -323,7 +329,7 @@ namespace PrilaTro.Leaderboards
             }
            else if (PositionInLeaderboard > (TotalentriesInThisLeaderboard * 0.5f))
             {
-                Dominance = Dominance + ((PositionInLeaderboard - (TotalentriesInThisLeaderboard * 0.1f)) / ((TotalentriesInThisLeaderboard * 0.5f) - (TotalentriesInThisLeaderboard * 0.1f)));
+                Dominance = Dominance - ((PositionInLeaderboard - (TotalentriesInThisLeaderboard * 0.1f)) / ((TotalentriesInThisLeaderboard * 0.5f) - (TotalentriesInThisLeaderboard * 0.1f)));
             }
             else
             {
