@@ -378,9 +378,8 @@ namespace PrilaTro
         }
 
         /// <summary>
-        /// Records a first-time completion outside PVP. The comparison uses the raw level number
-        /// but the stored value subtracts ActiveLevelAreaModifier, so the two must use the same
-        /// numbering.
+        /// Records a first-time completion outside PVP. The comparison and the stored value both
+        /// subtract ActiveLevelAreaModifier, so they use the same numbering.
         /// </summary>
         internal static bool CheckLevelsAttempted(Player localplayer, int ActiveLevelThatWasJustCompleted)
         {
@@ -390,7 +389,7 @@ namespace PrilaTro
                 int CompletionIndex = GetWorldZoneToInt(WorldMap.ActiveAreainWorldMap);
 
                 // mark the level as completed if it's the first time through
-                if (ActiveLevelThatWasJustCompleted > Player.CompletedLevelsPerArea[CompletionIndex])
+                if (ActiveLevelThatWasJustCompleted - Game1.ActiveLevelAreaModifier > Player.CompletedLevelsPerArea[CompletionIndex])
                 {
                     // The byte cast would wrap around any value above 255 or below 0.
                     Player.CompletedLevelsPerArea[CompletionIndex] = (byte)(ActiveLevelThatWasJustCompleted - Game1.ActiveLevelAreaModifier);
