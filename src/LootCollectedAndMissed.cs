@@ -418,7 +418,7 @@ namespace PrilaTro
                 creature.Draw(pointspritebatch, SpriteSheet);
             }
 
-            // Missed building materials are placed and updated but are not drawn in this block.
+            // Missed loot, building materials included, is drawn in this block only on success.
             if (!MissionFailed)
             {
 
@@ -447,6 +447,12 @@ namespace PrilaTro
 
 
                     creature.Draw(pointspritebatch, SpriteSheet);
+                }
+                foreach (BuildingMaterial BM in LootDropList.MissedBuildingMaterials)
+                {
+
+                    BM.SetDrawOriginToCentre();
+                    BM.DrawBuildingMaterial(pointspritebatch, SpriteSheet, Vector2.Zero);
                 }
             }
 
