@@ -188,9 +188,9 @@ namespace PrilaTro
             // target is reached when the timer hits TimeLerpShouldTake. Example: 0.5s left and
             // DeltaTime 0.1 covers a fifth of the gap.
             float amount = TimeLerpShouldTake - LerpTimer;
-            amount = DeltaTime / amount;
-            // Capping at 1 stops overshoot once the remaining time is below DeltaTime, or zero or
-            // negative.
+            amount = amount > 0 ? DeltaTime / amount : 1.0f;
+            // Capping at 1 stops overshoot once the remaining time is below DeltaTime; with no
+            // time left the whole gap is covered.
             amount = (float)Math.Min(amount, 1.0f);
 
             location = location + (TargetLocation - location) * amount;
@@ -485,12 +485,12 @@ namespace PrilaTro
                 Velocity = TerminalVelocity;
             }
 
-            if (CurrentValue - TargetValue < SlowDownRange)
+            if (Math.Abs(CurrentValue - TargetValue) < SlowDownRange)
             {
                 Velocity *= (TargetValue - CurrentValue) / SlowDownRange;
             }
 
-            if (TargetValue - CurrentValue < CancelTollerance)
+            if (Math.Abs(TargetValue - CurrentValue) < CancelTollerance)
             {
                 Velocity = TargetValue - CurrentValue;
             }            return Velocity;
