@@ -31,7 +31,7 @@ namespace Microsoft.Xna.Framework.Audio
 				mIsPause = false;
 				aSC = gameObject.AddComponent<AudioSourceController>();
 
-                Pitch = 1;
+                Pitch = 0;
         }
 
         /// <summary>
