@@ -40,8 +40,9 @@ namespace Microsoft.Xna.Framework.Graphics
 
 
             // Keys are the character codes 32 through 126, plus 160. Entries go in with Add into a
-            // table shared by every SpriteFont, so constructing another font inserts the same keys
-            // again.
+            // table shared by every SpriteFont, so only the first font constructed fills it.
+            if (false == PrilaTro.Game1.g_bitmapFontData.ContainsKey(Convert.ToChar(32)))
+            {
             PrilaTro.Game1.g_bitmapFontData.Add(Convert.ToChar(32), new BitmapFontChar(375, 21, 1, 1, 31, 16));
             PrilaTro.Game1.g_bitmapFontData.Add(Convert.ToChar(33), new BitmapFontChar(1003, 0, 4, 20, 4, 8));
             PrilaTro.Game1.g_bitmapFontData.Add(Convert.ToChar(34), new BitmapFontChar(304, 21, 12, 8, 4, 16));
@@ -140,6 +141,7 @@ namespace Microsoft.Xna.Framework.Graphics
             // Code 160 is the no-break space. It has its own entry because the measuring loops
             // only special-case the ordinary space.
             PrilaTro.Game1.g_bitmapFontData.Add(Convert.ToChar(160), new BitmapFontChar(377, 21, 1, 1, 31, 16));
+            }
 
 
         }
