@@ -20,13 +20,13 @@ namespace Microsoft.Xna.Framework.Input
 
 		internal bool IsKeyDown(Keys keys)
 		{
-			// True only on the frame the key went down, not while it is held.
-			return UnityEngine.Input.GetKeyDown(Keyboard.ToUnityKeyCode(keys));
+			// True on every frame while the key is held.
+			return UnityEngine.Input.GetKey(Keyboard.ToUnityKeyCode(keys));
 		}
 
 		internal bool IsKeyUp(Keys keys)
 		{
-			return UnityEngine.Input.GetKeyUp(Keyboard.ToUnityKeyCode(keys));
+			return !UnityEngine.Input.GetKey(Keyboard.ToUnityKeyCode(keys));
 		}
 	}
 }
