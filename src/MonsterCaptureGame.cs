@@ -35,7 +35,7 @@ namespace PrilaTro
         public void SetUpMonsterCaptuerGame(Hero _hero, SmartObject[] monsters, Player loaclaplayer, ref Microsoft.Xna.Framework.Content.ContentManager MusicMngr)
         {
             hero = _hero;
-            CaptureGameState = MonsterCaptureGameState.IntroSetUp;
+            CaptureGameState = MonsterCaptureGameState.Default;
             capturedicemanager = new CaptureDiceManager();
 
             // SetDiceCount must run before DiceCountForMetrics is read.
