@@ -13,6 +13,8 @@ namespace PrilaTro.MonsterHunter
         float Pausetimer;
 
         int IDFromPetMonsters;
+
+        bool HasSlot;
        
         public MonsterForReveal(int MonsterID,int MonsterXPEarned, Player localplayer , int SelectedLocalPlayer, int RarityOfMonster, ref int SlotAssignedTo)
         {
@@ -34,8 +36,8 @@ namespace PrilaTro.MonsterHunter
 
             vLocation = new Vector2(512, 350);
 
-            // Default index 1 is used when no free slot exists, so the rank and XP bar below then
-            // act on slot 1's monster.
+            // Default index 1 is used when no free slot exists; the rank and XP bar below are then
+            // left untouched.
             IDFromPetMonsters = 1;
 			bool HasAlreadyAssigned = false;
 
@@ -61,9 +63,11 @@ namespace PrilaTro.MonsterHunter
                 }
             }
 
+            HasSlot = HasAlreadyAssigned;
             // Rarity 0 gives rank 2, 1 and 2 give rank 3, 3 gives rank 4; any other value leaves
             // the rank as set by the slot setup.
-            if (RarityOfMonster == 0)
+            if (!HasAlreadyAssigned) { }
+            else if (RarityOfMonster == 0)
             {
                 localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.Rank_WorstZero_S5 = 2;
             }
@@ -85,7 +89,7 @@ namespace PrilaTro.MonsterHunter
         /// </summary>
         public bool AreXPBarsComplete(Player localplayer, int SelectedLocalPlayer)
         {
-            return (localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata.xpbar.ValueForXpToGoUpBy <= 0);
+            return !HasSlot || (localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata.xpbar.ValueForXpToGoUpBy <= 0);
         }
 
         public void UpdateMonsterReveal(float DeltaTime, Player localplayer, int SelectedLocalPlayer)
@@ -100,7 +104,7 @@ namespace PrilaTro.MonsterHunter
                 if (lerper.Value > -30)
                 {
                     UpdateColours(DeltaTime);
-                    localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata.xpbar.UpdateXPBar(DeltaTime * 2, localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata,0);
+                    if (HasSlot) localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata.xpbar.UpdateXPBar(DeltaTime * 2, localplayer.heroes[SelectedLocalPlayer].PetMonsters[IDFromPetMonsters].petmonster.battledata,0);
                 }
             }
         }
