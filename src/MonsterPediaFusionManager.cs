@@ -132,9 +132,8 @@ namespace PrilaTro
                     {                       
                         TappedToGetOutSafety = TestButton.canPressBackButton(okbuttonForReturnToPreviousScreen);
                     }
-                    // && binds tighter than ||, so this condition is true in FusionSetUp mode
-                    // whether or not anything was pressed.
-                    if ((TappedToGetOutSafety) && (Game1.overlaymode == OverlayMode.Fusion) || (Game1.overlaymode == OverlayMode.FusionSetUp))
+                    // The panel closes on a tap or back press in either Fusion or FusionSetUp mode.
+                    if ((TappedToGetOutSafety) && ((Game1.overlaymode == OverlayMode.Fusion) || (Game1.overlaymode == OverlayMode.FusionSetUp)))
                     {
                         // Clear the back press here so it is not handled again this frame or in
                         // the next one.
@@ -153,10 +152,9 @@ namespace PrilaTro
                 ontoscreenlerperforfocusedmonster.UpdateLerpHandler(DeltaTime);
 
                 ReturnToCharSelect = okbutton.UpdateOKButton(MultitouchTapArray, DeltaTime);
-                // Because of precedence, this condition is also true in FusionSetUp mode whether
-                // or not back was pressed. In that case it overrides the tap result from the line
-                // above.
-                if ((localplayer.playerinput.BackbuttonPressed) && (Game1.overlaymode == OverlayMode.Fusion) || (Game1.overlaymode == OverlayMode.FusionSetUp))
+                // A back press in Fusion or FusionSetUp mode overrides the tap result from the
+                // line above.
+                if ((localplayer.playerinput.BackbuttonPressed) && ((Game1.overlaymode == OverlayMode.Fusion) || (Game1.overlaymode == OverlayMode.FusionSetUp)))
                 {
                     ReturnToCharSelect = TestButton.canPressBackButton(okbutton);
                 }
