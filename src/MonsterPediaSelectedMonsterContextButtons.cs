@@ -44,6 +44,7 @@ namespace PrilaTro
             CycleOffForever = false;
             scaleLerpTimer = 0;
             nextbuttnmode = ButtonMode.None;
+            CurrentMonsterID = -1;
         }
 
         /// <summary>
@@ -208,9 +209,9 @@ namespace PrilaTro
                     // Overwrites the scale set at build time on every frame.
                     ContextButtons[c].scale = MonsterPedia.Buttonscale * ButtonScale * ExtraScaleModifierForLocationInfo;
                     ContextButtons[c].ButtonText.scale = 2.879f * ButtonScale * ExtraScaleModifierForLocationInfo;
-                    found = ContextButtons[c].UpdateButton(MultiTouchTapArray, DeltaTime);
+                    found |= ContextButtons[c].UpdateButton(MultiTouchTapArray, DeltaTime);
 
-                    // found is replaced for each button, so only the last button's result survives
+                    // found keeps any earlier button's hit, so a press on any button survives
                     // the loop.
                     if (found == true && ButtonScale != 1)
                     {
