@@ -76,6 +76,7 @@ namespace PrilaTro
 
                     MediaPlayer.IsRepeating = true;    
 
+                song = null;
                 if (SongToPlay == SongTitle.IntroTrack)
                 {
                     song = MusicMngr.Load<Song>("Music/AnIntroductionToTheSlayer");
@@ -147,7 +148,7 @@ namespace PrilaTro
                 }
 
 
-                // A title with no branch keeps the previously loaded song, so that song restarts.
+                // A title with no branch loads nothing, so nothing is played.
                 if (song != null)
                 {
                     MediaPlayer.Stop();
