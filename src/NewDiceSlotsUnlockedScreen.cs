@@ -165,9 +165,9 @@ namespace PrilaTro
 
 
 								// A monster only replaces the hero's gap when strictly nearer;
-								// while ClosestDiceSlotUnlock is still -1 no positive gap is
-								// smaller.
-								if (Distance < ClosestDiceSlotUnlock )
+								// while ClosestDiceSlotUnlock is still -1 the monster's gap is
+								// taken.
+								if (ClosestDiceSlotUnlock == -1 || Distance < ClosestDiceSlotUnlock )
 								{
 									ClosestDiceSlotUnlock = RequiredForThisMonster - HeroCharracter.PetMonsters[HeroCharracter.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.CurrentXPLevel;
 									ClosestDiceSlotUnockCharacter = HeroCharracter.PetMonsters[HeroCharracter.PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.CharacterName;
@@ -264,8 +264,8 @@ namespace PrilaTro
 				else if (i > HeroCharracter.NumberOfBackUpMonsterSlotsUnlocked - HeroCharracter.PremiumMonsterSlotsPurchased && RequiredLevel > HeroCharracter.battledata.CurrentXPLevel && !ClosestMonsterSlotHasbeenAcheived)
 				{
 					ClosestMonsterSlotHasbeenAcheived = true;
-					// This writes the primary gap field, not ClosestBackUpMonsterSlotUnlock.
-					ClosestPrimaryMonsterSlotUnlock = RequiredLevel - HeroCharracter.battledata.CurrentXPLevel;
+					// This writes the backup gap field.
+					ClosestBackUpMonsterSlotUnlock = RequiredLevel - HeroCharracter.battledata.CurrentXPLevel;
 
 				}
 			}
