@@ -121,7 +121,7 @@ namespace PrilaTro
 
 				int ChosenLevelIteration = 0;
 				string SlotName = AllGameText.NewSlots_StorageSlot;
-				// The larger gap is shown here, but the text below always prints the primary gap.
+				// The larger gap is shown here.
 				if (newdiceslotsUnlockedScreen.ClosestBackUpMonsterSlotUnlock > newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock)
 					ChosenLevelIteration = newdiceslotsUnlockedScreen.ClosestBackUpMonsterSlotUnlock;
 				else if(newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock == newdiceslotsUnlockedScreen.ClosestBackUpMonsterSlotUnlock)
@@ -142,8 +142,8 @@ namespace PrilaTro
 					SlotName = AllGameText.NewSlots_CombatSlot;
 				}
 
-				if (newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock > 1)
-					slotstrings[index].SetUpString(string.Empty + newdiceslotsUnlockedScreen.HeroName + AllGameText.NewSlots_Is + newdiceslotsUnlockedScreen.ClosestPrimaryMonsterSlotUnlock +AllGameText.NewSlots_Levels + SlotName, ScaleForUnlocked, hero);
+				if (ChosenLevelIteration > 1)
+					slotstrings[index].SetUpString(string.Empty + newdiceslotsUnlockedScreen.HeroName + AllGameText.NewSlots_Is + ChosenLevelIteration +AllGameText.NewSlots_Levels + SlotName, ScaleForUnlocked, hero);
 				else
 					slotstrings[index].SetUpString(string.Empty + newdiceslotsUnlockedScreen.HeroName + AllGameText.NewSlots_Is1Level + SlotName, ScaleForUnlocked, hero);
 
