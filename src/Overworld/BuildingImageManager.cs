@@ -67,7 +67,7 @@ namespace PrilaTro.Overworld
             // give -1 here.
             int Level = Player.BuildingConstructionLevel[BuildingRevealManager.GetPieceTypeToInt(mappiece.piecetype)];
             int MinLevel = BuildingRevealManager.GetMinimumConstructionLevelForThisBuilding(mappiece.piecetype);
-            if(Level != MinLevel)
+            if(Level != MinLevel && mappieceForReveal != null)
             {
                 // At any level other than the minimum, the reveal copy shows the stage above the
                 // stored level.
