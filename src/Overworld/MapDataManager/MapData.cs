@@ -33,9 +33,10 @@ namespace PrilaTro.Overworld.MapDataManager
 
         public MapDataManager(string filePath)
         {
-            // MapReader keeps its lists in static fields and adds to them without clearing. A
-            // second manager will see the earlier layers too, and then the indexes in
-            // listOf2DArrays and layerTypes can go out of step.
+            // MapReader keeps its lists in static fields and adds to them without clearing, so
+            // they are emptied here before each file is read.
+            MapReader.listOf2DArrays.Clear();
+            MapReader.layerTypes.Clear();
             MapReader.readFromLayerFile(filePath);
             createMapLayers(MapReader.listOf2DArrays);
         }
