@@ -307,7 +307,7 @@ namespace PrilaTro.Overworld
                 LerpIsActive = true;
                 // CurrentWorldPage never goes past MaxIslands - 1 in PageUp, so this check is
                 // tested before the decrement.
-                if(WorldMap.CurrentWorldPage == WorldMap.MaxIslands)
+                if(WorldMap.CurrentWorldPage == WorldMap.MaxIslands - 1)
                 {
                     Game1.SpiritWorldActive = false;
                 }
