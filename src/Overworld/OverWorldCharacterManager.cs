@@ -109,7 +109,7 @@ namespace PrilaTro.Overworld
 
 
 
-                    if (localplayer.heroes[SelectedLocalPlayerID].IsUnlocked == false)
+                    if (localplayer.heroes[SelectedLocalPlayerID] != null && localplayer.heroes[SelectedLocalPlayerID].IsUnlocked == false)
                     {
                         // never allow the player to select a locked hero!
 
