@@ -160,7 +160,8 @@ namespace PrilaTro.Overworld.OverworldAutoHintUI
                 if (DragActive == true &&
                     TouchStartLocation.X > 300 &&
                     TouchStartLocation.Y < 150 &&
-                    DraggingOnLastFrame == false)
+                    DraggingOnLastFrame == false &&
+                    Game1.Feature_TownHintUIDisabled == false)
                 {
                     UI_IsBeingDragged = true;
                 }
@@ -211,7 +212,10 @@ namespace PrilaTro.Overworld.OverworldAutoHintUI
 
                 // Taps are cancelled after the entries have read them, so the entries still
                 // receive their own taps.
-                autohintUIFrame.CancelAllInputsOnBar(MultiTouchTapArray, ReleaseTapArray, Offset);
+                if (Game1.Feature_TownHintUIDisabled == false)
+                {
+                    autohintUIFrame.CancelAllInputsOnBar(MultiTouchTapArray, ReleaseTapArray, Offset);
+                }
                 DraggingOnLastFrame = DragActive;
             }
             
