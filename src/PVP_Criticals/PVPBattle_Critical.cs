@@ -32,6 +32,7 @@ namespace PrilaTro.PVP_Criticals
         /// NumberOfObjectiveDuplicates, and an attack check clears them so they become permanent.
         /// </summary>
         private int DuplicatesToRevertIfRollingOne;
+        private bool BrokenThisTurn;
         private bool LerpingOffScreen;
 
         private bool NoMoreObjectives_DisplayNummMessage;
@@ -97,6 +98,7 @@ namespace PrilaTro.PVP_Criticals
                 {
                     DuplicatesToRevertIfRollingOne = 0; //rolled one, we dont care.
                 }
+                BrokenThisTurn = false;
                 if (!ObjectiveAchieved)
                 {
                     if (criticaltype == CriticalType.Gen_AttackWithExactlyThisDamage)
@@ -146,6 +148,7 @@ namespace PrilaTro.PVP_Criticals
         public bool recycle()
         {
             DuplicatesToRevertIfRollingOne = 0;
+            BrokenThisTurn = false;
             bool WasTriggered = false;
             if (ObjectiveAchieved && !LerpingOffScreen)
             {
@@ -199,6 +202,7 @@ namespace PrilaTro.PVP_Criticals
                     }
                 }
             }
+            BrokenThisTurn |= Objective;
             return Objective;
         }
         /// <summary>
@@ -232,6 +236,7 @@ namespace PrilaTro.PVP_Criticals
                     }
                 }
             }
+            BrokenThisTurn |= Objective;
             return Objective;
         }
         /// <summary>
@@ -269,27 +274,27 @@ namespace PrilaTro.PVP_Criticals
                 RefreshObjective = true;
                 SetMultiString();
             }
-            if (criticaltype == CriticalType.Gen_RollAnyDIceWithThisValue)
+            if (criticaltype == CriticalType.Gen_RollAnyDIceWithThisValue && BrokenThisTurn)
             {
                 RefreshObjective = true;
             }
             if (criticaltype == CriticalType.Gen_RollDouble)
             {
-                if (ObjectiveAchieved)
+                if (ObjectiveAchieved && BrokenThisTurn)
                 {
                     RefreshObjective = true;
                 }
             }
             else if (criticaltype == CriticalType.Rare_RollTriple)
             {
-                if (ObjectiveAchieved)
+                if (ObjectiveAchieved && BrokenThisTurn)
                 {
                     RefreshObjective = true;
                 }
             }
             else if (criticaltype == CriticalType.Rare_RollQuad)
             {
-                if (ObjectiveAchieved)
+                if (ObjectiveAchieved && BrokenThisTurn)
                 {
                     RefreshObjective = true;
                 }
@@ -300,6 +305,7 @@ namespace PrilaTro.PVP_Criticals
                 ObjectiveAchieved = false;
                 PVP_Critical_Manager.NewCriticalsAchieved_WaitingToBeSHown--;
             }
+            BrokenThisTurn = false;
         }
 
 
