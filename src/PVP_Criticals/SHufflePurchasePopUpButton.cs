@@ -33,6 +33,7 @@ namespace PrilaTro.PVP_Criticals
         {
             CanncelScreenFromCancelledIAP = false;
             WaitingForIAPToEnd = false;
+            Exiting = false;
 
             Active = true;
             overlaybasics = new BasicInGameOverlay();
