@@ -474,7 +474,7 @@ namespace PrilaTro {
           
           // The counter goes negative after reaching zero, so only the first NumberOfPlayerHeroes
           // heroes get food.
-          if (NumberOfPlayerHeroes == 0) // pick hero without food
+          if (NumberOfPlayerHeroes <= 0) // pick hero without food
             localplayer.heroes[i].ResetRations(false);
           else // pick hero with food
             localplayer.heroes[i].ResetRations(true);
@@ -583,6 +583,9 @@ namespace PrilaTro {
         OnReadingPrivateTrophyDiceSucceeded(OpponentID);
       } else {
         UnityEngine.Debug.Log("failed to read opponent trophy dice");
+        RetrieveingPrivateOpponentTrophyDiceCountFromServer = false;
+        RecievingSpecificEnemyFromServer = false;
+        RecievingHeroFromServer = false;
       }
     }
 
