@@ -76,15 +76,15 @@ namespace PrilaTro.PVP_Mode
         public void ReadBattleRecordFromFile_MobileVersion(BinaryReader reader, string version)
         {
 
-            float versionNumber = Convert.ToSingle(version);
+            float versionNumber = Convert.ToSingle(version, System.Globalization.CultureInfo.InvariantCulture);
 
-            Console.WriteLine("VERSION CHECK: "+ Convert.ToSingle(version));
+            Console.WriteLine("VERSION CHECK: "+ versionNumber);
 
             // Data from a version more than 0.05 above this build is not read; the reader stays
             // unconsumed and the force-update check runs instead.
             if (versionNumber > Game1.MultiPlayerVersionNumber + 0.05f)
             {
-                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(versionNumber);
             }
             else
             {
@@ -119,13 +119,13 @@ namespace PrilaTro.PVP_Mode
         public void ReadBattleRecordFromFile(BReader reader, string version)
         {
 
-            float versionNumber = Convert.ToSingle(version);
+            float versionNumber = Convert.ToSingle(version, System.Globalization.CultureInfo.InvariantCulture);
 
-            Console.WriteLine("VERSION CHECK: " + Convert.ToSingle(version));
+            Console.WriteLine("VERSION CHECK: " + versionNumber);
 
             if (versionNumber > Game1.MultiPlayerVersionNumber + 0.05f)
             {
-                version_number_force_update.CheckVersionNumberFromRemoteData(Convert.ToSingle(version));
+                version_number_force_update.CheckVersionNumberFromRemoteData(versionNumber);
             }
             else
             {
@@ -466,9 +466,9 @@ namespace PrilaTro.PVP_Mode
                 long difflong = TimeClockSystem.CurrentDateTime.Ticks - DateTimeFirstSeen.Ticks;
                 TimeSpan diff = new TimeSpan(difflong);
 
-                // Uses TimeSpan.Hours, the 0-23 hour component, not TotalHours, so elapsed days
-                // drop out of the countdown.
-                Hours = GameBalanceStats.ExpiryTimeForPVPBalle_InHours - diff.Hours - 1;
+                // Uses the whole elapsed hours from TotalHours, so elapsed days count toward the
+                // countdown.
+                Hours = GameBalanceStats.ExpiryTimeForPVPBalle_InHours - (int)diff.TotalHours - 1;
                 // Minutes and seconds count down from 59 and 60, with one hour and one minute
                 // borrowed above; e.g. 10 minutes 15 seconds elapsed gives 49m and 45s.
                 Minutes = 60 - diff.Minutes - 1;
@@ -519,10 +519,10 @@ namespace PrilaTro.PVP_Mode
 
                 
 
-                // Expired means the elapsed hour component is past the limit, or equal to it with
+                // Expired means the whole elapsed hours are past the limit, or equal to it with
                 // any minutes or seconds left over; expiry also clears revenge eligibility.
-                if (diff.Hours > GameBalanceStats.ExpiryTimeForPVPBalle_InHours ||
-                    (diff.Hours == GameBalanceStats.ExpiryTimeForPVPBalle_InHours && (diff.Minutes > 0 || diff.Seconds > 0)))
+                if ((int)diff.TotalHours > GameBalanceStats.ExpiryTimeForPVPBalle_InHours ||
+                    ((int)diff.TotalHours == GameBalanceStats.ExpiryTimeForPVPBalle_InHours && (diff.Minutes > 0 || diff.Seconds > 0)))
                 {
                     IsRevengeBattle = false;
                     TimeUntilExpiryString = AllGameText.BattleRecord_Expired;
@@ -547,7 +547,7 @@ namespace PrilaTro.PVP_Mode
             
             // Passes the running version, so the version guard in the base reader never skips
             // these fields.
-            ReadBattleRecordFromFile(reader, Game1.MultiPlayerVersionNumber.ToString());
+            ReadBattleRecordFromFile(reader, Game1.MultiPlayerVersionNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }
