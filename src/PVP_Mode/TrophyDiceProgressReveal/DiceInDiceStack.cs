@@ -83,7 +83,7 @@ class DiceInDiceStack : GameObject {
 			DefrostSpawnDelay ++;
 			Defrosting = false;
 			Freezing = true;
-			Frozen = false;
+			Frozen = true;
 			DefrostAlpha = 1;
 			// The frozen sprite sits one sprite width plus 1 px to the right of the normal one.
 			DrawRect.X = 862 + DrawRect.Width + 1;
