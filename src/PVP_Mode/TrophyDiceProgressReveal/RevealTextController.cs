@@ -537,7 +537,7 @@ namespace PrilaTro.PVP_Mode.TrophyDiceProgressReveal
                     TextFunctions.DrawJustifiedText(line1.TextString, 
                         line1.scale,
 
-                      line1.vLocation + Offset + PageOffset,
+                      LerpOffOffset + line1.vLocation + Offset + PageOffset,
                     Color.White, line1.fAlpha,GameFont,pointspritebatch,true, true,S1ToMeasure);
                 }
             }
