@@ -765,6 +765,10 @@ public class PVP_ResponseCallbacks
 		if (!string.IsNullOrEmpty (_errStr))
 		{
 			Debug.LogError ("error:" + _errStr);
+			int errStreamIndex = -1;
+			PVP_GameManager.RetrieveSpecificEnemy_ResponseLogic(GetFromHeroPartyTableByIDAndHeroIndex_ret,
+			    PrilaTro.Game1.g_self.localplayer,
+				1, ref errStreamIndex);
 			return;
 		}
 		if (_resStr.Length > 1024)
