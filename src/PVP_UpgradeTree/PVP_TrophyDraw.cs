@@ -360,9 +360,12 @@ namespace PrilaTro.PVP_UpgradeTree
                 }
                 if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].herotype == HeroType.Wizard)
                 {
-                    if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].battledata.IsTakingTurnNow)
+                    if (Player.Progress_PVP_Tree_Ladder0 >= 17)
                     {
-                        ReRollAChance = Math.Max(ReRollAChance, 40);
+                        if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].battledata.IsTakingTurnNow)
+                        {
+                            ReRollAChance = Math.Max(ReRollAChance, 40);
+                        }
                     }
                 }
                 if (Game1Instance.localplayer.heroes[Game1Instance.SelectedLocalPlayerID].herotype == HeroType.Hunter)
