@@ -134,8 +134,9 @@ namespace PrilaTro
 
         /// <summary>
         /// Breaks text at spaces into at most 20 lines no wider than the sample string plus 4
-        /// pixels. A '~' forces a line break and the two characters after it are skipped. The input
-        /// must not be empty, because the first character is read before any length check.
+        /// pixels. A '~' forces a line break and the next line starts right after it, so '~~' leaves
+        /// an empty line. The input must not be empty, because the first character is read before
+        /// any length check.
         /// </summary>
         public void BreakInToStrings(string StringToBeBroken, string TargetStringLength, SpriteFont GameFont, bool FlashingCursorAtEnd)
         {
@@ -219,10 +220,14 @@ namespace PrilaTro
                     }
                     // Once the words gathered so far are wider than the limit, the line keeps only
                     // the text saved before the last word, and that word is read again for the
-                    // next line.
+                    // next line. A word alone on its line is kept whole.
                     if (GameFont.MeasureStringBFC(Convert.ToString(StringBeingCreated)).X > GameFont.MeasureStringBFC(TargetStringLength).X + 4)
                     {
                         bBreakLoop = true;
+                        if (CompletedNewString.Length == 0)
+                        {
+                            CompletedNewString = Convert.ToString(StringBeingCreated);
+                        }
                     }
                     else if (Convert.ToString(StringBeingCreated).Length + TotalLettersInStrings >= StringToBeBroken.Length)
                     {
@@ -251,6 +256,7 @@ namespace PrilaTro
                 else
                 {
                     TextChunkingIsComplete = true;          //if there aren't any slots to fill the string into, break here.
+                    Numberoflines -= 1;
                 }
                 //incrememnt the total number of letters in the final assembled string.
 
