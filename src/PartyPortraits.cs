@@ -406,6 +406,7 @@ namespace PrilaTro
                                             // Tapping the big hero while in monster select goes
                                             // back to hero select: the grid and the hero portrait
                                             // lerp away first.
+                                            NewlySelectedID = SelectedLocalPlayerID;
                                             SelectedHeroLerpinfOffSCreen = true;
                                             TransitioningToMonstareSelect = false;
                                             for (int slot = 0; slot < LocationObjectsForSelectableCharacters.Length; slot++)
@@ -490,6 +491,7 @@ namespace PrilaTro
                         localplayer.heroes[SelectedLocalPlayerID].SetUpPetActiveMonsterCount();
                         SetUpMissionSelect(localplayer.heroes[SelectedLocalPlayerID]);
                         SetUpHeroSelect(localplayer.heroes[SelectedLocalPlayerID], localplayer, selectedPetMonsterID);
+                        LastPortraitScreenMode = portraitScreenMode;
                         // Afterwards exactly one hero has Selected set.
                         for (int h=0; h < localplayer.heroes.Length; h++)
                         {
