@@ -325,6 +325,7 @@ namespace PrilaTro
             
             
             // The validators are recomputed here, while UncutDiceCount has already been set to 0.
+            ShopItems_PhoenixUpItemsStored = 0;
             SetPhoenixVallidator();
             SetUncutDiceVallidator();
             RiskyTowerMonsterCatcherLevel = 0;
