@@ -149,12 +149,13 @@ namespace PrilaTro.Quests
                 for (int i = 0; i < localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
                 {
                     // Only assigned pets that are still alive get the bonus. The loop indexes
-                    // PetMonsters with the same i as the assignment array.
-                    if (localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i] > -1
-                        && localplayer.heroes[SelectedLocalPlayerID].PetMonsters[i].petmonster.battledata.Health > 0)
+                    // PetMonsters with the index stored in the assignment array.
+                    int PetIndex = localplayer.heroes[SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i];
+                    if (PetIndex > -1
+                        && localplayer.heroes[SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.battledata.Health > 0)
                     {
-                        localplayer.heroes[SelectedLocalPlayerID].PetMonsters[i].petmonster.battledata.NewXPEarnedThisRound +=
-                            localplayer.heroes[SelectedLocalPlayerID].PetMonsters[i].petmonster.battledata.NewXPEarnedThisRound / 2;
+                        localplayer.heroes[SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.battledata.NewXPEarnedThisRound +=
+                            localplayer.heroes[SelectedLocalPlayerID].PetMonsters[PetIndex].petmonster.battledata.NewXPEarnedThisRound / 2;
                     }
                 }
 
