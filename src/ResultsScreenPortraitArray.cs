@@ -128,8 +128,8 @@ internal class ResultsScreenPortraitArray
 		}
 		
 		
-		// More than four frames use two rows of four columns, but only frames 0 to 3 are placed.
-		// Later frames keep the default location.
+		// More than four frames use two rows. The first row holds frames 0 to 3 and the second row
+		// holds the rest.
 		int Rows = 1;
 		if (this.FrameArray.Length > 4)
 		{
@@ -155,6 +155,7 @@ internal class ResultsScreenPortraitArray
 			if (j == 1)
 			{
 				YIncrement = 600;
+				Columns = Start_Index;
 			}
 			
 			float WidthApart = 10f;
@@ -166,7 +167,7 @@ internal class ResultsScreenPortraitArray
 			TOtalWi *= 0.5f;
 			for (int i = 0; i < Columns; i++)
 			{
-				this.FrameArray[i].vLocation = new Vector2(TOtalWi + this.FrameArray[0].DrawRect.Width * this.FrameArray[0].scale * 0.5f + this.FrameArray[0].DrawRect.Width * this.FrameArray[0].scale * i + WidthApart * i , YIncrement);
+				this.FrameArray[i + j * 4].vLocation = new Vector2(TOtalWi + this.FrameArray[0].DrawRect.Width * this.FrameArray[0].scale * 0.5f + this.FrameArray[0].DrawRect.Width * this.FrameArray[0].scale * i + WidthApart * i , YIncrement);
 				
 			}
 		}
