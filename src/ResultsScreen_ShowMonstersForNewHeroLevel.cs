@@ -91,9 +91,9 @@ namespace PrilaTro
         {
             if (ScreenToShow)
             {
-                // This calls LerpOnNewMonster a second time after the constructor did, so the
-                // index moves on one more. With one monster the index becomes 2 and can never
-                // equal the count of 1.
+                // The constructor already started the first monster, so the index is reset and
+                // the first monster is started again from the top of the list.
+                CurrentMonsterSHowingIndex = 0;
                 LerpOnNewMonster();
                 BackGround = new NameThatPokemansBackGround();
                 BackGround.SetUpNewPokemansBackGround(true);
