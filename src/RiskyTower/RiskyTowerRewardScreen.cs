@@ -37,9 +37,12 @@ namespace PrilaTro.RiskyTower
                 NewHighestLevelScoreEarned = true;
             }
             
-            // This overwrites the record with no comparison, storing CurrentRoom + 1 capped at 51.
+            // This raises the record only when higher, storing CurrentRoom + 1 capped at 51.
             // The 'new best' check above compares a different value.
-            localplayer.HighestLevelReachedInRiskyTower = Game1.CurrentRoom +1;
+            if (Game1.CurrentRoom + 1 > localplayer.HighestLevelReachedInRiskyTower)
+            {
+                localplayer.HighestLevelReachedInRiskyTower = Game1.CurrentRoom +1;
+            }
             if (localplayer.HighestLevelReachedInRiskyTower > 51)
             {
                 localplayer.HighestLevelReachedInRiskyTower = 51;
