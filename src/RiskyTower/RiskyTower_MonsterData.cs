@@ -79,10 +79,16 @@ namespace PrilaTro.RiskyTower
 					}
 				}
 
-				// If no boss can appear on this floor, nothing is marked. The out index stays 0
+				// If no unseen boss can appear on this floor, nothing is marked and a boss from this
+				// floor's range is used again. If no range covers the floor, the out index stays 0
 				// and the first entry's base ID is returned.
 				if (HaveFindMonster == false) {
 					Console.WriteLine ("THINGS HAVE GONE BAD MONSTER SPAWN WISE");
+					for (int i = 0; i < RiskyTowerMonsterData.Length; i++) {
+						if (RiskyTowerMonsterData [i].LowestLevelCanAppear <= Game1.CurrentRoom && Game1.CurrentRoom <= RiskyTowerMonsterData [i].HighestLevelCanAppear) {
+							CurrentIDFromRiskyTowerMonsterArray = i;
+						}
+					}
 				}
 			}
 
