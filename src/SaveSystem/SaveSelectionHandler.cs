@@ -43,7 +43,7 @@ namespace PrilaTro.SaveSystem
 
 				// Everything after the version number is read with the newest loader, whatever
 				// version was read.
-				Save_1156.LoadVersion1156(localplayer, reader, false, 0);
+				Save_1156.LoadVersion1156(localplayer, reader, fromCloud, SaveIndex);
 				// Data left unread after loading means the reader and writer layouts disagree, so
 				// stored preferences are wiped.
 				if (reader.AreAllQueuesEmpty() == false)
