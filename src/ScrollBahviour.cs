@@ -83,13 +83,15 @@ namespace PrilaTro
                         }
                         if (TouchEevntLocationActive == false)
                         {
-                            // The factor scales with frame time; at 60 fps it is about 0.0167 ×
-                            // 60.67 × 0.95 ≈ 0.96. A frame long enough to reach 1 or more would
-                            // speed the scroll up, so a fixed 0.95 is used instead.
-                            float ExponentForFriction = (DeltaTime * 60.66666f) * (float)Friction;
-                            if (ExponentForFriction < 1)
+                            // Friction is raised to the number of 60 fps frames elapsed, so at
+                            // 60 fps the factor is about 0.95 and shorter frames decay less. A
+                            // factor of 1 or more would not slow the scroll, so a fixed 0.95 is
+                            // used instead.
+                            float ExponentForFriction = DeltaTime * 60.66666f;
+                            float FrictionFactor = (float)Math.Pow(Friction, ExponentForFriction);
+                            if (FrictionFactor < 1)
                             {
-                                Velocity *= ExponentForFriction;
+                                Velocity *= FrictionFactor;
                             }
                             else
                             {
