@@ -36,7 +36,7 @@ namespace PrilaTro.ShopInterirors.QuestsUI
 
             BaseRectangle = new Rectangle(836, 769, 44, 62);
 
-            ProgressPercentage = (Player.NumberOfQuestsCompleted % 100); //calculates percentage
+            ProgressPercentage = Math.Min(100, Math.Max(0, Player.NumberOfQuestsCompleted - hello)); //calculates percentage
             ProgressPercentage *= 0.01f; // converts to float
 
             OriginalValue = Math.Max(0, (Player.NumberOfQuestsCompleted - hello) % 100);
