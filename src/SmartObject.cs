@@ -216,7 +216,7 @@ namespace PrilaTro
                     // Monster secondary layers sit one cell to the right of the main sprite on the
                     // sheet; hero layers sit one cell above. Both allow for a one pixel gap
                     // between cells.
-                    Draw(pointspritebatch, SpriteSheet, (vLocation + CameraShakeOffsetToUse), scale, 0, true, new Rectangle(this.DrawRect.X+this.DrawRect.Width+1, this.DrawRect.Y, this.DrawRect.Width, this.DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
+                    Draw(pointspritebatch, SpriteSheet, (vLocation + CameraShakeOffsetToUse), new Vector2(scale * flipvalue, scale * Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, new Rectangle(this.DrawRect.X+this.DrawRect.Width+1, this.DrawRect.Y, this.DrawRect.Width, this.DrawRect.Height), fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
                 }
                 else
                 {
@@ -800,9 +800,9 @@ namespace PrilaTro
                             {
                                 float FlightOffset = FlightHeight*scale * Game1.ScreenRatioUpwardsMultiplier.Y;
                                 float HeadHeightOffsetON = (HeadHeight*scale*0.5f) * Game1.ScreenRatioUpwardsMultiplier.Y;
-                                // For flying characters ytest is an offset, not an absolute screen
-                                // Y like the ground case.
-                                ytest = -(FlightOffset + HeadHeightOffsetON);
+                                // For flying characters ytest is also raised by the flight height,
+                                // measured from the character's position like the ground case.
+                                ytest = this.vLocation.Y - (FlightOffset + HeadHeightOffsetON);
                             }
 
                             float WidthIncrease = 1;
