@@ -112,7 +112,7 @@ namespace PrilaTro
                     // Negative X marks an unused touch slot.
                     if (MultiTouchTapArray[i].X >= 0 && Tappy==false)
                     {
-                        Tappy = MathStuff.CheckPointCollision(true, vLocation, scale, DrawRect.Width, DrawRect.Height, MultiTouchTapArray[i]);
+                        Tappy = MathStuff.CheckPointCollision(true, vLocation + LerpOffset, scale, DrawRect.Width, DrawRect.Height, MultiTouchTapArray[i]);
                         if (Tappy)
                         {
                             Tappy = true;
