@@ -141,17 +141,16 @@ namespace PrilaTro.StickerCollectionScreen
 						}
 						if (!isBottomRow)
 						{
-							// The position adds vTargetPosition to vLocation, which
-							// UpdateStickerFrame sets to the same value, so the offset is counted
-							// twice.
-							this.Draw(pointspritebatch, HUDSheet, this.vTargetPosition + new Vector2(this.vLocation.X + (float)column * (float)this.TopLeftCorner.Width * base.scale, this.vLocation.Y + rowOffset), new Vector2(base.scale, y), 0f, true, sourceRect, this.fAlpha, this.GetColour(), Vector2.Zero, false, 0f, false, false, 0f, 0f, false);
+							// The position is taken from vLocation, which UpdateStickerFrame sets
+							// to vTargetPosition.
+							this.Draw(pointspritebatch, HUDSheet, new Vector2(this.vLocation.X + (float)column * (float)this.TopLeftCorner.Width * base.scale, this.vLocation.Y + rowOffset), new Vector2(base.scale, y), 0f, true, sourceRect, this.fAlpha, this.GetColour(), Vector2.Zero, false, 0f, false, false, 0f, 0f, false);
 						}
 						else
 						{
 							// A bottom origin of 16, the tile height, lines the bottom row up with
 							// the exact frame bottom instead of the row grid.
 							Vector2 origin = new Vector2(this.DrawOrigin.X, 16f);
-							this.Draw(pointspritebatch, HUDSheet, this.vTargetPosition + new Vector2(this.vLocation.X + (float)column * (float)this.TopLeftCorner.Width * base.scale, this.vLocation.Y + VerticalScale * this.vFrameScale.Y), new Vector2(base.scale, y), 0f, true, sourceRect, this.fAlpha, this.GetColour(), origin, false, 0f, false, false, 0f, 0f, false);
+							this.Draw(pointspritebatch, HUDSheet, new Vector2(this.vLocation.X + (float)column * (float)this.TopLeftCorner.Width * base.scale, this.vLocation.Y + VerticalScale * this.vFrameScale.Y), new Vector2(base.scale, y), 0f, true, sourceRect, this.fAlpha, this.GetColour(), origin, false, 0f, false, false, 0f, 0f, false);
 						}
 					}
 					column++;
