@@ -172,7 +172,7 @@ namespace PrilaTro.StickerCollectionScreen.TradeUp
 
             if (AutomatedDraw)
             {
-                Draw(pointspritebatch, SpriteSheet);
+                Draw(pointspritebatch, DrawHUDSheet ? HUDSheet : SpriteSheet);
             }
         }
     }
