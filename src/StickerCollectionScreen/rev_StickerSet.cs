@@ -47,7 +47,7 @@ namespace PrilaTro.StickerCollectionScreen
 		public void TradeIn( Player localplayer)
 		{
 			// go through the list, removing 1 from every item whose count is not 0
-			for( int LoopCount = 0; LoopCount < stickers.Length; LoopCount++)
+			for( int LoopCount = 0; LoopCount < StickersMade; LoopCount++)
 			{
 				if( stickers[ LoopCount].CollectedNumber > 0)
 				{
@@ -69,7 +69,7 @@ namespace PrilaTro.StickerCollectionScreen
 		public bool SetUpComplete()
 		{
 			bool CountThisSea = true;
-			for( int LoopCount = 0; LoopCount < stickers.Length; LoopCount++)
+			for( int LoopCount = 0; LoopCount < StickersMade; LoopCount++)
 			{
 				if( stickers[ LoopCount].CollectedNumber <= 0)
 				{
@@ -98,7 +98,7 @@ namespace PrilaTro.StickerCollectionScreen
 			
 			//first loop through all the stickers, to make their sizes.
 			//the second loop then determines the proper placement for them, separate from thier creation and sizing
-			for( int LoopCount = 0; LoopCount < stickers.Length; LoopCount++)
+			for( int LoopCount = 0; LoopCount < StickersMade; LoopCount++)
 			{
 				//Check the height of this Teir
 				if( StickerCollectiveWidthsAndHeight.Y < stickers[ LoopCount].DrawRect.Height)
@@ -112,7 +112,7 @@ namespace PrilaTro.StickerCollectionScreen
 			StickerCollectiveWidthsAndHeight.Y += rev_StickerFrame_SingleSticker.SingleStickerFramePad.Y * 2;
 			
 			//now, we have the height of the Teir, so now, we know what a centerpoint is to find X locations for each sticker.
-			for( int LoopCount = 0; LoopCount < stickers.Length; LoopCount++)
+			for( int LoopCount = 0; LoopCount < StickersMade; LoopCount++)
 			{
 				//Since stickers placement is that top left corner thing, we have to shift Xs by their widths
 				StickerCollectiveWidthsAndHeight.X += stickers[ LoopCount].DrawRect.Width * 0.5f + rev_StickerFrame_SingleSticker.SingleStickerFramePad.X;
