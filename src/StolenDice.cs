@@ -73,9 +73,9 @@ namespace PrilaTro
                             }
                         }
 
-                        // The spawn uses PlayerVulnerableDice while the message shows
+                        // The spawn and the message both use
                         // OponentVulnerableDice, both plus the same bonus.
-                        game1instance.SpawnGameCoinsWithValues(PVP_GameManager.PlayerVulnerableDice + PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow, DiceLocation, lob);
+                        game1instance.SpawnGameCoinsWithValues(PVP_GameManager.OponentVulnerableDice + PVP_GameManager.PVP_BonusDIceStakeIfOpponentTooLow, DiceLocation, lob);
                         DiceSpawned = true;
 
                     }
