@@ -206,12 +206,16 @@ namespace PrilaTro
 					foreach (Vector2 vector in MultiTouchTapArray)
 					{
 						// A zero or negative coordinate means no tap in that slot.
-						if (vector.X > 0f && vector.Y > 0f)
+						if (vector.X > 0f && vector.Y > 0f && this.tapDelay <= 0f)
 						{
-							this.tutbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 							if (this.tutbox.paragraph.ParagraphIsComplete)
 							{
 								this.SetUpStoryEvent(GameFont, Game1Instance);
+								this.tapDelay = 0.2f;
+							}
+							else
+							{
+								this.tutbox.CheckForTapToSkipText(MultiTouchTapArray, true, localplayer);
 								this.tapDelay = 0.2f;
 							}
 						}
