@@ -219,14 +219,18 @@ namespace PrilaTro
             {
                 // Truncates rather than rounds; e.g. 3.14159 at 2 places becomes 314, then "3.14".
                 int Numerator = (int)(Value * Multiplier);
-                string Numeratorstring = Numerator.ToString();
+                // Digits are zero-padded so there is always at least one digit before the point.
+                string Numeratorstring = Numerator.ToString().TrimStart('-').PadLeft(NumberOfDecimalPoints + 1, '0');
+                if (Numerator < 0)
+                {
+                    Numeratorstring = "-" + Numeratorstring;
+                }
                 int CharPosAddition = 0;
                 for (int i = 0; i < Numeratorstring.Length; i++)
                 {
                     helpbuilder[i + CharPosAddition] = Numeratorstring[i];
 
-                    // When the value has no more digits than decimal places no point is inserted,
-                    // e.g. 0.05 at 2 places gives "5".
+                    // Small values keep their leading zero, e.g. 0.05 at 2 places gives "0.05".
                     if (i == Numeratorstring.Length - (NumberOfDecimalPoints + 1))
                     {
                         CharPosAddition = 1;
@@ -361,7 +365,10 @@ namespace PrilaTro
             if (Uppercase == true)
             {
                 stringToDraw = stringToDraw.ToUpper();
-                StringToMeasure = StringToMeasure.ToUpper();
+                if (StringToMeasure != null)
+                {
+                    StringToMeasure = StringToMeasure.ToUpper();
+                }
             }
 
             Vector2 size = new Vector2(0, 0);
