@@ -27,6 +27,7 @@ namespace PrilaTro.TipScreen
         static internal bool MonstersCanBeAddedToParty;
         static internal bool HeroDiceAreWaitingToBeAssigned;
         static internal List<int> monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots;
+        static List<int> partySlots_WaitingToGetDiceInTheirSlots = new List<int>();
        
         TutorialBox tutbox;
         AutoHint.AutoHint_Button zangief;
@@ -121,9 +122,10 @@ namespace PrilaTro.TipScreen
             }
 
 
-            // Holds indices into PetMonsters, not monster IDs, despite the name; the confirm
-            // handler uses the first one as both index and slot.
+            // Holds indices into PetMonsters, not monster IDs, despite the name; the matching
+            // party slot numbers are kept in a parallel list for the confirm handler.
             monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots = new List<int>();
+            partySlots_WaitingToGetDiceInTheirSlots = new List<int>();
 
             for (int i = 0; i < localplayer.heroes[SeletcedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters.Length; i++)
             {//if this is not -1 there is a petmonster here.
@@ -139,6 +141,7 @@ namespace PrilaTro.TipScreen
                     if (characterhintdata.SpareDice > 0 && characterhintdata.EmptyUnlockedDiceSlots >0)
                     {
                         monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots.Add(localplayer.heroes[SeletcedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]);
+                        partySlots_WaitingToGetDiceInTheirSlots.Add(i);
                         SomethingAlertWorthyHasBeenFound = true;
                     }
                 }
@@ -225,7 +228,7 @@ namespace PrilaTro.TipScreen
                         {
 
                             Game1.PetMonstersIndex_toShow = monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots[0];
-                            Game1.PetMonstersActiveMonsterSlot_toSelect = monsterID_s_fromPetMonsters_WaitingToGetDiceInTheirSlots[0];
+                            Game1.PetMonstersActiveMonsterSlot_toSelect = partySlots_WaitingToGetDiceInTheirSlots[0];
 
                             Game1.forcemenustatetoThis = CustomizationMode.ForceToMonsterDiceSelectForMonsterWithoutDice;
 
