@@ -33,7 +33,7 @@ public class UnityCloudSave : MonoBehaviour
     
     void OnGetObjectComplete(string _errorStr, string _result)
     {
-        if (!string.IsNullOrEmpty(_errorStr) || !string.IsNullOrEmpty(_result) && _result.Length < 128)
+        if (!string.IsNullOrEmpty(_errorStr) || string.IsNullOrEmpty(_result) || _result.Length < 128)
         {
             DebugLabel.Log("_errorStr: " + _errorStr);
             CloudSave.DeclareDownloadingSuccessStatus(false);
