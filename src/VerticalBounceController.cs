@@ -81,8 +81,8 @@ namespace PrilaTro
             {
                 Speed.Y += DeltaTime * Gravity;
 
-                // Drag is always subtracted, so a leftward speed grows more negative until it is
-                // clamped at zero; rightward speed slows to zero.
+                // Drag works against the direction of travel, so both leftward and rightward speed
+                // slow to zero.
                 if (Speed.X != 0)
                 {
                     bool Noodle = true;
@@ -92,7 +92,7 @@ namespace PrilaTro
                         Noodle = false;
                     }
 
-                    Speed.X -= HorizontalDrag * DeltaTime;
+                    Speed.X -= (Noodle ? HorizontalDrag : -HorizontalDrag) * DeltaTime;
                     if (Noodle)
                     {
                         if (Speed.X < 0)
