@@ -16,10 +16,12 @@ namespace PrilaTro.WheelOfFortune
         bool Exiting;
         bool Fading;
         int Gold;
+        int UncutDiceWon;
 
         public GameCompleteViewer(WheelOutcome winningwheelresult, int _Gold, int _UncutDiceWon)
         {
             Gold = _Gold;
+            UncutDiceWon = _UncutDiceWon;
             Fading = false;
             resulttype = winningwheelresult;
             lerper = new LerpHandler_Float();
@@ -102,8 +104,8 @@ namespace PrilaTro.WheelOfFortune
                         else if (resulttype == WheelOutcome.UncutDice)
                         {
 
-                            // Always adds exactly one die, whatever count was shown.
-                            UncutDice.AddUncutDice(1, localplayer);
+                            // Adds the same number of dice as the count shown.
+                            UncutDice.AddUncutDice(UncutDiceWon, localplayer);
                            
                         }
                         else
