@@ -236,7 +236,7 @@ namespace PrilaTro
 				// A forced return waits until the back button has reached its target, so the
 				// zoom-out does not begin mid-slide; it also turns the customization features back
 				// on.
-				if (WorldMap.ForceZoomBackToMap && WorldMap.BackToMapButton.vLocation == WorldMap.BackToMapButton.TargetLocation)
+				if (WorldMap.ForceZoomBackToMap && WorldMap.BackToMapButton.vLocation == WorldMap.BackToMapButton.TargetLocation && Game1.tutorialmode != ActiveTutorialMode.Menu_DiceSmasher1_SelectInventory)
 				{
 					goBack = true;
 					WorldMap.ForceZoomBackToMap = false;
