@@ -28,7 +28,7 @@ namespace PrilaTro
 		public void ForceToTown()
 		{
 			WorldMapHorizontalLocationManager.lerper = new LerpHandler_Float();
-			WorldMapHorizontalLocationManager.lerper.SetLerp(true, -1024f, 0f, 3f);
+			WorldMapHorizontalLocationManager.lerper.SetLerp(true, 1024f, 0f, 3f);
 		}
 
 		public bool UpdateHorizontalScrollManager(Vector2[] MultiTouchTapArray, float DeltaTime, MenuStatusBar menustatusbar, bool ViewingMapNotQuests, bool WorldMapRevealActive, ref ContentManager MusicMngr, Player localplayer)
