@@ -288,9 +288,10 @@ public class XNAEntry : MonoBehaviour {
         // References for when a player gets to signs in
         if (!string.IsNullOrEmpty(kongAPI.kongSignInUserIdCallbackMessage))
         {
+            SignInController.mInstance.SetPlayerID(kongAPI.kongSignInUserIdCallbackMessage);
             if(PrilaTro.Game1.g_autoSave && string.Empty != PlayerPrefs.GetString("tddw_" + SignInController.mInstance.GetPlayerID(), string.Empty))
             {
-                if(PrilaTro.Game1.g_IDSinceLastLoad != SignInController.mInstance.GetPlayerID())
+                if(Game1.g_self.localplayer != null && PrilaTro.Game1.g_IDSinceLastLoad != SignInController.mInstance.GetPlayerID())
                 {
                     PrilaTro.Game1.g_IDSinceLastLoad = SignInController.mInstance.GetPlayerID();
 
