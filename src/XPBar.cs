@@ -282,7 +282,7 @@ namespace PrilaTro
                             if (thisbattledata.CurrentXPLevel >= LevelCap)
                             {
                                 OriginalXP = ThisLevelFullBarValue;
-                                XPBonusApplied += ThisLevelFullBarValue - (OriginalXP + OriginalXP);
+                                XPBonusApplied += ThisLevelFullBarValue - (OriginalXP + XPBonusApplied);
                                 ValueForXpToGoUpBy = XPBonusApplied;
                                 NewXPBonusBarLength = BarLength;
                                 LevelCapReached = true;
