@@ -96,6 +96,8 @@ namespace PrilaTro.attack.attackeffects
                     gameObject.DrawRect = new Rectangle(origin.DrawRect.Left, origin.DrawRect.Top + origin.DrawRect.Height + 1, origin.DrawRect.Width, origin.DrawRect.Height);
                     gameObject.scale = origin.scale;
                     gameObject.vLocation = origin.vLocation;
+                    mShadows.Add(gameObject);
+                    mAlpha.Add(0f);
                     mModifiedColor = origin.GetModfiedColour();
                 }
             }
@@ -264,10 +266,10 @@ namespace PrilaTro.attack.attackeffects
         /// </summary>
         internal override void Draw()
         {
-            // This returns early only when setup has not happened and there is also no sprite
+            // This returns early when setup has not happened or there is no sprite
             // batch.
             if (mFirstUpdate == false
-                && SimpleSprite.PointSpriteBatch == null)
+                || SimpleSprite.PointSpriteBatch == null)
             {
                 return;
             }
