@@ -72,7 +72,7 @@ namespace PrilaTro.attack.attackeffects
                 mYVel += deltaTime * -4000;
                 mSpritePos.Y += deltaTime * mYVel;
                 // The spike never goes past its resting Y of minus half its scaled height.
-                if (mSpritePos.Y >= mSpriteObj.DrawRect.Height / 2 * -mOriginScale)
+                if (mSpritePos.Y <= mSpriteObj.DrawRect.Height / 2 * -mOriginScale)
                 {
                     mSpritePos.Y = mSpriteObj.DrawRect.Height / 2 * -mOriginScale;
                 }
