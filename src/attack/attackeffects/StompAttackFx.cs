@@ -135,8 +135,8 @@ namespace PrilaTro.attack.attackeffects
         /// </summary>
         internal override void Draw()
         {
-            if (mFirstUpdate == false
-                && SimpleSprite.PointSpriteBatch == null)
+            if (mFirstUpdate == true
+                || SimpleSprite.PointSpriteBatch == null)
             {
                 return;
             }
