@@ -230,9 +230,9 @@ namespace PrilaTro.attack.attackeffects
         /// </summary>
         internal override void Draw()
         {
-            // Skips drawing only when setup has not happened and no sprite batch exists.
+            // Skips drawing when setup has not happened or no sprite batch exists.
             if (mFirstUpdate == false
-                && SimpleSprite.PointSpriteBatch == null)
+                || SimpleSprite.PointSpriteBatch == null)
             {
                 return;
             }
