@@ -18,6 +18,8 @@ namespace PrilaTro
 
         ItemDescription PlayerItemtext;
 
+        bool SetUpAllGridElements = false;
+
 
         ItemStatViewer_ForItemSwapPage statDisplayPlayerInventoryItem;
 
@@ -29,6 +31,7 @@ namespace PrilaTro
         public void setup_ff_infoScreen()
         {
             PlayerItemtext = new ItemDescription();
+            SetUpAllGridElements = false;
         }
 
 
@@ -37,15 +40,14 @@ namespace PrilaTro
            
 
 
-            bool SetUpAllGridElements = false;
-
-            // SetUpAllGridElements is false at this check, so the stat viewer and description are
-            // rebuilt from the current selection on every update.
+            // The stat viewer and description are built from the current selection on the first
+            // update after setup_ff_infoScreen.
             if ( !SetUpAllGridElements)
             {
                 statDisplayPlayerInventoryItem = new ItemStatViewer_ForItemSwapPage( StatsPlayerInventoryOrigin);
                 statDisplayPlayerInventoryItem.SetUpCascade(CharacterSelect.SelectedItemForCustomization_PLAYERSLOT);
                 PlayerItemtext.SetUpNewItemDescription(CharacterSelect.SelectedItemForCustomizationID, GameFont, true);
+                SetUpAllGridElements = true;
             }
 
             PlayerItemtext.UpdateItemDesciption(DeltaTime);
