@@ -343,6 +343,20 @@ namespace PrilaTro.Tests
             Assert.Equal(CaptureDiceCalculator.MaxCaptureDiceForMonster, CaptureDiceCalculator.GetMaxCaptureDiceForThisLevel(99, false));
         }
 
+        /// <summary>
+        /// A party poison die of the 2+, 3+ and 4+ kinds rolls only from its lower bound up to 6.
+        /// </summary>
+        [Fact]
+        public void APartyPoisonDieRollsNoLowerThanItsKind()
+        {
+            for (int seed = 0; seed < 100; seed++)
+            {
+                Assert.InRange(new Dice(new Random(seed), 1, 6, DiceType.MultiPoisonGreaterThan1, Element_Or_AttackType.Neutral).RollResult, 2, 6);
+                Assert.InRange(new Dice(new Random(seed), 1, 6, DiceType.MultiPoisonGreaterThan2, Element_Or_AttackType.Neutral).RollResult, 3, 6);
+                Assert.InRange(new Dice(new Random(seed), 1, 6, DiceType.MultiPoisonGreaterThan3, Element_Or_AttackType.Neutral).RollResult, 4, 6);
+            }
+        }
+
         [Fact]
         public void SmashingMoreDiceGivesMoreShardsAndBetterOdds()
         {
