@@ -332,6 +332,30 @@ namespace PrilaTro.Tests
             GlobalInstances.RandomObject = Game1.Rnd;
         }
 
+        /// <summary>
+        /// The capture mini game set up on VILLAGE GATE's monsters (as the overlay sets it up once
+        /// a monster is caught at 0) and updated frame by frame with no tap: its intro plays and
+        /// hands on to the HUD and the monster's defence dice.
+        /// </summary>
+        [Fact]
+        public void TheCaptureGamesIntroPlaysAndHandsOnToTheDefenceDice()
+        {
+            OnPrefs("hero-dice.prefs", xnaEntry =>
+            {
+                Hero hero = StartLevel(757, 195, true);
+                Game1 game = XNAEntry.game;
+                MonsterCaptureGame capture = new MonsterCaptureGame();
+                capture.SetUpMonsterCaptuerGame(hero, game.monsters, game.localplayer, ref game.MusicMngr);
+                Vector2[] noTaps = { new Vector2(-2000f, -2000f) };
+                bool complete;
+                for (int i = 0; i < 600 && capture.CaptureGameState != MonsterCaptureGameState.DefenceValueRound; i++)
+                {
+                    capture.UpdateMonsterCaptureGame(1f / 60f, noTaps, game.localplayer, out complete, ref game.MusicMngr);
+                }
+                Assert.Equal(MonsterCaptureGameState.DefenceValueRound, capture.CaptureGameState);
+            });
+        }
+
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
