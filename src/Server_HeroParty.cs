@@ -407,19 +407,19 @@ namespace PrilaTro
 		}
 
 		void HandleDownloadedAllHeroPartyDataByVersion(string version, BinaryReader br, Hero h) {
-			float heroRetreivalProtocolVersion = Convert.ToSingle (version);
+			float heroRetreivalProtocolVersion = Convert.ToSingle (version, System.Globalization.CultureInfo.InvariantCulture);
 			#if !__MonoGame__ 
-			System.Console.WriteLine (("VERSION CHECK: " + Convert.ToSingle (version)));
+			System.Console.WriteLine (("VERSION CHECK: " + heroRetreivalProtocolVersion));
 			#endif
 			if (heroRetreivalProtocolVersion > Game1.MultiPlayerVersionNumber + 0.05f) {
-				version_number_force_update.CheckVersionNumberFromRemoteData (Convert.ToSingle (version));
+				version_number_force_update.CheckVersionNumberFromRemoteData (heroRetreivalProtocolVersion);
 			} else {
 				h.LoadServer (br);
 			}
 		}
 
 		void HandleDownloadedHeroPartyDataByVersion(string version, MemoryStream ms, Hero h) {
-			float heroRetreivalProtocolVersion = Convert.ToSingle (version);
+			float heroRetreivalProtocolVersion = Convert.ToSingle (version, System.Globalization.CultureInfo.InvariantCulture);
 			if (heroRetreivalProtocolVersion > Game1.MultiPlayerVersionNumber + 0.05f) {
 				version_number_force_update.CheckVersionNumberFromRemoteData (heroRetreivalProtocolVersion);
 			} else { 
