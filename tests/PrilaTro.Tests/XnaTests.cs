@@ -113,6 +113,18 @@ namespace PrilaTro.Tests
             Assert.Equal("AAA BBB", paragraph.linemaker.getFirstString().TrimEnd());
             Assert.Equal(2 * font.Value.MeasureString("A").Y, height, 4);
         }
+
+        [Fact]
+        public void AWordWiderThanTheSampleWidthKeepsALineOfItsOwn()
+        {
+            // Twelve A measure 192, wider than the 128 of eight X; the word still gets its line.
+            ParagraphTeletext paragraph = new ParagraphTeletext(false);
+            float height = paragraph.SetUpParagraph(Vector2.Zero, 0f, font.Value, 1f, "AAAAAAAAAAAA BB", ActiveTutorialMode.None, "XXXXXXXX", false);
+            paragraph.UpdateParagraphTeleText(10f);
+
+            Assert.Equal("AAAAAAAAAAAA", paragraph.linemaker.getFirstString().TrimEnd());
+            Assert.Equal(2 * font.Value.MeasureString("A").Y, height, 4);
+        }
     }
 }
 
