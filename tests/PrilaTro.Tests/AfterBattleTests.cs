@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static PrilaTro.Tests.Scene;
@@ -207,6 +208,34 @@ namespace PrilaTro.Tests
 				Assert.Equal(6, Game1.CurrentRoom);
 				Assert.True(RiskyTowerItems.BlockActive);
 			});
+		}
+
+		/// <summary>
+		/// A climb's reward screen for an end on floor 4 after a best of floor 20 keeps the best;
+		/// one for an end on floor 30 raises it to 31.
+		/// </summary>
+		[Fact]
+		public void TheTowersRewardScreenKeepsABestFloorHigherThanTheClimbsEnd()
+		{
+			int room = Game1.CurrentRoom;
+			List<float> healthByLevel = RiskyTower.MiniTowerProgressRecorder.HealthByLevel;
+			try
+			{
+				RiskyTower.MiniTowerProgressRecorder.ResetTower();
+				Player player = new Player();
+				player.HighestLevelReachedInRiskyTower = 20;
+				Game1.CurrentRoom = 4;
+				new RiskyTower.RiskyTowerRewardScreen(player);
+				Assert.Equal(20, player.HighestLevelReachedInRiskyTower);
+				Game1.CurrentRoom = 30;
+				new RiskyTower.RiskyTowerRewardScreen(player);
+				Assert.Equal(31, player.HighestLevelReachedInRiskyTower);
+			}
+			finally
+			{
+				Game1.CurrentRoom = room;
+				RiskyTower.MiniTowerProgressRecorder.HealthByLevel = healthByLevel;
+			}
 		}
 
 		/// <summary>
