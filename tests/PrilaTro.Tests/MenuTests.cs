@@ -141,6 +141,23 @@ namespace PrilaTro.Tests
 			Assert.Equal(8, (int)Math.Round(Game1.SFXVolume * 10));
 		}
 
+		/// <summary>A guest's game, then the sign-in on the page: the signed-in player's own save is loaded.</summary>
+		[Fact]
+		public void APlayerWhoSignsInDuringAGuestsGameGetsTheirOwnSave()
+		{
+			Start(false, "alice");
+			Tap(335, 695, 120);
+			Tap(250, 250, 30);
+			Tap(250, 250, 30);
+			Host.Quit();
+
+			SollenexAPI kongAPI = Start(false);
+			Assert.Equal(10, (int)Math.Round(Game1.SFXVolume * 10));
+			kongAPI.Login("alice");
+			Frames(30);
+			Assert.Equal(8, (int)Math.Round(Game1.SFXVolume * 10));
+		}
+
 		/// <summary>
 		/// The list's first die lies on the hero grid's coming-soon cell: its tap opens the builder
 		/// for the ADVENTURER (the grid under the list takes none), which says which shards are short.
