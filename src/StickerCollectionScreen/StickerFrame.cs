@@ -71,7 +71,7 @@ namespace PrilaTro.StickerCollectionScreen
 				}
 				else
 				{
-					edgeScaleY /= (float)this.DrawRect.Height * base.scale;
+					edgeScaleY /= (float)this.TopLeftCorner.Height * base.scale;
 				}
 			}
 			// Steps through rows, each one tile high times VerticalScale, until the scaled frame
