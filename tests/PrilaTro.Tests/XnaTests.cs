@@ -125,6 +125,20 @@ namespace PrilaTro.Tests
             Assert.Equal("AAAAAAAAAAAA", paragraph.linemaker.getFirstString().TrimEnd());
             Assert.Equal(2 * font.Value.MeasureString("A").Y, height, 4);
         }
+
+        [Fact]
+        public void ASoundEffectPlaysForItsClipsLengthAtNormalSpeed()
+        {
+            // With no sound file the clip is one second long.
+            Microsoft.Xna.Framework.Audio.SoundEffect effect = new Microsoft.Xna.Framework.Content.ContentManager(null, "Content").Load<Microsoft.Xna.Framework.Audio.SoundEffect>("SFX/dicebirth2");
+            Microsoft.Xna.Framework.Audio.SoundEffectInstance sound = effect.CreateInstance();
+            sound.Play();
+
+            Scene.Frames(45);
+            Assert.Equal(Microsoft.Xna.Framework.Audio.SoundState.Playing, sound.State);
+            Scene.Frames(20);
+            Assert.Equal(Microsoft.Xna.Framework.Audio.SoundState.Stopped, sound.State);
+        }
     }
 }
 
