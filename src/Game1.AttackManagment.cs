@@ -304,7 +304,7 @@ namespace PrilaTro
         {
             Vector2 AttackLocation = Vector2.Zero;//Start Location
             // Default target point is slightly above the hero, used when a monster hits the hero.
-            Vector2 DefenderLocation = new Vector2(localplayer.heroes[SelectedLocalPlayerID].vLocation.X, localplayer.heroes[this.SelectedLocalPlayerID].vLocation.Y - ((float)3f) * PixelScale);
+            Vector2 DefenderLocation = new Vector2(localplayer.heroes[SelectedLocalPlayerID].vLocation.X, localplayer.heroes[this.SelectedLocalPlayerID].vLocation.Y - 3f * PixelScale);
             SmartObject Attacker = localplayer.heroes[this.SelectedLocalPlayerID];//Default is player
 
             SmartObject Defender = null;
