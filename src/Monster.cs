@@ -66,7 +66,7 @@ namespace PrilaTro
             this.vLocation.Y = 0f;
             // Spawn X is random, between 0.6 and 1.2 of the reference screen width. The upper part
             // of that range starts off screen.
-            this.vLocation.X = (float)(Rnd.Next((int)((float)Game1.ReferenceScreenRes.X * 0.6f), (int)((float)Game1.ReferenceScreenRes.X * 1.2f)));
+            this.vLocation.X = (float)(Rnd.Next((int)(Game1.ReferenceScreenRes.X * 0.6f), (int)(Game1.ReferenceScreenRes.X * 1.2f)));
 
             this.WalkSpeed = 1200f;
             this.FallSpeed = 1f;
@@ -85,7 +85,7 @@ namespace PrilaTro
                         Monster.BossDataArrayIndexForCurrentLevelBoss = i;
                     }
                 }
-                this.TargetWorldPosition = new Vector2((float)Game1.ReferenceScreenRes.X * 0.75f, 0f);
+                this.TargetWorldPosition = new Vector2(Game1.ReferenceScreenRes.X * 0.75f, 0f);
             }
 
             this.SetUpBasicMonsterInfo();
@@ -343,14 +343,14 @@ namespace PrilaTro
         public void ForceDrawTheFrames(bool MonsterPedia, bool CharacterSlotSpecialDrawCall, SpriteBatch pointspritebatch, SpriteSheet SpriteSheet)
         {
             this.DrawOrigin = new Vector2(0.5f, 0.5f);
-            Microsoft.Xna.Framework.Vector2 framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X * 0.25f, (float)Game1.ReferenceScreenRes.Y * 0.5f);
+            Microsoft.Xna.Framework.Vector2 framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X * 0.25f, Game1.ReferenceScreenRes.Y * 0.5f);
             float innerFrameSize = 5f;
             float outerFrameSize = 5.2f;
             float questionMarkSize = 7.5f;
             float monsterSizeMultiplier = 2f;
             if (!MonsterPedia)
             {
-                framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X * 0.117f, (float)Game1.ReferenceScreenRes.Y * 0.35f);
+                framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X * 0.117f, Game1.ReferenceScreenRes.Y * 0.35f);
                 float smallScreenMultiplier = 0.7f;
                 innerFrameSize *= smallScreenMultiplier;
                 outerFrameSize *= smallScreenMultiplier;
@@ -361,7 +361,7 @@ namespace PrilaTro
                     float frameScale = 41.411766f * Game1.ScreenRationReductionMultiplier.Y;
                     base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * innerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                     base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * outerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
-                    framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X - (float)Game1.ReferenceScreenRes.X * 0.117f, (float)Game1.ReferenceScreenRes.Y * 0.35f);
+                    framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X - Game1.ReferenceScreenRes.X * 0.117f, Game1.ReferenceScreenRes.Y * 0.35f);
                     base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * innerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                     base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * outerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                     return;
@@ -432,14 +432,14 @@ namespace PrilaTro
             else if (this.ExtraAlphaForDrawingMenuBox > 0f)
             {
                 this.DrawOrigin = new Vector2(0.5f, 0.5f);
-                Microsoft.Xna.Framework.Vector2 framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X * 0.25f, (float)Game1.ReferenceScreenRes.Y * 0.45f);
+                Microsoft.Xna.Framework.Vector2 framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X * 0.25f, Game1.ReferenceScreenRes.Y * 0.45f);
                 float innerFrameSize = 5f;
                 float outerFrameSize = 5.2f;
                 float questionMarkSize = 7.5f;
                 float monsterSizeMultiplier = 2f;
                 if (!MonsterPedia)
                 {
-                    framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X * 0.117f, (float)Game1.ReferenceScreenRes.Y * 0.35f);
+                    framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X * 0.117f, Game1.ReferenceScreenRes.Y * 0.35f);
                     float smallScreenMultiplier = 0.7f;
                     innerFrameSize *= smallScreenMultiplier;
                     outerFrameSize *= smallScreenMultiplier;
@@ -450,7 +450,7 @@ namespace PrilaTro
                         float frameScale = 41.411766f * Game1.ScreenRationReductionMultiplier.Y;
                         base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * innerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                         base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * outerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
-                        framePosition = new Microsoft.Xna.Framework.Vector2((float)Game1.ReferenceScreenRes.X - (float)Game1.ReferenceScreenRes.X * 0.117f, (float)Game1.ReferenceScreenRes.Y * 0.35f);
+                        framePosition = new Microsoft.Xna.Framework.Vector2(Game1.ReferenceScreenRes.X - Game1.ReferenceScreenRes.X * 0.117f, Game1.ReferenceScreenRes.Y * 0.35f);
                         base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * innerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                         base.Draw(pointspritebatch, SpriteSheet, framePosition, frameScale * outerFrameSize, 0f, true, Game1.WhitePixelRect, 0.1f * this.ExtraAlphaForDrawingMenuBox, Color.White, default(Microsoft.Xna.Framework.Vector2));
                     }

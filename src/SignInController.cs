@@ -358,10 +358,10 @@ namespace PrilaTro
 
 			// Buttons start one reference screen width off the left edge and slide in to posKong
 			// and posGame.
-			lerp_kong.SetUpCustomLerp(new Microsoft.Xna.Framework.Vector2(-(float)Game1.ReferenceScreenRes.X, 100.0f), posKong);
+			lerp_kong.SetUpCustomLerp(new Microsoft.Xna.Framework.Vector2(-Game1.ReferenceScreenRes.X, 100.0f), posKong);
 			lerp_kong.SetLerpSpeed(2.0f);
 
-			lerp_game.SetUpCustomLerp(new Microsoft.Xna.Framework.Vector2(-(float)Game1.ReferenceScreenRes.X, 220.0f), posGame);
+			lerp_game.SetUpCustomLerp(new Microsoft.Xna.Framework.Vector2(-Game1.ReferenceScreenRes.X, 220.0f), posGame);
 			lerp_game.SetLerpSpeed(2.0f);
 
 			characterportraitmanager.SetUpMonsterHunterPortraits(hero, false, 620.0f);
@@ -849,8 +849,8 @@ namespace PrilaTro
 			characterportraitmanager.LerpBackToPedia();
 			// The exit targets use the other button's Y value (100 and 220 swapped) compared with
 			// the entry lerps.
-			lerp_game.SetUpCustomLerp(posGame, new Microsoft.Xna.Framework.Vector2(-(float)Game1.ReferenceScreenRes.X, 100.0f));
-			lerp_kong.SetUpCustomLerp(posKong, new Microsoft.Xna.Framework.Vector2(-(float)Game1.ReferenceScreenRes.X, 220.0f));
+			lerp_game.SetUpCustomLerp(posGame, new Microsoft.Xna.Framework.Vector2(-Game1.ReferenceScreenRes.X, 100.0f));
+			lerp_kong.SetUpCustomLerp(posKong, new Microsoft.Xna.Framework.Vector2(-Game1.ReferenceScreenRes.X, 220.0f));
 
 			if (tutorialbox != null)
 			{
