@@ -333,7 +333,7 @@ namespace PrilaTro
                             localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.battledata.HasBeenTargettedForAttack_CurrentlyOnlyUsedForEnemyV_Player)
                         {
                             AttackLocation = new Vector2(localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation.X,
-                                localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation.Y - (((float)3) * PixelScale));
+                                localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster.vLocation.Y - (3f * PixelScale));
                             Defender = localplayer.heroes[this.SelectedLocalPlayerID].PetMonsters[localplayer.heroes[this.SelectedLocalPlayerID].PetMonstersAssignToParty_IndexFromPetMonsters[i]].petmonster;
                         }
                     }
