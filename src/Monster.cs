@@ -66,7 +66,7 @@ namespace PrilaTro
             this.vLocation.Y = 0f;
             // Spawn X is random, between 0.6 and 1.2 of the reference screen width. The upper part
             // of that range starts off screen.
-            this.vLocation.X = (float)(Rnd.Next((int)(Game1.ReferenceScreenRes.X * 0.6f), (int)(Game1.ReferenceScreenRes.X * 1.2f)));
+            this.vLocation.X = Rnd.Next((int)(Game1.ReferenceScreenRes.X * 0.6f), (int)(Game1.ReferenceScreenRes.X * 1.2f));
 
             this.WalkSpeed = 1200f;
             this.FallSpeed = 1f;
