@@ -225,8 +225,8 @@ namespace PrilaTro.Overworld
 			// dont exit untill back ok button is off screen
 			if (lerperforbackbutton.Value < -490 & lerperforbackbutton.TargetValue < -490) // -490 is when too close
 			{
-				// During a reveal the button is slid from -500, so the exit stays blocked until
-				// the reveal ends.
+				// During a reveal the button is also slid out to -500, so the exit stays blocked
+				// until the reveal ends.
 				if (RevealActive == false) {
 					ExitAndReleaseLastTap = true;
 					OverworldManager.CancelReleaseTaps = true;
@@ -241,8 +241,8 @@ namespace PrilaTro.Overworld
 		{
 			buildingImage.RepairBuilding (); // makes them go shiny!
 			BuildingHintThroughLinkReady = false;
-			// Hides the button and slides it back in from -500. Until it arrives, the exit check
-			// above is held back by RevealActive.
+			// Slides the button out to -500 while the reveal plays. Once it is there the exit check
+			// above is held back by RevealActive, and the finished reveal slides it back in to 0.
 			lerperforbackbutton.SetLerp(false, -500, 0, 3);
 			RevealActive = true;
 			IsNewReveal = false;
