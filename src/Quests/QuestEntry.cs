@@ -228,8 +228,8 @@ namespace PrilaTro.Quests
         {
             ViewingDetail = true;
             detailmanager = new QuestDetail_Manager(Index, GameFont, localplayer);
-            // Starts the detail view at -1024 and moves it toward 0; negative values mean it is on
-            // screen.
+            // Moves the value from the list view's 0 toward -1024, where the detail view is fully
+            // in; negative values mean it is on screen.
             LerperToShowDetailView.SetLerp(false, -1024, 0, 3.0f);
             SelectedEntry = Index;
 

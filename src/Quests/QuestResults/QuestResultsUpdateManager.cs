@@ -46,7 +46,7 @@ namespace PrilaTro.Quests.QuestResults
                     || Game1.gamestate == GameState.QuestResultsSetUp)
                 {
                     // Starts the results-view offset at -1024, which places the back button
-                    // off-screen until the list view slides it in.
+                    // off-screen until a detail view opens and slides it in.
                     lerperforresultsview.SetLerp(true, -1024, -1024, 3f);
                 }
             }
@@ -133,9 +133,9 @@ namespace PrilaTro.Quests.QuestResults
                      UseBackButtonDuringNonDetailView = true;
 
                      {
-                         // A value above -1020 with a target of 0 means the detail view is showing
-                         // or arriving. The back button is then hidden and the results offset
-                         // slides off toward -1024.
+                         // A value above -1020 with a target of 0 means the list view is showing
+                         // or the detail view is sliding back out. The back button then takes no
+                         // taps and the results offset slides off toward -1024.
                          if (questentrymanager.LerperToShowDetailView.Value > -1020 && questentrymanager.LerperToShowDetailView.TargetValue == 0)
                          {
                              if (Game1.gamestate == GameState.QuestResults
