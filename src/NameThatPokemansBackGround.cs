@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace PrilaTro
 {
 	/// <summary>
-	/// Menu background: a red dice panel that slides in from below the screen plus a ring of
+	/// Menu background: a red dice panel that slides down onto the screen plus a ring of
 	/// spinning rays. Set up must run before update or draw.
 	/// </summary>
 	internal class NameThatPokemansBackGround
@@ -22,8 +22,8 @@ namespace PrilaTro
 			MiniLogo = new GameObject();
 
 			VerticalLerperForDiceBG = new LerpHandler_Float();
-			// The panel offset starts at 0 and lerps to minus the screen height; draw adds screen
-			// height, so a full lerp puts the panel's bottom edge at y = 0.
+			// The panel offset starts at minus the screen height and lerps to 0; draw adds screen
+			// height, so the panel's bottom edge moves from y = 0 down to the screen's bottom.
 			VerticalLerperForDiceBG.SetLerp(true, 0,-Game1.ReferenceScreenRes.Y , 3);
 
 			spinningRays = new TreasureChestSunRays();
@@ -52,7 +52,7 @@ namespace PrilaTro
 
 		public void DeactivateScreen()
 		{
-			// Reverses the slide-in lerp over the same 3 seconds.
+			// Slides the panel back up off the screen, at the same speed as the slide-in.
 			VerticalLerperForDiceBG.SetLerp(false, -Game1.ReferenceScreenRes.Y, 0, 3);
 		}
 
