@@ -45,8 +45,8 @@ namespace PrilaTro
             VsLogo.vLocation = (Game1.ReferenceScreenRes * 0.5f);
             SpawnCount = 0;
             lerper = new LerpHandler_Float();
-            // The two VS halves start 800 pixels apart on each side and converge to the centre
-            // over 2.5 seconds.
+            // The value starts at 0 and rises to 800, so the two VS halves start together at the
+            // centre and move apart.
             lerper.SetLerp(false, LerperOffScreenLoc, 0f, 2.5f);
             SetCamera = false;
         }
@@ -177,8 +177,8 @@ namespace PrilaTro
                 {
                     SetCamera = true;
                 }
-                // Reports the animation as done once the lerper value rises past 700; no lerp
-                // shown here drives it upward.
+                // Reports the animation as done once the lerper value rises past 700 on its way
+                // to 800; it only moves once the camera is set.
                 if (lerper.Value > LerperOffScreenLoc - 100)
                 {
                     ActionAnimationCompleteForSpecialAttackAnim = true;
@@ -208,8 +208,8 @@ namespace PrilaTro
             }
             else
             {
-                // The two halves draw from mirrored offsets, so they meet in the centre as the
-                // lerper value falls.
+                // The two halves draw from mirrored offsets, so they move apart from the centre as
+                // the lerper value rises.
                 VsLogo.Draw(PointSpriteBatchTopLayer, SpriteSheet, VsLogo.vLocation + new Vector2(-this.lerper.Value, 0), VsLogo.scale, 0, true, new Rectangle(773, 85, 55, 34), 1f, Color.White);
                 VsLogo.Draw(PointSpriteBatchTopLayer, SpriteSheet, VsLogo.vLocation + new Vector2(this.lerper.Value, 0), VsLogo.scale, 0, true);
                 screenfade.DrawFade(PointSpriteBatchTopLayer, SpriteSheet);
