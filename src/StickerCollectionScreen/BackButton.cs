@@ -6,7 +6,7 @@ using PrilaTro;
 namespace PrilaTro.StickerCollectionScreen
 {
     /// <summary>
-    /// Back button for the sticker album. It slides off screen while a sticker reveal plays.
+    /// Back button for the sticker album. It is held off screen while a sticker reveal plays.
     /// </summary>
     internal class BackButton
     {
@@ -44,7 +44,8 @@ namespace PrilaTro.StickerCollectionScreen
             }
             else
             {
-                // During the reveal the button slides from 0 to -1024, which is off the left edge.
+                // During the reveal the button is held at -1024, off the left edge, with a target
+                // of 0, so it slides back on once the reveal ends.
                 lerper.SetLerp(true, 0, -1024, 3);
 
             }
