@@ -234,12 +234,12 @@ namespace PrilaTro
         public bool Update(float _deltaTime, Vector2[] _multiTouchTapArray, SpriteFont GameFont, Player localplayer)
         {
             // While the web sign-in message is up, it takes all input and drawing. Update returns
-            // true to keep this screen and false to leave it, so the message's "keep open" result
-            // is inverted here.
+            // true to keep this screen and false to leave it. The message returns true once it
+            // closes (back pressed or sign-in finished), so closing it also leaves this screen.
             if(ViewingWebSignInReimnerMessage == true)
             {
-                bool keepMessageOpen = WebSignInMessage.UpdateWebSignInMessage(_deltaTime, _multiTouchTapArray, localplayer);
-                return !keepMessageOpen;
+                bool messageClosed = WebSignInMessage.UpdateWebSignInMessage(_deltaTime, _multiTouchTapArray, localplayer);
+                return !messageClosed;
             }
 
             mLerpText.Update(_deltaTime);
