@@ -10,7 +10,7 @@ namespace PrilaTro
     internal static class LevelUnlockingCalculator
     {
         /// <summary>
-        /// When true, GetAreaUnlocked returns false straight away, so every area reports open and
+        /// When true, GetAreaLocked returns false straight away, so every area reports open and
         /// none of the first-visit unlock or reveal side effects run.
         /// </summary>
         internal static bool DebugOverrideLevelUnlocks = false;  // THIS CAN NEVER BE TRUE WHEN YOU CHECK IN!!!!
@@ -45,14 +45,14 @@ namespace PrilaTro
 
         /// <summary>
         /// Returns true while the area is still locked. line1 falls back to "???" because
-        /// GetAreaUnlocked never fills either line, so the caller always sees that placeholder.
+        /// GetAreaLocked never fills either line, so the caller always sees that placeholder.
         /// </summary>
         public static bool GetLockedAreaStrings(out string line1, out string line2, WorldMapZone zone)
         {
             line1 = string.Empty;
             line2 = string.Empty;
             bool DebugLocked = true;
-            DebugLocked = GetAreaUnlocked(out line1, out line2, zone);
+            DebugLocked = GetAreaLocked(out line1, out line2, zone);
             if (line1 == string.Empty)
             {
                 line1 = "???";
@@ -63,11 +63,10 @@ namespace PrilaTro
 
 
         /// <summary>
-        /// Returns false when the area is open and true when it is locked; the name reads the other
-        /// way round. Calling it can also write progress and start the new-area reveal, so it is
-        /// not a pure query.
+        /// Returns true while the area is locked and false once it is open. Calling it can also
+        /// write progress and start the new-area reveal, so it is not a pure query.
         /// </summary>
-        public static bool GetAreaUnlocked(out string Line1, out string line2, WorldMapZone mapzone)
+        public static bool GetAreaLocked(out string Line1, out string line2, WorldMapZone mapzone)
         {
             bool bResult = true;
             Line1 = string.Empty;
@@ -183,7 +182,7 @@ namespace PrilaTro
         }
 
         /// <summary>
-        /// Same result as GetAreaUnlocked (false means open) and, for the four story areas, makes
+        /// Same result as GetAreaLocked (false means open) and, for the four story areas, makes
         /// sure at least one level is unlocked. The hard-coded indices 1 to 4 must stay in step
         /// with GetWorldZoneToInt.
         /// </summary>
@@ -197,33 +196,33 @@ namespace PrilaTro
                     break;
                 case WorldMapZone.ValleyofTombs:
                     string LockedLvlUnlockLines1, LockedLvlUnlockLines2;
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     if (!bResult && Player.UnlockedLevelsPerArea[1] == 0)
                         Player.UnlockedLevelsPerArea[1] = 1;
                     break;
                 case WorldMapZone.CavesofHotFire:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     if (!bResult && Player.UnlockedLevelsPerArea[2] == 0)
                         Player.UnlockedLevelsPerArea[2] = 1;
                     break;
                 case WorldMapZone.ForestofTrees:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     if (!bResult && Player.UnlockedLevelsPerArea[3] == 0)
                         Player.UnlockedLevelsPerArea[3] = 1;
                     break;
                 case WorldMapZone.Lake:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     if (!bResult && Player.UnlockedLevelsPerArea[4] == 0)
                         Player.UnlockedLevelsPerArea[4] = 1;
                     break;
                 case WorldMapZone.RiskyTower:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     break;
                 case WorldMapZone.Arena:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     break;
                 case WorldMapZone.MonsterIsland:
-                    bResult = GetAreaUnlocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
+                    bResult = GetAreaLocked(out LockedLvlUnlockLines1, out LockedLvlUnlockLines2, mapzone);
                     break;
                 default:
                     break;

@@ -124,9 +124,9 @@ namespace PrilaTro
 				{
 					string lockText;
 					string lockDescription;
-					// The arena icon is switched on when GetAreaUnlocked returns false; once
-					// enabled only its colour is refreshed each frame.
-					if (!LevelUnlockingCalculator.GetAreaUnlocked(out lockText, out lockDescription, WorldMapZone.Arena))
+					// The arena icon is switched on once GetAreaLocked says the arena is open;
+					// after that only its colour is refreshed each frame.
+					if (!LevelUnlockingCalculator.GetAreaLocked(out lockText, out lockDescription, WorldMapZone.Arena))
 					{
 						this.MapIcons[i].SetDrawRectangleAndPosition();
 						this.MapIcons[i].SetAllColours(1f, 1f, 1f);
