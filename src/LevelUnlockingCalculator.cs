@@ -182,11 +182,11 @@ namespace PrilaTro
         }
 
         /// <summary>
-        /// Same result as GetAreaLocked (false means open) and, for the four story areas, makes
+        /// Same result as GetAreaLocked (true means locked) and, for the four story areas, makes
         /// sure at least one level is unlocked. The hard-coded indices 1 to 4 must stay in step
         /// with GetWorldZoneToInt.
         /// </summary>
-        public static bool CheckForAreanUnlocked(WorldMapZone mapzone, Player localplayer)
+        public static bool CheckForAreaLocked(WorldMapZone mapzone, Player localplayer)
         {
             bool bResult = true;
             switch (mapzone)

@@ -240,7 +240,7 @@ namespace PrilaTro
 			this.NewZone = false;
 			if (Player.CompletedLevelsPerArea != null)
 			{
-				bool flag = LevelUnlockingCalculator.CheckForAreanUnlocked(this.worldmapzone, localplayer);
+				bool flag = LevelUnlockingCalculator.CheckForAreaLocked(this.worldmapzone, localplayer);
 				if (flag)
 				{
 					// The locked sprite sits two rows below the normal one, each row being the
