@@ -20,13 +20,13 @@ namespace PrilaTro.Quests.QuestResults
 
         int CompletedQuest;
         QuestCompleteOverLay questcompleteoverlay;
-        bool UseBackButtonDuringNonDetailView;
+        bool UseBackButtonDuringDetailView;
         LerpHandler_Float lerperforresultsview;
         bool BattleIsWin;
         bool WaitingForAutoNewQuests;
         public QuestResultsUpdateManager(Player localplayer, SpriteFont GameFont, bool _BattleIsWin)
         {
-            UseBackButtonDuringNonDetailView = true;
+            UseBackButtonDuringDetailView = true;
 
             SetUpSCreen(localplayer, GameFont, _BattleIsWin);
         }
@@ -130,7 +130,7 @@ namespace PrilaTro.Quests.QuestResults
                  {
                      bool ReturnButtonPressed = false;
 
-                     UseBackButtonDuringNonDetailView = true;
+                     UseBackButtonDuringDetailView = true;
 
                      {
                          // A value above -1020 with a target of 0 means the list view is showing
@@ -141,7 +141,7 @@ namespace PrilaTro.Quests.QuestResults
                              if (Game1.gamestate == GameState.QuestResults
                                  || Game1.gamestate == GameState.QuestResultsSetUp)
                              {
-                                 UseBackButtonDuringNonDetailView = false;
+                                 UseBackButtonDuringDetailView = false;
                                  if (lerperforresultsview.TargetValue > -1024)
                                  {
                                      lerperforresultsview.SetLerp(false, -1024, 0, 3f);
@@ -165,7 +165,7 @@ namespace PrilaTro.Quests.QuestResults
                      }
 
 
-                if(UseBackButtonDuringNonDetailView)
+                if(UseBackButtonDuringDetailView)
                 {
                  ReturnButtonPressed = GoBackFromCycleButton.UpdateBackOKButton(MultiTouchTapArray, DeltaTime);
 
