@@ -246,7 +246,7 @@ namespace PrilaTro.Overworld
                                 BasicCounter++;
                             }
 
-                            if (CharacterHintData.CanAffordNextMonsterCatcherLevel)
+                            if (CharacterHintData.CanBuyNextPhoenixLevel)
                             {
                             speechbubblecontents[BasicCounter] = new CharacterSpeechBubbleContents(true, new Rectangle(786, 383, 13, 14), string.Empty, string.Empty, true, BasicCounter, 2f);
                             BasicCounter++;
@@ -256,7 +256,7 @@ namespace PrilaTro.Overworld
                                 BasicCounter++;
                             }
 
-                            if (CharacterHintData.CanBuyNextPhoenixLevel)
+                            if (CharacterHintData.CanAffordNextMonsterCatcherLevel)
                             {
                             speechbubblecontents[BasicCounter] = new CharacterSpeechBubbleContents(true, new Rectangle(804, 382, 11, 13), string.Empty, string.Empty, true, BasicCounter, 2f);
                             BasicCounter++;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 using static PrilaTro.Tests.Scene;
 
@@ -191,6 +192,28 @@ namespace PrilaTro.Tests
 				{
 					Assert.True(pet.MonsterID == -1 || pet.petmonster.battledata.ActiveDiceList.Length >= 4);
 				}
+			});
+		}
+
+		/// <summary>
+		/// town-built.prefs with 600 coins: the next Phoenix Up level (500) is in reach, the next
+		/// catcher level (1000) is not, so the Phoenix shop keeper's bubble offers no catcher upgrade.
+		/// </summary>
+		[Fact]
+		public void TheShopKeepersBubbleOffersOnlyTheUpgradeThePlayerCanAfford()
+		{
+			PlayOnSave("town-built.prefs", () =>
+			{
+				Game1.g_self.localplayer.Coins = 600;
+				Tap(65, 520);
+				var labels = new System.Collections.Generic.List<string>();
+				for (int i = 0; i < 1200; i++)
+				{
+					Frames(1);
+					labels.AddRange(UnityEngine.FrameRecord.Draws.Where(d => d.Text != null).Select(d => d.Text));
+				}
+				Assert.Contains("AFFORD", labels);
+				Assert.DoesNotContain("CATCHER", labels);
 			});
 		}
 	}
