@@ -131,11 +131,9 @@ namespace PrilaTro
                             {
                                 if (PlayOnlyOnce)
                                 {
-                                    // This holds Frame at MaxFrames, which is one past the last
-                                    // index 0..MaxFrames-1. In strip mode it selects the cell just
-                                    // right of the strip. A custom list needs a rectangle at that
-                                    // index.
-                                    Frame = MaxFrames; //hold the last frame
+                                    // This holds Frame at MaxFrames-1, the last index of
+                                    // 0..MaxFrames-1.
+                                    Frame = MaxFrames - 1; //hold the last frame
                                 }
                                 else
                                 {

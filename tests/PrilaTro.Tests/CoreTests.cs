@@ -54,5 +54,18 @@ namespace PrilaTro.Tests
             Assert.Equal(2f, tweak.GetCurrentValue());
             Assert.Equal(TweakButton.BUTTON_TYPE.NONE, tweak.UpdateOption(0.016f, new[] { new Vector2(900, 100) }));
         }
+
+        [Fact]
+        public void AnAnimationPlayedOnceHoldsItsLastFrame()
+        {
+            // Three 16 wide frames from x 100: the last one is at x 132.
+            DungeonPiece piece = new DungeonPiece { Animated = true, PlayOnlyOnce = true };
+            piece.SetUpAnimation(new Rectangle(100, 0, 16, 16), 3, false, 0.1f, 0.1f, new System.Random(0));
+            for (int i = 0; i < 5; i++)
+            {
+                piece.UpdateDungeonPiece(0.11f);
+            }
+            Assert.Equal(132, piece.DrawRect.X);
+        }
     }
 }
