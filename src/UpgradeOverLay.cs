@@ -23,8 +23,7 @@ namespace PrilaTro
 
 	/// <summary>
 	/// Builds the overlay for one customisation mode. The pet index is found first because the
-	/// setup methods below read it. If no pet is marked for swap, pet 0 is marked and used, but
-	/// only after setup has run.
+	/// setup methods below read it. If no pet is marked for swap, pet 0 is marked and used.
 	/// </summary>
 	public UpgradeOverlay (UpgradeBtnResult result, Game1 game1instance, Player localplayer, Dice[] dice, SpriteFont GameFont, 
                                UpgradeButton[] upgradebuttons, GameObject[] GameobjectsForTextAlpha, FramedButton[] PerksButtons,
@@ -36,7 +35,7 @@ namespace PrilaTro
             paragraph = new ParagraphTeletext(false);
             SwapDiceParagraph = new ParagraphTeletext(false);
             SelectedPlayerID = SelectedLocalPlayerID;
-            // 60000 marks "no pet is marked for swap". It is checked once setup has finished.
+            // 60000 marks "no pet is marked for swap". It is checked before setup runs.
             SelectedPetMonsterID = 60000;
             // If more than one pet is marked SelectedForSwap, the last one wins.
             for (int i = 0; i < localplayer.heroes[SelectedPlayerID].PetMonsters.Length; i++)
@@ -47,13 +46,8 @@ namespace PrilaTro
                 }
             }
             
-            UpgradeOverLayType = result;
-            UpgradeString = string.Empty;
-            SetUpByType(result, game1instance, localplayer, dice, GameFont, upgradebuttons, GameobjectsForTextAlpha, 
-                        PerksButtons, purchasescreen, HeroSelectedForCustomizationRatherThanMonster, monstercustomizationControler,
-                        tutorialmode, SelectedLocalPlayerID, MonsterSwapButtons);
-            // This fallback runs after SetUpByType, so any setup step that reads
-            // SelectedPetMonsterID still sees 60000 at that point.
+            // This fallback runs before SetUpByType, so the setup steps that index PetMonsters by
+            // SelectedPetMonsterID never see 60000.
             if (SelectedPetMonsterID == 60000)
             {
                 SelectedPetMonsterID = 60000;
@@ -62,6 +56,11 @@ namespace PrilaTro
                 localplayer.heroes[SelectedPlayerID].PetMonsters[0].SelectedForSwap = true;
                 SelectedPetMonsterID = 0;
             }
+            UpgradeOverLayType = result;
+            UpgradeString = string.Empty;
+            SetUpByType(result, game1instance, localplayer, dice, GameFont, upgradebuttons, GameobjectsForTextAlpha, 
+                        PerksButtons, purchasescreen, HeroSelectedForCustomizationRatherThanMonster, monstercustomizationControler,
+                        tutorialmode, SelectedLocalPlayerID, MonsterSwapButtons);
     }
     /// <summary>
     /// Sends setup to the matching SetUpScreenFor method. A result with no branch here, such as

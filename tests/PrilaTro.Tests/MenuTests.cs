@@ -305,5 +305,23 @@ namespace PrilaTro.Tests
 			Assert.Equal(OverlayMode.CloudSaveReminder, Game1.overlaymode);
 			Assert.False(CloudSaveReminder.CloudSaveReminder.CloudSaveReminderReadyToDeploy);
 		}
+
+		/// <summary>A pet's health screen built while no pet is marked for swap takes the first pet.</summary>
+		[Fact]
+		public void APetsHealthScreenWithNoPetMarkedForSwapTakesTheFirstPet()
+		{
+			Start(true);
+			Game1 game = XNAEntry.game;
+			game.PressedCustomize(game.SelectedLocalPlayerID);
+			game.SetUpHeroCustomization();
+			foreach (Hero_PetMonsterController pet in game.localplayer.heroes[game.SelectedLocalPlayerID].PetMonsters)
+			{
+				pet.SelectedForSwap = false;
+			}
+			UpgradeOverlay overlay = new UpgradeOverlay(UpgradeBtnResult.HealthUpgrade, game, game.localplayer, game.Gamedice, game.GameFont, game.upgradebuttons,
+				game.GameobjectsForTextAlpha, game.PerksButtons, game.purchasescreen, false, game.monstercustomizationControler, ActiveTutorialMode.None,
+				game.SelectedLocalPlayerID, game.MonsterSwapButtons, false);
+			Assert.Equal(0, overlay.SelectedPetMonsterID);
+		}
 	}
 }
