@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace PrilaTro.AutoHint {
     /// <summary>
     /// One icon in the hint row; it borrows a character object, resizing and moving it only while
-    /// drawing and putting location, scale and alpha back afterwards.
+    /// drawing and putting location, scale, draw origin and alpha back afterwards.
     /// </summary>
     internal class AutoHintDisplayEntry {
         public CharacterHintData hintcharacter;
@@ -33,6 +33,7 @@ namespace PrilaTro.AutoHint {
                 this.hintcharacter.Character.SetSecondaryRectangle();
                 this.OriginalLoction = this.hintcharacter.Character.vLocation;
                 this.OriginalScale = this.hintcharacter.Character.scale;
+                this.OriginalDrawOrigin = this.hintcharacter.Character.DrawOrigin;
                 this.Index = _Index;
                 this.hintcharacter.Character.SetDrawOriginToCentre();
                 // Fit the sprite inside a 52 by 52 box keeping aspect ratio, e.g. a 26x40 rect
@@ -52,6 +53,7 @@ namespace PrilaTro.AutoHint {
                 this.Height.Y *= 0.5f;
                 this.Height.Y *= this.NewScale;
                 this.NewDrawOrigin = this.hintcharacter.Character.DrawOrigin;
+                this.hintcharacter.Character.DrawOrigin = this.OriginalDrawOrigin;
             }
         }
         private static float IconSize = 52f;
@@ -97,11 +99,11 @@ namespace PrilaTro.AutoHint {
             }
             this.hintcharacter.Character.fAlpha = num;
             this.hintcharacter.Character.SimpleDrawCharacter(pointspritebatchtoplayer, SpriteSheet, false, false, this.Selected);
-            // Restore the shared character so other screens draw it unchanged; DrawOrigin keeps
-            // the new bottom origin.
+            // Restore the shared character so other screens draw it unchanged.
             this.hintcharacter.Character.fAlpha = 1f;
             this.hintcharacter.Character.vLocation = this.OriginalLoction;
             this.hintcharacter.Character.scale = this.OriginalScale;
+            this.hintcharacter.Character.DrawOrigin = this.OriginalDrawOrigin;
         }
     }
 }

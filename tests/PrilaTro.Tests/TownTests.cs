@@ -216,5 +216,24 @@ namespace PrilaTro.Tests
 				Assert.DoesNotContain("CATCHER", labels);
 			});
 		}
+
+		[Fact]
+		public void AHintIconLeavesAFlyingPetsDrawOriginAsItWas()
+		{
+			// DIZZY BEE (79) flies 12 pixels up, so its origin sits that far below its feet.
+			MonsterData.SetUpMonsterStructs();
+			Monster bee = new Monster(new Random(1), 1, 0, true);
+			bee.SetMonsterData(79, new Random(1));
+			Microsoft.Xna.Framework.Vector2 origin = bee.DrawOrigin;
+			float x = 480;
+			AutoHint.AutoHintDisplayEntry entry = new AutoHint.AutoHintDisplayEntry(new AutoHint.CharacterHintData { Character = bee }, 0, ref x);
+			Assert.Equal(origin, bee.DrawOrigin);
+
+			Microsoft.Xna.Framework.Graphics.SpriteBatch batch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(new Microsoft.Xna.Framework.Graphics.GraphicsDevice(1024, 768));
+			batch.Begin();
+			entry.DrawAutoHintDisplayEntry(batch, new Microsoft.Xna.Framework.Graphics.Texture2D(new UnityEngine.Texture2D(64, 32)), Microsoft.Xna.Framework.Vector2.Zero, 480);
+			batch.End();
+			Assert.Equal(origin, bee.DrawOrigin);
+		}
 	}
 }
