@@ -14,9 +14,9 @@ namespace Microsoft.Xna.Framework.Input.Touch
 
 		public Vector2 Position 
 		{
-			// Holds the flipped Y first and the engine X second. It reads the live pointer, not a
-			// stored touch.
-			get { return new Vector2(Screen.height - UnityEngine.Input.mousePosition.y, UnityEngine.Input.mousePosition.x); }
+			// Holds the engine X and the flipped Y, top-left origin as MouseState gives them. It
+			// reads the live pointer, not a stored touch.
+			get { return new Vector2(UnityEngine.Input.mousePosition.x, Screen.height - UnityEngine.Input.mousePosition.y); }
 		}
 
         #endregion Public Fields
