@@ -139,6 +139,17 @@ namespace PrilaTro.Tests
             Scene.Frames(20);
             Assert.Equal(Microsoft.Xna.Framework.Audio.SoundState.Stopped, sound.State);
         }
+
+        [Fact]
+        public void ASoundEffectPlayedWithNoVolumeSetPlaysAtFullVolume()
+        {
+            // A clip of its own, so the scene object found is this sound's.
+            new Microsoft.Xna.Framework.Content.ContentManager(null, "Content").Load<Microsoft.Xna.Framework.Audio.SoundEffect>("SFX/NoVolumeSet").Play();
+            AudioSource source = UnityEngine.GameObject.Find("NoVolumeSetSoundEffectAudioClip").audio;
+
+            Assert.True(source.isPlaying);
+            Assert.Equal(1f, source.volume);
+        }
     }
 }
 

@@ -15,7 +15,7 @@ namespace Microsoft.Xna.Framework.Audio
         #region Constructors
 
 		private AudioSource mAudio;
-		private float mVolume;
+		private float mVolume = 1.0f;
 		private float mPitch;
 		private bool mIsPause;
 		private GameObject gameObject;
@@ -118,7 +118,7 @@ namespace Microsoft.Xna.Framework.Audio
 
 		public virtual void Play()
         {
-			// Volume starts at 0, so a sound played before Volume is set is silent.
+			// Volume starts at 1, so a sound played before Volume is set plays at full volume.
 			mAudio.volume = Volume;
 			mAudio.Play();
 			mIsPause = false;
