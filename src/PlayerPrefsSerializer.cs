@@ -3,6 +3,7 @@ using PrilaTro;
 using System.Collections.Generic; // for list serialization
 using System; // for Convert
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.IO.Compression;
@@ -189,6 +190,7 @@ public class PlayerPrefsSerializer
 		{
 			DebugLabel.LogKong("BinaryFormatter is null");
 		}
+		binFormatter.Binder = new SaveTypesBinder();
 
 		object answer = null;
 		try
@@ -205,6 +207,27 @@ public class PlayerPrefsSerializer
 	
 	}
 	
+	
+// ----- Save types -----
+	// A save holds only what BWriter stores: an object[] of bool[], byte[], long[], double[] and
+	// string[]. Any other type named in the data is refused, so no object of it is made.
+	private sealed class SaveTypesBinder : SerializationBinder
+	{
+		private static readonly Type[] savedTypes = { typeof(object[]), typeof(bool[]), typeof(byte[]), typeof(long[]), typeof(double[]), typeof(string[]) };
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			foreach (Type savedType in savedTypes)
+			{
+				if (savedType.FullName == typeName)
+				{
+					return savedType;
+				}
+			}
+			throw new SerializationException("Type not allowed in a save: " + typeName);
+		}
+	}
+
 	
 // ----- server editing -----	
 	public static void SaveToServer(string sollenexID, object serializableObject)

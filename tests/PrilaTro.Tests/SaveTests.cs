@@ -72,6 +72,21 @@ namespace PrilaTro.Tests
         }
 
         [Fact]
+        public void ASaveLoadsBackButDataOfAnotherTypeIsRefused()
+        {
+            BWriter writer = new BWriter(null);
+            writer.Write(7);
+            writer.Write("x");
+            writer.SaveToStaticString();
+            BReader reader = new BReader(PlayerPrefsSerializer.mostRecentSaveString);
+            Assert.Equal(7, reader.ReadInt32());
+            Assert.Equal("x", reader.ReadString());
+
+            string other = PlayerPrefsSerializer.GetSerializedString(new System.Collections.Generic.List<int> { 1 });
+            Assert.Null(PlayerPrefsSerializer.GetDeserializedObject(other));
+        }
+
+        [Fact]
         public void LocalLoadOfASaveShorterThanTheLoaderWipesThePrefs()
         {
             Player player = new Player();
