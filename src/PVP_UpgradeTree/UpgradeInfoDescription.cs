@@ -205,9 +205,7 @@ namespace PrilaTro.PVP_UpgradeTree
                             tmpeff = AllGameText.Investment_adventurer_20percentreductionincostofXPshield;
                             break;
                         case PVP_UpgradeType.Investment_hunter_15percentreductionincostofmonstercatcher:
-                            // This case reuses the XP Focus cost-reduction text key instead of a
-                            // key matching its own enum name.
-                            tmpeff = AllGameText.Investment_Hunter_15percentcostreductionforXPFocus;
+                            tmpeff = AllGameText.Investment_hunter_15percentreductionincostofmonstercatcher;
                             break;
                         case PVP_UpgradeType.Investment_8percentgreaterchanceofdicesharddrop:
                             tmpeff = AllGameText.Investment_8percentgreaterchanceofdicesharddrop;

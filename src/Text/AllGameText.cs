@@ -779,6 +779,7 @@ namespace PrilaTro
 		internal static string Investment_Wizard_10percentreductionincostofmonstercatcher = "Wizard: 10% off the monster catcher.";
 		internal static string Investment_XPFocus5percentCostReduction = "5% off XP focus.";
 		internal static string Investment_adventurer_20percentreductionincostofXPshield = "Adventurer: 20% off XP shield.";
+		internal static string Investment_hunter_15percentreductionincostofmonstercatcher = "Hunter: 15% off the monster catcher.";
 		internal static string Investment_ninja_15percentmorecoinsonkillingamonster = "Ninja: 15% more coins for defeating a monster.";
 		internal static string ItemSwapPage_Atk = "Attack";
 		internal static string ItemSwapPage_Def = "Defence";
@@ -2331,6 +2332,7 @@ namespace PrilaTro
 			Investment_Wizard_10percentreductionincostofmonstercatcher = csv.getCorrectText("Investment_Wizard_10percentreductionincostofmonstercatcher");
 			Investment_XPFocus5percentCostReduction = csv.getCorrectText("Investment_XPFocus5percentCostReduction");
 			Investment_adventurer_20percentreductionincostofXPshield = csv.getCorrectText("Investment_adventurer_20percentreductionincostofXPshield");
+			Investment_hunter_15percentreductionincostofmonstercatcher = csv.getCorrectText("Investment_hunter_15percentreductionincostofmonstercatcher");
 			Investment_ninja_15percentmorecoinsonkillingamonster = csv.getCorrectText("Investment_ninja_15percentmorecoinsonkillingamonster");
 			ItemSwapPage_Atk = csv.getCorrectText("ItemSwapPage_Atk");
 			ItemSwapPage_Def = csv.getCorrectText("ItemSwapPage_Def");

@@ -181,6 +181,31 @@ namespace PrilaTro.Tests
             });
         }
 
+        [Fact]
+        public void TheHuntersMonsterCatcherDiscountIsDescribedAsSuch()
+        {
+            Scene.OnPrefs("pvp.prefs", xnaEntry =>
+            {
+                Scene.Frames(10);
+                // The investment column's tier 13, with the tiers below it owned and dice enough.
+                Player.Progress_PVP_Tree_Ladder1 = 13;
+                Player.TrophyDiceCount = 1000;
+                PVP_UpgradeTree.UpgradeInfoDescription info = new PVP_UpgradeTree.UpgradeInfoDescription(new PVP_UpgradeTree.UpgradeTreeEntry(1, 13, XNAEntry.game.localplayer), XNAEntry.game.GameFont);
+                Player.Progress_PVP_Tree_Ladder1 = 0;
+                Player.TrophyDiceCount = 0;
+                Scene.Frames(1);
+                for (int i = 0; i < 300; i++)
+                {
+                    info.updateInfoDescription(1f / 60, new Microsoft.Xna.Framework.Vector2[0], XNAEntry.game.localplayer);
+                }
+                Microsoft.Xna.Framework.Graphics.SpriteBatch batch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(new Microsoft.Xna.Framework.Graphics.GraphicsDevice(1024, 768));
+                batch.Begin();
+                info.DrawinfoDescription(batch, XNAEntry.game.GameFont, XNAEntry.game.HUDSheet, Microsoft.Xna.Framework.Vector2.Zero);
+                batch.End();
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text != null && d.Text.StartsWith("MONSTER CATCHER."));
+            });
+        }
+
         /// <summary>
         /// bob's PVP battle with alice (pvp-played.prefs, the server on a copy of
         /// pvp-frozen-server.json, as example/commands-pvp-frozen.txt plays it), seed 3: his first
