@@ -19,8 +19,8 @@ class TrophyDiceMiniDisplayForRemoteResultsTable {
 		WaitingToShowDiceDown = false;
 	}
 	/// <summary>
-	/// Stolen dice are moved into the lost count and the shared counter is zeroed, so each download
-	/// is counted once.
+	/// Stolen dice are moved into the lost count and earned dice into the gained count, and the
+	/// shared counters are zeroed, so each download is counted once.
 	/// </summary>
 	public void UpdateTrophyDiceMiniDisplayForRemoteResultsTable(float DeltaTime) {
 		if (PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer > 0) {
@@ -28,10 +28,9 @@ class TrophyDiceMiniDisplayForRemoteResultsTable {
 			PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer = 0;
 			WaitingToShowDiceDown = true;
 		} 
-		// The first block has already zeroed this counter, so DiceGained is not increased here.
-		if (PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer > 0) {
-			DiceGained += PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer;
-			PVPBattleRecord_Manager.TrophyDiceStolenFromPlayer_inThisDownload_AdjustedToMatchPlayer = 0;
+		if (PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles > 0) {
+			DiceGained += PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles;
+			PVPBattleRecord_Manager.TrophyDiceEarnedByPLayer_InThisDownloadDuringRemotBattles = 0;
 			WaitingToShowDiceUp = true;
 		} 
 	}

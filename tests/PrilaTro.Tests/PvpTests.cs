@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.Database;
 using PrilaTro.GameServer;
 using PrilaTro.PVP_Criticals;
@@ -166,6 +168,21 @@ namespace PrilaTro.Tests
                     Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "TROPHY DICE LOST: 1");
                 });
             }
+        }
+
+        [Fact]
+        public void DiceGainedInADownloadedBattleShowOnTheRecordsScreensTrophyDice()
+        {
+            // A downloaded record that took -3 dice from the player gave him 3.
+            PVPBattleRecord_Manager.localbattlerecords = new List<PVPBattleRecord_WithTime>();
+            PVP_GameManager.OnBattleRecordReceived(PVP_GameManager.battlerecords = new List<PVPBattleRecord> { new PVPBattleRecord { trophyDiceStolen = -3 } });
+            TrophyDiceMiniDisplayForRemoteResultsTable display = new TrophyDiceMiniDisplayForRemoteResultsTable();
+            display.UpdateTrophyDiceMiniDisplayForRemoteResultsTable(0f);
+            SpriteBatch batch = new SpriteBatch(new GraphicsDevice(1024, 768));
+            batch.Begin();
+            display.DrawTrophyDiceMiniDisplayForRemoteResultsTable(batch, new SpriteFont("GameFont", 16, 0, false, "Regular"), new Texture2D(new UnityEngine.Texture2D(2048, 2048)));
+            batch.End();
+            Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "GAINED: 3");
         }
 
         [Fact]
