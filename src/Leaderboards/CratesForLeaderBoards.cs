@@ -111,6 +111,12 @@ namespace PrilaTro.Leaderboards
                                         lBtmp.playersOnLeaderboard[i] = tempplayer;
                                         lBtmp.playersOnLeaderboard[i].CurrentLeaderboardTeir = lBtmp.LeaderBoardLevel;
                                         }
+                                    else if (Added)
+                                    {
+                                        // The higher board had room: the player leaves an empty
+                                        // place here, which the purge drops.
+                                        lBtmp.playersOnLeaderboard[i] = null;
+                                    }
 
                                     // No higher board had room or an open swap slot, so a new
                                     // higher board may be made for this player.
@@ -134,6 +140,10 @@ namespace PrilaTro.Leaderboards
                                         lBtmp.playersOnLeaderboard[i] = tempplayer;
 
                                         lBtmp.playersOnLeaderboard[i].CurrentLeaderboardTeir = lBtmp.LeaderBoardLevel;
+                                    }
+                                    else if (Added)
+                                    {
+                                        lBtmp.playersOnLeaderboard[i] = null;
                                     }
 
                                     if (Added == false)
@@ -181,6 +191,8 @@ namespace PrilaTro.Leaderboards
                 ServerLeaderBoard tempLB = new ServerLeaderBoard(LowerLeaderboard.LeaderBoardLevel - 1);
                 tempLB.AddPlayer(playerToMoveUp.PlayerUID, playerToMoveUp.TrophyDiceCount);
                 Higherleaderboard.Add(tempLB);
+                // The player moves up: his place on the lower board is left empty for the purge.
+                LowerLeaderboard.playersOnLeaderboard[LowerLeaderboard.playersOnLeaderboard.IndexOf(playerToMoveUp)] = null;
             }
         }
 
@@ -207,8 +219,8 @@ namespace PrilaTro.Leaderboards
         {
             bool createNewLeaderboard = false;
             player = null;
-            // Every board in the list is visited with no early exit, so one call can add the
-            // player to more than one board, or swap on more than one full board.
+            // The first board with room takes the player, or the first full board that may still
+            // swap takes him in place of its lowest player; the search stops there.
             foreach (ServerLeaderBoard lBtmp in leaderboard)
             {
                 if (lBtmp.playersOnLeaderboard.Count < 100)
@@ -216,6 +228,7 @@ namespace PrilaTro.Leaderboards
 
                     createNewLeaderboard = true;
                     lBtmp.AddPlayer(PlayertomoveUp.PlayerUID, PlayertomoveUp.TrophyDiceCount);
+                    break;
                 }
                 else
                 {
@@ -234,6 +247,7 @@ namespace PrilaTro.Leaderboards
                             createNewLeaderboard = true;
                             lBtmp.NumberOfPlayersMovedDownFromLeaderboardThisTime++;
                             Done = true;
+                            break;
                         }
                     }
                 }        

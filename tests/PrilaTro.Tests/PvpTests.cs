@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using PrilaTro.Database;
+using PrilaTro.Leaderboards;
 using PrilaTro.GameServer;
 using PrilaTro.PVP_Criticals;
 using PrilaTro.PVP_Mode;
@@ -183,6 +186,21 @@ namespace PrilaTro.Tests
             display.DrawTrophyDiceMiniDisplayForRemoteResultsTable(batch, new SpriteFont("GameFont", 16, 0, false, "Regular"), new Texture2D(new UnityEngine.Texture2D(2048, 2048)));
             batch.End();
             Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "GAINED: 3");
+        }
+
+        [Fact]
+        public void APlayerPromotedIntoATierWithRoomLeavesTheLowerBoardAndTakesOnePlace()
+        {
+            ServerLeaderboardManager manager = new ServerLeaderboardManager();
+            Func<int, List<ServerLeaderBoard>> tier = n => (List<ServerLeaderBoard>)typeof(ServerLeaderboardManager)
+                .GetField("serverleaderboards_Teir" + n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            manager.AddNewPlayerToLeaderboard("alice", 10);
+            tier(3).Add(new ServerLeaderBoard(3));
+            tier(3).Add(new ServerLeaderBoard(3));
+            tier(4)[0].playersOnLeaderboard[0].Dominance = 1;
+            manager.WeeklyShuffle();
+            Assert.Empty(tier(4)[0].playersOnLeaderboard);
+            Assert.Equal(1, tier(3).Sum(board => board.playersOnLeaderboard.Count));
         }
 
         [Fact]
