@@ -129,9 +129,7 @@ namespace PrilaTro
                         }
                         else
                         {
-                            // With both rows present the health total omits the dice bonus, unlike
-                            // the single-row case above.
-                            TextFunctions.DrawJustifiedText("" + CurrentRollingHealthValue_WithItems, 2f
+                            TextFunctions.DrawJustifiedText("" + (CurrentRollingHealthValue_WithItems + CurrentRollingHealthBonusValue_JustDice), 2f
                             , new Vector2(XOffSet, diceLocation.Y + 30) + EnemyTurnOffSet, Color.Green, 1f, GameFont, pointspritebatch);
 
                         }

@@ -137,6 +137,26 @@ namespace PrilaTro.Tests
         }
 
         /// <summary>
+        /// The same dice with the Wooden Sword held, so the HUD draws its ITEMS column: after a
+        /// roll its health total (the lowest row, by the poison one) counts the dice' health points.
+        /// </summary>
+        [Fact]
+        public void TheItemsColumnsHealthTotalCountsTheHealthDice()
+        {
+            OnPrefs("hero-dice.prefs", xnaEntry =>
+            {
+                Frames(600);
+                XNAEntry.game.localplayer.heroes[XNAEntry.game.SelectedLocalPlayerID].battledata.itemsheld.items[0].ItemID = 1;
+                StartLevel(757, 195, true);
+                Tap(84, 690, 30);
+                Tap(180, 690, 60);
+                int rolledHealth = XNAEntry.game.CurrentRollingHealthBonusValue_JustDice;
+                Assert.True(rolledHealth > 0);
+                Assert.Contains(UnityEngine.FrameRecord.Draws, d => d.Text == "" + rolledHealth && d.Dest.x > 600 && d.Dest.y > 700);
+            });
+        }
+
+        /// <summary>
         /// A hero who falls on a replayed level of the first area (town-built.prefs) is offered a
         /// Phoenix Up; REVIVE uses the one stored and brings him back at 50 (25 a Phoenix Up
         /// upgrade level, the save's 1 plus one), and the battle goes on.
