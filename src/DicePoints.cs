@@ -42,21 +42,20 @@ namespace PrilaTro
 
         /// <summary>
         /// Only starts a new display if none is active; otherwise it returns false so the caller
-        /// can extend the audio instead of restarting it. The reset fields above still run on every
-        /// call, even while active.
+        /// can extend the audio instead of restarting it, and the active display is left as it is.
         /// </summary>
         public bool SpawnDicePoints(int Value, DicePointsType dicePointsType, ActiveTutorialMode tutorialmode, DicePointsType pointstype,
             bool RolledAOne, int HealthRoll, int PoisonRoll)
         {
-            BlackAlpha = new GameObject();
-            AttackFailedLerpComplete = false;
-            RoundOverTextTimer = 0;
-            dicepointstype = dicePointsType;
-            RollOneLerpStarted = false;
             bool SpawnedPointsForFirstTime = false;
-            AttackFailed = false;
             if (!bActive)
             {
+                BlackAlpha = new GameObject();
+                AttackFailedLerpComplete = false;
+                RoundOverTextTimer = 0;
+                dicepointstype = dicePointsType;
+                RollOneLerpStarted = false;
+                AttackFailed = false;
                 lifetimer = 0;
                 bActive = true;
                 SpawnedPointsForFirstTime = true;

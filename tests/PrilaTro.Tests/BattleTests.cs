@@ -376,6 +376,19 @@ namespace PrilaTro.Tests
             });
         }
 
+        /// <summary>
+        /// A die resolved while a one's miss display runs finds it busy and leaves it a miss, so
+        /// the turn still waits for its flash.
+        /// </summary>
+        [Fact]
+        public void ABusyMissDisplayStaysAMissWhenAnotherDieScores()
+        {
+            DicePoints points = new DicePoints();
+            Assert.True(points.SpawnDicePoints(1, DicePointsType.Plain, ActiveTutorialMode.None, DicePointsType.Attack, true, 0, 0));
+            Assert.False(points.SpawnDicePoints(4, DicePointsType.Plain, ActiveTutorialMode.None, DicePointsType.Attack, false, 0, 0));
+            Assert.True(points.AttackFailed && points.bActive);
+        }
+
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
