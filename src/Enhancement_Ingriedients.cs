@@ -113,22 +113,21 @@ namespace PrilaTro
 
         public static void AddItem(int ItemID)
         {
-            // The rarity bands overlap, so one item can count several times. Rarity 1 adds to
-            // Common, Normal and Rare, worth 10+25+100=135. Rarity 6 or more counts only as
-            // UltraRare, worth 500.
+            // Each item counts in one band: rarity 1 or less Common, 2 to 3 Normal, 4 to 5 Rare,
+            // 6 or more UltraRare.
             if(ItemArray.itemsArray[ItemID].Rarity <= 1)
             {
                 CommonItems += 1;
             }
-            if (ItemArray.itemsArray[ItemID].Rarity < 4)
+            else if (ItemArray.itemsArray[ItemID].Rarity < 4)
             {
                 NormalItems += 1;
             }
-            if (ItemArray.itemsArray[ItemID].Rarity < 6)
+            else if (ItemArray.itemsArray[ItemID].Rarity < 6)
             {
                 RareItems += 1;
             }
-            if (ItemArray.itemsArray[ItemID].Rarity > 5)
+            else if (ItemArray.itemsArray[ItemID].Rarity > 5)
             {
                 UltraRareItems += 1;
             }

@@ -16,6 +16,14 @@ namespace PrilaTro.Tests
         }
 
         [Fact]
+        public void AnEnhancementItemCountsInItsRarityBandOnly()
+        {
+            Enhancement_Ingriedients.ResetEnhancmentIngriedients();
+            Enhancement_Ingriedients.AddItem(1);
+            Assert.Equal(10, Enhancement_Ingriedients.CurrentEnhancementsCalueValue);
+        }
+
+        [Fact]
         public void ShopUpgradesGetDearerWithEachLevelOwned()
         {
             Player.ShopItems_PheonixUp_UpgradeLevelLevel = 1;
