@@ -343,8 +343,8 @@ namespace PrilaTro
             monstercounter = 0;
         }
         /// <summary>
-        /// Returns -1 when the override does not apply. The count result of 1 or 2 is always
-        /// replaced by the monster ID lookup, since that lookup runs whatever the flag is.
+        /// Returns -1 when the override does not apply; otherwise the number of monsters (1, or 2
+        /// in room 3) when GetNumberOfMonstersNotID is set, else a monster ID.
         /// </summary>
         internal static int CheckMonterOverridesForMonsterType(bool GetNumberOfMonstersNotID)
         {
@@ -359,7 +359,8 @@ namespace PrilaTro
                         a = 2;
                     }
                 }
-               
+                else
+                {
                     // The pick table resets on room 1; later rooms need it already set, or the
                     // lookup reads a null array.
                     if (Game1.CurrentRoom == 1)
@@ -367,6 +368,7 @@ namespace PrilaTro
                         MutiChoiceBooleans = new bool[4] { false, false, false, false };
                     }
                     a = GetCourtyardMonsterID();
+                }
             }
             return a;
         }

@@ -389,6 +389,22 @@ namespace PrilaTro.Tests
             Assert.True(points.AttackFailed && points.bActive);
         }
 
+        /// <summary>
+        /// On level 1's save (level1-cleared.prefs) the second level's scripted rooms, asked how
+        /// many monsters room 3 holds, answer 2.
+        /// </summary>
+        [Fact]
+        public void TheTutorialOverrideGivesItsMonsterCountWhenAskedForIt()
+        {
+            OnPrefs("level1-cleared.prefs", xnaEntry =>
+            {
+                Frames(600);
+                Game1.ActiveLevel = 2;
+                Game1.CurrentRoom = 3;
+                Assert.Equal(2, FTUE_MonsterSpawnOverride.CheckMonterOverridesForMonsterType(true));
+            });
+        }
+
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
