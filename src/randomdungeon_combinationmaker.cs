@@ -113,11 +113,8 @@ namespace PrilaTro
             int SkyColourRoll = Game1.Rnd.Next(0,100);
             if (Game1.RiskyTowerActive)
             {
-                if (SkyACtive)
-                {
-                    SkyACtive = true;
-                    skytype = PrilaTro.RiskyTower.RiskyTowerDungeonTypeSetUp.skyfeature;
-                }
+                SkyACtive = true;
+                skytype = PrilaTro.RiskyTower.RiskyTowerDungeonTypeSetUp.skyfeature;
 
                 SkyColour = CLrName.White;
             }

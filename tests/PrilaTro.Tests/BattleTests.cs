@@ -405,6 +405,18 @@ namespace PrilaTro.Tests
             });
         }
 
+        /// <summary>A random room look made in the risky tower takes the tower's sky.</summary>
+        [Fact]
+        public void ARandomLookInTheRiskyTowerTakesTheTowersSky()
+        {
+            Seed(0);
+            Game1.RiskyTowerActive = true;
+            RiskyTower.RiskyTowerDungeonTypeSetUp.skyfeature = SkyFeatureType.Clouds1;
+            randomdungeon_combinationmaker.SetRandomDungeonElements();
+            Game1.RiskyTowerActive = false;
+            Assert.Equal(SkyFeatureType.Clouds1, randomdungeon_combinationmaker.skytype);
+        }
+
         [Fact]
         public void CaptureDiceRoomGrowsWithLevelUpToTheCap()
         {
