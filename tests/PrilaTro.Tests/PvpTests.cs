@@ -233,7 +233,7 @@ namespace PrilaTro.Tests
                 {
                     info.updateInfoDescription(1f / 60, new Microsoft.Xna.Framework.Vector2[0], XNAEntry.game.localplayer);
                 }
-                Microsoft.Xna.Framework.Graphics.SpriteBatch batch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(new Microsoft.Xna.Framework.Graphics.GraphicsDevice(1024, 768));
+                SpriteBatch batch = new SpriteBatch(new GraphicsDevice(1024, 768));
                 batch.Begin();
                 info.DrawinfoDescription(batch, XNAEntry.game.GameFont, XNAEntry.game.HUDSheet, Microsoft.Xna.Framework.Vector2.Zero);
                 batch.End();
