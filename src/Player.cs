@@ -674,8 +674,8 @@ namespace PrilaTro
             // Keyboard and mobile back buttons count only for player 0; other players rely on
             // their own gamepad.
             BackbuttonPressed = gamepadstateforthisplayer.BackButtonIsTapped || (PC_KeyState.BackSpace_Pressed && PlayerIndex == 0) || (mobilebuttons.MobileBackButtonIsTapped && PlayerIndex == 0);
-            BackButtonHeld = gamepadstateforthisplayer.BackButtonIsTapped || (PC_KeyState.BackSpace_Pressed && PlayerIndex == 0) || mobilebuttons.MobileBackButtonIsTapped && PlayerIndex == 0;
-            BackButtonReleased = gamepadstateforthisplayer.BackButtonIsHeld || (PC_KeyState.BackSpace_Held && PlayerIndex == 0) || mobilebuttons.MobileBackButtonIsHeld && PlayerIndex == 0;
+            BackButtonHeld = gamepadstateforthisplayer.BackButtonIsHeld || (PC_KeyState.BackSpace_Held && PlayerIndex == 0) || mobilebuttons.MobileBackButtonIsHeld && PlayerIndex == 0;
+            BackButtonReleased = gamepadstateforthisplayer.BackButtonIsReleased || (PC_KeyState.BackSpace_Released && PlayerIndex == 0) || mobilebuttons.MobileBackButtonIsReleased && PlayerIndex == 0;
 
             // The else-if chain allows at most one action per frame, in this priority order: dice
             // keys 1 to 4, stop-all (key 5), lock and reroll, left, right, then confirm. Pressing

@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.Xna.Framework;
 using Xunit;
+using static PrilaTro.Tests.Scene;
 
 namespace PrilaTro.Tests
 {
+    [Collection("Start")]
     public class CoreTests
     {
         [Fact]
@@ -53,6 +55,27 @@ namespace PrilaTro.Tests
             Assert.Equal(TweakButton.BUTTON_TYPE.LEFT, tweak.UpdateOption(0.016f, new[] { new Vector2(450, 400) }));
             Assert.Equal(2f, tweak.GetCurrentValue());
             Assert.Equal(TweakButton.BUTTON_TYPE.NONE, tweak.UpdateOption(0.016f, new[] { new Vector2(900, 100) }));
+        }
+
+        [Fact]
+        public void BackspaceHeldReadsHeldEachFrameAndReleasedOnlyWhenLetGo()
+        {
+            OnPrefs(null, xnaEntry =>
+            {
+                Assert.True(FramesUntil(() => Game1.gamestate == GameState.WebPlayerForceSignIn, 1200));
+                PlayerInputMap input = XNAEntry.game.localplayer.playerinput;
+
+                UnityEngine.Input.PressKey(UnityEngine.KeyCode.Backspace);
+                Frames(1);
+                Assert.True(input.BackbuttonPressed && input.BackButtonHeld && !input.BackButtonReleased);
+                Frames(2);
+                Assert.True(!input.BackbuttonPressed && input.BackButtonHeld && !input.BackButtonReleased);
+                UnityEngine.Input.ReleaseKey(UnityEngine.KeyCode.Backspace);
+                Frames(1);
+                Assert.True(!input.BackButtonHeld && input.BackButtonReleased);
+                Frames(1);
+                Assert.False(input.BackButtonReleased);
+            });
         }
 
         [Fact]
