@@ -547,9 +547,7 @@ internal class ResultsScreenController
 			}
 			
 			
-			// Drawn only during the SetUp mode, which lasts until the next Update moves it to
-			// SHowingNewHerosUnlocked.
-			if (ResultsScreenController.resultsscreenMode ==  ResultsScreenMode.SHowingNewHerosUnlockedSetUp && !Game1.LevelFailed)
+			if (ResultsScreenController.resultsscreenMode ==  ResultsScreenMode.SHowingNewHerosUnlocked && !Game1.LevelFailed)
 			{
 			
 				this.newcharacterunlockedscreen.DrawCharacterUnlocked();
