@@ -92,9 +92,14 @@ namespace PrilaTro
             timer -= DeltaTime;
 
             // AddDice only sets a flag; any extra row is added here on the next update so it never
-            // happens while rows are being iterated.
+            // happens while rows are being iterated. The rows are then set up again, from the
+            // count the table was set up with (the set-up pass uses currTrophyCount up) plus the
+            // added dice.
             if (isReset)
             {
+                currTrophyCount = trophyCount - tableSize * tableX;
+                isLastRow = false;
+                currDiceState = TrophyDiceState.SETUP;
                 // 17 current plus 5 added over 15 columns needs 2 rows.
                 int _temp = (int) Math.Ceiling((double)(currTrophyCount + additionalTrophyCount) / (double) maxColCount);
 
@@ -155,8 +160,9 @@ namespace PrilaTro
                     if (currTrophyCount - (additionalTrophyCount + maxColCount) < 0 && !isLastRow)
                         _isLastRowCustom = true;
 
-                    // Rows are always indexed from 0 here, so the table must be fresh; tableX
-                    // times 2 gives the rows of earlier full grids, used to offset dice numbering.
+                    // Rows are indexed from 0 here, so a set-up after AddDice sets the earlier
+                    // rows up again; tableX times 2 gives the rows of earlier full grids, used to
+                    // offset dice numbering.
                     trophyDiceRows[i].SetupTrophyDiceRowController(isBounce, _isLastRowCustom, isLastRow, _temp, additionalTrophyCount, rowWidth, maxColCount, activeColCount, rowOffsetY, i, tableX * maxRowCount);
 
                     trophyDiceRows[i].isPositionSet = true;
