@@ -156,6 +156,8 @@ namespace PrilaTro
             AttackOrigin = _AttackOrigin;
             WeakpointPrimary = _WeakpointPrimary;
             XPLevelRequiredToAppear = _XPLevelRequiredToAppear;
+            MaximumBackUpDiceSlots = _MaxBackUpDiceSlots;
+            MaximumActiveDiceSlots = _MaxActiveDiceSlots;
             Resistance_CaptureDiceCount = _Resistance_DefenceDiceCount;
             element = elementtype;
             sequencetype = AttackSeqType;
