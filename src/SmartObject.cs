@@ -314,11 +314,14 @@ namespace PrilaTro
 
                     if (battledata.SecondaryColour.X != -1) // if we're passing data in then there should be a secondary colour set up
                     {
-                        
-                            // This overload always takes the secondary layer from the cell above,
-                            // for monsters as well as heroes.
+                        if (this is Monster)
+                        {
+                            Draw(pointspritebatch, SpriteSheet, (this.vLocation + CameraShakeOffsetToUse + sinOffset), new Vector2(this.scale * -1, this.scale * Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, new Rectangle(this.DrawRect.X + this.DrawRect.Width + 1, this.DrawRect.Y, this.DrawRect.Width, this.DrawRect.Height), this.fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
+                        }
+                        else
+                        {
                             Draw(pointspritebatch, SpriteSheet, (this.vLocation + CameraShakeOffsetToUse+ sinOffset), new Vector2(this.scale * -1, this.scale * Game1.ScreenRatioUpwardsMultiplier.Y), 0, true, new Rectangle(this.DrawRect.X, this.DrawRect.Y - (this.DrawRect.Height + 1), this.DrawRect.Width, this.DrawRect.Height), this.fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
-                        
+                        }
                     }
                 }
                 else
@@ -327,10 +330,14 @@ namespace PrilaTro
 
                     if (battledata.SecondaryColour.X != -1) // if we're passing data in then there should be a secondary colour set up
                     {
-                        
-
+                        if (this is Monster)
+                        {
+                            Draw(pointspritebatch, SpriteSheet, (this.vLocation + CameraShakeOffsetToUse + sinOffset), this.scale, 0, true, new Rectangle(this.DrawRect.X + this.DrawRect.Width + 1, this.DrawRect.Y, this.DrawRect.Width, this.DrawRect.Height), this.fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
+                        }
+                        else
+                        {
                             Draw(pointspritebatch, SpriteSheet, (this.vLocation + CameraShakeOffsetToUse + sinOffset), this.scale, 0, true, new Rectangle(this.DrawRect.X, this.DrawRect.Y - (this.DrawRect.Height + 1), this.DrawRect.Width, this.DrawRect.Height), this.fAlpha, new Color(battledata.SecondaryColour.X, battledata.SecondaryColour.Y, battledata.SecondaryColour.Z));
-                        
+                        }
                     }
                 }
 

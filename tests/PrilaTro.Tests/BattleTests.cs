@@ -495,5 +495,46 @@ namespace PrilaTro.Tests
             data.IncreaseHealth(100);
             Assert.Equal(25, data.Health);
         }
+
+        /// <summary>
+        /// The battle arena's lobby walks the party monsters of past opponents across its dungeon,
+        /// in the opponent's colour: a monster's colour layer is the cell beside its sprite on the
+        /// sheet, in the same row, as a battle draws it.
+        /// </summary>
+        [Fact]
+        public void APastOpponentsMonsterWalksTheArenaWithItsColourLayerFromBesideItsSprite()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ServerTests).TypeHandle);
+            using (PrilaTro.GameServer.GameWebServer server = new PrilaTro.GameServer.GameWebServer(new Uri(ServerSettings.BaseUrl).Port))
+            {
+                server.Start();
+                try
+                {
+                    OnPrefs("pvp.prefs", xnaEntry =>
+                    {
+                        xnaEntry.kongAPI.Login("bob");
+                        Frames(600);
+                        // A full list of opponents met, each with his party monster in blue.
+                        PVPStructManager.oppDatas.Clear();
+                        for (int i = 0; i < PVPStructManager.maxSize; i++)
+                        {
+                            PVPStructManager.AddHero(1, false, "ALICE" + i, new Vector3(0.2f, 0.4f, 0.8f));
+                        }
+                        Seed(0);
+                        Game1.gamestate = GameState.HuntingGroundsSetUp;
+                        Frames(120);
+                        UnityEngine.DrawCall layer = UnityEngine.FrameRecord.Draws.Find(d => d.Kind == "texture" && d.Color.b > 0.05f && Math.Abs(d.Color.b - 2 * d.Color.g) < 0.01f && Math.Abs(d.Color.g - 2 * d.Color.r) < 0.01f);
+                        Assert.NotNull(layer);
+                        UnityEngine.DrawCall sprite = UnityEngine.FrameRecord.Draws.Find(d => d.Kind == "texture" && d.Texture == layer.Texture && d.Dest.Equals(layer.Dest) && d != layer);
+                        Assert.Equal(sprite.Source.y, layer.Source.y, 4);
+                        Assert.NotEqual(sprite.Source.x, layer.Source.x);
+                    });
+                }
+                finally
+                {
+                    PVPStructManager.oppDatas.Clear();
+                }
+            }
+        }
     }
 }
