@@ -876,9 +876,8 @@ public class PVP_ResponseCallbacks
 		}
 		GetItemResponse response = ParseGetItemResponse(_resStr);
 
-		// The parsed count is written straight into OpponentDataDice.TrophyDice.
 		PlayerDataClient._ReadTrophyDiceFromServer_ResponseLogic (ref response,
-			ref PVP_GameManager.OpponentDataDice.TrophyDice);
+			ref PVP_GameManager.LocalPlayer_OriginalPrivateTrophyDiceBeforeRemoteBattles);
 		int receivedValidResult = string.IsNullOrEmpty(_errStr) ? 0 : 1;
 		PVP_GameManager.ReadOriginalPrivateTrophyDiceFromServer_ResponseLogic(receivedValidResult);
 	}
@@ -900,6 +899,8 @@ public class PVP_ResponseCallbacks
 		}
 
 		GetItemResponse response = ParseGetItemResponse(_resStr);
+		PlayerDataClient._ReadTrophyDiceFromServer_ResponseLogic (ref response,
+			ref PVP_GameManager.Opponent_OriginalPrivateTrophyDiceBeforeRemoteBattles);
 		
 		int receivedValidResult = string.IsNullOrEmpty(_errStr) ? 0 : 1;
 		PVP_GameManager.ReadOponentsPrivateTrophyDiceFromServer_ResponseLogic (receivedValidResult);
