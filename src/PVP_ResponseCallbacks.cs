@@ -589,6 +589,7 @@ public class PVP_ResponseCallbacks
 		if (!string.IsNullOrEmpty (_errStr))
 		{
 			Debug.LogError ("error:" + _errStr);
+			PVP_GameManager.serverheroparty.OnReceiveFailure(_errStr);
 			return;
 		}
 		if (_resStr.Length > 1024)

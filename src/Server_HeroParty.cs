@@ -249,7 +249,11 @@ namespace PrilaTro
             Hero hero = new Hero(0);
             List<MemoryStream> streamList = pack.memstream;
             if (streamList == null)
+            {
                 DebugLabel.Log("OnReceiveSucceed: null == streamList");
+                OnReceiveFailure(HeroPartyClient.ErrorCode);
+                return;
+            }
 
             int streamIndex = 0;
             int selectedIndex = 0;

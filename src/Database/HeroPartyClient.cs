@@ -675,12 +675,15 @@ namespace PrilaTro.Database
 				if (string.IsNullOrEmpty(_errStr)) {
 					response = new QueryResponse();
 					GetFromHeroPartyTable_AfterQuery();
+				} else {
+					PVP_GameManager.serverheroparty.OnReceiveFailure(_errStr);
 				}
 				return;
 			}
 
 			if (!string.IsNullOrEmpty(_errStr)) {
 				DebugLabel.Log("error:" + _errStr);
+				PVP_GameManager.serverheroparty.OnReceiveFailure(_errStr);
 				return;
 			}
 

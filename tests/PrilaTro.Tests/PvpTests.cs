@@ -173,6 +173,55 @@ namespace PrilaTro.Tests
             }
         }
 
+        /// <summary>
+        /// An opponent the server cannot give ends the wait on the internet error screen: bob's
+        /// FIGHT BACK on alice's record when her party has left the server (the revenge file's
+        /// server without the parties), and a search whose query finds the server gone.
+        /// </summary>
+        [Fact]
+        public void AnOpponentTheServerCannotGiveEndsTheWaitOnTheInternetErrorScreen()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ServerTests).TypeHandle);
+            string data = Path.Combine(Path.GetTempPath(), "prilatro-" + Guid.NewGuid().ToString("N") + ".json");
+            Dictionary<string, List<Dictionary<string, string>>> tables = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, List<Dictionary<string, string>>>>(File.ReadAllText(Scene.ExampleFile("pvp-revenge-server.json")));
+            tables.Remove("web_heroparty_v2");
+            File.WriteAllText(data, System.Text.Json.JsonSerializer.Serialize(tables));
+            try
+            {
+                Scene.OnPrefs("pvp-played-rich.prefs", xnaEntry =>
+                {
+                    using (GameWebServer server = new GameWebServer(new Uri(ServerSettings.BaseUrl).Port, data))
+                    {
+                        server.Start();
+                        xnaEntry.kongAPI.Login("bob");
+                        Scene.Frames(600);
+                        // BATTLE ARENA, the trophy dice progress, PLAY, FIGHT BACK on alice's row.
+                        Scene.Tap(240, 200, 600);
+                        for (int i = 0; i < 4; i++)
+                        {
+                            Scene.Tap(512, 400, 300);
+                        }
+                        Scene.Tap(510, 705, 900);
+                        Scene.Tap(845, 282, 60);
+                        Assert.Equal(OverlayMode.InernetError_TryAgain, Game1.overlaymode);
+                    }
+                    // PLAY's search, from its first request and from its level queries.
+                    Game1.overlaymode = OverlayMode.Null;
+                    PVP_GameManager.RetrieveRandomEnemy(1, Game1.g_self.localplayer, 0);
+                    Scene.Frames(10);
+                    Assert.Equal(OverlayMode.InernetError_TryAgain, Game1.overlaymode);
+                    Game1.overlaymode = OverlayMode.Null;
+                    PVP_GameManager.serverheroparty.ReceiveRandomEnemyFromServer(1);
+                    Scene.Frames(10);
+                    Assert.Equal(OverlayMode.InernetError_TryAgain, Game1.overlaymode);
+                });
+            }
+            finally
+            {
+                File.Delete(data);
+            }
+        }
+
         [Fact]
         public void DiceGainedInADownloadedBattleShowOnTheRecordsScreensTrophyDice()
         {
