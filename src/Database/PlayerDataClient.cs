@@ -345,6 +345,9 @@ namespace PrilaTro.Database
             if (response.GetItemResult.Item != null && response.GetItemResult.Item.ContainsKey("trophydice")) {
                 trophydicecount = Convert.ToInt32(AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["trophydice"].S, PASSPHASE));
             }
+            else if (response.GetItemResult.Item != null && response.GetItemResult.Item.ContainsKey("privatetrophydice")) {
+                trophydicecount = Convert.ToInt32(AldeZoUtil.StringCipher.Decrypt(response.GetItemResult.Item["privatetrophydice"].S, PASSPHASE));
+            }
             HuntingGroundsManager.WaitingForServerToRetrieveDiceCount = false;
             PVP_GameManager.CheckTrophyDiceForOverSteal();
 
